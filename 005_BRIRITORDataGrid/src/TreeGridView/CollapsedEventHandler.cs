@@ -1,0 +1,13 @@
+namespace BRIRITOR.DataGrid.TreeGridView
+{
+	/// <summary>
+	/// The method that will handle the <see cref="BRIRITORDataGridView.Collapsed"/> event of a <see cref="BRIRITORDataGridView"/>.
+	/// </summary>
+	/// <param name="sender">
+	/// The source of the event.
+	/// </param>
+	/// <param name="e">
+	/// A <see cref="BRIRITORCollapsedEventArgs"/> that contains the event data.
+	/// </param>
+	public delegate void CollapsedEventHandler(object sender, BRIRITORCollapsedEventArgs e);
+}

@@ -1,0 +1,16 @@
+namespace BRIRITOR.Majesty.Terminierung
+{
+    /// <summary>
+    /// Interface fuer die Terminierung
+    /// </summary>
+    public interface ITerminierungsManager
+    {
+        /// <summary>
+        /// Methode fuer die Terminierung
+        /// </summary>
+        /// <param name="xBetriebsauftragsnummer">BA-Nr.</param>
+        /// <param name="xTerminierungsArt">Rueckwaerts oder vorwaerts terminieren</param>
+        /// <param name="xDbConnection">Die DB Verbindung</param>
+        bool Terminierung(int xBetriebsauftragsnummer, string xTerminierungsArt, string xDbConnection, bool xAnzRessourcenBeachten);
+    }
+}
