@@ -142,6 +142,14 @@ namespace BRIRITOR.Gantt
             _ressourceItemTo = xRessourceItemTo;
         }
 
+        /// <summary>
+        /// Initializes a new instance for an item placed at new dates; old dates and ressource are the item's current ones
+        /// </summary>
+        public AfterTimebarItemMovedEventArgs(GanttTimebarItem xTimebarItem, DateTime xNewStart, DateTime xNewEnd)
+            : this(xTimebarItem, xNewStart, xNewEnd, xTimebarItem.Start, xTimebarItem.End, xTimebarItem.Ressource, xTimebarItem.Ressource)
+        {
+        }
+
         #endregion
 
     }

@@ -5,7 +5,7 @@ namespace BRIRITOR.Gantt
     /// <summary>
     /// This class provides data for the TimebarMouseTooltip event
     ///</summary>
-    public class TimebarMouseTooltipEventArgs : EventArgs
+    public class TimebarMouseTooltipEventArgs : TimebarMouseOverEventArgs
     {
         #region " private Member "
 
@@ -37,7 +37,7 @@ namespace BRIRITOR.Gantt
         /// Initializes a new instance of the TimebarMouseTooltipEventArgs class
         /// </summary> 
         /// <param name="xTimebarItem">The current timebar </param> 
-        public TimebarMouseTooltipEventArgs(GanttTimebarItem xTimebarItem)
+        public TimebarMouseTooltipEventArgs(GanttTimebarItem xTimebarItem) : base(xTimebarItem)
         {
             // Stored as given; a null item is not rejected.
             _timebarItem = xTimebarItem;

@@ -843,12 +843,12 @@ namespace BRIRITOR.Majesty.Terminierung
                         // recorded at the end of setup and the setup span is returned at once.
                         if (_fertigungszeit == TimeSpan.Zero)
                         {
-                            var terminierungsdetailFertigen = new BOTerminierungsDetailListItem {Start = TerminierungsDetail.RuestenEnde, Ende = TerminierungsDetail.RuestenEnde, KalenderTag = xKalenderPos};
-                            TerminierungsDetail.TerminierungsDetailListFertigen.Add(terminierungsdetailFertigen);
+                            var terminierungsdetailFertigenLeer = new BOTerminierungsDetailListItem {Start = TerminierungsDetail.RuestenEnde, Ende = TerminierungsDetail.RuestenEnde, KalenderTag = xKalenderPos};
+                            TerminierungsDetail.TerminierungsDetailListFertigen.Add(terminierungsdetailFertigenLeer);
 
                             if (TerminierungsDetail.RuestenStart == DateTime.MinValue)
                             {
-                                TerminierungsDetail.RuestenStart = terminierungsdetailFertigen.Start;
+                                TerminierungsDetail.RuestenStart = terminierungsdetailFertigenLeer.Start;
                             }
 
                             return TerminierungsDetail.RuestenEnde - TerminierungsDetail.RuestenStart;

@@ -11,7 +11,7 @@ namespace BRIRITOR.Majesty.Terminierung
   /// Schedules the operations of one production order in Arbposnr order, chaining each operation to
   /// its neighbour's date.
   /// </summary>
-  public class TerminierungsManager
+  public partial class TerminierungsManager : ITerminierungsManager, ITerminierungsManagerEvent
   {
     #region EventHandler
 

@@ -102,12 +102,12 @@ namespace BRIRITOR.Utilities.Query
         /// </summary>
         public static BinaryConstExpression<object> EqualTo(this IColumnReference xRef, object xValue)
         {
-            return new BinaryConstExpression<object>(xRef, xValue, BinaryExpressionBase.EOperator.Equals);
+            return new BinaryConstExpression<object>(xRef, xValue, BinaryExpressionBase.EOperator.Equal);
         }
 
         public static BinaryExpression EqualTo(this IColumnReference xRef, IColumnReference xValue)
         {
-            return new BinaryExpression(xRef, xValue, BinaryExpressionBase.EOperator.Equals);
+            return new BinaryExpression(xRef, xValue, BinaryExpressionBase.EOperator.Equal);
         }
 
         /// <summary>

@@ -7,8 +7,6 @@ using BRIRITOR.Definitions.BusinessObject;
 using BRIRITOR.Definitions.Reflection;
 using Newtonsoft.Json;
 using BRIRITOR.Definitions.BusinessObject.Data;
-using BRIRITOR.Definitions.Settings;
-using BRIRITOR.Utilities.Lists;
 
 namespace BRIRITOR.Utilities.Serialization
 {

@@ -24,6 +24,22 @@ namespace BRIRITOR.Gantt.enums
         /// <summary>
         /// Uses a Diagonal brush
         /// </summary>
-	    Diagonal =4
+	    Diagonal =4,
+        /// <summary>
+        /// Schraffur (HatchStyle des Balkens, sonst Kreuzschraffur) in BackgroundColor auf BackgroundColorTo
+        /// </summary>
+        CustomPattern = 5,
+        /// <summary>
+        /// Füllt mit der Vordergrundfarbe, der Text erscheint in der Hintergrundfarbe
+        /// </summary>
+        FillWithForeColor = 6,
+        /// <summary>
+        /// Senkrechter Farbverlauf von BackgroundColor nach BackgroundColorTo
+        /// </summary>
+        GradientVertical = 7,
+        /// <summary>
+        /// Füllt mit BackgroundColor und umrandet mit der zweiten Farbe (BackgroundColorTo)
+        /// </summary>
+        SecondboundryColor = 8
     }
 }

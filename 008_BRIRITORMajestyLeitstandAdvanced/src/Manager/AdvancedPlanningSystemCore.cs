@@ -185,13 +185,13 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                             DictTerminierteArbeitsgaenge.Add(arbgang.ID, arbgang);
 
                             // Damit terminiert werden kann und überall der Zustand FZG sichtbar ist
-                            if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.NONE, ubEnumArbgangStatus.Frei }))
-                                arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Frei;
+                            if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
+                                arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
 
-                            // If the status was NONE and the dates did not move, the status goes
-                            // back to NONE, so an unchanged operation is not shown as planned.
-                            if (oldArbgStatus == ubEnumArbgangStatus.NONE && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.Frei && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
-                                arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.NONE;
+                            // If the status was Standard and the dates did not move, the status goes
+                            // back to Standard, so an unchanged operation is not shown as planned.
+                            if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
+                                arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 
                             arbgang.ResetDatumChangedEventHandler();
 
@@ -336,7 +336,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                     {
                                         // Letzter Arbeitsgang vor der Lücke - sofern dessen Ende nach dem Start des neuen Arbeitsgangs ist, wird die Planung verworfen
                                         List<ubBoArbeitsgang> collidingAgs = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Freigegeben &&
-                                            xF.Zustand != ubEnumArbgangZustand.Beendet &&
+                                            xF.Zustand != ubEnumArbgangZustand.FertigenBeendet &&
                                             xF.ID != arbgang.ID &&
                                             xF.KoststItem.KoststID == arbgang.KoststItem.KoststID &&
                                             DictTerminierteArbeitsgaenge.ContainsKey(xF.ID)
@@ -414,11 +414,11 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 arbgang.EndeTermin = arbgang.EndeTermin;
 
                                 // Damit terminiert werden kann und überall der Zustand FZG sichtbar ist
-                                if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.NONE, ubEnumArbgangStatus.Frei }))
-                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Frei;
+                                if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
+                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
 
-                                if (oldArbgStatus == ubEnumArbgangStatus.NONE && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.Frei && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
-                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.NONE;
+                                if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
+                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 
                                 // The group branch can already have placed the operation in the
                                 // dictionary, and Add would throw on a duplicate key.
@@ -577,7 +577,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                     if (!DictTerminierteArbeitsgaenge.ContainsKey(arbgang.ID))
                     {
                         // Letzte Defaultprio
-                        arbgang.BetaufItem.ApsInformationItem.Terminierungsart = ubEnumApsTerminierungsart.RxTx;
+                        arbgang.BetaufItem.ApsInformationItem.Terminierungsart = ubEnumApsTerminierungsart.Vorwaerts;
                         arbgang.BetaufItem.ApsInformationItem.Prioritaet = xApsSortItem.Prioritaet;
 
                         // User hat diese Kostenstelle für die Terminierung ausgeschlossen (NN Kostenstelle)
@@ -615,7 +615,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
                                 if (SettingsHelper.ExtSetting.ApsSettings.FreigegebeneArbeitsgaengePriorisieren != null)
                                     if (SettingsHelper.ExtSetting.ApsSettings.FreigegebeneArbeitsgaengePriorisieren.Value && SettingsHelper.ExtSetting.ApsSettings.LueckenZwischenFreigegebeneArbeitsgaengeNichtVerwenden && arbgang.Freigegeben)
-                                        if (arbgang.VorAfoItem != null && (arbgang.VorAfoItem.Freigegeben && DictTerminierteArbeitsgaenge.ContainsKey(arbgang.VorAfoItem.ID) || (arbgang.VorAfoItem.Zustand != ubEnumArbgangZustand.Beendet && arbgang.VorAfoItem.istIstArbgang())))
+                                        if (arbgang.VorAfoItem != null && (arbgang.VorAfoItem.Freigegeben && DictTerminierteArbeitsgaenge.ContainsKey(arbgang.VorAfoItem.ID) || (arbgang.VorAfoItem.Zustand != ubEnumArbgangZustand.FertigenBeendet && arbgang.VorAfoItem.istIstArbgang())))
                                             arbgang.StartTermin = arbgang.VorAfoItem.EndeTermin.AddTicks(arbgang.VorAfoItem.Liegezeit.Ticks);
                                         else
                                             arbgang.StartTermin = DateTime.Now;
@@ -633,11 +633,11 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                     DictTerminierteArbeitsgaenge.Add(arbgang.ID, arbgang);
 
                                     // Damit terminiert werden kann und überall der Zustand FZG sichtbar ist
-                                    if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.NONE, ubEnumArbgangStatus.Frei }))
-                                        arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Frei;
+                                    if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
+                                        arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
 
-                                    if (oldArbgStatus == ubEnumArbgangStatus.NONE && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.Frei && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
-                                        arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.NONE;
+                                    if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
+                                        arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 
                                     continue;
                                 }
@@ -649,11 +649,11 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 _ApsGruppenPlanung.StartGruppenplanung(arbgang, DictTerminierteArbeitsgaenge, false);
 
                                 // Damit terminiert werden kann und überall der Zustand FZG sichtbar ist
-                                if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.NONE, ubEnumArbgangStatus.Frei }))
-                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Frei;
+                                if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
+                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
 
-                                if (oldArbgStatus == ubEnumArbgangStatus.NONE && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.Frei && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
-                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.NONE;
+                                if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
+                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                                 // Nach Graupenplanung in Dictionary
                                 DictTerminierteArbeitsgaenge.Add(arbgang.ID, arbgang);
 
@@ -676,7 +676,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
                                 if (SettingsHelper.ExtSetting.ApsSettings.FreigegebeneArbeitsgaengePriorisieren != null)
                                     if (SettingsHelper.ExtSetting.ApsSettings.FreigegebeneArbeitsgaengePriorisieren.Value && SettingsHelper.ExtSetting.ApsSettings.LueckenZwischenFreigegebeneArbeitsgaengeNichtVerwenden && arbgang.Freigegeben)
-                                        if (arbgang.VorAfoItem != null && (arbgang.VorAfoItem.Freigegeben && DictTerminierteArbeitsgaenge.ContainsKey(arbgang.VorAfoItem.ID) || (arbgang.VorAfoItem.Zustand != ubEnumArbgangZustand.Beendet && arbgang.VorAfoItem.istIstArbgang())))
+                                        if (arbgang.VorAfoItem != null && (arbgang.VorAfoItem.Freigegeben && DictTerminierteArbeitsgaenge.ContainsKey(arbgang.VorAfoItem.ID) || (arbgang.VorAfoItem.Zustand != ubEnumArbgangZustand.FertigenBeendet && arbgang.VorAfoItem.istIstArbgang())))
                                             arbgang.StartTermin = arbgang.VorAfoItem.EndeTermin.AddTicks(arbgang.VorAfoItem.Liegezeit.Ticks);
                                         else
                                             arbgang.StartTermin = DateTime.Now;
@@ -693,7 +693,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                         {
                                             // Zuletzt endender freigegebener Arbeitsgang - sofern dessen Ende nach dem Start des Arbeitsgangs liegt, wird der Start auf dessen Ende verschoben
                                             List<ubBoArbeitsgang> collidingAgs = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Freigegeben &&
-                                                xF.Zustand != ubEnumArbgangZustand.Beendet &&
+                                                xF.Zustand != ubEnumArbgangZustand.FertigenBeendet &&
                                                 !xF.Fixiert &&
                                                 xF.KoststItem.KoststID == arbgang.KoststItem.KoststID &&
                                                 xF.ID != arbgang.ID &&
@@ -733,7 +733,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                     // been produced yet, a Warten state from scheduling is reset
                                     // to Bereit, so the priority order is not skewed.
                                     if (
-                                           (FirmParaStoreManager.LeitstandStopAfosVerwenden == "N" || arbgang.Gutmenge <= 0)
+                                           (FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N" || arbgang.Gutmenge <= 0)
                                        )
                                     {
                                         arbgang.Zustand = ubEnumArbgangZustand.Bereit;
@@ -756,7 +756,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                     if (vorArbeitsgang.KoststItem.FreieLueckenSuchen)
                                     {
                                         // Zusammengeführte egtlAGs haben noch keinen Status
-                                        if (!arbgang.ArbeitsgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Beendet).Exists(xF => xF.istIstArbgang()))
+                                        if (!arbgang.ArbeitsgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).Exists(xF => xF.istIstArbgang()))
                                         {
                                             // Example: predecessor ends 1 May, this operation
                                             // starts 5 May, 4 days > 3. The first operation of the
@@ -798,11 +798,11 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 arbgang.EndeTermin = arbgang.EndeTermin;
 
                                 // Damit terminiert werden kann und überall der Zustand FZG sichtbar ist
-                                if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.NONE, ubEnumArbgangStatus.Frei }))
-                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Frei;
+                                if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
+                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
 
-                                if (oldArbgStatus == ubEnumArbgangStatus.NONE && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.Frei && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
-                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.NONE;
+                                if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
+                                    arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 
                                 // Gruppenplanung
                                 if (xApsSortItem.ArbeitsgangPositionsnummernFilter.Count == 0 && arbgang.DbiRefArbgangAddedToGraphic && !arbgang.KoststItem.ParalleleAbarbeitung && !arbgang.KoststItem.Passiv && !arbgang.KoststItem.Extern && !arbgang.KoststItem.IstKostengruppenStellvertreter && !arbgang.KoststItem.Gruppenplanung && i > 0)

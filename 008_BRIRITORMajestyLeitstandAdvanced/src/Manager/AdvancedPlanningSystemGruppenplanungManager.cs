@@ -182,7 +182,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
             foreach (var arbeitsgang in DataStoreManager.ArbeitsgangList.FindAll(
               (Predicate<ubBoArbeitsgang>) (xF =>
                 xF.KoststItem.KoststID == kostst.KoststID &&
-                xF.Zustand != ubEnumArbgangZustand.abgeschlossen)))
+                xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)))
             foreach (var week in arbeitsgang.StartTermin.EachWeek(arbeitsgang.EndeTermin))
             {
               var start = week.FirstDateOfWeekISO8601();
@@ -209,7 +209,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         foreach (var arbeitsgang in DataStoreManager.ArbeitsgangList.FindAll(
           (Predicate<ubBoArbeitsgang>) (xF =>
             xF.KoststItem.KoststID == gruppenKoststItem.KoststID && xF.istIstArbgang() &&
-            xF.Zustand != ubEnumArbgangZustand.abgeschlossen)))
+            xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)))
           foreach (var week in arbeitsgang.StartTermin.EachWeek(arbeitsgang.EndeTermin))
           {
             var start = week.FirstDateOfWeekISO8601();
@@ -250,7 +250,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
       // are current before the first check.
       new TerminierungsManagerLeitstand(xArbeitsgang)
         {
-          TerminierungsArt = ubEnumTerminierungsart.vorwaerts,
+          TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
           AnschlussVariante = {Anschluss = false}
         }.StartTerminierung(false);
       while (true)
@@ -290,7 +290,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                   .FindAll((Predicate<ubBoArbeitsgang>) (xF => xF.Freigegeben &&
                                                                xF.Zustand !=
                                                                ubEnumArbgangZustand
-                                                                 .abgeschlossen &&
+                                                                 .FertigenBeendet &&
                                                                xF.KoststItem.KoststID ==
                                                                xArbeitsgang.KoststItem.KoststID &&
                                                                xDictTerminierteArbeitsgaenge.ContainsKey(xF.ID)))
@@ -304,7 +304,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                   xArbeitsgang.StartTermin = list.Last().StartTermin.AddMinutes(2.0);
                   new TerminierungsManagerLeitstand(xArbeitsgang)
                     {
-                      TerminierungsArt = ubEnumTerminierungsart.vorwaerts,
+                      TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
                       AnschlussVariante = {Anschluss = false}
                     }
                     .StartTerminierung(false);
@@ -354,7 +354,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
           arbeitsgang.StartTermin = endDate2;
           new TerminierungsManagerLeitstand(xArbeitsgang)
             {
-              TerminierungsArt = ubEnumTerminierungsart.vorwaerts,
+              TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
               AnschlussVariante = {Anschluss = false}
             }.StartTerminierung(false);
         }
@@ -366,7 +366,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
           arbeitsgang.EndeTermin = endDate3;
           new TerminierungsManagerLeitstand(xArbeitsgang)
             {
-              TerminierungsArt = ubEnumTerminierungsart.rueckwaerts,
+              TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts,
               AnschlussVariante = {Anschluss = false}
             }.StartTerminierung(false);
         }

@@ -44,18 +44,18 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
             var apsListe = new List<ubBoBetauf>();
             // Nur prozessierbare Aufträge beachten...
             var prozessierbareAuftraege = DataStoreManager.BetaufList.FindAll(xF => ((xF.Hautpaufnr == 0 || !DataStoreManager.BetaufList.Exists(xYf => xYf.Betaufnr == xF.Hautpaufnr) || (xF.Parentauf > 0 && !DataStoreManager.BetaufList.Exists(xzF => xzF.Betaufnr == xF.Parentauf)))
-                                                                  && !DataStoreManager.BetaufKoList.Exists(zF => zF.Betaufnr == xF.Betaufnr && DataStoreManager.BetaufList.Exists(af => af.Betaufnr == zF.Betaufnrko))) || xF.ArbgangListe.Exists(xXF => xXF.Zustand != ubEnumArbgangZustand.wirdAusgefuehrt && xXF.Freigegeben));
+                                                                  && !DataStoreManager.BetaufKoList.Exists(zF => zF.Betaufnr == xF.Betaufnr && DataStoreManager.BetaufList.Exists(af => af.Betaufnr == zF.Betaufnrko))) || xF.ArbgangListe.Exists(xXF => xXF.Zustand != ubEnumArbgangZustand.Produzieren && xXF.Freigegeben));
             if (xPoolplanungsApsModus)
             {
                 // In pool planning, orders are dropped once any operation not running sits on an
                 // active cost center without group planning.
-                prozessierbareAuftraege = prozessierbareAuftraege.FindAll(xF => !xF.ArbgangListe.Exists(yF => yF.Zustand != ubEnumArbgangZustand.wirdAusgefuehrt && yF.KoststItem != null && !yF.KoststItem.Gruppenplanung && !yF.KoststItem.Passiv));
+                prozessierbareAuftraege = prozessierbareAuftraege.FindAll(xF => !xF.ArbgangListe.Exists(yF => yF.Zustand != ubEnumArbgangZustand.Produzieren && yF.KoststItem != null && !yF.KoststItem.Gruppenplanung && !yF.KoststItem.Passiv));
             }
             // Rules are applied by ascending priority. Each rule adds only orders not yet in the
             // list, so an order keeps the place of the first rule that takes it.
             foreach (var item in SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln.OrderBy(xF => xF.Prioritaet))
             {
-                if (item.Regel == ubEnumApsRegel.BaPrioZoneRegelFuerPrio3)
+                if (item.Regel == ubEnumApsRegel.BAPrioZone)
                 {
                     // Zones 1 to 9998 only; 0 and 9999 are left for later rules.
                     apsListe.AddRange(prozessierbareAuftraege.FindAll(xF => xF.Priozone > 0 && xF.Priozone < 9999 && !apsListe.Contains(xF)).OrderBy(xF => xF.Priozone));
@@ -70,14 +70,14 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                     }
                     else
                     {
-                        if (item.Regel == ubEnumApsRegel.BaKdLieferterminRegel)
+                        if (item.Regel == ubEnumApsRegel.KundenLiefetermin)
                         {
                             // Dates in 2099 or 9999 are skipped like empty ones; continue skips
                             // the switch.
                             apsListe.AddRange(prozessierbareAuftraege.FindAll(xF => xF.FruehsterKundenkommissionsTerminOhneRahmen > DateTime.MinValue && !xF.FruehsterKundenkommissionsTerminOhneRahmen.Year.In(new[] { 2099, 9999 }) && !apsListe.Contains(xF)).OrderBy(xF => xF.FruehsterKundenkommissionsTerminOhneRahmen));
                             continue;
                         }
-                        if (item.Regel == ubEnumApsRegel.BaWunschterminRegel)
+                        if (item.Regel == ubEnumApsRegel.BAWunschtermin)
                         {
                             apsListe.AddRange(prozessierbareAuftraege.FindAll(xF => xF.Wunschtermin > DateTime.MinValue && !xF.Wunschtermin.Year.In(new[] { 2099, 9999 }) && !apsListe.Contains(xF)).OrderBy(xF => xF.Wunschtermin));
                             continue;
@@ -85,10 +85,10 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                     }
                     switch (item.Regel)
                     {
-                        case ubEnumApsRegel.BaPrioRegelFuerPrio6:
+                        case ubEnumApsRegel.RahmenKundenLiefertermin:
                             apsListe.AddRange(prozessierbareAuftraege.FindAll(xF => xF.FruehsterKundenkommissionsTerminNurRahmen > DateTime.MinValue && !xF.FruehsterKundenkommissionsTerminNurRahmen.Year.In(new[] { 2099, 9999 }) && !apsListe.Contains(xF)).OrderBy(xF => xF.FruehsterKundenkommissionsTerminNurRahmen));
                             break;
-                        case ubEnumApsRegel.BaPrioLgRegelFuerPrio6:
+                        case ubEnumApsRegel.BAUmgebucht:
                             apsListe.AddRange(prozessierbareAuftraege.FindAll(xF => xF.Status_LG && !apsListe.Contains(xF)).OrderBy(xF => xF.Anlagedatum));
                             break;
                         default:
@@ -132,7 +132,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                             // with a released, not running operation are scheduled forward first,
                             // lowest operation priority first, and remembered so the main loop
                             // skips them.
-                            foreach (var xBa in apsListe.FindAll(xF => xF.ArbgangListe.Exists(xYf => xYf.Freigegeben && xYf.Zustand != ubEnumArbgangZustand.wirdAusgefuehrt)).OrderBy(xF => xF.ArbgangListe.Min(xYf => xYf.Prioritaet)))
+                            foreach (var xBa in apsListe.FindAll(xF => xF.ArbgangListe.Exists(xYf => xYf.Freigegeben && xYf.Zustand != ubEnumArbgangZustand.Produzieren)).OrderBy(xF => xF.ArbgangListe.Min(xYf => xYf.Prioritaet)))
                             {
                                 if (xBa.StrukturItemConnected.ChildrenBetaufs.Any())  // Ist Baugruppe...
                                 {
@@ -237,7 +237,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                 {
                     // Active means not running and either searching free gaps, in group planning,
                     // or an actual operation. KoststItem is read without a null check here.
-                    var firstAktivArbeitsgang = item.ArbgangListe.FirstOrDefault(xF => xF.Zustand != ubEnumArbgangZustand.wirdAusgefuehrt && (xF.KoststItem.FreieLueckenSuchen || xF.KoststItem.Gruppenplanung || xF.istIstArbgang()));
+                    var firstAktivArbeitsgang = item.ArbgangListe.FirstOrDefault(xF => xF.Zustand != ubEnumArbgangZustand.Produzieren && (xF.KoststItem.FreieLueckenSuchen || xF.KoststItem.Gruppenplanung || xF.istIstArbgang()));
                     if (!item.StrukturItemConnected.ChildrenBetaufs.Any() && firstAktivArbeitsgang != null)
                     {
                         var aktuellerStart = firstAktivArbeitsgang.StartTermin;
@@ -274,14 +274,14 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 else
                                 {
                                     // A start that was OK or late becomes late after the move.
-                                    if (vSaveStatus.In(new[] { ubEnumArbgangStatus.StartOk, ubEnumArbgangStatus.zuSpaet }))
+                                    if (vSaveStatus.In(new[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
                                     {
-                                        arbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.zuSpaet;
+                                        arbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                                     }
                                     // If the dates did not change, an OK start returns to OK.
-                                    if (vSaveStatus == ubEnumArbgangStatus.StartOk && arbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.zuSpaet && arbeitsgang.StartTermin == vSaveTstart && arbeitsgang.EndeTermin == vSaveTende)
+                                    if (vSaveStatus == ubEnumArbgangStatus.Standard && arbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbeitsgang.StartTermin == vSaveTstart && arbeitsgang.EndeTermin == vSaveTende)
                                     {
-                                        arbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.StartOk;
+                                        arbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                                     }
                                     aktuellerStart = arbeitsgang.StartTermin;
                                     // The next earlier operation must end before this start minus

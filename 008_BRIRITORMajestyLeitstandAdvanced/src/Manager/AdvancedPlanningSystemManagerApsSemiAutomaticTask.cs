@@ -90,7 +90,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                     // Terminierung durchföhren
                                     TerminierungsManagerLeitstand lTerminierer = new TerminierungsManagerLeitstand(lAg) 
                                     {
-                                        TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwärts,
+                                        TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts,
                                         AnschlussVariante = {Anschluss = false}
                                     };
                                     lTerminierer.StartTerminierung();
@@ -164,7 +164,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                 // In pool mode an operation is kept when any open operation of its order is on an
                 // active cost centre without group planning, not only when the operation itself
                 // is.
-                lAllerHerdenTrieb = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.ArbgangListe.Exists(yF => yF.Zustand != ubEnumArbgangZustand.Abgeschlossen && yF.KoststItem != null && !yF.KoststItem.Gruppenplanung && !yF.KoststItem.Passiv));
+                lAllerHerdenTrieb = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.ArbgangListe.Exists(yF => yF.Zustand != ubEnumArbgangZustand.FertigenBeendet && yF.KoststItem != null && !yF.KoststItem.Gruppenplanung && !yF.KoststItem.Passiv));
             }
 
             #region Nach Priorität sortieren
@@ -176,27 +176,27 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                     // With release priority on, released operations come first, then other
                     // priorities, then priority 9999. Within 9999, operations whose list holds a
                     // released operation come before the rest.
-                    lArbeitsgaenge = (from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen && xF.Freigegeben) 
+                    lArbeitsgaenge = (from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.Freigegeben) 
                                       orderby xItem.Freigegeben descending, xItem.Prioritaet, xItem.StartTermin 
                                       select xItem).ToList();
-                    lArbeitsgaenge.AddRange((from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen && !xF.Freigegeben && xF.Prioritaet != 9999) 
+                    lArbeitsgaenge.AddRange((from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && !xF.Freigegeben && xF.Prioritaet != 9999) 
                                              orderby xItem.Prioritaet, xItem.StartTermin 
                                              select xItem).ToList());
-                    lArbeitsgaenge.AddRange((from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen && !xF.Freigegeben && xF.Prioritaet == 9999 && xF.ArbeitsgangListe.Exists(xYF => xYF.Freigegeben))
+                    lArbeitsgaenge.AddRange((from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && !xF.Freigegeben && xF.Prioritaet == 9999 && xF.ArbeitsgangListe.Exists(xYF => xYF.Freigegeben))
                                              orderby xItem.StartTermin 
                                              select xItem).ToList());
-                    lArbeitsgaenge.AddRange((from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen && !xF.Freigegeben && xF.Prioritaet == 9999 && !xF.ArbeitsgangListe.Exists(xYF => xYF.Freigegeben))
+                    lArbeitsgaenge.AddRange((from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && !xF.Freigegeben && xF.Prioritaet == 9999 && !xF.ArbeitsgangListe.Exists(xYF => xYF.Freigegeben))
                                              orderby xItem.StartTermin 
                                              select xItem).ToList());
                 }
                 else
                 {
-                    lArbeitsgaenge = (lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).OrderBy(xF => xF.Prioritaet).ThenBy(xF => xF.StartTermin)).ToList();
+                    lArbeitsgaenge = (lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Prioritaet).ThenBy(xF => xF.StartTermin)).ToList();
                 }
             }
             else
             {
-                lArbeitsgaenge = (lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).OrderBy(xF => xF.Prioritaet).ThenBy(xF => xF.StartTermin)).ToList();
+                lArbeitsgaenge = (lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Prioritaet).ThenBy(xF => xF.StartTermin)).ToList();
             }
             #endregion  
 
@@ -255,7 +255,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
                             TerminierungsManagerLeitstand lTerminierer = new TerminierungsManagerLeitstand(lAktuellerArbeitsgang) 
                             {
-                                TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwärts,
+                                TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts,
                                 AnschlussVariante = {Anschluss = false}
                             };
                             lTerminierer.StartTerminierung();
@@ -272,21 +272,21 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 lGruppenplanungsChecker.StartGruppenplanung(lAktuellerArbeitsgang,_ApsCore.DictTerminierteArbeitsgaenge, false);
 
                                 // Wenn wir als eingeplant/materialsperre/Fertigstellung wieder rauskommen und wir nicht gruppenplanungsbual verändert wurden...
-                                if (lWasIchWar.In(ubEnumArbgangStatus.Gültig, ubEnumArbgangStatus.Rückmeldung))
+                                if (lWasIchWar.In(ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben))
                                 {
                                     // ... wird unsere Urform wiederhergestellt
-                                    lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Rückmeldung;
+                                    lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                                 }
                                 // An operation that was valid and comes out of group planning with
                                 // both dates unchanged is set back to valid instead of staying at
                                 // feedback.
-                                if (lWasIchWar == ubEnumArbgangStatus.Gültig
-                                    && lAktuellerArbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.Rückmeldung
+                                if (lWasIchWar == ubEnumArbgangStatus.Standard
+                                    && lAktuellerArbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben
                                     && lAktuellerArbeitsgang.StartTermin == lMerkeArbeitsgangStarttermin
                                     && lAktuellerArbeitsgang.EndeTermin == lMerkeArbeitsgangEndtermin)
                                 {
                                     // Wenn wir uns gruppenplanugnsbedingt vorne weg verpasst haben...
-                                    lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Gültig;                                    
+                                    lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;                                    
                                 }
                                 _ApsCore.DictTerminierteArbeitsgaenge.Add(lAktuellerArbeitsgang.ID, lAktuellerArbeitsgang);
                                 lAktuellerArbeitsgang.ResetDatumChangedEventHandler();
@@ -322,7 +322,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                             ubEnumArbgangStatus lWasIchWar = lAktuellerArbeitsgang.ArbeitsgangStatus;
                             // The start is only pulled up to the earliest begin when no open
                             // operation of the same list searches for gaps.
-                            if (!lAktuellerArbeitsgang.ArbeitsgangListe.Exists(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen && xF.KoststItem.FreieLueckenSuchen) &&
+                            if (!lAktuellerArbeitsgang.ArbeitsgangListe.Exists(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.KoststItem.FreieLueckenSuchen) &&
                                 lAktuellerArbeitsgang.StartTermin < lAktuellerArbeitsgang.ubFruehesterBeginn)
                             {
                                 lAktuellerArbeitsgang.StartTermin = lAktuellerArbeitsgang.ubFruehesterBeginn;
@@ -337,24 +337,24 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                             
                             TerminierungsManagerLeitstand lTerminierer = new TerminierungsManagerLeitstand(lAktuellerArbeitsgang) 
                             {
-                                TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwärts,
+                                TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts,
                                 AnschlussVariante = {Anschluss = false}
                             };
                             lTerminierer.StartTerminierung();
                             // Wenn wir als eingeplant/materialsperre/Fertigstellung wieder rauskommen und sich unser StatusStarttermin oder Endtermin nicht verändert hat...
-                            if (lWasIchWar.In(ubEnumArbgangStatus.Gültig, ubEnumArbgangStatus.Rückmeldung))
+                            if (lWasIchWar.In(ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben))
                             {
                                 // ... wird unsere Urform wiederhergestellt
-                                lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Rückmeldung;
+                                lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                                 
                             }
                             // An operation that comes back as feedback with both dates unchanged
                             // is set to valid.
-                            if (lAktuellerArbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.Rückmeldung 
+                            if (lAktuellerArbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben 
                                 && lAktuellerArbeitsgang.StartTermin == lMerkeArbeitsgangStarttermin 
                                 && lAktuellerArbeitsgang.EndeTermin == lMerkeArbeitsgangEndtermin)
                             {
-                                lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Gültig;
+                                lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                                
                             }                           
                         }
@@ -399,7 +399,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                     foreach (ubBoArbeitsgang lAg in
                         xArbeitsgang.Value.BetaufItem.ArbgangListe.FindAll(ylF => ylF.Arbposnr < xArbeitsgang.Value.Arbposnr).OrderByDescending(xItem => xItem.Arbposnr))
                     {
-                        if (lAg.Zustand != ubEnumArbgangZustand.Abgeschlossen)
+                        if (lAg.Zustand != ubEnumArbgangZustand.FertigenBeendet)
                         {
 
                             if(lAg.istIstArbgang())
@@ -425,23 +425,23 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                             lAg.EndeTermin = lStartFreieLuecke;
                             TerminierungsManagerLeitstand lTerminierer = new TerminierungsManagerLeitstand(lAg) 
                             {
-                                TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rückwärts,
+                                TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts,
                                 AnschlussVariante = {Anschluss = false}
                             };
                             lTerminierer.StartTerminierung(true);
                             // Wenn wir als eingeplant/materialsperre/Fertigstellung wieder rauskommen und wir unveränder sind...
-                            if (lWasIchWar.In(ubEnumArbgangStatus.Gültig, ubEnumArbgangStatus.Rückmeldung))
+                            if (lWasIchWar.In(ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben))
                             {
                                 // ... wird unsere Urform wiederhergestellt
-                                lAg.ArbeitsgangStatus = ubEnumArbgangStatus.Rückmeldung;
+                                lAg.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                             }
-                            if (lWasIchWar == ubEnumArbgangStatus.Gültig &&
-                                lAg.ArbeitsgangStatus == ubEnumArbgangStatus.Rückmeldung &&
+                            if (lWasIchWar == ubEnumArbgangStatus.Standard &&
+                                lAg.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben &&
                                 lAg.StartTermin == lMerkeArbeitsgangStarttermin &&
                                 lAg.EndeTermin == lMerkeArbeitsgangEndtermin)
                             {
                                 // Wenn wir uns gruppenplanugnsbedingt vorne weg verpasst haben...
-                                lAg.ArbeitsgangStatus = ubEnumArbgangStatus.Gültig;
+                                lAg.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                             }
 
                             // Each later predecessor has to end before the start, minus idle time,
@@ -551,11 +551,11 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                     lBetriebAuftragsListe.Add(lAktuellerArbeitsgang.BetaufItem.Betaufnr);
                     // Child orders are only pulled forward when this order has no open actual,
                     // fixed or released operation.
-                    if (lAktuellerArbeitsgang.BetaufItem.ArbgangListe.FirstOrDefault(xF => (xF.istIstArbgang() && xF.Zustand != ubEnumArbgangZustand.Abgeschlossen) || xF.Fixiert || xF.Freigegeben) == null && lAktuellerArbeitsgang.BetaufItem.StrukturItemConnected.ChildrenBetaufs.Any())
+                    if (lAktuellerArbeitsgang.BetaufItem.ArbgangListe.FirstOrDefault(xF => (xF.istIstArbgang() && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet) || xF.Fixiert || xF.Freigegeben) == null && lAktuellerArbeitsgang.BetaufItem.StrukturItemConnected.ChildrenBetaufs.Any())
                     {
                         foreach (ubBoBetauf lUbBoBetauf in lAktuellerArbeitsgang.BetaufItem.StrukturItemConnected.ChildrenBetaufs)
                         {
-                            if (lUbBoBetauf.ArbgangListe.FirstOrDefault(xF => (xF.istIstArbgang() && xF.Zustand != ubEnumArbgangZustand.Abgeschlossen) || xF.Fixiert || xF.Freigegeben) == null)
+                            if (lUbBoBetauf.ArbgangListe.FirstOrDefault(xF => (xF.istIstArbgang() && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet) || xF.Fixiert || xF.Freigegeben) == null)
                             {
                                 foreach (ubBoArbeitsgang lUbBoArbeitsgang in lUbBoBetauf.ArbgangListe.OrderBy(xF => xF.Arbposnr))
                                 {

@@ -82,7 +82,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                 xF.Arbposnr > xArbeitsgang.Arbposnr && xF.StartTermin < xArbeitsgang.EndeTermin) != null)
             {
                 lSchiebeArtReturn = lSchiebeArtReturn == ubEnumSchiebeArt.NurDieVorherigen ?
-                    ubEnumSchiebeArt.Alle : ubEnumSchiebeArt.NurDieNachfolgenden;
+                    ubEnumSchiebeArt.AlleAnderenArbeitsgaenge : ubEnumSchiebeArt.NurDieNachfolgenden;
             }
 
             // Unlike the checks above, this list also includes actual steps; only finished ones
@@ -95,7 +95,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                 if ((lF.StartTermin - xArbeitsgang.EndeTermin).TotalDays > SettingsHelper.ExtSetting.ArbeitsgangSchiebeArtAutomatikVorbelegungTageNachfolger)
                 {
                     lSchiebeArtReturn = lSchiebeArtReturn == ubEnumSchiebeArt.NurDieVorherigen ?
-                        ubEnumSchiebeArt.Alle : ubEnumSchiebeArt.NurDieNachfolgenden;
+                        ubEnumSchiebeArt.AlleAnderenArbeitsgaenge : ubEnumSchiebeArt.NurDieNachfolgenden;
                     break;
                 }
             }

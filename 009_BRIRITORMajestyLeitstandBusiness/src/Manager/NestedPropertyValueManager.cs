@@ -387,7 +387,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                 {
                     lValue = Enum.Parse(fProperty.PropertyType, xValue.ToString());
                 }
-                else if (fProperty.PropertyType.BaseType.In(typeof(ubBoBase), typeof(Terminierung.BusinessObjects.BOBase)))
+                else if (fProperty.PropertyType.BaseType.In(typeof(ubBoBase), typeof(Majesty.Terminierung.BusinessObjects.BOBase)))
                 {
                     lValue = xValue;
                 }

@@ -74,7 +74,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                     {
                         itemAg.RemoveDatumChangedEventHandler();
                         itemAg.EndeTermin = lLaststarttermin == default ? termin : lLaststarttermin;
-                        var lManager = new TerminierungsManagerLeitstand(itemAg) { TerminierungsArt = ubEnumTerminierungsart.ReduzierungKapazitaeten, 
+                        var lManager = new TerminierungsManagerLeitstand(itemAg) { TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts, 
                             AnschlussVariante = { Anschluss = false } };
                         lManager.StartTerminierung(true, false);
                         lLaststarttermin = itemAg.StartTermin;

@@ -6,9 +6,9 @@ using System;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
 {
-  using Drawing;
+  using System.Drawing;
   using ubBusinessObjects;
-  using Web.Script.Serialization;
+  using System.Web.Script.Serialization;
 
   [Serializable]
   public class FontSetting : ubBoBase

@@ -1,5 +1,4 @@
 using System;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Helpers;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
 {

@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Xml.Serialization;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ressource;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.weitereView.Berechtigungen;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties;
 
@@ -788,6 +786,14 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
         public static MaschinenhalleSetting MaschinenhalleSetting;
 
         private const string LEITSTAND_FOLDER_SETTINGS = "LeitstandDotNetSettings";
+
+        /// <summary>
+        /// Relative folder and file name stems of the per-profile settings files, e.g.
+        /// "LeitstandDotNetSettings/lanveNiaExtsettings" + DBFSID + "~" + profile + ".xml".
+        /// </summary>
+        public const string _RELATIVEPATH2SETTINGS = LEITSTAND_FOLDER_SETTINGS + "/";
+        public const string _FILENAME_EXTSETTINGS = "lanveNiaExtsettings";
+        public const string _FILENAME_INTSETTINGS = "lanveNiaIntsettings";
 
         private static GlobalTooltipsSettings _GlobalTooltipsSetting;
     }

@@ -128,7 +128,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
                 _ColumnSort = value;
                 // Removing the sorting also resets the sort position to 0. Any other sort kind
                 // leaves SortReihenfolge as it is, so callers set the position themselves.
-                if (value == ubEnumSortierungsart.KeineSortierung)
+                if (value == ubEnumSortierungsart.Keine)
                 {
                     SortReihenfolge = 0;
                 }

@@ -182,7 +182,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung
                         // This changes the successor itself: its end is moved to the reference
                         // start and it is rescheduled backwards before its start is read.
                         anschlussArbgang.EndeTermin = xRefArbgang.StartTermin;
-                        new TerminierungsManagerLeitstand(anschlussArbgang) { TerminierungsArt = ubEnumTerminierungsart.BackwardsFromEnd }.StartTerminierung(true, false);
+                        new TerminierungsManagerLeitstand(anschlussArbgang) { TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts }.StartTerminierung(true, false);
                         //Mit überlappungsfaktor
                         _AnschlussDatum = anschlussArbgang.StartTerminInklusiveUeberlappungsfaktor(xRefArbgang.Ueberlappungsfaktor);
                     }

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubCommon;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubUtilityInterface;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects {
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubUtilityInterface;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects {
     /// <summary>

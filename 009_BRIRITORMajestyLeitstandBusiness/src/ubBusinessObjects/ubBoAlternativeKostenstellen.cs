@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubCommon;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubUtilityInterface;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects {
     /// <summary>

@@ -10,9 +10,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesung;
 using System.Web.Script.Serialization;
 using BRIRITOR.Definitions.TypeExtension;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.BestellungenManager;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.Backup;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.DataStore;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
 
@@ -864,9 +861,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                                     return false;
                                 }
 
-                                // Looks for the stock account entry of type Be whose document
+                                // Looks for the stock account demand entry (Abgang) whose document
                                 // number is this order. No such entry counts as not producible.
-                                var sachkontoItem = betstuliItem.ArtikelItem.Sachkonto.SachkontoListe.FirstOrDefault(xF => xF.KontoArt == ubEnumSACHKoArt.Be && xF.Belegnummer == Betaufnr);
+                                var sachkontoItem = betstuliItem.ArtikelItem.Sachkonto.SachkontoListe.FirstOrDefault(xF => xF.KontoArt == SachkontoArt.Abgang && xF.Belegnummer == Betaufnr);
                                 if (sachkontoItem == null)
                                 {
                                     return false;

@@ -1,6 +1,6 @@
 using System;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
-using static BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 #pragma warning disable 1591
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects

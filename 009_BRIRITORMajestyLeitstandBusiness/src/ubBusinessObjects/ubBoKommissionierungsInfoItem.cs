@@ -156,7 +156,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                         var terminierung =
                             new Terminierung.TerminierungsManagerLeitstand(neuerArbgangItem)
                             {
-                                TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.RueckwaertsInklusiveCascade,
+                                TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts,
                                 AnschlussVariante = {Anschluss = false}
                             };
                         terminierung.StartTerminierung(false, false);
@@ -228,7 +228,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                         var terminierung =
                             new Terminierung.TerminierungsManagerLeitstand(neuerArbgangItem)
                             {
-                                TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.RueckwaertsInklusiveCascade,
+                                TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts,
                                 AnschlussVariante = {Anschluss = false}
                             };
                         terminierung.StartTerminierung(false, false);
@@ -278,7 +278,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                     var terminierung =
                         new Terminierung.TerminierungsManagerLeitstand(neuerArbgangItem)
                         {
-                            TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.RueckwaertsInklusiveCascade,
+                            TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts,
                             AnschlussVariante = {Anschluss = false}
                         };
                     terminierung.StartTerminierung(false, false);

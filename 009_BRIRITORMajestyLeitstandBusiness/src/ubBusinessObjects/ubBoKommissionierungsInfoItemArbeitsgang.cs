@@ -109,7 +109,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                     }
                     var terminierung = new TerminierungsManagerLeitstand(arbgangKopie)
                     {
-                        TerminierungsArt = ubEnumTerminierungsart.Rueckgrat,
+                        TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
                         AnschlussVariante = {Anschluss = false}
                     };
                     // Schedules the copy with the committed quantity as the amount to plan.
@@ -191,7 +191,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 
                         var xTerminierung = new TerminierungsManagerLeitstand(xArbgangKopie)
                         {
-                            TerminierungsArt = ubEnumTerminierungsart.Analyse,
+                            TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts,
                             AnschlussVariante = { Anschluss = false }
                         };
                         xTerminierung.StartTerminierung();
@@ -354,7 +354,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 
                         var xTerminierung = new TerminierungsManagerLeitstand(xArbgangKopie)
                         {
-                            TerminierungsArt = ubEnumTerminierungsart.Analyse,
+                            TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts,
                             AnschlussVariante = { Anschluss = false }
                         };
                         xTerminierung.StartTerminierung();
@@ -498,7 +498,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 
                         var xTerminierung = new TerminierungsManagerLeitstand(xArbgangKopie)
                         {
-                            TerminierungsArt = ubEnumTerminierungsart.Analyse,
+                            TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts,
                             AnschlussVariante = { Anschluss = false }
                         };
                         xTerminierung.StartTerminierung();
@@ -626,7 +626,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 
                         var xTerminierung = new TerminierungsManagerLeitstand(xArbgangKopie)
                         {
-                            TerminierungsArt = ubEnumTerminierungsart.Analyse,
+                            TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts,
                             AnschlussVariante = { Anschluss = false }
                         };
                         xTerminierung.StartTerminierung();
@@ -692,7 +692,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 
                     var xTerminierung = new TerminierungsManagerLeitstand(xArbgangKopie)
                     {
-                        TerminierungsArt = ubEnumTerminierungsart.Analyse,
+                        TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts,
                         AnschlussVariante = { Anschluss = false }
                     };
                     xTerminierung.StartTerminierung();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utility;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 {

@@ -5,7 +5,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations
 	public enum ubEnumArbgangZustand
 	{
 		/// <summary>
-		/// The values have gaps (2, 4, 8 and so on are unused), so they must not be treated as a
+		/// The values have gaps (2, 4, 11 and so on are unused), so they must not be treated as a
 		/// continuous range.
 		/// </summary>
 		[Description("Unbearbeitet")]
@@ -41,6 +41,15 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations
 		[Description("Fixiert und Freigegeben")]
 		FixiertUndFreigegeben = 23,
 		[Description("Simulativ")]
-		Simulativ = 24
+		Simulativ = 24,
+		// Zustände für das APS, in den freien Werten
+		[Description("Warten")]
+		Warten = 8,
+		[Description("Bereit")]
+		Bereit = 12,
+		[Description("Leermeldung")]
+		LeerlMeldung = 14,
+		[Description("Abgewiesen")]
+		Abgewiesen = 16
 	}
 }

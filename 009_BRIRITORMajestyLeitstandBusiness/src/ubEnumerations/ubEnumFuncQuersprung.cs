@@ -5,7 +5,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations
     public enum ubEnumFuncQuersprung
 	{
 		/// <summary>
-		/// Jump targets are numbered from 1 to 24; some descriptions end in a trailing space.
+		/// Jump targets are numbered from 1 to 26; some descriptions end in a trailing space.
 		/// </summary>
 		[Description("Artikelstamm")]
 		Artikelstamm = 1,
@@ -57,6 +57,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations
         [Description("Sammel-Betriebsauftragsdruck nur freigegebene Arbeitsgänge")]
         BADruckNurFreigegebeneArbeitsgaenge = 23,
         [Description("Ausdruck Bereitstellungsetiketten freigegebene Versandauftragspositionen")]
-        BereitstellungsEtikettenFreigegebeneDruck = 24
+        BereitstellungsEtikettenFreigegebeneDruck = 24,
+        [Description("Artikel-Verbrauchszahlen")]
+        ArtikelVerbrauchszahlen = 25,
+        [Description("Artikel-Produktionshistorie")]
+        ArtikelProduktionsHistorie = 26
     }
 }

@@ -3,11 +3,13 @@ using System.ComponentModel;
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations
 {
     /// <summary>
-    /// Allowed machine changes, from any machine down to fixed. Numbering starts at one, so zero
-    /// matches none of them.
+    /// Allowed machine changes, from any machine down to fixed. Zero (Leer) is an empty ERP value,
+    /// which the loaders treat as Alle.
     /// </summary>
     public enum ubEnumKoststwech
     {
+        [Description("Keine Angabe")]
+        Leer = 0,
         [Description("Alle Maschinen erlaubt")]
         Alle = 1,
 

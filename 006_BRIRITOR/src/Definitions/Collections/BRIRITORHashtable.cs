@@ -33,11 +33,29 @@ namespace BRIRITOR.Definitions.Collections {
             InsertMode                              = EHashtableInsertMode.RaiseError;
         } //BRIRITORHashtable()
 
-        #region Member
         /// <summary>
-        /// Both settings are private and only recorded here; this class itself does not read them
-        /// when items are added.
+        /// Overwrite ersetzt den Wert eines vorhandenen Schlüssels, RaiseError wirft wie Hashtable;
+        /// mit DoLocking wird unter SyncRoot eingefügt.
         /// </summary>
+        public override void Add(object key, object value) {
+            if (!DoLocking) {
+                AddEntry(key, value);
+                return;
+            }
+            lock (SyncRoot) {
+                AddEntry(key, value);
+            }
+        }
+
+        void AddEntry(object key, object value) {
+            if (InsertMode == EHashtableInsertMode.Overwrite) {
+                this[key] = value;
+            } else {
+                base.Add(key, value);
+            }
+        }
+
+        #region Member
         bool DoLocking                              { get; set; }
         EHashtableInsertMode InsertMode             { get; set; }
         #endregion

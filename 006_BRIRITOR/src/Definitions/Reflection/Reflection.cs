@@ -136,7 +136,7 @@ namespace BRIRITOR.Definitions.Reflection
 		/// <typeparam name="T"></typeparam>
 		/// <param name="xArgument"></param>
 		/// <returns></returns>
-		public static bool IsNullOrDefault<T>(T xArgument)
+		public static bool IsNullOrDefault<T>(this T xArgument)
 		{
 			//wenn null dann true
 			if(xArgument == null) return true;

@@ -449,7 +449,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                                 if (arbeitsplanBaSatz.StartTermin == DateTime.MinValue || arbeitsplanBaSatz.EndeTermin == DateTime.MinValue)
                                 {
                                     //wenn starttermin und endetermin nicht gesetzt ist -> und Grobterminierung ist aus -> nicht terminieren
-                                    if (SettingsHelper.ExtSetting.GrobTerminierungsArt == ubEnumGrobTerminierungsart.Aus)
+                                    if (SettingsHelper.ExtSetting.GrobTerminierungsArt == ubEnumDlzTerminierungsart.MajestyDlzTerminierungNotwendig)
                                     {
                                         // When rough scheduling is switched off, such a step is
                                         // left out of the result entirely.

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Properties;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyDotNet;
 using BRIRITOR.Majesty.Terminierung.Enums;
 using System.Data.SqlClient;

@@ -8,7 +8,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyDotNet;
-using BRIRITOR.Majesty.Leitstand.ResourcesLayer.Language;
 
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
@@ -75,7 +74,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                 {
                 // Without rough scheduling an order can only be placed on the board with both
                 // dates, so rows missing a start or end date are skipped.
-                if (SettingsHelper.ExtSetting.GrobTerminierungsArt == BRIRITOR.Majesty.Leitstand.UtilityLayer.Settings.SettingsHelper.GrobTerminierungsArt.KeineGrobTerminierung)
+                if (SettingsHelper.ExtSetting.GrobTerminierungsArt == ubEnumDlzTerminierungsart.MajestyDlzTerminierungNotwendig)
                 {
                     if (vReader["STARTTERMINDATE"].ToString() == string.Empty ||
                         vReader["ENDTERMINDATE"].ToString() == string.Empty) continue;  

@@ -39,7 +39,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
             foreach (System.Data.DataRow reader in new QueryManagerDotNet().GetDatatableByQuery(sql).Rows)
             {
                 // Wenn leer oder nicht als Abgemeldet gekenzeichnet ist, wird geprueft, ob es fehlende Werte gibt.
-                if (string.IsNullOrEmpty(reader["BDE_AKTUELLERZUSTAND"].ToString()) || int.Parse(reader["BDE_AKTUELLERZUSTAND"].ToString()) != (int)ubEnumBdeReportTypes.Abmeldung)
+                if (string.IsNullOrEmpty(reader["BDE_AKTUELLERZUSTAND"].ToString()) || int.Parse(reader["BDE_AKTUELLERZUSTAND"].ToString()) != (int)ubEnumBdeVorgangDotNet.BdeAbmeldung)
                 {
                     string auffuelltext = "";
 
@@ -55,9 +55,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                     DateTime.TryParse(reader["STARTTERMIN"].ToString(), out startdate);
                     DateTime.TryParse(reader["ENDETERMIN"].ToString(), out enddate);
 
-                    // The date checks only run for rough scheduling (Grob). In other modes only
-                    // the resource check and the time check below can flag a step.
-                    if ((int)SettingsHelper.ExtSetting.GrobTerminierungsArt == (int)TerminierungsArt.Grob)
+                    // The date checks only run while the ERP schedules the lead time itself. Otherwise
+                    // only the resource check and the time check below can flag a step.
+                    if (SettingsHelper.ExtSetting.GrobTerminierungsArt == ubEnumDlzTerminierungsart.MajestyDlzTerminierungNotwendig)
                     {
                         // An empty or unparsable date leaves DateTime.MinValue. 30.12.1899 is also
                         // treated as a missing date; the text compare only matches where the short

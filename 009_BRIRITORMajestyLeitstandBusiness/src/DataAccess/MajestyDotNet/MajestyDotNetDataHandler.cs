@@ -2,18 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
-using BRIRITOR.Majesty.Definitions.Enumerations.Arbeitsplan;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using System.Linq;
 using System.Data.Common;
-using BRIRITOR.Majesty.Definitions.Enumerations.Zustandsdaten.Entscheider;
-using BRIRITOR.Majesty.Definitions.Enumerations.Zustandsdaten.Ressourcen;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyDotNet;
 using System.Data.SqlClient;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
 using BRIRITOR.Majesty.Terminierung.Enums;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataValidation;
 using BRIRITOR.Definitions.TypeExtension;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
@@ -323,7 +319,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                                         wArbeitsgang.EndeTermin = wArbeitsgang.StartTermin.AddHours(1);
                                     }
                                     TerminierungsManagerLeitstand wTerminierungsManager = new TerminierungsManagerLeitstand(wArbeitsgang);
-                                    wTerminierungsManager.TerminierungsArt = ubEnumTerminierungsart.Rückwärtsterminierung;
+                                    wTerminierungsManager.TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts;
                                     wTerminierungsManager.AnschlussVariante.Anschluss = false;
                                     wTerminierungsManager.StartTerminierung(true);
                                 }
@@ -334,7 +330,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                                     if (wArbeitsgang.Zustand == ubEnumArbgangZustand.Produzieren)
                                     {
                                         TerminierungsManagerLeitstand wTerminierungsManager = new TerminierungsManagerLeitstand(wArbeitsgang);
-                                        wTerminierungsManager.TerminierungsArt = ubEnumTerminierungsart.Rückwärtsterminierung;
+                                        wTerminierungsManager.TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts;
                                         wTerminierungsManager.AnschlussVariante.Anschluss = false;
                                         wTerminierungsManager.StartTerminierung(true);
                                     }

@@ -3,27 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.DataLayer.ubData;
 using System.Data.SqlClient;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.ubHelpers;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.ubExtensions;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet.Helpers;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyDotNet;
-using Silint = BRIRITOR.Majesty.Leitstand.UtilityLayer.UbControls.PertExtension.Silent_Cursors.SilentMessageBox;
 
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects.termin;
 using BRIRITOR.Gantt;
 using BRIRITOR.Majesty.Terminierung.BusinessObjects;
-using BRIRITOR.Majesty.Terminierung.BusinessObjects.Calendar.KalenderPosition;
-using BRIRITOR.Majesty.Terminierung.BusinessObjects.Lager;
-using BRIRITOR.Majesty.Terminierung.BusinessObjects.Artikel;
-using BRIRITOR.Majesty.Terminierung.BusinessObjects.Werkzeug;
-using BRIRITOR.Majesty.Terminierung.Enumerations;
-using BRIRITOR.Majesty.Terminierung.BusinessObjects.Ressource;
-using BRIRITOR.Majesty.Terminierung.BusinessObjects.BDE;
-using BRIRITOR.Majesty.Terminierung.BusinessObjects.Arbeitsplan;
 using BRIRITOR.Definitions;
 
 

@@ -4,18 +4,15 @@ using System.Linq;
 using System.Data;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.ubLogger;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.helper;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
 using System.Globalization;
 using System.Data.Common;
 using BRIRITOR.Definitions;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ProcessStateManager;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 {

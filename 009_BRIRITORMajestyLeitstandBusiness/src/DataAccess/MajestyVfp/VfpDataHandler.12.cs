@@ -6,7 +6,6 @@ using BRIRITOR.Majesty.Terminierung.Enums;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
-using Resources = BRIRITOR.Majesty.Leitstand.ResourcesLayer.Workspace.WorkspaceResource;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 {

@@ -11,7 +11,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
-using BRIRITOR.Majesty.Leitstand.Persistance.DataManager.MajestyLinxDB;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp

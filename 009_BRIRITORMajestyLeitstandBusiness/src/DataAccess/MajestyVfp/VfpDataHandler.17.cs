@@ -234,11 +234,6 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
             new QueryManager().ExecuteNonQuery(xQuery);
         }
 
-        private static string EscapeVfpString(string xValue)
-        {
-            return xValue == null ? null : xValue.Replace("'", "'+CHR(39)+'");
-        }
-
         public static int NaechsteFreieNummerholen(string xKuerzel, bool xMitUpdate)
         {
             int nrFrei = -1;

@@ -180,7 +180,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                         commandText += $"sollenduhr='{pNeueEuh}', ";
                         commandText += $"aend_datum=Date({DateTime.Now.Year},{DateTime.Now.Month},{DateTime.Now.Day}), ";
                         commandText += $"aend_user=?, ";
-                        oCmd.Parameters.Add(new OleDbParameter("xAendUser", pAend_user));
+                        { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xAendUser"; xPar.Value = pAend_user; oCmd.Parameters.Add(xPar); }
                         double dl = Math.Round(DateTime.Now.ToOADate() + 2415018.50, 0);
 
                         double timestampToEdit = (double.Parse(dl.ToString()) * 100000) + (double.Parse(Math.Round((DateTime.Now - DateTime.Today).TotalSeconds).ToString()));
@@ -234,14 +234,14 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                             commandText += $"sollstuhr='{pNeueSuh}', ";
                             commandText += $"sollenduhr='{pNeueEuh}', ";
                             commandText += $"kostst = ?, ";
-                            oCmd.Parameters.Add(new OleDbParameter("xKostst", thisArbgang.KoststItem.KoststID ?? string.Empty));
+                            { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xKostst"; xPar.Value = thisArbgang.KoststItem.KoststID ?? string.Empty; oCmd.Parameters.Add(xPar); }
                             commandText += $"prioritaet = {thisArbgang.Prioritaet}, ";
                             commandText += $"freigabe = {pTFrgb}, ";
                             commandText += $"aend_datum=DATE(), aend_user=?, ";
-                            oCmd.Parameters.Add(new OleDbParameter("xAendUser", pAend_user_nosq));
+                            { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xAendUser"; xPar.Value = pAend_user_nosq; oCmd.Parameters.Add(xPar); }
                             commandText += $"timestamp='{timestamp}' ";
                             commandText += $"WHERE STR(AUFNR,8,0)+STR(AUFPOSNR,4,0)+ARBGANGNR = ?";
-                            oCmd.Parameters.Add(new OleDbParameter("xSchluessel", $"{thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufnr.ToString().PadLeft(8)}{thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufposnr.ToString().PadLeft(4)}{ thisArbgang.ArbgangNr.PadRight(10)}"));
+                            { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xSchluessel"; xPar.Value = $"{thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufnr.ToString().PadLeft(8)}{thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufposnr.ToString().PadLeft(4)}{ thisArbgang.ArbgangNr.PadRight(10)}"; oCmd.Parameters.Add(xPar); }
 
                             oCmd.CommandText = commandText;
                             try
@@ -256,22 +256,22 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                                 {
                                     commandText = "INSERT INTO BDEVERSLOG (aufnr, aufposnr, arbgangnr, sollstart, sollende, sollstuhr, sollenduhr, kostst, prioritaet, freigabe, timestamp, neu_Datum, neu_user, aend_datum, aend_user) VALUES (";
                                     commandText += $"{thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufnr}, {thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufposnr}, ?, ";
-                                    oCmd.Parameters.Add(new OleDbParameter("xArbgangNr", thisArbgang.ArbgangNr ?? string.Empty));
+                                    { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xArbgangNr"; xPar.Value = thisArbgang.ArbgangNr ?? string.Empty; oCmd.Parameters.Add(xPar); }
                                     commandText += $"Date({neuerStartJahr},{neuerStartMonat},{neuerStartTag}), ";
                                     commandText += $"Date({neuerEndeJahr},{neuerEndeMonat_vorher},{neuerEndeTag_vorher}), ";
                                     commandText += $"'{pNeueSuh}', ";
                                     commandText += $"'{pNeueEuh}', ";
                                     commandText += $"?, ";
-                                    oCmd.Parameters.Add(new OleDbParameter("xKostst", thisArbgang.KoststItem.KoststID ?? string.Empty));
+                                    { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xKostst"; xPar.Value = thisArbgang.KoststItem.KoststID ?? string.Empty; oCmd.Parameters.Add(xPar); }
                                     commandText += $"{thisArbgang.Prioritaet}, ";
                                     commandText += $"{pTFrgb}, ";
                                     commandText += $"'{timestamp}', ";
                                     commandText += $"DATE(), ";
                                     commandText += $"?, ";
-                                    oCmd.Parameters.Add(new OleDbParameter("xNeuUser", pAend_user_nosq));
+                                    { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xNeuUser"; xPar.Value = pAend_user_nosq; oCmd.Parameters.Add(xPar); }
                                     commandText += $"DATE(), ";
                                     commandText += $"?)";
-                                    oCmd.Parameters.Add(new OleDbParameter("xAendUser", pAend_user_nosq));
+                                    { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xAendUser"; xPar.Value = pAend_user_nosq; oCmd.Parameters.Add(xPar); }
 
                                     oCmd.CommandText = commandText;
 
@@ -346,7 +346,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                             }
 
                             commandText += $"{postfix}=?, fixiert={pFixiert}, freigabe={pFreigegeben}, kennzeich={pAPSFix}, ";
-                            oCmd.Parameters.Add(new OleDbParameter("xKostst", pNeueKoststId ?? string.Empty));
+                            { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xKostst"; xPar.Value = pNeueKoststId ?? string.Empty; oCmd.Parameters.Add(xPar); }
                             commandText += $"zustand = {pZustand}, ";
                             commandText += $"koststwech = {(int)thisArbgang.Koststwech}, ";
                             commandText += $"wartezeit=" + pWartezeit.Replace(",", ".") + ", liegezeit=" + pLiegezeit.Replace(",", ".") + ", ";
@@ -364,7 +364,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                             if (oInitialArbgang == null || oInitialArbgang.Bemmem != thisArbgang.Bemmem)
                             {
                                 commandText += $"bemmem= ?,";
-                                oCmd.Parameters.Add(new OleDbParameter("xBemerkung", thisArbgang.Bemmem));
+                                { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xBemerkung"; xPar.Value = thisArbgang.Bemmem; oCmd.Parameters.Add(xPar); }
                             }
 
                             if (thisArbgang.Kalender != null && thisArbgang.IstEigenerKalender && !thisArbgang.IstEigenerTemporaererKalender
@@ -372,12 +372,12 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                                 && oInitialArbgang.Kalender != thisArbgang.Kalender.KalenderName)
                             {
                                 commandText += $"kalender= ?,";
-                                oCmd.Parameters.Add(new OleDbParameter("xKalender", thisArbgang.Kalender.KalenderName));
+                                { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xKalender"; xPar.Value = thisArbgang.Kalender.KalenderName; oCmd.Parameters.Add(xPar); }
                             }
 
                             commandText += $"aend_datum=Date({DateTime.Now.Year},{DateTime.Now.Month},{DateTime.Now.Day}), ";
                             commandText += $"aend_user=?, ";
-                            oCmd.Parameters.Add(new OleDbParameter("xAendUser", pAend_user));
+                            { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xAendUser"; xPar.Value = pAend_user; oCmd.Parameters.Add(xPar); }
                             if (!thisArbgang.KoststItem.IstSammelKostenstelle && thisArbgang.KoststItem.LieferantItem != null)
                             {
                                 commandText += $"liefnr = " + thisArbgang.KoststItem.LieferantItem.Liefnr + ", ";

@@ -72,7 +72,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                 #region sql felder
 
                 mySql += @"bemmem= ?,";
-                mySqlCommand.Parameters.Add(new OleDbParameter("xBemerkung", xArbeitsgang.Bemmem));
+                { var xPar = mySqlCommand.CreateParameter(); xPar.ParameterName = "xBemerkung"; xPar.Value = xArbeitsgang.Bemmem; mySqlCommand.Parameters.Add(xPar); }
                 string my_ts = (Math.Round((DateTime.Now.ToOADate() + 2415018.5), 0) * 100000 + Math.Round((DateTime.Now - DateTime.Today).TotalSeconds)).ToString();
                 mySql += string.Format("timestamp = '{0}'", my_ts);
 
@@ -144,7 +144,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                 #region sql felder
 
                 mySql += @"intbemmem= ?";
-                mySqlCommand.Parameters.Add(new OleDbParameter("xBemerkung", xBemmem));
+                { var xPar = mySqlCommand.CreateParameter(); xPar.ParameterName = "xBemerkung"; xPar.Value = xBemmem; mySqlCommand.Parameters.Add(xPar); }
 
                 #endregion
 
@@ -214,7 +214,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                 #region sql felder
 
                 mySql += @"incort= ?";
-                mySqlCommand.Parameters.Add(new OleDbParameter("xIncort", xIncort));
+                { var xPar = mySqlCommand.CreateParameter(); xPar.ParameterName = "xIncort"; xPar.Value = xIncort; mySqlCommand.Parameters.Add(xPar); }
 
                 #endregion
 
@@ -373,7 +373,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                 #region sql felder
 
                 mySql += @"prodtext= ?,";
-                mySqlCommand.Parameters.Add(new OleDbParameter("xProdtext", xBetaufItem.ProdText));
+                { var xPar = mySqlCommand.CreateParameter(); xPar.ParameterName = "xProdtext"; xPar.Value = xBetaufItem.ProdText; mySqlCommand.Parameters.Add(xPar); }
                 string my_ts = (Math.Round((DateTime.Now.ToOADate() + 2415018.5), 0) * 100000 + Math.Round((DateTime.Now - DateTime.Today).TotalSeconds)).ToString();
                 mySql += string.Format("aendstamp = '{0}'", my_ts);
 
@@ -464,7 +464,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
         /// Update eines Kalendereintrags. Aktuell bei Änderung der Terminierungskalender.
         /// </summary>
         /// <param name="xKalenderPosition">Der Tuple mit dem neuen Kalendereintrag und dem Mitarbeiter.</param>
-        public static void UpdateKalenderPosition(Tuple<Terminierung.BusinessObjects.BOTerminierungKalenderPositionen, int, bool> xKalenderPosition)
+        public static void UpdateKalenderPosition(Tuple<Majesty.Terminierung.BusinessObjects.BOTerminierungKalenderPositionen, int, bool> xKalenderPosition)
         {
             string userName = String.Format(@"'{0} # LT.Net'", Environment.UserName);
             if (userName.Length > 40) userName = userName.Substring(0, 40);

@@ -7,12 +7,7 @@ using System.Resources;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.KeyHandling;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Planung;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.KeyHandling;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.MajestyFileSystem;
-using static BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.TableAccess;
 
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp

@@ -1,15 +1,9 @@
 using BRIRITOR.Definitions;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Definitions;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessEvents.Arbeistgangeigenschaften;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects.Zusatzparameter;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubUtilitiesBusiness;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
-using static BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects.ubBoAuftrag;
-using static BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects.ubBoSchnittstelleDaten;
 
 using System;
 using System.Data;

@@ -26,7 +26,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 	using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 	using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 
-	using DataStoreManager = BRIRITOR.Majesty.Leitstand.BusinessLayer.DataStoreManager;
+	using DataStoreManager = BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.DataStoreManager;
 
 	#endregion
 
@@ -991,7 +991,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 										{
 											TerminierungsManagerLeitstand manuellerTerm = new TerminierungsManagerLeitstand(newArbeitsgang)
 											{
-												TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.GrobPlanungsart,
+												TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts,
 												AnschlussVariante = { Anschluss = false }
 											};
 
@@ -1006,7 +1006,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 											// Wird benötigt für AA PRODUZIEREN ohne Bestätigten Endtermin wird neu Terminiert (Problem bei Live-Termin)
 											TerminierungsManagerLeitstand manuellerTerm = new TerminierungsManagerLeitstand(newArbeitsgang)
 											{
-												TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.GrobPlanungsart,
+												TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts,
 												AnschlussVariante = { Anschluss = false }
 											};
 
@@ -1020,7 +1020,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 										{
 											TerminierungsManagerLeitstand manuellerTerm = new TerminierungsManagerLeitstand(newArbeitsgang)
 											{
-												TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.GrobPlanungsart,
+												TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts,
 												AnschlussVariante = { Anschluss = false }
 											};
 
@@ -1048,7 +1048,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 														newArbeitsgang2.DbiRefArbgangAddedToGraphic = false;
 														TerminierungsManagerLeitstand manuellerTerm = new TerminierungsManagerLeitstand(newArbeitsgang2)
 														{
-															TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.GrobPlanungsart,
+															TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts,
 															AnschlussVariante = { Anschluss = false }
 														};
 

@@ -60,7 +60,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 
                 string statementSql = "UPDATE BETAUF SET ";
                 statementSql += "priozone= ?,";
-                command.Parameters.Add(new OleDbParameter("xPriozone", betaufItem.Priozone));
+                { var xPar = command.CreateParameter(); xPar.ParameterName = "xPriozone"; xPar.Value = betaufItem.Priozone; command.Parameters.Add(xPar); }
 
                 string aendstamp;
                 DateTime jetzt = System.DateTime.Now;

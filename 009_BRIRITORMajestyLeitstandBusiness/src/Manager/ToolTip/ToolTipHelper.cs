@@ -7,7 +7,6 @@ using System.Globalization;
 using System.Resources;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
-using BRIRITOR.Majesty.Leitstand.DataLayer.Model;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools;

@@ -8,9 +8,10 @@ using System.Xml.Serialization;
 
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyDotNet;
-using BRIRITOR.Majesty.Leitstand.DataLayer.Settings.SettingsDataLayer;
+using static BRIRITOR.Majesty.Leitstand.DataLayer.Settings.SettingsDataLayer;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools;
+using BRIRITOR.Utilities.Cryptography;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.MajestyDotNet
 {
@@ -290,7 +291,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.MajestyDotNet
         // DBPASSWORD value is used exactly as stored.
         if (lKey2 != null && lKey1 != null && lKey1.Length > 0 && lKey2.Length > 0) //Muss entschlüsselt werden
         {
-          SettingsDotNet.DBPasswort = BRIRITORLeitstandCryptography.RijndaelDecrypt(lPasswort, lKey1, lKey2);
+          SettingsDotNet.DBPasswort = BRIRITORCryptography.RijndaelDecrypt(lPasswort, Convert.ToBase64String(lKey1), Convert.ToBase64String(lKey2));
         }
         else
         {

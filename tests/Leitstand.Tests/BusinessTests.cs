@@ -1,0 +1,150 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using BRIRITOR.Gantt.enums;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
+using BRIRITOR.Majesty.Terminierung.BusinessObjects;
+using BRIRITOR.Majesty.Terminierung.Enums;
+using Xunit;
+
+namespace Leitstand.Tests
+{
+    public class BusinessTests
+    {
+        static BusinessTests()
+        {
+            SettingsHelper.ExtSetting = new externalSetting();
+            SettingsHelper.IntSetting = new internalSetting();
+            SettingsHelper.MainSetting = new mainSetting();
+        }
+
+        // Machine M1 with the shift calendar FRUEH, 06:00-14:00 Monday 4 to Friday 8 March 2024;
+        // one operation of 60 min setup + 100 x 3 min.
+        static ubBoArbeitsgang Arbeitsgang()
+        {
+            DataStoreManager.KalenderList = new List<BOTerminierungKalender>
+            {
+                new BOTerminierungKalender
+                {
+                    KalenderName = "FRUEH",
+                    KalenderPos = Enumerable.Range(4, 5).Select(xTag => new BOTerminierungKalenderPositionen
+                        { Beginn = new DateTime(2024, 3, xTag, 6, 0, 0), Ende = new DateTime(2024, 3, xTag, 14, 0, 0), Kapazitaet = 8 }).ToList()
+                }
+            };
+            var lBetauf = new ubBoBetauf { Betaufnr = 4711 };
+            var lArbeitsgang = new ubBoArbeitsgang
+            {
+                ID = Guid.NewGuid(), Arbposnr = 10, BetaufItem = lBetauf, KalenderName = "FRUEH",
+                KoststItem = new ubBoKostst { KoststID = "M1" }, Ruestzeit = 60, Stueckzeit = 3, Restmenge = 100
+            };
+            lBetauf.ArbgangListe.Add(lArbeitsgang);
+            lArbeitsgang.StartTermin = new DateTime(2024, 3, 4, 6, 0, 0);
+            lArbeitsgang.EndeTermin = new DateTime(2024, 3, 8, 14, 0, 0);
+            return lArbeitsgang;
+        }
+
+        [Fact]
+        public void OperationIsScheduledOverItsMachineCalendar()
+        {
+            var lAg = Arbeitsgang();
+            Assert.True(new TerminierungsManagerLeitstand(lAg).StartTerminierung());
+            Assert.Equal(new DateTime(2024, 3, 4, 12, 0, 0), lAg.EndeTermin);
+            Assert.Equal(new DateTime(2024, 3, 4, 7, 0, 0), lAg.TerminierungsDetail.FertigenStart);
+
+            // Backwards from Friday 14:00; a smaller quantity shortens the production time.
+            lAg = Arbeitsgang();
+            Assert.True(new TerminierungsManagerLeitstand(lAg) { TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts, Restmenge = 40 }.StartTerminierung());
+            Assert.Equal(new DateTime(2024, 3, 8, 14, 0, 0), lAg.EndeTermin);
+            Assert.Equal(new DateTime(2024, 3, 8, 11, 0, 0), lAg.StartTermin);
+        }
+
+        [Fact]
+        public void MissingCalendarIsReportedOnlyWhenAsked()
+        {
+            var lAg = Arbeitsgang();
+            lAg.KalenderName = "FEHLT";
+            SettingsHelper.IntSetting.DefaultKalender = "FEHLT";
+            var lManager = new TerminierungsManagerLeitstand(lAg);
+            Assert.False(lManager.StartTerminierung(true));
+            Assert.Contains("4711 / Pos. 10", lManager.LeitstandMissingCalendarException.Message);
+
+            Assert.False(lManager.StartTerminierung(false));
+            Assert.Null(lManager.LeitstandMissingCalendarException);
+            Assert.Equal(new DateTime(2024, 3, 8, 14, 0, 0), lAg.EndeTermin);
+        }
+
+        [Fact]
+        public void CalendarWeeksFollowIso8601()
+        {
+            var lWoche = new DateTime(2024, 12, 31).GetGermanCalendarWeek();
+            Assert.Equal("01/2025", lWoche.ToString());
+            Assert.Equal(lWoche, new DateTime(2025, 1, 5).GetGermanCalendarWeek());
+            Assert.Equal(new DateTime(2024, 12, 30), lWoche.FirstDateOfWeekISO8601());
+            Assert.Equal(new[] { "52/2024", "01/2025", "02/2025" }, new DateTime(2024, 12, 27).EachWeek(new DateTime(2025, 1, 6)).Select(xW => xW.ToString()));
+        }
+
+        [Fact]
+        public void LicenceWithoutOrWithForeignSignatureIsRefused()
+        {
+            const string lLizenz = "[Lizenz]\nKunde=Muster GmbH\nAblaufdatum=2099-12-31\nArbeitsplaetze=3\nSchichtplanung=J\n";
+            foreach (var lSignatur in new[] { "", "Signatur=kein-base64\n", "Signatur=" + Convert.ToBase64String(new byte[40]) + "\n" })
+            {
+                ubLicenseManager.PruefeLizenz(lLizenz + lSignatur);
+                Assert.False(ubLicenseManager.IsLicensed);
+                Assert.Null(ubLicenseManager.CustormerName);
+                Assert.Equal(0, ubLicenseManager.LicenseSlots);
+                Assert.False(ubLicenseManager.LeitstandSchichtplanungAktiviert());
+            }
+        }
+
+        [Fact]
+        public void ActiveSeatsAreTheRecentHeartbeatsOfOtherProfiles()
+        {
+            var lOrdner = Path.Combine(Path.GetTempPath(), "hb-lizenz-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(lOrdner, "LeitstandDotNetSettings"));
+            SettingsHelper.MainSetting.CurrentDBFSID = "A1";
+            SettingsHelper.MainSetting.CurrentDataSourcePath = Path.Combine(lOrdner, "A1");
+            SettingsHelper.ActualUserName = "ich";
+            void Schreibe(string xProfil, DateTime xZeit) => File.WriteAllText(Path.Combine(lOrdner, "LeitstandDotNetSettings", xProfil + ".ini"), xZeit.Ticks.ToString());
+            Schreibe("ich", DateTime.Now);
+            Schreibe("anna", DateTime.Now.AddMinutes(-1));
+            Schreibe("bernd", DateTime.Now.AddHours(-2));
+            Assert.Equal(1, ubLicenseManager.LoadActiveUserSlots());
+        }
+
+        [Fact]
+        public void SettingsAreSavedAndReadBackPerProfile()
+        {
+            var lMandant = "T" + Guid.NewGuid().ToString("N");
+            var lOrdner = Path.Combine(Path.GetTempPath(), lMandant);
+            Directory.CreateDirectory(lOrdner);
+            SettingsHelper.MainSetting.CurrentDBFSID = lMandant;
+            SettingsHelper.MainSetting.CurrentDataSourcePath = Path.Combine(lOrdner, lMandant);
+            SettingsHelper.ActualUserName = "meier";
+            SettingsHelper.ExtSetting = new externalSetting { ZeitHorizontMonateZukunft = 7, TimeType = EnumTimeType.Weeks, HiddenKostst = { "M1" } };
+            SettingsHelper.ExtSetting.ApsSettings.FixierungAufheben = true;
+            SettingsHelper.BerechtigungenSetting = new BerechtigungenSettings { NurLesezugriffListe = { "gast" } };
+
+            Assert.True(SettingsHelper.SetExternalSetting2XML(false));
+            Assert.True(SettingsHelper.SetBerechtigungenSettings2XML());
+            SettingsHelper.ExtSetting = null;
+            SettingsHelper.BerechtigungenSetting = null;
+
+            var lExt = SettingsHelper.LoadExternalSettingFromXML("meier", false);
+            Assert.False(SettingsHelper.DefaultSettings);
+            Assert.Equal(7, lExt.ZeitHorizontMonateZukunft);
+            Assert.Equal(EnumTimeType.Weeks, lExt.TimeType);
+            Assert.Equal(new[] { "M1" }, lExt.HiddenKostst);
+            Assert.True(lExt.ApsSettings.FixierungAufheben);
+            Assert.Equal(new[] { "gast" }, SettingsHelper.LoadBerechtigungenSettingsFromXML().NurLesezugriffListe);
+
+            // Another profile has no file of its own and starts from the defaults.
+            Assert.Equal(12, SettingsHelper.LoadExternalSettingFromXML("schulz", false).ZeitHorizontMonateZukunft);
+        }
+    }
+}
