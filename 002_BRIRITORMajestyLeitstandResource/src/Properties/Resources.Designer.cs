@@ -264,6 +264,16 @@ namespace BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties {
         /// <summary>
         ///   Looks up a localized resource of type System.Drawing.Bitmap.
         /// </summary>
+        public static System.Drawing.Bitmap _2392_ZoomIn_48x48 {
+            get {
+                object obj = ResourceManager.GetObject("2392_ZoomIn_48x48", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
         public static System.Drawing.Bitmap _2392_ZoomIn_16x16 {
             get {
                 object obj = ResourceManager.GetObject("2392_ZoomIn_16x16", resourceCulture);
@@ -287,6 +297,16 @@ namespace BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties {
         public static System.Drawing.Bitmap ActualSizeHS {
             get {
                 object obj = ResourceManager.GetObject("ActualSizeHS", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized resource of type System.Drawing.Bitmap.
+        /// </summary>
+        public static System.Drawing.Bitmap AddManifest_16x {
+            get {
+                object obj = ResourceManager.GetObject("AddManifest_16x", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

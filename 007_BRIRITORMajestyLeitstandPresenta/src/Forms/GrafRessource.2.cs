@@ -3,15 +3,10 @@ using System.Collections.Generic;
 using System.Deployment.Application;
 using System.IO;
 using System.Windows.Forms;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.BusinessLogic.Factories;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.BusinessLogic.HelperClasses;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Helpers;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utilities;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Logon;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using Settings = BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
@@ -63,7 +58,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         }
         private void DurchlaufToolStripMenuItemClick(object xSender, System.EventArgs xE)
         {
-            GrafManager.SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.CalculateBackward);
+            GrafManager.SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.EinzelansichtDurchlauf);
         }
         private void FarblegendeToolStripMenuItemClick(object xSender, System.EventArgs xE)
         {
@@ -75,7 +70,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         }
         private void FehlendeArbeitsgängeToolStripMenuItemClick(object xSender, System.EventArgs xE)
         {
-            GrafManager.SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.MissingWorksteps);
+            GrafManager.SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.FehlendeArbeitsgaenge);
         }
         private void FensterToolStripMenuItemDropDownOpening(object xSender, System.EventArgs xE)
         {
@@ -132,7 +127,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         }
         private void FernwartungToolStripMenuItemClick(object xSender, System.EventArgs xE)
         {
-            GrafManager.SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.RemoteMaintenance);
+            GrafManager.SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Fernwartung);
         }
         private void FileWatcherSettingsCreated(object xSource, FileSystemEventArgs xE)
         {
@@ -168,7 +163,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             notifyIcon.BalloonTipTitle = TextRessource.Leitstand;
             // The tag marks the balloon as a new-settings notice so that a click on it can be told
             // apart from other notices.
-            notifyIcon.Tag = ubEnumHinweisArt.newSettingsAvailable;
+            notifyIcon.Tag = ubEnumHinweisArt.NeueEinstellungen;
             notifyIcon.ShowBalloonTip(20);
         }
         private void ForecastImportToolStripMenuItemClick(object xSender, System.EventArgs xE)
@@ -189,13 +184,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         }
         private void GrafikvarianteToolStripMenuItem1Click(object xSender, System.EventArgs xE)
         {
-            cmbGrafikvariante.Visible = grafikdarstellungToolStripMenuItem.Checked;
+            cmbGrafikvariante.Visible = grafikvarianteToolStripMenuItem1.Checked;
         }
         private void GrafRessourceActivated(object xSender, System.EventArgs xE)
         {
             //damit die Tb immer oberhalb aller Elements angezeigt wird
             if (GrafManager.SchedGanttManager.TbMoving != null &&
-                GrafManager.SchedGanttManager.TbMoving.Modus == ubEnumArbgangDetail.UmhaengenBetrachten)
+                GrafManager.SchedGanttManager.TbMoving.Modus == ubEnumArbgangDetail.SchiebeModus)
             {
                 GrafManager.SchedGanttManager.TbMoving.Activate();
             }
@@ -223,7 +218,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                                 return;
                             case DialogResult.No:
                                 NotificationManager.ShowNotification(
-                                    TextRessource.DasEingegebenePasswortIstUngueltig, ubEnumHinweisArt.Warning, false);
+                                    TextRessource.DasEingegebenePasswortIstUngueltig, ubEnumHinweisArt.NeueWarnungen, false);
                                 return;
                         }
                     }

@@ -6,15 +6,11 @@ using System.Windows.Forms;
 using BRIRITOR.Gantt.enums;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utility;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects.Maschinenhalle;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.ComponentSearch;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects.UploadSettings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.LayoutKlassen;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Properties;
 using BRIRITOR.Majesty.Updating;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle;
@@ -28,15 +24,10 @@ using System.Deployment.Application;
 using System.IO;
 using HtmlAgilityPack;
 using BRIRITOR.Majesty.Terminierung;
-using BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Rules;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Gantt;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubNetObjects;
 using BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.Controller;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.Controller.Plugin;
 using System.Reflection.Emit;
 using Label = System.Windows.Forms.Label;
 using BRIRITOR.Definitions.TypeExtension;
@@ -138,20 +129,20 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             switch (SettingsHelper.ExtSetting.TimeType)
             {
-                case EnumTimeType.Day:
+                case EnumTimeType.Days:
                     DayTimeType.Checked = true;
                     break;
                 // The hour setting has no menu entry of its own and is shown as day.
-                case EnumTimeType.hour:
+                case EnumTimeType.Hours:
                     DayTimeType.Checked = true;
                     break;
-                case EnumTimeType.week:
+                case EnumTimeType.Weeks:
                     WeekTimeType.Checked = true;
                     break;
-                case EnumTimeType.month:
+                case EnumTimeType.Months:
                     MonthTimeType.Checked = true;
                     break;
-                case EnumTimeType.year:
+                case EnumTimeType.Years:
                     YearTimeType.Checked = true;
                     break;
             }
@@ -164,7 +155,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 if (SettingsHelper.IntSetting.GanttGrafikEinzelansichtTage <= 1)
                 {
                     int wWidth = (SchedMainManager.HandleForm.Width - SchedGanttManager.ManageScheduleGantt.RessourceListWidth) / 25;
-                    SchedMainManager.SetTimeType(EnumTimeType.Day, wWidth, false);
+                    SchedMainManager.SetTimeType(EnumTimeType.Days, wWidth, false);
                 }
                 else
                 {
@@ -179,7 +170,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     // pixels per day.
                     var wLeistenWidth = Convert.ToInt32((wWidth) / wDays);
 
-                    SchedMainManager.SetTimeType(EnumTimeType.week, wLeistenWidth, false);
+                    SchedMainManager.SetTimeType(EnumTimeType.Weeks, wLeistenWidth, false);
                 }
 
                 // DatumsBereich auf Einzelansichtstage setzen
@@ -232,8 +223,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     Environment.NewLine,
                     TextRessource.BetriebsauftraegeMitKommissionen, DataStoreManager.ArbeitsgangList.FindAll(xNachfolgerKandidat => xNachfolgerKandidat.BetaufItem.BetaufKommListeNichtBereitgestellte.Count > 0).GroupBy(xF => xF.BetaufItem.Betaufnr).Count(),
                     Environment.NewLine,
-                    TextRessource.Arbeitsgänge, DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).Count);
-                NotificationManager.ShowNotification(wMessage, ubEnumHinweisArt.Message);
+                    TextRessource.Arbeitsgänge, DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).Count);
+                NotificationManager.ShowNotification(wMessage, ubEnumHinweisArt.StartUpInfo);
             }
 
             // Suche anzeigen?
@@ -246,26 +237,26 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // Terminechecker anzeigen?
             if (SettingsHelper.ExtSetting.TerminuebersichtAutostart)
             {
-                SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.ExtendedPlanning);
+                SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Terminuebersicht);
             }
 
             // Kapazitaet anzeigen?
             if (SettingsHelper.ExtSetting.KapazitaetsauslastungAutostart)
             {
-                SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Ressourcenkapazitaet);
+                SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Kapazitaetsauslastung);
             }
 
             // Sachkonto anzeigen?
             if (SettingsHelper.ExtSetting.SachkontoAutostart)
             {
-                SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Sachkontenevaluation);
+                SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Sachkonto);
             }
 
             // OwnDurchlauf anzeigen?
             if (SettingsHelper.ExtSetting.OwnDurchlaufAutostart)
             {
                 durchlaufToolStripMenuItem.Checked = true;
-                SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.OwnDurchlauf);
+                SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.EinzelansichtDurchlauf);
             }
 
             // Autostart Form anzeigen?
@@ -383,7 +374,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             if (SettingsHelper.ExtSetting.OwnStrukturAutostart)
             {
                 strukturToolStripMenuItem.Checked = true;
-                SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.OwnStruktur);
+                SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.EinzelansichtStruktur);
             }
 
             // Release-Notes anzeigen?
@@ -445,14 +436,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // expected build does.
             if (!string.IsNullOrEmpty(SettingsBusinessLayer.OleDbVersion) && SettingsBusinessLayer.OleDbVersion != "09.00.0000.5815")
             {
-                NotificationManager.ShowNotification(@"Achtung! Sie verwenden womöglich eine veraltete OLEDB-Treiber-Version. Bitte wenden Sie sich diesbzgl. an die Majesty-Hotline.", ubEnumHinweisArt.Warning);
+                NotificationManager.ShowNotification(@"Achtung! Sie verwenden womöglich eine veraltete OLEDB-Treiber-Version. Bitte wenden Sie sich diesbzgl. an die Majesty-Hotline.", ubEnumHinweisArt.NeueWarnungen);
             }
 
             // The warning appears only when the database is in use and its version could not be
             // read.
             if (SettingsHelper.MainSetting.MajestyVFPAktiv && VfpDataHandler.MajestyVersion == null)
             {
-                NotificationManager.ShowNotification(@"Achtung! Die Majesty-Datenbankversion konnte durch eine fehlerhafte Clienteinstellung nicht ermittelt werden. Dadurch verzögern sich u.U. die Ladevorgänge. Bitte wenden Sie sich diesbzgl. an die Contoso-Software Hotline.", ubEnumHinweisArt.Warning);
+                NotificationManager.ShowNotification(@"Achtung! Die Majesty-Datenbankversion konnte durch eine fehlerhafte Clienteinstellung nicht ermittelt werden. Dadurch verzögern sich u.U. die Ladevorgänge. Bitte wenden Sie sich diesbzgl. an die Contoso-Software Hotline.", ubEnumHinweisArt.NeueWarnungen);
             }
 
             if (SettingsHelper.MainSetting.MajestyDotNetAktiv)
@@ -492,17 +483,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             }
             catch (Exception)
             {
-                NotificationManager.ShowNotification(TextRessource.UpdatepruefungKonnteNichtDurchgefuehrtWerdenBitteSpaeterErneutVersuchen, ubEnumHinweisArt.Error, true);
+                NotificationManager.ShowNotification(TextRessource.UpdatepruefungKonnteNichtDurchgefuehrtWerdenBitteSpaeterErneutVersuchen, ubEnumHinweisArt.Plausibilitaetsverstoss, true);
             }
             #endregion
             #region Fehlerhafte Vorgabezeiten
             // The dialog is shown whenever such a message exists, but it lists only those not
             // shown before and marks them as shown. If all of them were already shown, the box
             // comes up empty.
-            if (MeldungsManager.Meldungen.Exists(xF => xF.MeldungsArt == ubEnumMeldungsArt.FehlerhafteVorgabezeit))
+            if (MeldungsManager.Meldungen.Exists(xF => xF.MeldungsArt == ubEnumMeldungsArt.FehlerhafteVorgabezeiten))
             {
                 var wStb = new StringBuilder();
-                foreach (var wMeldung in MeldungsManager.Meldungen.FindAll(xF => xF.MeldungsArt == ubEnumMeldungsArt.FehlerhafteVorgabezeit && !xF.MeldungNotificationShowed))
+                foreach (var wMeldung in MeldungsManager.Meldungen.FindAll(xF => xF.MeldungsArt == ubEnumMeldungsArt.FehlerhafteVorgabezeiten && !xF.MeldungNotificationShowed))
                 {
                     wStb.AppendLine(wMeldung.Text);
                     wMeldung.MeldungNotificationShowed = true;

@@ -11,18 +11,13 @@ using BRIRITOR.Gantt.enums;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utility;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects.Maschinenhalle;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Bericht;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.HelperClasses;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.ArbeitsgangEdit;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Lager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Search;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties;
@@ -78,7 +73,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             tagToolStripMenuItem.Checked = false;
 
             // In the year view the time type is Month, with 8 as the second argument.
-            SchedMainManager.SetTimeType(EnumTimeType.Month, 8, true);
+            SchedMainManager.SetTimeType(EnumTimeType.Months, 8, true);
             SchedMainManager.SetTimeDistances(SettingsHelper.IntSetting.TimeDistanceJahr);
             // The zoom control on the custom toolstrip may not exist, so its value is only synced
             // when it is present.
@@ -97,7 +92,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void KonfigurationToolStripMenuItemClick(object xSender, EventArgs xE)
         {
-            new lanveNiaUserToolstripConfig(ubEnumUserToolStripArt.Free)
+            new lanveNiaUserToolstripConfig(ubEnumUserToolStripArt.Normal)
             {
                 Owner = SchedMainManager.HandleForm
             }.Show();
@@ -196,7 +191,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             // In the month view the time type is Week. This matches MonthTimeTypeCheckedChanged,
             // which is the toolbar counterpart of this menu handler.
-            SchedMainManager.SetTimeType(EnumTimeType.Week, 8, true);
+            SchedMainManager.SetTimeType(EnumTimeType.Weeks, 8, true);
             SchedMainManager.SetTimeDistances(SettingsHelper.IntSetting.TimeDistanceMonat);
             if (SchedMainManager.IncrementalZoomCustomToolstrip != null)
             {
@@ -225,7 +220,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             DayTimeType.Checked = false;
             tagToolStripMenuItem.Checked = false;
 
-            SchedMainManager.SetTimeType(EnumTimeType.Week, 8, true);
+            SchedMainManager.SetTimeType(EnumTimeType.Weeks, 8, true);
             SchedMainManager.SetTimeDistances(SettingsHelper.IntSetting.TimeDistanceMonat);
             if (SchedMainManager.IncrementalZoomCustomToolstrip != null)
             {
@@ -243,7 +238,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private void NeueBetriebsauftraegeToolStripMenuItemClick(object xSender, EventArgs xE)
         {
             var xArbGangFunkMgr = new ArbgangFunktionenOptionenManager();
-            xArbGangFunkMgr.Anzeige(ubEnumFuncAnzeige.ArbgangAnzeigen);
+            xArbGangFunkMgr.Anzeige(ubEnumFuncAnzeige.NeueBA);
         }
 
         private void NeuerungenToolStripMenuItemNeuerungenClick(object xSender, EventArgs xE)
@@ -275,7 +270,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             var xNotify = xSender as NotifyIcon;
             if (xNotify?.Tag == null) return;
 
-            if (xNotify.Tag.ToString() == ubEnumHinweisArt.OnlineSettingChange.ToString())
+            if (xNotify.Tag.ToString() == ubEnumHinweisArt.NeueEinstellungen.ToString())
             {
                 // Both the internal and the external settings are reloaded for the current profile
                 // before the success balloon is shown.
@@ -333,7 +328,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void RessourcengrafikToolStripMenuItemClick(object xSender, EventArgs xE)
         {
-            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Ressourcengrafik);
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.EinzelansichtRessourcen);
         }
 
         private void RueckgängigToolStripMenuItemClick(object xSender, EventArgs xE)
@@ -343,7 +338,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             Cursor.Current = Cursors.Default;
         }
 
-        private void Save()
+        internal void Save()
         {
             // && binds tighter than ||, so the save is skipped for read-only access, or for
             // fullscreen when fullscreen is configured read-only.
@@ -385,7 +380,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void ScrollToTodayClick(object xSender, EventArgs xE)
         {
-            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Springen);
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Heute);
         }
 
         private void ShowCalendarClick(object xSender, EventArgs xE)
@@ -526,7 +521,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void StrukturToolStripMenuItemClick(object xSender, EventArgs xE)
         {
-            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Struktur);
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.EinzelansichtStruktur);
         }
 
         private void TageszettelToolStripMenuItemClick(object xSender, EventArgs xE)
@@ -554,7 +549,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             // In the day view the time type is Day, with 40 instead of the 8 the coarser views
             // pass.
-            SchedMainManager.SetTimeType(EnumTimeType.Day, 40, true);
+            SchedMainManager.SetTimeType(EnumTimeType.Days, 40, true);
             SchedMainManager.SetTimeDistances(SettingsHelper.IntSetting.TimeDistanceTag);
             if (SchedMainManager.IncrementalZoomCustomToolstrip != null)
             {

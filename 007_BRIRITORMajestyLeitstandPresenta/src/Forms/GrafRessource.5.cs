@@ -5,20 +5,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
     using System.Linq;
     using System.Windows.Forms;
     using BusinessLayer.ubBusinessObjects;
-    using BusinessLayer.ubEntityObjects;
     using BusinessLayer.ubEnumerations;
-    using Controls;
     using Definitions.TypeExtension;
-    using DXApplication;
-    using DXApplication.UserAdministration;
-    using Erfassung;
-    using Erweiterungen.ProductionOrders;
     using GrafManager;
-    using Gantt.utility.DB.Miscellaneous;
     using Gantt.enums;
-    using Gantt.utility.util;
-    using ItemResource;
-    using Inspector;
     using Manager;
     using Microsoft.Web.WebView2.WinForms;
     using Majesty.Updating;
@@ -26,7 +16,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
     using ResourcesLayer;
     using ubControls;
     using Search;
-    using Tools;
     using UtilityLayer.Tools;
 
     public partial class GrafRessource : lanveNiaForm, IMessageFilter
@@ -86,7 +75,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             NotificationManager.ShowNotification(
                 SettingsHelper.IntSetting.PlausipruefungAktiv ? TextRessource.DerPlausibilitaetscheckWurdeAktiviert
                                                         : TextRessource.DerPlausibilitaetscheckWurdeDeaktiviert,
-                ubEnumHinweisArt.Info, false);
+                ubEnumHinweisArt.AllgemeinerHinweis, false);
 
             SchedMainManager.SetupPlausiButton();
         }
@@ -118,7 +107,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void ToolStripButtonRefreshAllClick(object xSender, EventArgs xE)
         {
-            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Aktualisieren);
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.DatenNeuEinlesen);
         }
 
         private void ToolStripButtonSaveDropDownOpening(object xSender, EventArgs xE)
@@ -231,14 +220,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 // These functions must work without a selected step. This must come after the
                 // general assignment above, because it overrides that assignment.
                 if (lFuncObject.Funktion.In(
-                    ubEnumFuncAnzeige.ArbeitsgangInfo.ToString(),
-                    ubEnumFuncs.BetriebsauftragNeuanlage.ToString(),
-                    ubEnumFuncs.TerminVorschau.ToString(),
-                    ubEnumFuncs.NeueBA.ToString(),
+                    ubEnumFuncQuersprung.ArbeitsgangInfo.ToString(),
+                    ubEnumFuncQuersprung.BetriebsauftragNeuanlage.ToString(),
+                    ubEnumFuncQuersprung.TerminVorschau.ToString(),
+                    ubEnumFuncAnzeige.NeueBA.ToString(),
                     ubEnumFuncAnzeige.UngedruckteBA.ToString(),
-                    ubEnumFuncAnzeige.UngedruckteWBS.ToString(),
                     ubEnumFuncAnzeige.UngedruckteBAWBS.ToString(),
-                    ubEnumFuncAnzeige.ApsTaskStarten.ToString()))
+                    ubEnumFuncAnzeige.UngedruckteBAWBS.ToString(),
+                    ubEnumFuncs.ApsTaskStarten.ToString()))
                 {
                     (lItem as ToolStripMenuItem).Enabled = true;
                 }
@@ -259,14 +248,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 (lItem as ToolStripMenuItem).Enabled = tsSelectedAG.Enabled;
 
                 if (lFuncObject.Funktion.In(
-                    ubEnumFuncAnzeige.ArbeitsgangInfo.ToString(),
-                    ubEnumFuncs.BetriebsauftragNeuanlage.ToString(),
-                    ubEnumFuncs.TerminVorschau.ToString(),
-                    ubEnumFuncs.NeueBA.ToString(),
+                    ubEnumFuncQuersprung.ArbeitsgangInfo.ToString(),
+                    ubEnumFuncQuersprung.BetriebsauftragNeuanlage.ToString(),
+                    ubEnumFuncQuersprung.TerminVorschau.ToString(),
+                    ubEnumFuncAnzeige.NeueBA.ToString(),
                     ubEnumFuncAnzeige.UngedruckteBA.ToString(),
-                    ubEnumFuncAnzeige.UngedruckteWBS.ToString(),
                     ubEnumFuncAnzeige.UngedruckteBAWBS.ToString(),
-                    ubEnumFuncAnzeige.ApsTaskStarten.ToString()))
+                    ubEnumFuncAnzeige.UngedruckteBAWBS.ToString(),
+                    ubEnumFuncs.ApsTaskStarten.ToString()))
                 {
                     (lItem as ToolStripMenuItem).Enabled = true;
                 }
@@ -339,7 +328,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private void UngedruckteBetriebsaufträgeToolStripMenuItemClick(object xSender, EventArgs xE)
         {
             ArbgangFunktionenOptionenManager lArbgFktOptMgr = new ArbgangFunktionenOptionenManager();
-            lArbgFktOptMgr.Anzeige(ubEnumFuncAnzeige.UngedruckteWBS);
+            lArbgFktOptMgr.Anzeige(ubEnumFuncAnzeige.UngedruckteBAWBS);
         }
 
         private void UpdateToolStripMenuItemClick(object xSender, EventArgs xE)
@@ -504,12 +493,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void ToolStripButtonExpandAllClick(object xSender, EventArgs xE)
         {
-            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.AlleAusklappen);
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.AlleKostengruppenErweitern);
         }
 
         private void ToolStripButtonExpandNoneClick(object xSender, EventArgs xE)
         {
-            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.AlleEinklappen);
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.AlleKostengruppenReduzieren);
         }
 
         private void ToolStripButtonSaveClick(object xSender, EventArgs xE)
@@ -519,17 +508,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void ToolStripButtonSearchformClick(object xSender, EventArgs xE)
         {
-            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Suchdialog);
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Suche);
         }
 
         private void ToolStripButtonZoomInClick(object xSender, EventArgs xE)
         {
-            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.ZoomIn);
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.DarstellungVergroeßern);
         }
 
         private void ToolStripButtonZoomOutClick(object xSender, EventArgs xE)
         {
-            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.ZoomOut);
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.DarstellungVerkleinern);
         }
 
         private void TxtQuickSearchKeyDown(object xSender, KeyEventArgs xE)

@@ -4,14 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using BRIRITOR.DataGrid.General;
-using BRIRITOR.Definitions.Interface;
 using BRIRITOR.Gantt;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Agent.EditAgents;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Agent.RefreshData;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyMass;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
@@ -21,7 +16,6 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.ExceptionInfo;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 {
@@ -379,6 +373,302 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private ToolStripButton tsPrevKw;
 
         #endregion
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Baut Menü, Werkzeugleisten, Statusleiste, Tray-Symbol, Timer und die Grafikfläche
+		/// (HauptPanel) und verbindet sie mit ihren Handlern.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			components = new Container();
+			ToolStripMenuItem M(string xText, EventHandler xClick = null, Image xBild = null)
+			{
+				var xItem = new ToolStripMenuItem(xText, xBild);
+				if (xClick != null) xItem.Click += xClick;
+				return xItem;
+			}
+			ToolStripButton B(string xText, Image xBild, EventHandler xClick = null, bool xNurBild = true)
+			{
+				var xButton = new ToolStripButton(xText, xBild) { ToolTipText = xText, DisplayStyle = xNurBild && xBild != null ? ToolStripItemDisplayStyle.Image : ToolStripItemDisplayStyle.Text };
+				if (xClick != null) xButton.Click += xClick;
+				return xButton;
+			}
+
+			#region Hauptmenü
+			speichernToolStripMenuItem = M(TextRessource.Speichern, SpeichernToolStripMenuItemClick, Resources.SaveNew);
+			speichernToolStripMenuItem.ShortcutKeyDisplayString = "F2";
+			einstellungenToolStripMenuItem = M("Einstellungen", EinstellungenToolStripMenuItemClick, Resources.settings);
+			tageszettelToolStripMenuItem1 = M("Tageszettel", TageszettelToolStripMenuItemClick);
+			toolStripMenuItemReporting = M("Reporting");
+			druckToolStripMenuItem = M("Druck", null, Resources.PrintHS);
+			druckToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { tageszettelToolStripMenuItem1, toolStripMenuItemReporting });
+			toolStripSeparator6 = new ToolStripSeparator();
+			beendenToolStripMenuItem1 = M("Beenden", BeendenToolStripMenuItemClick, Resources.exit);
+			dateiToolStripMenuItem1 = M("Datei");
+			dateiToolStripMenuItem1.DropDownItems.AddRange(new ToolStripItem[] { speichernToolStripMenuItem, einstellungenToolStripMenuItem, druckToolStripMenuItem, toolStripSeparator6, beendenToolStripMenuItem1 });
+
+			rückgängigToolStripMenuItem = M("Rückgängig", RueckgängigToolStripMenuItemClick);
+			wiederherstellenToolStripMenuItem = M("Wiederherstellen", WiederherstellenToolStripMenuItemClick);
+			rückgängigToolStripMenuItem.Enabled = wiederherstellenToolStripMenuItem.Enabled = false;
+			toolStripSeparator16 = new ToolStripSeparator();
+			aktualisierenToolStripMenuItem = M("MDE / BDE aktualisieren", AktualisierenToolStripMenuItemClick, Resources.Refresh);
+			aktualisierenToolStripMenuItem.ShortcutKeyDisplayString = "F5";
+			sucheToolStripMenuItem = M("Suche", ToolStripButtonSearchformClick, Resources.F12Search);
+			schnellsucheToolStripMenuItem = M("Schnellsuche");
+			schnellsucheToolStripMenuItem.ShortcutKeyDisplayString = "Strg+F";
+			bearbeitenToolStripMenuItem = M("Bearbeiten");
+			bearbeitenToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { rückgängigToolStripMenuItem, wiederherstellenToolStripMenuItem, toolStripSeparator16, aktualisierenToolStripMenuItem, sucheToolStripMenuItem, schnellsucheToolStripMenuItem });
+
+			DreierGrafikToolStripMenuItem = M(TextRessource.DreierErGrafik, DreierGrafikToolStripMenuItemClick);
+			nurBalkeneinfachToolStripMenuItem = M(TextRessource.NurBalkenEinfach, NurBalkeneinfachToolStripMenuItemClick);
+			balkenDurchlaufToolStripMenuItem = M(TextRessource.BalkenUndDurchlauf, BalkenDurchlaufToolStripMenuItemClick);
+			balkenGebirgeToolStripMenuItem = M(TextRessource.BalkenUndGebirge, BalkenGebirgeToolStripMenuItemClick);
+			balkenUStrukturToolStripMenuItem = M(TextRessource.BalkenUndStruktur, BalkenUStrukturToolStripMenuItemClick);
+			balkenUGesamtansichtToolStripMenuItem = M(TextRessource.BalkenUndGesamtansicht, BalkenUGesamtansichtToolStripMenuItemClick);
+			balkenUSchichtplanerToolStripMenuItem = M("Balken & Schichtplaner");
+			grafikvarianteToolStripMenuItem = M("Grafikvariante");
+			grafikvarianteToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { DreierGrafikToolStripMenuItem, nurBalkeneinfachToolStripMenuItem, balkenDurchlaufToolStripMenuItem, balkenGebirgeToolStripMenuItem, balkenUStrukturToolStripMenuItem, balkenUGesamtansichtToolStripMenuItem, balkenUSchichtplanerToolStripMenuItem });
+			foreach (ToolStripMenuItem xItem in grafikvarianteToolStripMenuItem.DropDownItems) xItem.CheckOnClick = true;
+
+			tagToolStripMenuItem = M("Tag");
+			wocheToolStripMenuItem = M("Woche");
+			monatToolStripMenuItem = M("Monat");
+			jahrToolStripMenuItem = M("Jahr");
+			tagToolStripMenuItem.CheckedChanged += TagToolStripMenuItemCheckedChanged;
+			wocheToolStripMenuItem.CheckedChanged += WocheToolStripMenuItemCheckedChanged;
+			monatToolStripMenuItem.CheckedChanged += MonatToolStripMenuItemCheckedChanged;
+			jahrToolStripMenuItem.CheckedChanged += JahrToolStripMenuItemCheckedChanged;
+			grafikdarstellungToolStripMenuItem = M("Zeitskala", null, Resources.Calendar_BusinessMonthView_16);
+			grafikdarstellungToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { tagToolStripMenuItem, wocheToolStripMenuItem, monatToolStripMenuItem, jahrToolStripMenuItem });
+			foreach (ToolStripMenuItem xItem in grafikdarstellungToolStripMenuItem.DropDownItems) xItem.CheckOnClick = true;
+
+			durchlaufToolStripMenuItem = M("Durchlauf", DurchlaufToolStripMenuItemClick);
+			strukturToolStripMenuItem = M("Struktur", StrukturToolStripMenuItemClick);
+			ressourcengrafikToolStripMenuItem = M("Ressourcengrafik", RessourcengrafikToolStripMenuItemClick);
+			toolStripMenuItem2 = M("Einzelansicht");
+			toolStripMenuItem2.DropDownItems.AddRange(new ToolStripItem[] { durchlaufToolStripMenuItem, strukturToolStripMenuItem, ressourcengrafikToolStripMenuItem });
+			toolStripMenuItem2.DropDownOpening += ToolStripMenuItem2DropDownOpening;
+
+			customizedToolstripToolStripMenuItem = M("Benutzerdefinierte Werkzeugleiste", CustomizedToolstripToolStripMenuItemClick);
+			customizedToolstripToolStripMenuItem.CheckOnClick = true;
+			konfigurationToolStripMenuItem = M("Konfiguration", KonfigurationToolStripMenuItemClick);
+			grafikvarianteToolStripMenuItem1 = M("Grafikvariante", GrafikvarianteToolStripMenuItem1Click);
+			grafikvarianteToolStripMenuItem1.CheckOnClick = true;
+			grafikvarianteToolStripMenuItem1.Checked = true;
+			werkzeugleisteToolStripMenuItem = M("Werkzeugleisten");
+			werkzeugleisteToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { customizedToolstripToolStripMenuItem, konfigurationToolStripMenuItem, grafikvarianteToolStripMenuItem1 });
+
+			MaschinenhallenKonfiguration = M("Konfiguration", MaschinenhallenKonfigurationClick);
+			toolStripSeparator19 = new ToolStripSeparator();
+			maschinenhalleToolStripMenuItem = M("Maschinenhalle");
+			maschinenhalleToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { MaschinenhallenKonfiguration, toolStripSeparator19 });
+			maschinenhalleToolStripMenuItem.DropDownOpening += MaschinenhalleToolStripMenuItemDropDownOpening;
+
+			toolStripSeparator1 = new ToolStripSeparator();
+			vollbildToolStripMenuItem = M("Vollbild", VollbildToolStripMenuItemClick, Resources.FullScreenHS);
+			warnungenToolStripMenuItem = M("Warnungen");
+			dokumentenViewerToolStripMenuItem = M("Dokumenten-Viewer", DokumentenViewerToolStripMenuItemClick);
+			dokumentenQuickviewerToolStripMenuItem = M("Dokumenten-Quickviewer", dokumentenQuickviewerToolStripMenuItem_Click);
+			ansichtToolStripMenuItem = M("Ansicht");
+			ansichtToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { grafikvarianteToolStripMenuItem, grafikdarstellungToolStripMenuItem, toolStripMenuItem2, werkzeugleisteToolStripMenuItem, maschinenhalleToolStripMenuItem, toolStripSeparator1, vollbildToolStripMenuItem, warnungenToolStripMenuItem, dokumentenViewerToolStripMenuItem, dokumentenQuickviewerToolStripMenuItem });
+
+			ersterArbeitsgangToolStripMenuItem = M("Erster Arbeitsgang", ToolStripButtonFirstClick, Resources.DataContainer_MoveFirstHS);
+			vorherigerArbeitsgangToolStripMenuItem = M("Vorheriger Arbeitsgang", ToolStripButtonPrevClick, Resources.DataContainer_MovePreviousHS);
+			nächsterArbeitsgangToolStripMenuItem = M("Nächster Arbeitsgang", ToolStripButtonNextClick, Resources.DataContainer_MoveNextHS);
+			letzterArbeitsgangToolStripMenuItem = M("Letzter Arbeitsgang", ToolStripButtonLastClick, Resources.DataContainer_MoveLastHS);
+			größerZoomenToolStripMenuItem = M("Größer zoomen", ToolStripButtonZoomInClick, Resources.ZoomIn);
+			kleinerZoomenToolStripMenuItem = M("Kleiner zoomen", ToolStripButtonZoomOutClick, Resources.ZoomOut);
+			toolStripSeparator4 = new ToolStripSeparator();
+			multiterminierungToolStripMenuItem = M("Multiterminierung", MultiterminierungToolStripMenuItemClick);
+			fehlendeArbeitsgängeToolStripMenuItem = M("Fehlende Arbeitsgänge", FehlendeArbeitsgängeToolStripMenuItemClick);
+			simulationToolStripMenuItem = M("Simulation", SimulationToolStripMenuItemClick);
+			aPSToolStripMenuItem = M("APS", APsToolStripMenuItemClick);
+			strategischeKapaPlanungToolStripMenuItem = M("Strategische Kapazitätsplanung", StrategischeKapaPlanungToolStripMenuItemClick);
+			freigabeCenterToolStripMenuItem = M("Freigabe-Center", FreigabeCenterToolStripMenuItemClick);
+			forecastImportToolStripMenuItem = M("Forecast-Import", ForecastImportToolStripMenuItemClick);
+			schichtplanerToolStripMenuItem = M("Schichtplaner", schichtplanerToolStripMenuItem_Click);
+			versandplanungscenterToolStripMenuItem = M("Auftragsplanungscenter", versandplanungscenterToolStripMenuItem_Click);
+			toolStripSeparator17 = new ToolStripSeparator();
+			neueBetriebsaufträgeToolStripMenuItem = M("Neue Betriebsaufträge", NeueBetriebsauftraegeToolStripMenuItemClick);
+			ungedruckteBetriebsaufträgeToolStripMenuItem = M("Ungedruckte Betriebsaufträge", UngedruckteBetriebsaufträgeToolStripMenuItemClick);
+			ungedruckteBAWarenbegleitscheineToolStripMenuItem = M("Ungedruckte BA-Warenbegleitscheine", UngedruckteBaWarenbegleitscheineToolStripMenuItemClick);
+			ungedruckteBAWarenbegleitscheineToolStripMenuItem.Enabled = false;
+			artikelabfrageToolStripMenuItem = M("Artikelabfrage", ArtikelabfrageToolStripMenuItemClick);
+			funktionenToolStripMenuItem = M("Funktionen");
+			funktionenToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { ersterArbeitsgangToolStripMenuItem, vorherigerArbeitsgangToolStripMenuItem, nächsterArbeitsgangToolStripMenuItem, letzterArbeitsgangToolStripMenuItem, größerZoomenToolStripMenuItem, kleinerZoomenToolStripMenuItem, toolStripSeparator4, multiterminierungToolStripMenuItem, fehlendeArbeitsgängeToolStripMenuItem, simulationToolStripMenuItem, aPSToolStripMenuItem, strategischeKapaPlanungToolStripMenuItem, freigabeCenterToolStripMenuItem, forecastImportToolStripMenuItem, schichtplanerToolStripMenuItem, versandplanungscenterToolStripMenuItem, toolStripSeparator17, neueBetriebsaufträgeToolStripMenuItem, ungedruckteBetriebsaufträgeToolStripMenuItem, ungedruckteBAWarenbegleitscheineToolStripMenuItem, artikelabfrageToolStripMenuItem });
+
+			terminübersichtToolStripMenuItem = M("Terminübersicht", TerminuebersichtToolStripMenuItemClick);
+			kapazitätsauslastungToolStripMenuItem = M("Kapazitätsauslastung", KapazitaetsauslastungToolStripMenuItemClick1);
+			konfliktauswertungToolStripMenuItem = M("Konfliktauswertung", KonfliktauswertungToolStripMenuItemClick);
+			alleArbeitsgängeMitToolStripMenuItem = M("Alle Arbeitsgänge mit Start-/Stoppfarbe", AlleArbeitsgaengeMitToolStripMenuItemClick);
+			lagerbestandGrafischHervorhebenToolStripMenuItem = M("Lagerbestand grafisch hervorheben", LagerbestandGrafischHervorhebenToolStripMenuItemClick);
+			alleGedrucktenBetriesbaufträgeFärbenToolStripMenuItem = M("Alle gedruckten Betriebsaufträge färben", AlleGedrucktenBetriesbauftraegeFaerbenToolStripMenuItemClick);
+			arbeitsgaengeMitMaterialkonfliktOptischHervorhebenToolStripMenuItem = M("Arbeitsgänge mit Materialkonflikt optisch hervorheben", ArbeitsgaengeMitMaterialkonfliktOptischHervorhebenToolStripMenuItemClick);
+			toolStripSeparator20 = new ToolStripSeparator();
+			benutzerdefinierteToolStripMenuItem = M("Benutzerdefinierte Markierungen");
+			toolStripSeparator21 = new ToolStripSeparator();
+			benutzerdefinierteAbfragenToolStripMenuItem = M("Benutzerdefinierte Abfragen");
+			grafikcontrollingToolStripMenuItem = M("Grafisches Controlling");
+			grafikcontrollingToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { alleArbeitsgängeMitToolStripMenuItem, lagerbestandGrafischHervorhebenToolStripMenuItem, alleGedrucktenBetriesbaufträgeFärbenToolStripMenuItem, arbeitsgaengeMitMaterialkonfliktOptischHervorhebenToolStripMenuItem, toolStripSeparator20, benutzerdefinierteToolStripMenuItem, toolStripSeparator21, benutzerdefinierteAbfragenToolStripMenuItem });
+			for (var xI = 0; xI < 4; xI++) ((ToolStripMenuItem)grafikcontrollingToolStripMenuItem.DropDownItems[xI]).CheckOnClick = true;
+			grafikcontrollingToolStripMenuItem.DropDownOpening += GrafikcontrollingToolStripMenuItemDropDownOpening;
+			farblegendeToolStripMenuItem = M("Farblegende", FarblegendeToolStripMenuItemClick);
+			controllingToolStripMenuItem = M("Controlling");
+			controllingToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { terminübersichtToolStripMenuItem, kapazitätsauslastungToolStripMenuItem, konfliktauswertungToolStripMenuItem, grafikcontrollingToolStripMenuItem, farblegendeToolStripMenuItem });
+
+			cascadeWindowsToolStripMenuItem = M("Überlappend anordnen", CascadeWindowsToolStripMenuItemClick, Resources.CascadeWindowsHS);
+			tsSeperatorForms = new ToolStripSeparator { Visible = false };
+			fensterToolStripMenuItem = M("Fenster");
+			fensterToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { cascadeWindowsToolStripMenuItem, tsSeperatorForms });
+			fensterToolStripMenuItem.DropDownOpening += FensterToolStripMenuItemDropDownOpening;
+
+			toolStripMenuItemInfo = M("Info", ToolStripMenuItemInfoClick, Resources.info);
+			lizenzierungToolStripMenuItem = M("Lizenzierung", LizenzierungToolStripMenuItemClick);
+			updateToolStripMenuItem = M("Update", UpdateToolStripMenuItemClick);
+			toolStripSeparator15 = new ToolStripSeparator();
+			neuerungenToolStripMenuItemNeuerungen = M("Neuerungen", NeuerungenToolStripMenuItemNeuerungenClick);
+			tutorialsToolStripMenuItem = M("Tutorials", TutorialsToolStripMenuItemClick);
+			dokumentationenToolStripMenuItem = M("Dokumentationen", DokumentationenToolStripMenuItemClick);
+			fernwartungToolStripMenuItem = M("Fernwartung", FernwartungToolStripMenuItemClick);
+			infoToolStripMenuItem = M("?");
+			infoToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { toolStripMenuItemInfo, lizenzierungToolStripMenuItem, updateToolStripMenuItem, toolStripSeparator15, neuerungenToolStripMenuItemNeuerungen, tutorialsToolStripMenuItem, dokumentationenToolStripMenuItem, fernwartungToolStripMenuItem });
+
+			Hauptmenue = new MenuStrip { Name = "Hauptmenue" };
+			Hauptmenue.Items.AddRange(new ToolStripItem[] { dateiToolStripMenuItem1, bearbeitenToolStripMenuItem, ansichtToolStripMenuItem, funktionenToolStripMenuItem, controllingToolStripMenuItem, fensterToolStripMenuItem, infoToolStripMenuItem });
+			#endregion
+
+			#region Werkzeugleiste
+			speicherautomatikAktivToolStripMenuItem = M("Speicherautomatik aktiv");
+			speicherautomatikAktivToolStripMenuItem.CheckOnClick = true;
+			speicherautomatikAktivToolStripMenuItem.CheckedChanged += SpeicherautomatikAktivToolStripMenuItemCheckedChanged;
+			toolStripButtonSave = new ToolStripSplitButton(TextRessource.Speichern, Resources.SaveNew) { DisplayStyle = ToolStripItemDisplayStyle.Image, ToolTipText = "Alle Änderungen speichern" };
+			toolStripButtonSave.DropDownItems.Add(speicherautomatikAktivToolStripMenuItem);
+			toolStripButtonSave.ButtonClick += ToolStripButtonSaveClick;
+			toolStripButtonSave.DropDownOpening += ToolStripButtonSaveDropDownOpening;
+			RefreshMDEBDETimerButton = M("Automatisch aktualisieren");
+			RefreshMDEBDETimerButton.CheckOnClick = true;
+			RefreshMDEBDETimerButton.CheckedChanged += RefreshMdebdeTimerButtonCheckedChanged;
+			toolStripSeparator18 = new ToolStripSeparator();
+			mDEBDEToolStripMenuItem = M("MDE / BDE");
+			mAJESTYToolStripMenuItem = M("Majesty");
+			toolStripButtonRefresh = new ToolStripSplitButton("MDE / BDE aktualisieren", Resources.Refresh) { DisplayStyle = ToolStripItemDisplayStyle.Image, ToolTipText = "MDE / BDE aktualisieren" };
+			toolStripButtonRefresh.DropDownItems.AddRange(new ToolStripItem[] { RefreshMDEBDETimerButton, toolStripSeparator18, mDEBDEToolStripMenuItem, mAJESTYToolStripMenuItem });
+			toolStripButtonRefresh.ButtonClick += AktualisierenToolStripMenuItemClick;
+			toolStripButtonRefreshAll = B("Daten neu einlesen", Resources.Import, ToolStripButtonRefreshAllClick);
+			toolStripSeparator3 = new ToolStripSeparator();
+			tsUndo = B("Rückgängig", null, TsUndoClick);
+			tsRedo = B("Wiederherstellen", null, TsRedoClick);
+			tsUndo.Enabled = tsRedo.Enabled = false;
+			toolStripSeparator5 = new ToolStripSeparator();
+			scrollToToday = B("Heute", null, ScrollToTodayClick);
+			showCalendar = B("Kalender", Resources.Calendar_BusinessMonthView_16, ShowCalendarClick);
+			toolStripButtonExpandAll = B("Alle Kostengruppen erweitern", Resources.expand, ToolStripButtonExpandAllClick);
+			toolStripButtonExpandNone = B("Alle Kostengruppen reduzieren", Resources.shrink, ToolStripButtonExpandNoneClick);
+			toolStripButtonZoomIn = B("Darstellung vergrößern", Resources.ZoomIn, ToolStripButtonZoomInClick);
+			toolStripButtonZoomOut = B("Darstellung verkleinern", Resources.ZoomOut, ToolStripButtonZoomOutClick);
+			toolStripSeparator8 = new ToolStripSeparator();
+			DayTimeType = B("Tag", null, null, false);
+			WeekTimeType = B("Woche", null, null, false);
+			MonthTimeType = B("Monat", null, null, false);
+			YearTimeType = B("Jahr", null, null, false);
+			foreach (var xButton in new[] { DayTimeType, WeekTimeType, MonthTimeType, YearTimeType }) xButton.CheckOnClick = true;
+			DayTimeType.CheckedChanged += DayTimeTypeCheckedChanged;
+			WeekTimeType.CheckedChanged += WeekTimeTypeCheckedChanged;
+			MonthTimeType.CheckedChanged += MonthTimeTypeCheckedChanged;
+			YearTimeType.CheckedChanged += YearTimeTypeCheckedChanged;
+			tsPrevKw = B("< KW", null, tsPrevKw_Click, false);
+			tsNextKw = B("KW >", null, tsNextKw_Click, false);
+			toolStripSeparator10 = new ToolStripSeparator();
+			toolStripButtonFirst = B("Erster Arbeitsgang", Resources.DataContainer_MoveFirstHS, ToolStripButtonFirstClick);
+			toolStripButtonPrev = B("Vorheriger Arbeitsgang", Resources.DataContainer_MovePreviousHS, ToolStripButtonPrevClick);
+			toolStripButtonNext = B("Nächster Arbeitsgang", Resources.DataContainer_MoveNextHS, ToolStripButtonNextClick);
+			toolStripButtonLast = B("Letzter Arbeitsgang", Resources.DataContainer_MoveLastHS, ToolStripButtonLastClick);
+			foreach (var xButton in new[] { toolStripButtonFirst, toolStripButtonPrev, toolStripButtonNext, toolStripButtonLast }) xButton.Enabled = false;
+			toolStripSeparator11 = new ToolStripSeparator();
+			txtQuickSearch = new ToolStripTextBox { Name = "txtQuickSearch", Text = TextRessource.SchnellsucheSTRGF, ToolTipText = TextRessource.SchnellsucheSTRGF };
+			txtQuickSearch.Enter += TxtQuickSearchEnter;
+			txtQuickSearch.Leave += TxtQuickSearchLeave;
+			txtQuickSearch.KeyDown += TxtQuickSearchKeyDown;
+			tsDeleteSearch = B(TextRessource.SucheBeenden, Resources.delete, TsDeleteSearchClick);
+			tsDeleteSearch.Enabled = false;
+			toolStripButtonSearchform = B("Suche", Resources.F12Search, ToolStripButtonSearchformClick);
+			tsSelectedAG = B("AG: -", null, TsSelectedAgClick, false);
+			tsSelectedAG.Enabled = false;
+			tsSelectedAG.EnabledChanged += TsSelectedAgEnabledChanged;
+			toolStripSeparator12 = new ToolStripSeparator();
+			cmbGrafikvariante = new ToolStripComboBox { Name = "cmbGrafikvariante", DropDownStyle = ComboBoxStyle.DropDownList, Size = new Size(170, 23) };
+			cmbGrafikvariante.SelectedIndexChanged += ToolStripComboBox1SelectedIndexChanged;
+			toolStripButtonPlausi = B("Plausibilitätsprüfung", null, ToolStripButtonPlausiClick);
+			toolStripSeparator7 = new ToolStripSeparator();
+			tsWorkflow = B("Workflow", Resources.workflow, TsWorkflowClick, false);
+			tsWorkflow.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+			toolStripSeparator13 = new ToolStripSeparator();
+			tsProfil = new ToolStripDropDownButton(string.Empty, Resources.Users) { DisplayStyle = ToolStripItemDisplayStyle.ImageAndText, ToolTipText = "Profil" };
+			tsProfil.DropDownOpening += TsProfilDropDownOpening;
+			toolStripSeparator2 = new ToolStripSeparator();
+			toolStripSeparator14 = new ToolStripSeparator();
+
+			werkzeugleiste = new ToolStrip { Name = "werkzeugleiste" };
+			werkzeugleiste.Items.AddRange(new ToolStripItem[] { toolStripButtonSave, toolStripButtonRefresh, toolStripButtonRefreshAll, toolStripSeparator3, tsUndo, tsRedo, toolStripSeparator5, scrollToToday, showCalendar, toolStripButtonExpandAll, toolStripButtonExpandNone, toolStripSeparator2, toolStripButtonZoomIn, toolStripButtonZoomOut, toolStripSeparator8, DayTimeType, WeekTimeType, MonthTimeType, YearTimeType, tsPrevKw, tsNextKw, toolStripSeparator10, toolStripButtonFirst, toolStripButtonPrev, toolStripButtonNext, toolStripButtonLast, toolStripSeparator11, txtQuickSearch, tsDeleteSearch, toolStripButtonSearchform, tsSelectedAG, toolStripSeparator12, cmbGrafikvariante, toolStripButtonPlausi, toolStripSeparator7, tsWorkflow, toolStripSeparator13, tsProfil, toolStripSeparator14 });
+			CustomizedToolstrip = new ToolStrip { Name = "CustomizedToolstrip" };
+			CustomizedToolstrip2 = new ToolStrip { Name = "CustomizedToolstrip2" };
+			CustomizedToolstrip.VisibleChanged += CustomizedToolstripVisibleChanged;
+			CustomizedToolstrip2.VisibleChanged += CustomizedToolstrip2VisibleChanged;
+			#endregion
+
+			#region Statusleiste, Tray, Timer
+			toolStripStatusLabelUhrzeit = new ToolStripStatusLabel();
+			toolStripStatusLabel2 = new ToolStripStatusLabel { Spring = true };
+			toolStripStatusDBIcon = new ToolStripStatusLabel { Visible = false };
+			toolStripStatusDBText = new ToolStripStatusLabel { Visible = false };
+			toolStripStatusLabel3 = new ToolStripStatusLabel("|");
+			toolStripStatusMDEIcon = new ToolStripStatusLabel { Visible = false };
+			toolStripStatusLabelMDE = new ToolStripStatusLabel { Visible = false };
+			toolStripStatusMDE = new ToolStripStatusLabel("MDE:") { Visible = false };
+			statusStrip = new StatusStrip { Name = "statusStrip" };
+			statusStrip.Items.AddRange(new ToolStripItem[] { toolStripStatusLabelUhrzeit, toolStripStatusLabel2, toolStripStatusDBIcon, toolStripStatusDBText, toolStripStatusLabel3, toolStripStatusMDE, toolStripStatusMDEIcon, toolStripStatusLabelMDE });
+
+			imageList1 = new ImageList(components) { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(16, 16) };
+			notifyIcon = new NotifyIcon(components) { Icon = SystemIcons.Application, Text = TextRessource.Leitstand, Visible = true };
+			notifyIcon.BalloonTipClicked += NotifyIconBalloonTipClicked;
+			notifyIcon.DoubleClick += NotifyContextMenuAnzeigenClick;
+
+			timerDatumUhrzeit = new Timer(components) { Interval = 1000, Enabled = true };
+			timerDatumUhrzeit.Tick += TimerDatumUhrtzeitTick;
+			timerRefreshBDEMDE = new Timer(components);
+			timerRefreshBDEMDE.Tick += TimerRefreshBdemdeTick;
+			timerCheckReminder = new Timer(components) { Interval = 60000 };
+			timerCheckReminder.Tick += TimerCheckReminderTick;
+			timerUserLoginState = new Timer(components) { Interval = 60000, Enabled = true };
+			timerUserLoginState.Tick += timerUserLoginState_Tick;
+			timerArrangeTodayLine = new Timer(components) { Interval = 60000 };
+			timerArrangeTodayLine.Tick += TimerArrangeTodayLineTick;
+			#endregion
+
+			HauptPanel = new Panel { Name = "HauptPanel", Dock = DockStyle.Fill };
+
+			SuspendLayout();
+			Controls.Add(HauptPanel);
+			Controls.Add(CustomizedToolstrip2);
+			Controls.Add(CustomizedToolstrip);
+			Controls.Add(werkzeugleiste);
+			Controls.Add(statusStrip);
+			Controls.Add(Hauptmenue);
+			MainMenuStrip = Hauptmenue;
+			ClientSize = new Size(1280, 800);
+			KeyPreview = true;
+			Name = "GrafRessource";
+			StartPosition = FormStartPosition.CenterScreen;
+			Activated += GrafRessourceActivated;
+			Load += GrafRessourceLoad;
+			Shown += GrafRessourceShown;
+			KeyDown += GrafRessourceKeyDown;
+			KeyUp += GrafRessourceKeyUp;
+			ResumeLayout(false);
+			PerformLayout();
+		}
+		#endregion
 
 		#region CheckBDStatus "Manager"
 		/// <summary>

@@ -9,21 +9,11 @@ using BRIRITOR.Definitions.TypeExtension;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ConstantDefinition;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.SqlStrings;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Definitions;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Extensions;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Helper;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Model;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects.Maschinenhalle;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubException;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubSplash;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Updating;
-using BRIRITOR.Majesty.Leitstand.DataLayer.ReadData;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Extensions;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
@@ -65,7 +55,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                                                                    xRefArbeitsgang.BetaufItem
                                                                        .Betaufnr &&
                                                                    xF.Zustand !=
-                                                                   ubEnumArbgangZustand.Fehler_Bestätigt_Kontol_Erfassung).OrderBy(xF => xF.Arbposnr)
+                                                                   ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Arbposnr)
                         .ToList();
                 // Operations in state Fehler_Bestätigt_Kontol_Erfassung are excluded, so they are
                 // never stepped to. Sorting by Arbposnr gives the navigation order.
@@ -269,8 +259,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             }
 
             SchedMainManager.CallFunktion(xE.Delta > 0
-                ? ubEnumFuncUserToolstrip.Zeitskala_vergroessern
-                : ubEnumFuncUserToolstrip.Zeitskala_verkleinern);
+                ? ubEnumFuncUserToolstrip.DarstellungVergroeßern
+                : ubEnumFuncUserToolstrip.DarstellungVerkleinern);
         }
 
         /// <summary>
@@ -304,19 +294,19 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private void AlleArbeitsgaengeMitToolStripMenuItemClick(object xSender, EventArgs xE)
         {
             var color = ZustandsUndAktionsFarbenManager
-                            .GetAktionsFarbe(ubEnumAktion.Starten, false)
+                            .GetAktionsFarbe(ubEnumAktion.Aktion1, false)
                             ?.Farbe
                         ?? Color.Green;
             var color2 = ZustandsUndAktionsFarbenManager
-                             .GetAktionsFarbe(ubEnumAktion.Starten, true)
+                             .GetAktionsFarbe(ubEnumAktion.Aktion1, true)
                              ?.Farbe
                          ?? Color.Black;
             var color3 = ZustandsUndAktionsFarbenManager
-                             .GetAktionsFarbe(ubEnumAktion.Stoppen, false)
+                             .GetAktionsFarbe(ubEnumAktion.NotAktion1, false)
                              ?.Farbe
                          ?? Color.Red;
             var color4 = ZustandsUndAktionsFarbenManager
-                             .GetAktionsFarbe(ubEnumAktion.Stoppen, true)
+                             .GetAktionsFarbe(ubEnumAktion.NotAktion1, true)
                              ?.Farbe
                          ?? Color.Black;
             if (alleArbeitsgängeMitToolStripMenuItem.Checked)
@@ -359,19 +349,19 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private void AlleGedrucktenBetriesbauftraegeFaerbenToolStripMenuItemClick(object xSender, EventArgs xE)
         {
             var color = ZustandsUndAktionsFarbenManager
-                            .GetAktionsFarbe(ubEnumAktion.Starten, false)
+                            .GetAktionsFarbe(ubEnumAktion.Aktion1, false)
                             ?.Farbe
                         ?? Color.Green;
             var color2 = ZustandsUndAktionsFarbenManager
-                             .GetAktionsFarbe(ubEnumAktion.Starten, true)
+                             .GetAktionsFarbe(ubEnumAktion.Aktion1, true)
                              ?.Farbe
                          ?? Color.Black;
             var color3 = ZustandsUndAktionsFarbenManager
-                             .GetAktionsFarbe(ubEnumAktion.Stoppen, false)
+                             .GetAktionsFarbe(ubEnumAktion.NotAktion1, false)
                              ?.Farbe
                          ?? Color.Red;
             var color4 = ZustandsUndAktionsFarbenManager
-                             .GetAktionsFarbe(ubEnumAktion.Stoppen, true)
+                             .GetAktionsFarbe(ubEnumAktion.NotAktion1, true)
                              ?.Farbe
                          ?? Color.Black;
             if (alleGedrucktenBetriesbaufträgeFärbenToolStripMenuItem.Checked)
@@ -434,19 +424,19 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             waiting.Owner = this;
             waiting.BringToFront();
             var color = ZustandsUndAktionsFarbenManager
-                            .GetAktionsFarbe(ubEnumAktion.Starten, false)
+                            .GetAktionsFarbe(ubEnumAktion.Aktion1, false)
                             ?.Farbe
                         ?? Color.Green;
             var color2 = ZustandsUndAktionsFarbenManager
-                             .GetAktionsFarbe(ubEnumAktion.Starten, true)
+                             .GetAktionsFarbe(ubEnumAktion.Aktion1, true)
                              ?.Farbe
                          ?? Color.Black;
             var color3 = ZustandsUndAktionsFarbenManager
-                             .GetAktionsFarbe(ubEnumAktion.Stoppen, false)
+                             .GetAktionsFarbe(ubEnumAktion.NotAktion1, false)
                              ?.Farbe
                          ?? Color.Red;
             var color4 = ZustandsUndAktionsFarbenManager
-                             .GetAktionsFarbe(ubEnumAktion.Stoppen, true)
+                             .GetAktionsFarbe(ubEnumAktion.NotAktion1, true)
                              ?.Farbe
                          ?? Color.Black;
             if (arbeitsgaengeMitMaterialkonfliktOptischHervorhebenToolStripMenuItem.Checked)

@@ -323,7 +323,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             SchedGanttManager.RefreshStati(true);
 
             // The resource chart is only refreshed for the two graphic variants listed here.
-            if (SettingsHelper.ExtSetting.GrafikVariante.In(new ubEnumGrafikVariante[] { ubEnumGrafikVariante.RessourcenGraphikUWK, ubEnumGrafikVariante.RessourcenGraphikUWA }))
+            if (SettingsHelper.ExtSetting.GrafikVariante.In(new ubEnumGrafikVariante[] { ubEnumGrafikVariante.BalkenGebirge, ubEnumGrafikVariante.DreierGrafik }))
             {
                 schedGebirgeManager.ubRefresh();
             }
@@ -562,12 +562,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 // Defaultfolge
                 SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln = new List<ubApsPrioRegel>
                 {
-                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.BASpezifischePriozone, Prioritaet = 1 },
-                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.WunschterminKunde_Prio1, Prioritaet = 2 },
-                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.BaWunschterminEqualwertig_Prio2, Prioritaet     = 3 },
-                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.WunschterminBetrieb, Prioritaet     = 4 },
-                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.BaWunschterminEqualwertig, Prioritaet   = 5 },
-                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.BaWunschterminEqualwertig_Prio3, Prioritaet = 6 }
+                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.BAPrioZone, Prioritaet = 1 },
+                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.KundenLiefetermin, Prioritaet = 2 },
+                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.RahmenKundenLiefertermin, Prioritaet     = 3 },
+                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.BAWunschtermin, Prioritaet     = 4 },
+                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.BAUmgebucht, Prioritaet   = 5 },
+                    new ubApsPrioRegel { Regel     = ubEnumApsRegel.BAAnlagedatum, Prioritaet = 6 }
                 };
             }
 
@@ -576,10 +576,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // example, [1,2,3,4] becomes [1,2,3(new),4,5]. This requires at least four stored
             // rules before the insert.
             if (!SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln
-                .Exists(xF => xF.Regel == ubEnumApsRegel.WunschterminBetrieb))
+                .Exists(xF => xF.Regel == ubEnumApsRegel.BAWunschtermin))
             {
                 SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln.Insert(2,
-                    new ubApsPrioRegel { Regel = ubEnumApsRegel.WunschterminBetrieb, Prioritaet = 3 });
+                    new ubApsPrioRegel { Regel = ubEnumApsRegel.BAWunschtermin, Prioritaet = 3 });
 
                 SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln[3].Prioritaet = 4;
                 SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln[4].Prioritaet = 5;
@@ -589,10 +589,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 4 are renumbered 2 to 5, so the stored list must hold at least four rules before the
             // insert.
             if (!SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln
-                .Exists(xF => xF.Regel == ubEnumApsRegel.BASpezifischePriozone))
+                .Exists(xF => xF.Regel == ubEnumApsRegel.BAPrioZone))
             {
                 SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln.Insert(0,
-                    new ubApsPrioRegel { Regel = ubEnumApsRegel.BASpezifischePriozone, Prioritaet = 1 });
+                    new ubApsPrioRegel { Regel = ubEnumApsRegel.BAPrioZone, Prioritaet = 1 });
 
                 SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln[1].Prioritaet = 2;
                 SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln[2].Prioritaet = 3;
@@ -769,7 +769,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             lanveNiaBrowseGridAPSPriolisteBA.RefList =
                 DataStoreManager.BetaufList.FindAll(
                     xF =>
-                    xF.ArbgangListe.FirstOrDefault(yF => yF.Zustand != ubEnumArbgangZustand.FreigabeWirkstellenabschnitt)
+                    xF.ArbgangListe.FirstOrDefault(yF => yF.Zustand != ubEnumArbgangZustand.FertigenBeendet)
                     != null).OrderBy(xF => xF.Priozone).ToList();
 
             // Both toolbars are enabled only after a list has been loaded.
@@ -813,7 +813,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // gets an error notification instead.
             if (SchedMainManager.InSaveMode && SettingsHelper.ExtSetting.SpeicherAutomatikAktiv)
             {
-                NotificationManager.ShowNotification(TextRessource.EsWirdAktuellEinSpeichervorgangAusgefuehrtBitteWartenSieBisDieserBeendetIst, ubEnumHinweisArt.Error, true);
+                NotificationManager.ShowNotification(TextRessource.EsWirdAktuellEinSpeichervorgangAusgefuehrtBitteWartenSieBisDieserBeendetIst, ubEnumHinweisArt.Plausibilitaetsverstoss, true);
                 return;
             }
 
@@ -1692,7 +1692,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             resources.ApplyResources(this.lanveNiaLabel5, "lanveNiaLabel5");
             this.lanveNiaLabel5.LabeledControl = null;
-            this.lanveNiaLabel5.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Below;
+            this.lanveNiaLabel5.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Down;
             this.lanveNiaLabel5.Name = "lanveNiaLabel5";
             // 
             // lanveNiaLabel4
@@ -1806,7 +1806,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             resources.ApplyResources(this.lanveNiaLabel11, "lanveNiaLabel11");
             this.lanveNiaLabel11.LabeledControl = null;
-            this.lanveNiaLabel11.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Below;
+            this.lanveNiaLabel11.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Down;
             this.lanveNiaLabel11.Name = "lanveNiaLabel11";
             // 
             // lanveNiaLabel12
@@ -1959,7 +1959,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             resources.ApplyResources(this.lanveNiaLabel14, "lanveNiaLabel14");
             this.lanveNiaLabel14.LabeledControl = this.numMaximaleLiegeWarteZeit;
-            this.lanveNiaLabel14.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Below;
+            this.lanveNiaLabel14.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Down;
             this.lanveNiaLabel14.Name = "lanveNiaLabel14";
             // 
             // lanveNiaLabel15

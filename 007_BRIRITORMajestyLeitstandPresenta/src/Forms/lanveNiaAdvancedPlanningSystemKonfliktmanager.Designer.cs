@@ -138,7 +138,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // tsZoomIn
             // 
             this.tsZoomIn.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsZoomIn.Image = global::BRIRITOR.Majesty.Leitstand.Properties.Resources._2392_ZoomIn_48x48;
+            this.tsZoomIn.Image = global::BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties.Resources._2392_ZoomIn_48x48;
             this.tsZoomIn.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsZoomIn.Name = "tsZoomIn";
             this.tsZoomIn.Size = new System.Drawing.Size(23, 22);
@@ -148,7 +148,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // tsZoomOut
             // 
             this.tsZoomOut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsZoomOut.Image = global::BRIRITOR.Majesty.Leitstand.Properties.Resources._2391_ZoomOut;
+            this.tsZoomOut.Image = global::BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties.Resources._2391_ZoomOut;
             this.tsZoomOut.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsZoomOut.Name = "tsZoomOut";
             this.tsZoomOut.Size = new System.Drawing.Size(23, 22);

@@ -58,7 +58,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // Liste der Arbeitsgänge mit identischer Kostenstelle holen
             this._GanttgrafikManager = new ubDbiScheduleGanttApsKonfliktmanager();
             this._ArbeitsgangListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == xArbeitsgang.KoststItem.KoststID
-                                                                                                && xArbeitsgang.Zustand != ubEnumArbgangZustand.Kurzfriststörung); // #2791;
+                                                                                                && xArbeitsgang.Zustand != ubEnumArbgangZustand.Stoerung); // #2791;
             // Gantt-Grafik im Hauptfenster aktualisieren
             SchedGanttManager.ManageScheduleGantt.Refresh();
 
@@ -140,7 +140,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // Terminierung anstossen
             new TerminierungsManagerLeitstand(this._Arbeitsgang)
             {
-                TerminierungsArt = ubEnumTerminierungsart.Schnell,
+                TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
                 AnschlussVariante = { Anschluss = false }
             }.StartTerminierung(false, false);
 
@@ -182,7 +182,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // Re-queried and sorted by StartTermin on every call, so the row of the current
             // operation can move after each reschedule.
             var xListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == xArbeitsgang.KoststItem.KoststID
-                                                                             && xF.Zustand != ubEnumArbgangZustand.Kurzfriststörung)
+                                                                             && xF.Zustand != ubEnumArbgangZustand.Stoerung)
                                                           .OrderBy(xF => xF.StartTermin).ToList();
             this.lanveNiaBrowseGridApsKonfliktmanagerKonfliktArbeitsgaenge.RefList = xListe;
 

@@ -2,43 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using log4net;
 
-using BRIRITOR.Majesty.Leitstand.Utils;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubGanttBusinessObjects;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubDatabaseBusinessObjects;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjectEvents;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.CustomEventArguments;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubFiles;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubFiles.ubExcelFiles;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubGIS;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubGIS.Helpers;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubGridControl;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubGridControl.ubGridCollumns;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubPrintManagement;
 using System.Globalization;
-using BRIRITOR.Majesty.Leitstand.AdditionalModules.Logistik.ubBusinessLogic;
-using BRIRITOR.Majesty.Leitstand.AdditionalModules.Logistik.ubBusinessLogic.ubBusinessObjects;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubResourcesBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.ubReportConfiguration;
-using ubDLLIntegration.Plugin;
-using BRIRITOR.Majesty.Leitstand.ApplicationLayer.BeanFieldMappings;
-using BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.SolutionControlBusinessObjects;
-using BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.SolutionControlBusinessObjects.ubProductionOperationProcessing;
-using MetroFramework;
-using static BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaMetroForm;
-using BRIRITOR.Majesty.Leitstand.AdditionalModules.Logistik.ubBusinessLogic.ubExport;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.ubBridgeHeadBusinessObjects;
-using PerpetuumSoft.Reporting.DOM;
-using BRIRITOR.Majesty.Terminierung;
-using BRIRITOR.Definitions;
-using BRIRITOR.DataGrid.Export;
-using BRIRITOR.DataGrid.Models;
-using BRIRITOR.Majesty.Updating;
-using Forms = System.Windows.Forms;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Arbeitsgang;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 {

@@ -12,7 +12,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(lanveNiaArbgang));
             imageList = new ImageList(components);
-            toolTip = new ToolTip(components);
+            toolTip = new System.Windows.Forms.ToolTip(components);
             tabControl1 = new lanveNiaMetroBaseTabControl();
             tabPageBasis = new lanveNiaMetroBaseTabPage();
             lanveNiaLabel19 = new lanveNiaLabel(components);
@@ -1126,7 +1126,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             txtKalender.BackColor = System.Drawing.Color.White;
             txtKalender.CallByParameter = false;
             txtKalender.CanBeNull = false;
-            txtKalender.ControlBO = "BOKalkopf";
+            txtKalender.ControlBO = "BOTerminierungKalender";
             txtKalender.ControlBOProperty = "Kalender.KalenderName";
             txtKalender.ExternalAutoCompleteStringCollection = null;
             resources.ApplyResources(txtKalender, "txtKalender");

@@ -11,7 +11,6 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Base;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.ubControlsModule;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Vorbelegungen;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using BRIRITOR.Gantt;
@@ -185,7 +184,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private PictureBox showPictures;
         private lanveNiaTextbox txtMeinheitRestMenge;
         private lanveNiaTextbox txtMeinheitMenge;
-        private ToolTip toolTip;
+        private System.Windows.Forms.ToolTip toolTip;
         private lanveNiaOptionButton optFolgeAGZustandNachDemVerschieben;
         private lanveNiaOptionButton optFolgeAGZustandVorDemVerschieben;
         private Label lblgrpFolgeArbgangOptionenMaschinen;
@@ -344,9 +343,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 xE.Handled = false;
                 return;
             }
-            // Keyboard confirmation applies only in the DirektJumpAbgang mode. In every other mode
+            // Keyboard confirmation applies only in the SchiebeModus (move) mode. In every other mode
             // the keys do nothing here.
-            if (Modus != ubEnumArbgangDetail.DirektJumpAbgang)
+            if (Modus != ubEnumArbgangDetail.SchiebeModus)
             {
                 return;
             }
@@ -360,7 +359,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 {
                     if (_ControlValidation.Validate() == false)
                     {
-                        NotificationManager.ShowNotification("Dieser Wert ist ungültig, bitte geben Sie zuerst einen gültigen Wert ein!", ubEnumHinweisArt.Abbruch, false);
+                        NotificationManager.ShowNotification("Dieser Wert ist ungültig, bitte geben Sie zuerst einen gültigen Wert ein!", ubEnumHinweisArt.UngueltigeSchiebeoperation, false);
                         xE.Handled = false;
                         return;
                     }

@@ -69,7 +69,7 @@ public partial class lanveNiaBetauf : lanveNiaMetroForm
 
         // Ordered by Arbposnr, since SchiebenDurchfuehren picks the next operation by list
         // position.
-        BAAGList = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.Betaufnr == _RefBetauf.Betaufnr && xF.Zustand != ubEnumArbgangZustand.eReitgestellt && !xF.GesamtansichtAusblenden).OrderBy(xF => xF.Arbposnr).ToList();
+        BAAGList = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.Betaufnr == _RefBetauf.Betaufnr && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && !xF.GesamtansichtAusblenden).OrderBy(xF => xF.Arbposnr).ToList();
     }
 
     private void LeitstandBetaufFormClosing(object xSender, FormClosingEventArgs xE)

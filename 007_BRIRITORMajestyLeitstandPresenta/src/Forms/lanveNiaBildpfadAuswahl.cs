@@ -129,7 +129,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             //Existiert die Datei???
             if ((xLVI.Tag == null) || (!File.Exists(xLVI.Tag.ToString()) && !Directory.Exists(xLVI.Tag.ToString())))
             {
-                NotificationManager.ShowNotification("Bildpfad konnte nicht geöffnet werden!", ubEnumHinweisArt.ubError, false);
+                NotificationManager.ShowNotification("Bildpfad konnte nicht geöffnet werden!", ubEnumHinweisArt.Plausibilitaetsverstoss, false);
                 return;
             }
 
@@ -145,7 +145,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             }
             catch (Exception)
             {
-                NotificationManager.ShowNotification("Bildpfad konnte nicht geöffnet werden!", ubEnumHinweisArt.ubError, false);
+                NotificationManager.ShowNotification("Bildpfad konnte nicht geöffnet werden!", ubEnumHinweisArt.Plausibilitaetsverstoss, false);
             }
 
             // Reached on both the success and failure paths, so the wait cursor is always reset.

@@ -545,7 +545,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             _RefGrid.SortierungAnwenden(false);
             _RefGrid.FilterAnwenden(false);
-            NotificationManager.ShowNotification("Tabelleneinstellungen wurden gespeichert und angewendet!", ubEnumHinweisArt.Info, false);
+            NotificationManager.ShowNotification("Tabelleneinstellungen wurden gespeichert und angewendet!", ubEnumHinweisArt.AllgemeinerHinweis, false);
         }
 
         /// <summary>

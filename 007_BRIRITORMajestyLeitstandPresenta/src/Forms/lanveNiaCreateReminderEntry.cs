@@ -7,7 +7,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Base;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Validation;
 using lanveNiaF12Textbox = BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaF12Textbox;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
@@ -85,7 +84,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     });
             }
 
-            NotificationManager.ShowNotification("Produktions-Erinnerungen wurden erstellt!", ubEnumHinweisArt.InStatuspanel, false);
+            NotificationManager.ShowNotification("Produktions-Erinnerungen wurden erstellt!", ubEnumHinweisArt.AllgemeinerHinweis, false);
             this.Close();
         }
 

@@ -1,16 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BRIRITOR.Gantt.controls;
-using BRIRITOR.Gantt.grafmgt;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.AdvancedPlanningSolutions.OSUF;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.mdi;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Report;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Resources;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ExtentedClasses;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ExtentedDataGrids;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ExtentedGantt;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
@@ -35,16 +26,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             switch (SettingsHelper.ExtSetting.TimeTypeOwnDurchlauf)
             {
-                case BRIRITOR.Gantt.enums.EnumTimeType.Day:
+                case BRIRITOR.Gantt.enums.EnumTimeType.Days:
                     this.DayTimeType.Checked = true;
                     break;
-                case BRIRITOR.Gantt.enums.EnumTimeType.Month:
+                case BRIRITOR.Gantt.enums.EnumTimeType.Months:
                     this.MonthTimeType.Checked = true;
                     break;
-                case BRIRITOR.Gantt.enums.EnumTimeType.Week:
+                case BRIRITOR.Gantt.enums.EnumTimeType.Weeks:
                     this.WeekTimeType.Checked = true;
                     break;
-                case BRIRITOR.Gantt.enums.EnumTimeType.Year:
+                case BRIRITOR.Gantt.enums.EnumTimeType.Years:
                     this.YearTimeType.Checked = true;
                     break;
                 default:
@@ -75,8 +66,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 // Each scale keeps its own zoom setting, so switching to another scale and back
                 // restores the zoom last used on this one.
                 SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnDurchlaufTag;
-                SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Day;
-                SettingsHelper.ExtSetting.TimeTypeOwnDurchlauf = BRIRITOR.Gantt.enums.EnumTimeType.Day;
+                SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Days;
+                SettingsHelper.ExtSetting.TimeTypeOwnDurchlauf = BRIRITOR.Gantt.enums.EnumTimeType.Days;
             }
         }
 
@@ -96,8 +87,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 this.DayTimeType.Checked = false;
 
                 SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnDurchlaufMonat;
-                SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Month;
-                SettingsHelper.ExtSetting.TimeTypeOwnDurchlauf = BRIRITOR.Gantt.enums.EnumTimeType.Month;
+                SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Months;
+                SettingsHelper.ExtSetting.TimeTypeOwnDurchlauf = BRIRITOR.Gantt.enums.EnumTimeType.Months;
             }
         }
 
@@ -214,8 +205,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 this.DayTimeType.Checked = false;
 
                 SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnDurchlaufWoche;
-                SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Week;
-                SettingsHelper.ExtSetting.TimeTypeOwnDurchlauf = BRIRITOR.Gantt.enums.EnumTimeType.Week;
+                SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Weeks;
+                SettingsHelper.ExtSetting.TimeTypeOwnDurchlauf = BRIRITOR.Gantt.enums.EnumTimeType.Weeks;
             }
         }
 
@@ -229,8 +220,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 this.DayTimeType.Checked = false;
 
                 SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnDurchlaufJahr;
-                SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Year;
-                SettingsHelper.ExtSetting.TimeTypeOwnDurchlauf = BRIRITOR.Gantt.enums.EnumTimeType.Year;
+                SchedDurchlaufManager.ManageScheduleOwnDurchlauf.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Years;
+                SettingsHelper.ExtSetting.TimeTypeOwnDurchlauf = BRIRITOR.Gantt.enums.EnumTimeType.Years;
             }
         }
     }

@@ -205,7 +205,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 				xArbgang.BetaufItem = xImportItem.Item6;
 				xArbgang.Menge = xImportItem.Item3;
 				xArbgang.Restmenge = xImportItem.Item3;
-				xArbgang.Zustand = ubEnumArbgangZustand.Wartend;
+				xArbgang.Zustand = ubEnumArbgangZustand.Unbearbeitet;
 				if (lastEndtermin == DateTime.MinValue)
 				{
 					lastEndtermin = xImportItem.Item2; //Fertigstellungstermin im ersten Durchlauf
@@ -217,7 +217,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 				xTerminiermanagerVorwaerts.AnschlussVariante.Anschluss = false;
 
 				xTerminiermanagerVorwaerts.StartTerminierung(false, false);
-				xArbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Undefiniert;
+				xArbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Unbearbeitet;
 				xArbgang.ArbeitsgangVerschoben = DateTime.MinValue;
 				xArbgang.Freigegeben = false;
 				// Chains the steps without gaps. Example: if step 30 runs from 8 to 10 March, step

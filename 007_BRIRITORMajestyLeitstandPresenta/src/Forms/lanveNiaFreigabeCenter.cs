@@ -186,8 +186,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                         VfpDataHandler.UpdateArbgang(arbeitsgangTuple.Item1, "fertrfolge", intValue);
                         // After the direct write, a status of Nichts held before the edit is put
                         // back, so the written row does not keep a changed status.
-                        if (arbeitsgangTuple.Item1.OldArbeitsgangStatus == ubEnumArbgangStatus.Nichts)
-                            arbeitsgangTuple.Item1.ArbeitsgangStatus = ubEnumArbgangStatus.Nichts;
+                        if (arbeitsgangTuple.Item1.OldArbeitsgangStatus == ubEnumArbgangStatus.Standard)
+                            arbeitsgangTuple.Item1.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                     }
                 }
             }
@@ -199,8 +199,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 // VFP takes logical values as the literals ".T." and ".F.", so the bool goes over
                 // as text.
                 VfpDataHandler.UpdateArbgang(arbeitsgangTuple.Item1, "freigabe", boolValue ? ".T." : ".F.");
-                if (arbeitsgangTuple.Item1.OldArbeitsgangStatus == ubEnumArbgangStatus.Nichts)
-                    arbeitsgangTuple.Item1.ArbeitsgangStatus = ubEnumArbgangStatus.Nichts;
+                if (arbeitsgangTuple.Item1.OldArbeitsgangStatus == ubEnumArbgangStatus.Standard)
+                    arbeitsgangTuple.Item1.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
             }
 
 
@@ -208,8 +208,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     SettingsHelper.ExtSetting.SpeicherAutomatikAktiv && BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.SettingsHelper.MainSetting.MajestyVFPAktiv)
             {
                 VfpDataHandler.UpdateArbgangBemerkung(arbeitsgangTuple.Item1, arbeitsgangTuple.Item1.Bemmem);
-                if (arbeitsgangTuple.Item1.OldArbeitsgangStatus == ubEnumArbgangStatus.Nichts)
-                    arbeitsgangTuple.Item1.ArbeitsgangStatus = ubEnumArbgangStatus.Nichts;
+                if (arbeitsgangTuple.Item1.OldArbeitsgangStatus == ubEnumArbgangStatus.Standard)
+                    arbeitsgangTuple.Item1.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
             }
 
 
@@ -234,7 +234,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             {
                 // Later operations are those planned on a machine, with a higher Arbposnr and not
                 // Erledigt, taken in ArbgangListe order.
-                foreach (var folgeArbeitsgang in arbeitsgangTuple.Item1.BetaufItem.ArbgangListe.FindAll(xF => xF.Maschplan && xF.Arbposnr > arbeitsgangTuple.Item1.Arbposnr && xF.Zustand != ubEnumArbgangZustand.Erledigt))
+                foreach (var folgeArbeitsgang in arbeitsgangTuple.Item1.BetaufItem.ArbgangListe.FindAll(xF => xF.Maschplan && xF.Arbposnr > arbeitsgangTuple.Item1.Arbposnr && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet))
                 {
                     // The first later operation on another station ends the loop. With positions
                     // 10 (edited, station A), 20 (A), 30 (B) and 40 (A) in that list order, only
@@ -249,12 +249,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     if (SettingsHelper.MainSetting.MajestyVFPAktiv && SettingsHelper.ExtSetting.SpeicherAutomatikAktiv)
                     {
                         VfpDataHandler.UpdateArbgang(folgeArbeitsgang, "freigabe", arbeitsgangTuple.Item1.Freigegeben ? ".T." : ".F.");
-                        if (folgeArbeitsgang.OldArbeitsgangStatus == ubEnumArbgangStatus.Nichts)
-                            folgeArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Nichts;
+                        if (folgeArbeitsgang.OldArbeitsgangStatus == ubEnumArbgangStatus.Standard)
+                            folgeArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 
                         VfpDataHandler.UpdateArbgang(folgeArbeitsgang, "fertrfolge", arbeitsgangTuple.Item1.Prioritaet);
-                        if (folgeArbeitsgang.OldArbeitsgangStatus == ubEnumArbgangStatus.Nichts)
-                            folgeArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Nichts;
+                        if (folgeArbeitsgang.OldArbeitsgangStatus == ubEnumArbgangStatus.Standard)
+                            folgeArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                     }
                 }
             }

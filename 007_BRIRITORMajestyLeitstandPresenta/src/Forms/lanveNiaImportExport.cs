@@ -10,7 +10,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Base;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.UserControlTouchGantt;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 {

@@ -6,9 +6,11 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using log4net.Appender;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
+using ubEnumerations = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
+using lanveNiaLicenseInfo = BRIRITOR.Selbetra.Leitstand.PresentationLayer.Forms.lanveNiaLicenseInfo;
 
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
@@ -66,7 +68,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             lblAnzalBAMitKommissionen.Text = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.BetaufKommListe.Count > 0).GroupBy(xF => xF.BetaufItem.Betaufnr).Count().ToString();
             // Counts operations, not orders. Entries in the Anzeige state draw no bar and are left
             // out.
-            lblAnzBalken.Text = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand != ubEnumerations.ubEnumArbgangZustand.Anzeige).Count().ToString();
+            lblAnzBalken.Text = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand != ubEnumerations.ubEnumArbgangZustand.FertigenBeendet).Count().ToString();
             // Distinct order numbers across all loaded operations. An empty list shows 0.
             lblAnzalBA.Text = DataStoreManager.ArbeitsgangList.GroupBy(xF => xF.BetaufItem.Betaufnr).Count().ToString();
             // TotalSeconds keeps its fraction, so the value is shown unrounded.

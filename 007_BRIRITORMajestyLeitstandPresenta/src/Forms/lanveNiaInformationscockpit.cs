@@ -144,7 +144,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             if (_RefArtikel == null)
             {
-                NotificationManager.ShowNotification("Bitte zuerst einen gültigen Artikel auswählen", ubEnumHinweisArt.Fehler);
+                NotificationManager.ShowNotification("Bitte zuerst einen gültigen Artikel auswählen", ubEnumHinweisArt.Plausibilitaetsverstoss);
 
                 txtF12Artikel.Focus();
                 return;
@@ -169,7 +169,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             if (_RefBetauf == null)
             {
-                NotificationManager.ShowNotification("Bitte zuerst einen gültigen Betriebsauftrag auswählen", ubEnumHinweisArt.Fehler);
+                NotificationManager.ShowNotification("Bitte zuerst einen gültigen Betriebsauftrag auswählen", ubEnumHinweisArt.Plausibilitaetsverstoss);
 
                 txtF12Betauf.Focus();
                 return;

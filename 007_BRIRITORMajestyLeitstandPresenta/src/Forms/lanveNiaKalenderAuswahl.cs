@@ -48,7 +48,7 @@ public partial class lanveNiaKalenderAuswahl : Form
             {
                 // Only a checkbox toggle resets the view; a plain date pick keeps the current
                 // zoom.
-                SchedGanttManager.ResettView();
+                SchedGanttManager.ResettView(false);
             }
 
             // ZeitHorizontInTage decides whether the past and future horizon values count as days
@@ -73,7 +73,7 @@ public partial class lanveNiaKalenderAuswahl : Form
             }
 
             SchedGanttManager.ManageScheduleGantt.ScrollToDateTime(calendar.SelectionStart, 0);
-            SchedGebirgeManager.DoScrollToDateTime(calendar.SelectionStart.AddDays(1));
+            schedGebirgeManager.DoScrollToDateTime(calendar.SelectionStart.AddDays(1));
             SchedDurchlaufManager.DoScrollToDateTime(calendar.SelectionStart.AddDays(1));
 
             // Only the normal view closes the dialog; the single view stays open for further

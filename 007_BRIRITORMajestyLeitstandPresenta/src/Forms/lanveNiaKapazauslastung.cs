@@ -279,7 +279,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 {
                     auftraegeForDateMaschine = DataStoreManager.ArbeitsgangList.FindAll(xF =>
                             xF.KoststItem.KoststID == maschinenItem.ID &&
-                            xF.Zustand != ubEnumArbgangZustand.ZustandMAProzessErl).OrderBy(xF => xF.StartTermin)
+                            xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin)
                         .ToList();
                 }
                 else
@@ -287,7 +287,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     foreach (ubBoRessource resItem in DataStoreManager.RessourcenList.FindAll(xF =>
                                  xF.RessourcenItem.KoststID == maschinenItem.ID &&
                                  xF.ArbeitsgangItem != null &&
-                                 xF.ArbeitsgangItem.Zustand != ubEnumArbgangZustand.ZustandMAProzessErl)
+                                 xF.ArbeitsgangItem.Zustand != ubEnumArbgangZustand.FertigenBeendet)
                         .OrderBy(xF => xF.ArbeitsgangItem.StartTermin).ToList())
                     {
                         auftraegeForDateMaschine.Add(resItem.ArbeitsgangItem);
@@ -470,7 +470,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             }
 
             tsSearchArbgang.Enabled = false;
-            if (aktArbgangItem.Zustand == ubEnumArbgangZustand.ZustandMAProzessErl)
+            if (aktArbgangItem.Zustand == ubEnumArbgangZustand.FertigenBeendet)
             {
                 return;
             }
@@ -510,7 +510,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // there, so the user gets a message instead of a search.
             if (SettingsHelper.ExtSetting.ErledigteAGAusblenden == true &&
                 ((ubBoArbeitsgang)lanveNiaBrowseGridArbeitsgaenge.RefDataGridView.Rows[
-                        lanveNiaBrowseGridArbeitsgaenge.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem).Zustand == ubEnumArbgangZustand.ZustandMAProzessErl)
+                        lanveNiaBrowseGridArbeitsgaenge.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem).Zustand == ubEnumArbgangZustand.FertigenBeendet)
             {
                 MessageBox.Show(TextRessource.ArbeitsgangWurdeInDerGrafikNichtGefundenDaDieserBereitsBeendetIst, TextRessource.Leitstand,
                     MessageBoxButtons.OK, MessageBoxIcon.Information);

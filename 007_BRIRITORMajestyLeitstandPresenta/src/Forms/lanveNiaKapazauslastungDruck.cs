@@ -104,8 +104,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private List<ubKWAuslastungsListItem> GetKapaz()
         {
-            DateTime lVonDatum = lanveNiaKWSpinner1.GetDateTime(xStartDate: true);
-            DateTime lBisDatum = lanveNiaKWSpinner2.GetDateTime();
+            DateTime lVonDatum = lanveNiaKWSpinner1.GetDateTime(xAnfang: true);
+            DateTime lBisDatum = lanveNiaKWSpinner2.GetDateTime(xAnfang: false);
             List<MaschinenList> lMaschinenList = new List<MaschinenList>();
             List<ubKWAuslastungsListItem> lKWAuslastungsList = new List<ubKWAuslastungsListItem>();
             // Only top-level group nodes and their direct child machine nodes are read. A checked
@@ -147,14 +147,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     if (lMaschine.Type == typeof(ubBoKostst))
                     {
                         lArbeitsgangList = DataStoreManager.ArbeitsgangList.FindAll(xF =>
-                            xF.KoststItem.KoststID == lMaschine.ID && xF.Zustand != ubEnumArbgangZustand.Storniert).OrderBy(xF => xF.StartTermin).ToList();
+                            xF.KoststItem.KoststID == lMaschine.ID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ToList();
                     }
                 }
                 else
                 {
                     foreach (var lRessource in DataStoreManager.RessourcenList.FindAll(xF => xF.RessourcenItem.KoststID == lMaschine.ID
                             && xF.ArbeitsgangItem != null &&
-                            xF.ArbeitsgangItem.Zustand != ubEnumArbgangZustand.Storniert).OrderBy(xF => xF.ArbeitsgangItem.StartTermin).ToList())
+                            xF.ArbeitsgangItem.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.ArbeitsgangItem.StartTermin).ToList())
                     {
                         lArbeitsgangList.Add(lRessource.ArbeitsgangItem);
                     }
@@ -171,7 +171,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                             if (lKostst.KoststID != lKostst.KostgruItem.KostgruID.ToString())
                             {
                                 lArbeitsgangList.AddRange(DataStoreManager.ArbeitsgangList.FindAll(xF =>
-                                 xF.KoststItem.KoststID == lKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.Storniert).OrderBy(xF => xF.StartTermin).ToList());
+                                 xF.KoststItem.KoststID == lKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ToList());
                             }
                         }
                     }
@@ -313,7 +313,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         /// </summary>
         private void TsPrintClick(object xSender, EventArgs xE)
         {
-            new lanveNiaReport(xIsArbeitsliste: false)
+            new lanveNiaReport(xSchnelldruck: false)
             {
                 Owner = SchedMainManager.HandleForm,
                 RefBusinessList = GetKapaz(),

@@ -27,7 +27,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             {
                 NotificationManager.ShowNotification(
                     "Es konnte keine Verbindung mit dem MDE-Server hergestellt werden!",
-                    ubEnumHinweisArt.Fehler,
+                    ubEnumHinweisArt.Plausibilitaetsverstoss,
                     false);
 
                 return;

@@ -97,7 +97,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 VfpDataHandler.UpdateArbgang(currentArbgang, "beg2_uhr", string.Format("'{0:HH:mm}'", DateTime.Now));
             }
 
-            NotificationManager.ShowNotification($"Der Zustand bei Arbeitsgang {currentArbgang.BetaufItem.Betaufnr} / {currentArbgang.Arbposnr} wurde auf '{currentArbgang.Zustand} gesetzt!'", ubEnumHinweisArt.Erfolg, false);
+            NotificationManager.ShowNotification($"Der Zustand bei Arbeitsgang {currentArbgang.BetaufItem.Betaufnr} / {currentArbgang.Arbposnr} wurde auf '{currentArbgang.Zustand} gesetzt!'", ubEnumHinweisArt.AllgemeinerHinweis, false);
 
             Close();
         }
@@ -135,7 +135,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private void cmdZustandNeu_SelectedIndexChanged(object sender, EventArgs e)
         {
             var zustand = (ubEnumArbgangZustand)cmdZustandNeu.SelectedItem;
-            lanveNiaCheckboxIstStartHeute.Enabled = zustand == ubEnumArbgangZustand.Produktion;
+            lanveNiaCheckboxIstStartHeute.Enabled = zustand == ubEnumArbgangZustand.Produzieren;
         }
     }
 }

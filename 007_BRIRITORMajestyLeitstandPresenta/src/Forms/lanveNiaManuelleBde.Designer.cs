@@ -108,7 +108,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // lblAusschussDesc
             // 
             this.lblAusschussDesc.LabeledControl = this.txtNeuerAusschuss;
-            this.lblAusschussDesc.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.RightOfControl;
+            this.lblAusschussDesc.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Right;
             this.lblAusschussDesc.Location = new System.Drawing.Point(240, 199);
             this.lblAusschussDesc.Name = "lblAusschussDesc";
             this.lblAusschussDesc.Size = new System.Drawing.Size(114, 22);
@@ -128,7 +128,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // lblGutmengeDesc
             // 
             this.lblGutmengeDesc.LabeledControl = this.txtNeueGutmenge;
-            this.lblGutmengeDesc.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.RightOfControl;
+            this.lblGutmengeDesc.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Right;
             this.lblGutmengeDesc.Location = new System.Drawing.Point(240, 171);
             this.lblGutmengeDesc.Name = "lblGutmengeDesc";
             this.lblGutmengeDesc.Size = new System.Drawing.Size(114, 22);

@@ -1,18 +1,14 @@
 using System;
 using System.Globalization;
 using System.Windows.Forms;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.BusinessObjects.Base;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.BusinessObjects.Base.RefManager;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.BusinessObjects.Base.RefManager.RefManagerEventArgs;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using System.Collections.Generic;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Helpers;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Base;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 {
@@ -51,31 +47,31 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private List<ubEnumArbgangZustand> LoadZustaende()
         {
             // Start is always offered first, whatever the current state.
-            List<ubEnumArbgangZustand> rdString = new List<ubEnumArbgangZustand> { ubEnumArbgangZustand.Start };
+            List<ubEnumArbgangZustand> rdString = new List<ubEnumArbgangZustand> { ubEnumArbgangZustand.Ruesten };
 
             switch (_Arbeitsgang.Zustand)
             {
                 // A paused operation can only be restarted, stopped or finished.
-                case ubEnumArbgangZustand.Pausiert:
-                    rdString.Add(ubEnumArbgangZustand.Gestoppt);
-                    rdString.Add(ubEnumArbgangZustand.Fertig);
+                case ubEnumArbgangZustand.ProduzierenRuht:
+                    rdString.Add(ubEnumArbgangZustand.ArbeitsgangGestoppt);
+                    rdString.Add(ubEnumArbgangZustand.FertigenBeendet);
                     break;
                 // A planned operation may stay planned, so Geplant is offered alongside its other
                 // targets.
-                case ubEnumArbgangZustand.Geplant:
-                    rdString.Add(ubEnumArbgangZustand.Geplant);
-                    rdString.Add(ubEnumArbgangZustand.Unterbrochen);
-                    rdString.Add(ubEnumArbgangZustand.Prozess1);
-                    rdString.Add(ubEnumArbgangZustand.Prozess2);
+                case ubEnumArbgangZustand.Terminiert:
+                    rdString.Add(ubEnumArbgangZustand.Terminiert);
+                    rdString.Add(ubEnumArbgangZustand.ProduzierenUnterbrochen);
+                    rdString.Add(ubEnumArbgangZustand.Produzieren);
+                    rdString.Add(ubEnumArbgangZustand.RuestenBeendet);
                     break;
                 default:
-                    rdString.Add(ubEnumArbgangZustand.Pausiert);
-                    rdString.Add(ubEnumArbgangZustand.Gestoppt);
-                    rdString.Add(ubEnumArbgangZustand.Fertig);
-                    rdString.Add(ubEnumArbgangZustand.Geplant);
-                    rdString.Add(ubEnumArbgangZustand.Unterbrochen);
-                    rdString.Add(ubEnumArbgangZustand.Prozess1);
-                    rdString.Add(ubEnumArbgangZustand.Prozess2);
+                    rdString.Add(ubEnumArbgangZustand.ProduzierenRuht);
+                    rdString.Add(ubEnumArbgangZustand.ArbeitsgangGestoppt);
+                    rdString.Add(ubEnumArbgangZustand.FertigenBeendet);
+                    rdString.Add(ubEnumArbgangZustand.Terminiert);
+                    rdString.Add(ubEnumArbgangZustand.ProduzierenUnterbrochen);
+                    rdString.Add(ubEnumArbgangZustand.Produzieren);
+                    rdString.Add(ubEnumArbgangZustand.RuestenBeendet);
                     break;
             }
             return rdString;
@@ -115,6 +111,34 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             txtAktuelleZeit.Text = $"{DateTime.Now} Uhr";
         }
 
+        /// <summary>
+        /// Bucht Gutmenge und Ausschuss zur bisherigen Menge hinzu und setzt den gewählten Zustand
+        /// (ohne Auswahl bleibt er); danach zeigt die Maske die neuen Werte.
+        /// </summary>
+        private void TsSaveClick(object xSender, EventArgs xE)
+        {
+            if (!double.TryParse(txtNeueGutmenge.Text, out var xGutmenge) || !double.TryParse(txtNeuerAusschuss.Text, out var xAusschuss))
+            {
+                MessageBox.Show("Bitte gültige Mengen eingeben.", Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            var xStatus = _Arbeitsgang.ArbeitsgangStatus;
+            _Arbeitsgang.Gutmenge += xGutmenge;
+            _Arbeitsgang.Ausschuss += xAusschuss;
+            if (cmbNeuerZustand.SelectedItem is ubEnumArbgangZustand xZustand) _Arbeitsgang.Zustand = xZustand;
+            _Arbeitsgang.ArbeitsgangStatus = xStatus;
+            if (chkMDENichtVeraendern.Visible) _Arbeitsgang.ZustandFixiert = chkMDENichtVeraendern.Checked;
+
+            VfpDataHandler.UpdateArbgang(_Arbeitsgang, "gutmenge", _Arbeitsgang.Gutmenge.ToString(CultureInfo.InvariantCulture));
+            VfpDataHandler.UpdateArbgang(_Arbeitsgang, "ausschuss", _Arbeitsgang.Ausschuss.ToString(CultureInfo.InvariantCulture));
+            VfpDataHandler.UpdateArbgangZustand(_Arbeitsgang, _Arbeitsgang.Zustand, _Arbeitsgang.ZustandFixiert);
+
+            NotificationManager.ShowNotification($"BDE-Buchung für Arbeitsgang {_Arbeitsgang.BetaufItem.Betaufnr} / {_Arbeitsgang.Arbposnr} gespeichert.", ubEnumHinweisArt.AllgemeinerHinweis);
+            SchedGanttManager.ManageScheduleGantt?.Refresh();
+            RefManagerRefreshFinished(this, EventArgs.Empty);
+        }
+
         private void TsBdeDatenClick(object xSender, EventArgs xE)
         {
             ArbgangFunktionenOptionenManager refArbgangFunktionenUc = new ArbgangFunktionenOptionenManager()
@@ -122,7 +146,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 RefArbgang = _Arbeitsgang
             };
 
-            refArbgangFunktionenUc.Anzeige(ubEnumFuncAnzeige.BDE_DATEN);
+            refArbgangFunktionenUc.Anzeige(ubEnumFuncAnzeige.BDEDaten);
         }
 
         #endregion

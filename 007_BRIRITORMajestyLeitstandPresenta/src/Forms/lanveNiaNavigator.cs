@@ -165,7 +165,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         {
             // Confirmed operations get no node. If Arbeitsgang itself is confirmed, nothing is
             // selected or bold, and the EnsureVisible call below is skipped.
-            foreach (ubBoArbeitsgang tempArbeitsgang in xBetriebsauftrag.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Bestaetigt))
+            foreach (ubBoArbeitsgang tempArbeitsgang in xBetriebsauftrag.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet))
             {
                 var tempNode = new TreeNode
                 {
@@ -273,11 +273,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
                 switch (_SchiebeArt)
                 {
-                    case ubEnumSchiebeArt.Alle:
+                    case ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
                         itNode.ForeColor = Color.Blue;
                         break;
 
-                    case ubEnumSchiebeArt.Following:
+                    case ubEnumSchiebeArt.NurDieNachfolgenden:
                         // With the current operation at position 20, this marks positions 10 and
                         // 20 but not 30.
                         if (tempArbeitsgang.Arbposnr <= Arbeitsgang.Arbposnr)
@@ -286,24 +286,24 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                         }
                         break;
 
-                    case ubEnumSchiebeArt.Single:
+                    case ubEnumSchiebeArt.NurDiesenArbeitsgang:
                         if (tempArbeitsgang.Arbposnr == Arbeitsgang.Arbposnr)
                         {
                             itNode.ForeColor = Color.Blue;
                         }
                         break;
 
-                    case ubEnumSchiebeArt.Previous:
+                    case ubEnumSchiebeArt.NurDieVorherigen:
                         if (tempArbeitsgang.Arbposnr >= Arbeitsgang.Arbposnr)
                         {
                             itNode.ForeColor = Color.Blue;
                         }
                         break;
-                    case ubEnumSchiebeArt.SingleFollowing:
+                    case ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                         break;
-                    case ubEnumSchiebeArt.SinglePrevious:
+                    case ubEnumSchiebeArt.EigNachfolgerVorgaengeraufglMaschine:
                         break;
-                    case ubEnumSchiebeArt.FollowingPrevious:
+                    case ubEnumSchiebeArt.PassiveMitschieben:
                         break;
                 }
             }

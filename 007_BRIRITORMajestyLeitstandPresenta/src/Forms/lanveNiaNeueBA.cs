@@ -74,7 +74,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     // nichts_angemeldet drops the whole order.
                     if (Ba.ArbgangListe.Count > 0)
                     {
-                        if (Ba.ArbgangListe.FirstOrDefault(xF => xF.Zustand != ubEnumArbgangZustand.nichts_angemeldet) == null)
+                        if (Ba.ArbgangListe.FirstOrDefault(xF => xF.Zustand != ubEnumArbgangZustand.Unbearbeitet) == null)
                         {
                             if (Ba.ArbgangListe.FirstOrDefault(xF => xF.istIstArbgang()) == null)
                             {
@@ -154,7 +154,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             // If finished operations are hidden, a finished operation is not searched. A message
             // is shown instead.
-            if (SettingsHelper.ExtSetting.ErledigteAGAusblenden && (this.lanveNiaBrowseGridNeueBAArbeitsgaenge.RefDataGridView.Rows[this.lanveNiaBrowseGridNeueBAArbeitsgaenge.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as ubBoArbeitsgang).Zustand == ubEnumArbgangZustand.fertig)
+            if (SettingsHelper.ExtSetting.ErledigteAGAusblenden && (this.lanveNiaBrowseGridNeueBAArbeitsgaenge.RefDataGridView.Rows[this.lanveNiaBrowseGridNeueBAArbeitsgaenge.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as ubBoArbeitsgang).Zustand == ubEnumArbgangZustand.FertigenBeendet)
             {
                 MessageBox.Show(TextRessource.ArbeitsgangWurdeInDerGrafikNichtGefundenDaDieserBereitsBeendetIst, TextRessource.Leitstand, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;

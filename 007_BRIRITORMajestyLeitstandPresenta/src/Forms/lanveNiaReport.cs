@@ -9,7 +9,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using BRIRITOR.Majesty.Updating;
-using lanveNiaWaiting = BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaWaiting;
+using lanveNiaWaiting = BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.lanveNiaWaiting;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 {

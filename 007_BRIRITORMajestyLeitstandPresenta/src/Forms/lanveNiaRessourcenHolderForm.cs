@@ -38,16 +38,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // button checked.
             switch (SettingsHelper.ExtSetting.TimeTypeOwnRessource)
             {
-                case EnumTimeType.DAY:
+                case EnumTimeType.Days:
                     DayTimeType.Checked = true;
                     break;
-                case EnumTimeType.WEEK:
+                case EnumTimeType.Weeks:
                     WeekTimeType.Checked = true;
                     break;
-                case EnumTimeType.MONTH:
+                case EnumTimeType.Months:
                     MonthTimeType.Checked = true;
                     break;
-                case EnumTimeType.YEAR:
+                case EnumTimeType.Years:
                     YearTimeType.Checked = true;
                     break;
             }
@@ -76,8 +76,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 // Each scale keeps its own zoom value, so switching scales restores the zoom last
                 // saved for that scale.
                 schedRessourcenManager.ManageScheduleOwnRessourcen.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnRessourceTag;
-                schedRessourcenManager.ManageScheduleOwnRessourcen.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.DAY;
-                SettingsHelper.ExtSetting.TimeTypeOwnRessource = BRIRITOR.Gantt.enums.EnumTimeType.DAY;
+                schedRessourcenManager.ManageScheduleOwnRessourcen.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Days;
+                SettingsHelper.ExtSetting.TimeTypeOwnRessource = BRIRITOR.Gantt.enums.EnumTimeType.Days;
             }
         }
 
@@ -100,8 +100,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 DayTimeType.Checked = false;
 
                 schedRessourcenManager.ManageScheduleOwnRessourcen.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnRessourceMonat;
-                schedRessourcenManager.ManageScheduleOwnRessourcen.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.MONTH;
-                SettingsHelper.ExtSetting.TimeTypeOwnRessource = BRIRITOR.Gantt.enums.EnumTimeType.MONTH;
+                schedRessourcenManager.ManageScheduleOwnRessourcen.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Months;
+                SettingsHelper.ExtSetting.TimeTypeOwnRessource = BRIRITOR.Gantt.enums.EnumTimeType.Months;
             }
         }
 
@@ -220,8 +220,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 DayTimeType.Checked = false;
 
                 schedRessourcenManager.ManageScheduleOwnRessourcen.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnRessourceWoche;
-                schedRessourcenManager.ManageScheduleOwnRessourcen.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.WEEK;
-                SettingsHelper.ExtSetting.TimeTypeOwnRessource = BRIRITOR.Gantt.enums.EnumTimeType.WEEK;
+                schedRessourcenManager.ManageScheduleOwnRessourcen.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Weeks;
+                SettingsHelper.ExtSetting.TimeTypeOwnRessource = BRIRITOR.Gantt.enums.EnumTimeType.Weeks;
             }
         }
 
@@ -235,8 +235,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 DayTimeType.Checked = false;
 
                 schedRessourcenManager.ManageScheduleOwnRessourcen.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnRessourceJahr;
-                schedRessourcenManager.ManageScheduleOwnRessourcen.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.YEAR;
-                SettingsHelper.ExtSetting.TimeTypeOwnRessource = BRIRITOR.Gantt.enums.EnumTimeType.YEAR;
+                schedRessourcenManager.ManageScheduleOwnRessourcen.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.Years;
+                SettingsHelper.ExtSetting.TimeTypeOwnRessource = BRIRITOR.Gantt.enums.EnumTimeType.Years;
             }
         }
         #endregion

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.Browse;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.ubSachkontoManagerItem;
+using static BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.ubSachkontoManagerItem;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
@@ -940,7 +940,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 {
                     // Finished operations are not in the graphic while they are hidden, so a
                     // message is shown instead of searching.
-                    if (SettingsHelper.ExtSetting.ErledigteAGAusblenden && agItem.Zustand == ubEnumArbgangZustand.Beendet)
+                    if (SettingsHelper.ExtSetting.ErledigteAGAusblenden && agItem.Zustand == ubEnumArbgangZustand.FertigenBeendet)
                     {
                         MessageBox.Show(TextRessource.ArbeitsgangWurdeInDerGrafikNichtGefundenDaDieserBereitsBeendetIst, TextRessource.Leitstand, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         return;
@@ -980,7 +980,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     _RefStrukturTreeViewSelectedArtikel;
             }
 
-            manager.Anzeige(ubEnumFuncAnzeige.BdeErfDienstverteilerForm);
+            manager.Anzeige(ubEnumFuncAnzeige.ArtikelVerbrauchszahlen);
         }
 
         /// <summary>

@@ -222,11 +222,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 // least one operation.
                 switch (_SammelArbgangManager.SammelArbgangListe.Last().RefArbeitsgang.GetLogicalSchiebeArt())
                 {
-                    case ubEnumSchiebeArt.NurDieserArbgang:
+                    case ubEnumSchiebeArt.NurDiesenArbeitsgang:
                         rbNurDiesenArbeitsgang.Checked = true;
                         break;
 
-                    case ubEnumSchiebeArt.AlleAnderenArbgaenge:
+                    case ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
                         rbAlleAnderenArbeitsgaenge.Checked = true;
                         break;
 
@@ -238,7 +238,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                         rbNurVorherige.Checked = true;
                         break;
 
-                    case ubEnumSchiebeArt.BeiLinksNachfolgerHaltenBeiRechtsAuffuellen:
+                    case ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                         rbBeiLinksNachf.Checked = true;
                         break;
                 }
@@ -414,8 +414,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 .RefreshMaschinenlistenAsync();
 
             if (
-                SettingsHelper.ExtSetting.GrafikVariante.In(ubEnumGrafikVariante.Variante2,
-                    ubEnumGrafikVariante.Variante3))
+                SettingsHelper.ExtSetting.GrafikVariante.In(ubEnumGrafikVariante.BalkenGebirge,
+                    ubEnumGrafikVariante.DreierGrafik))
             {
                 schedGebirgeManager.ubRefresh();
             }
@@ -423,7 +423,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             SchedMainManager.RefreshWorkflow();
             SchedMainManager.RefreshToolstripItems();
 
-            if ((SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.VarianteStruktur) ||
+            if ((SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenStruktur) ||
                 (SchedStrukturManager.ManageScheduleOwnStruktur != null))
             {
                 SchedStrukturManager.LoadBalken(arbgang);
@@ -431,7 +431,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 SchedStrukturManager.ZoomOwnStruktur();
             }
 
-            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.VarianteRessourcen)
+            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenRessource)
             {
                 schedRessourcenManager.LoadBalken(arbgang);
             }
@@ -458,7 +458,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         {
             // The last checked option in this sequence wins. If none of them is checked, the
             // operation moves alone.
-            ubEnumSchiebeArt schiebeArt = ubEnumSchiebeArt.NurDieserArbgang;
+            ubEnumSchiebeArt schiebeArt = ubEnumSchiebeArt.NurDiesenArbeitsgang;
 
             if (rbNurNachfolgende.Checked)
             {
@@ -472,17 +472,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             if (rbAlleAnderenArbeitsgaenge.Checked)
             {
-                schiebeArt = ubEnumSchiebeArt.AlleAnderenArbgaenge;
+                schiebeArt = ubEnumSchiebeArt.AlleAnderenArbeitsgaenge;
             }
 
             if (rbBeiLinksNachf.Checked)
             {
-                schiebeArt = ubEnumSchiebeArt.BeiLinksNachfolgerHaltenBeiRechtsAuffuellen;
+                schiebeArt = ubEnumSchiebeArt.BeiLinksNachfuellenHalten;
             }
 
             if (rbPassivMitschieben.Checked)
             {
-                schiebeArt = ubEnumSchiebeArt.PassivesMitschieben;
+                schiebeArt = ubEnumSchiebeArt.PassiveMitschieben;
             }
 
             // Attachment and moving of follow-up operations are always off for these moves.
@@ -650,7 +650,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
                         // A stopped operation goes back to producing when the firm parameter
                         // STOPAFOS is "N" or the good quantity is zero or less.
-                        if (sammelArbgangItem.RefArbeitsgang.Zustand == ubEnumArbgangZustand.StopAbfo)
+                        if (sammelArbgangItem.RefArbeitsgang.Zustand == ubEnumArbgangZustand.ArbeitsgangGestoppt)
                         {
                             if ((FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") ==
                                  "N") || (sammelArbgangItem.RefArbeitsgang.Gutmenge <= 0))
@@ -691,7 +691,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             #endregion
 
-            if ((SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.VarianteStruktur) ||
+            if ((SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenStruktur) ||
                 (SchedStrukturManager.ManageScheduleOwnStruktur != null))
             {
                 if (arbgang != null)
@@ -703,7 +703,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 SchedStrukturManager.ZoomOwnStruktur();
             }
 
-            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.VarianteRessourcen)
+            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenRessource)
             {
                 schedRessourcenManager.LoadBalken(arbgang);
             }
@@ -1040,7 +1040,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             NotificationManager.ShowNotification(
                 string.Format(TextRessource.VorbelegungWwurdeGeladen, refVorbelegung.VorbelegungsName),
-                ubEnumHinweisArt.Information);
+                ubEnumHinweisArt.AllgemeinerHinweis);
         }
 
         private void VorbelegungSpeichernToolStripMenuItemClick(object xSender, EventArgs xE)

@@ -328,7 +328,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                         {
                             //- Filteren nach Zustand - true = Ausblenden
                             if (SettingsHelper.ExtSetting.ErledigteAGAusblenden && xAg.Zustand ==
-                                BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.ErledigtFertig)
+                                BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.FertigenBeendet)
                             {
                                 continue;
                             }

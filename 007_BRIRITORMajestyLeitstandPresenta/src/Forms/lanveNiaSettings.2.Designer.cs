@@ -594,7 +594,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel31
             // 
-            this.lanveNiaFarbpanel31.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel31.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel31.BackColorChanged = false;
             this.lanveNiaFarbpanel31.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel31.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -609,7 +609,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel32
             // 
-            this.lanveNiaFarbpanel32.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel32.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel32.BackColorChanged = false;
             this.lanveNiaFarbpanel32.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel32.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -624,7 +624,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel33
             // 
-            this.lanveNiaFarbpanel33.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel33.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel33.BackColorChanged = false;
             this.lanveNiaFarbpanel33.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel33.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -639,7 +639,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel34
             // 
-            this.lanveNiaFarbpanel34.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel34.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel34.BackColorChanged = false;
             this.lanveNiaFarbpanel34.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel34.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -654,7 +654,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel35
             // 
-            this.lanveNiaFarbpanel35.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel35.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel35.BackColorChanged = false;
             this.lanveNiaFarbpanel35.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel35.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -669,7 +669,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel36
             // 
-            this.lanveNiaFarbpanel36.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel36.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel36.BackColorChanged = false;
             this.lanveNiaFarbpanel36.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel36.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -684,7 +684,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel37
             // 
-            this.lanveNiaFarbpanel37.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel37.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel37.BackColorChanged = false;
             this.lanveNiaFarbpanel37.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel37.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -699,7 +699,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel38
             // 
-            this.lanveNiaFarbpanel38.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel38.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel38.BackColorChanged = false;
             this.lanveNiaFarbpanel38.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel38.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -714,7 +714,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel39
             // 
-            this.lanveNiaFarbpanel39.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel39.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel39.BackColorChanged = false;
             this.lanveNiaFarbpanel39.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel39.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -729,7 +729,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel40
             // 
-            this.lanveNiaFarbpanel40.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel40.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel40.BackColorChanged = false;
             this.lanveNiaFarbpanel40.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel40.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -744,7 +744,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel41
             // 
-            this.lanveNiaFarbpanel41.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel41.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel41.BackColorChanged = false;
             this.lanveNiaFarbpanel41.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel41.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -759,7 +759,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel42
             // 
-            this.lanveNiaFarbpanel42.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel42.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel42.BackColorChanged = false;
             this.lanveNiaFarbpanel42.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel42.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -774,7 +774,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel43
             // 
-            this.lanveNiaFarbpanel43.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel43.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel43.BackColorChanged = false;
             this.lanveNiaFarbpanel43.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel43.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -789,7 +789,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel44
             // 
-            this.lanveNiaFarbpanel44.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel44.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel44.BackColorChanged = false;
             this.lanveNiaFarbpanel44.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel44.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -804,7 +804,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel45
             // 
-            this.lanveNiaFarbpanel45.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel45.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel45.BackColorChanged = false;
             this.lanveNiaFarbpanel45.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel45.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -819,7 +819,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel46
             // 
-            this.lanveNiaFarbpanel46.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel46.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel46.BackColorChanged = false;
             this.lanveNiaFarbpanel46.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel46.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -834,7 +834,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel47
             // 
-            this.lanveNiaFarbpanel47.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel47.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel47.BackColorChanged = false;
             this.lanveNiaFarbpanel47.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel47.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -849,7 +849,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel48
             // 
-            this.lanveNiaFarbpanel48.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel48.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel48.BackColorChanged = false;
             this.lanveNiaFarbpanel48.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel48.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -864,7 +864,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel49
             // 
-            this.lanveNiaFarbpanel49.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel49.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel49.BackColorChanged = false;
             this.lanveNiaFarbpanel49.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel49.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -879,7 +879,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel50
             // 
-            this.lanveNiaFarbpanel50.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel50.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel50.BackColorChanged = false;
             this.lanveNiaFarbpanel50.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel50.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -894,7 +894,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel51
             // 
-            this.lanveNiaFarbpanel51.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel51.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel51.BackColorChanged = false;
             this.lanveNiaFarbpanel51.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel51.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -909,7 +909,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel52
             // 
-            this.lanveNiaFarbpanel52.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel52.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel52.BackColorChanged = false;
             this.lanveNiaFarbpanel52.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel52.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -924,7 +924,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel53
             // 
-            this.lanveNiaFarbpanel53.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel53.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel53.BackColorChanged = false;
             this.lanveNiaFarbpanel53.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel53.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -939,7 +939,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel54
             // 
-            this.lanveNiaFarbpanel54.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel54.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel54.BackColorChanged = false;
             this.lanveNiaFarbpanel54.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel54.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -954,7 +954,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel55
             // 
-            this.lanveNiaFarbpanel55.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel55.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel55.BackColorChanged = false;
             this.lanveNiaFarbpanel55.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel55.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -969,7 +969,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel56
             // 
-            this.lanveNiaFarbpanel56.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel56.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel56.BackColorChanged = false;
             this.lanveNiaFarbpanel56.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel56.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -984,7 +984,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel57
             // 
-            this.lanveNiaFarbpanel57.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel57.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel57.BackColorChanged = false;
             this.lanveNiaFarbpanel57.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel57.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -999,7 +999,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel58
             // 
-            this.lanveNiaFarbpanel58.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel58.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel58.BackColorChanged = false;
             this.lanveNiaFarbpanel58.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel58.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -1014,7 +1014,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel59
             // 
-            this.lanveNiaFarbpanel59.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel59.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel59.BackColorChanged = false;
             this.lanveNiaFarbpanel59.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel59.FarbInnerPanelForeColor = System.Drawing.Color.Empty;
@@ -1029,7 +1029,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // lanveNiaFarbpanel60
             // 
-            this.lanveNiaFarbpanel60.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.NichtStatusbestimmt;
+            this.lanveNiaFarbpanel60.ArbgangZustand = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Unbearbeitet;
             this.lanveNiaFarbpanel60.BackColorChanged = false;
             this.lanveNiaFarbpanel60.FarbInnerPanelBezeichnung = null;
             this.lanveNiaFarbpanel60.FarbInnerPanelForeColor = System.Drawing.Color.Empty;

@@ -111,12 +111,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
       // Two separate ifs: any other enum value leaves both option buttons as the designer set
       // them.
       if (SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen ==
-          ubEnumStrukturdarstellungAufloesungsOptionen.StrukturdarstellungAufloesungsOptionenStulipologAufloesen)
+          ubEnumStrukturdarstellungAufloesungsOptionen.StulipoUndBetstuli)
       {
         optStrukturdarstellungAufloesungsOptionenStulipoUndBetstuli.Checked = true;
       }
       if (SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen ==
-          ubEnumStrukturdarstellungAufloesungsOptionen.StrukturdarstellungAufloesungsOptionenBetstuliAufloesen)
+          ubEnumStrukturdarstellungAufloesungsOptionen.Betstuli)
       {
         optStrukturdarstellungAufloesungsOptionenBetstuli.Checked = true;
       }
@@ -218,7 +218,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
       }
 
       if (SettingsHelper.ExtSetting.GrobTerminierungsArt ==
-          ubEnumDlzTerminierungsart.DlzTerminierungsartNichtTerminieren)
+          ubEnumDlzTerminierungsart.MajestyDlzTerminierungNichtNotwendig)
       {
         optMajestyDlzTerminierungNichtNotwendig.Checked = true;
       }
@@ -271,7 +271,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         else if (xControl as lanveNiaF12Textbox != null)
         {
-          (xControl as lanveNiaF12Textbox)?.SetValue();
+          (xControl as lanveNiaF12Textbox)?.SetValue(null);
         }
 
         else if (xControl as lanveNiaCheckbox != null)
@@ -310,7 +310,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         case ubEnumSchnellLeisteItem.Terminierung:
           opgTerminierung.Checked = true;
           break;
-        case ubEnumSchnellLeisteItem.Menü:
+        case ubEnumSchnellLeisteItem.Menue:
           opgMenue.Checked = true;
           break;
         case ubEnumSchnellLeisteItem.Ausblenden:
@@ -374,7 +374,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
     private void opgMenue_CheckedChanged(object sender, EventArgs e)
     {
-      SettingsHelper.IntSetting.SchnellLeisteItem = ubEnumSchnellLeisteItem.Menü;
+      SettingsHelper.IntSetting.SchnellLeisteItem = ubEnumSchnellLeisteItem.Menue;
     }
 
     private void opgTerminierung_CheckedChanged(object sender, EventArgs e)
@@ -406,7 +406,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
       if (optStrukturdarstellungAufloesungsOptionenBetstuli.Checked)
       {
         SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen =
-          ubEnumStrukturdarstellungAufloesungsOptionen.StrukturdarstellungAufloesungsOptionenBetstuliAufloesen;
+          ubEnumStrukturdarstellungAufloesungsOptionen.Betstuli;
       }
     }
 
@@ -420,7 +420,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
       if (optStrukturdarstellungAufloesungsOptionenStulipoUndBetstuli.Checked)
       {
         SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen =
-          ubEnumStrukturdarstellungAufloesungsOptionen.StrukturdarstellungAufloesungsOptionenStulipologAufloesen;
+          ubEnumStrukturdarstellungAufloesungsOptionen.StulipoUndBetstuli;
       }
     }
 

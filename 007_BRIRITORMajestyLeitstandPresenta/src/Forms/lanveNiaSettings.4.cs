@@ -5,36 +5,21 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using HtmlAgilityPack;
 using log4net;
-using Majestic;
 using BRIRITOR.Definitions;
 using BRIRITOR.Majesty.Leitstand;
-using BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Lemon;
-using BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.WorkflowStations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ub3DGantt;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ub3DGantt.ub3DDaten;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubObjects;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubToolbox;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.ubFunctions;
 using BRIRITOR.Majesty.Terminierung;
-using BRIRITOR.Majesty.Terminierung.Berechnung;
 using BRIRITOR.Majesty.Updating;
-using BRIRITOR.UBGantt;
 using WPF = System.Windows;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.manager;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.RawMaterial.Container;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.SetupMatrix.Settings;
 using BRIRITOR.Majesty.Leitstand.DataLayer;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Dialoge;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using ColorDotNetForms = System.Drawing.Color;
-using Status = BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.Status;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 {
@@ -212,7 +197,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         }
 
         private void opgSchnellleisteAusblenden_CheckedChanged(object sender, EventArgs e) {
-            SettingsHelper.IntSetting.SchnellLeisteItem = ubEnumSchnellLeisteItem.SchnellleisteAus;
+            SettingsHelper.IntSetting.SchnellLeisteItem = ubEnumSchnellLeisteItem.Ausblenden;
         }
 
         private void chkKapfaktorAusKostenstelleUebernehmen_CheckedChanged(object xSender, EventArgs xE) {

@@ -1,13 +1,8 @@
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.DataLayer;
-using BRIRITOR.Majesty.Leitstand.DataLayer.Entity.Functional;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.Helper;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.Structs;
-using BRIRITOR.Majesty.PresentationLayer.Util;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Base;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaPluginsSettings;
 using System.Windows.Forms;
 using MetroFramework.Forms;
 

@@ -408,7 +408,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             resources.ApplyResources(this.lanveNiaLabel119, "lanveNiaLabel119");
             this.lanveNiaLabel119.LabeledControl = this.numVerticalScrollOffset;
-            this.lanveNiaLabel119.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.MiddleRight;
+            this.lanveNiaLabel119.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Right;
             this.lanveNiaLabel119.Name = "lanveNiaLabel119";
             // 
             // numVerticalScrollOffset
@@ -490,7 +490,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             resources.ApplyResources(this.lanveNiaLabel90, "lanveNiaLabel90");
             this.lanveNiaLabel90.LabeledControl = this.bdeTimerIntervall;
-            this.lanveNiaLabel90.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.MiddleRight;
+            this.lanveNiaLabel90.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Right;
             this.lanveNiaLabel90.Name = "lanveNiaLabel90";
             // 
             // bdeTimerIntervall
@@ -509,7 +509,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             resources.ApplyResources(this.lanveNiaLabel89, "lanveNiaLabel89");
             this.lanveNiaLabel89.LabeledControl = this.bdeTimerOffset;
-            this.lanveNiaLabel89.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.MiddleRight;
+            this.lanveNiaLabel89.LabelPosition = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.EArrangeDirection.Right;
             this.lanveNiaLabel89.Name = "lanveNiaLabel89";
             // 
             // bdeTimerOffset

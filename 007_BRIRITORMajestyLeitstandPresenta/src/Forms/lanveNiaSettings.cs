@@ -13,7 +13,6 @@ using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 {
-    using BusinessLayer.Common;
     using BusinessLayer.ubEnumerations;
     using BusinessLayer.DataAccess;
     using BusinessLayer.ubBusinessObjects;
@@ -74,7 +73,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             SettingsBusinessLayer.LoadFinished = false;
             //Damit bei Autoupdate vor dem Zeichnen der Gantts noch alle Einstellungen übernommen werden können.
             PresentationLayer.GrafManager.SchedMainManager.InSaveSettings = true;
-            ubControls.lanveNiaWaiting lw = new ubControls.lanveNiaWaiting();
+            lanveNiaWaiting lw = new lanveNiaWaiting();
             lw.ReflblDescFortschritt.Visible  = false;
             lw.ReflblFortscrhitt.Visible = false;
             lw.RefProgressBar.Visible = false;
@@ -580,7 +579,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         void cmdConfigMaschlistUserDefinedToolbar_Click(object sender, EventArgs e)
         {
             // The toolbar config works on the temporary copy, so its changes follow that copy.
-            lanveNiaUserToolstripConfig tu = new lanveNiaUserToolstripConfig(ubEnumUserToolStripArt.Maschlist, _TempExtSettings);
+            lanveNiaUserToolstripConfig tu = new lanveNiaUserToolstripConfig(ubEnumUserToolStripArt.Arbeitsgangliste, _TempExtSettings);
             tu.Show();
         }
 

@@ -422,7 +422,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 }
             }
             SchedGanttManager.ManageScheduleGantt.Refresh();
-            NotificationManager.ShowNotification("Simulation wurde erfolgreich in die Planung übernommen", ubEnumHinweisArt.Info, false);
+            NotificationManager.ShowNotification("Simulation wurde erfolgreich in die Planung übernommen", ubEnumHinweisArt.AllgemeinerHinweis, false);
             refWaiting.Close();
             refWaiting.Dispose();
             Close();
@@ -643,7 +643,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 case ubEnumSimulationsArten.Freigabesimulation:
                     RefSimulationsManager.CurrentSimulationsControl = RefSimulationsManager.FreigabeSimulationsControl;
                     break;
-                case ubEnumSimulationsArten.Kapazitätsimulation:
+                case ubEnumSimulationsArten.Kapazitätssimulation:
                     RefSimulationsManager.CurrentSimulationsControl = RefSimulationsManager.KapazitaetssimulationsControl;
                     break;
                 case ubEnumSimulationsArten.Lückensimulation:
@@ -652,7 +652,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 case ubEnumSimulationsArten.Terminsimulation:
                     RefSimulationsManager.CurrentSimulationsControl = RefSimulationsManager.TerminsimulationsControl;
                     break;
-                case ubEnumSimulationsArten.Verteilungs_Zuteilungssimulation:
+                case ubEnumSimulationsArten.Verteilungssimulation:
                     RefSimulationsManager.CurrentSimulationsControl = RefSimulationsManager.VerteilungssimulationsControl;
                     break;
                 case ubEnumSimulationsArten.Zusammenfassungssimulation:

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using BRIRITOR.Gantt.enums;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
-using BRIRITOR.Majesty.Leitstand.DataLayer.Databasedatatypen;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 
@@ -33,16 +32,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             {
                 // Only these four values check a button; any other stored value leaves all four
                 // unchecked and no time-type handler runs.
-                case EnumTimeType.stundenweise:
+                case EnumTimeType.Hours:
                     this.DayTimeType.Checked = true;
                     break;
-                case EnumTimeType.monatsweise:
+                case EnumTimeType.Months:
                     this.MonthTimeType.Checked = true;
                     break;
-                case EnumTimeType.wochenweise:
+                case EnumTimeType.Weeks:
                     this.WeekTimeType.Checked = true;
                     break;
-                case EnumTimeType.jahresweise:
+                case EnumTimeType.Years:
                     this.YearTimeType.Checked = true;
                     break;
             }
@@ -82,8 +81,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 // Each mode restores its own stored zoom, and the zoom buttons write back only to
                 // the setting of the mode that is checked.
                 SchedStrukturManager.ManageScheduleOwnStruktur.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnStrukturTag;
-                SchedStrukturManager.ManageScheduleOwnStruktur.TimeType = EnumTimeType.stundenweise;
-                SettingsHelper.ExtSetting.TimeTypeOwnStruktur = EnumTimeType.stundenweise;
+                SchedStrukturManager.ManageScheduleOwnStruktur.TimeType = EnumTimeType.Hours;
+                SettingsHelper.ExtSetting.TimeTypeOwnStruktur = EnumTimeType.Hours;
 
                 // Überprüfen, ob initiales Grafikobjekt Sichtbar ist und und aktuelle Grafik ist
                 if (SchedStrukturManager.ManageScheduleOwnStruktur != null && SchedStrukturManager.ManageScheduleOwnStruktur.Visible == true)
@@ -151,8 +150,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 // Month mode reads its own stored distance, independent of the day, week and year
                 // values.
                 SchedStrukturManager.ManageScheduleOwnStruktur.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnStrukturMonat;
-                SchedStrukturManager.ManageScheduleOwnStruktur.TimeType = EnumTimeType.monatsweise;
-                SettingsHelper.ExtSetting.TimeTypeOwnStruktur = EnumTimeType.monatsweise;
+                SchedStrukturManager.ManageScheduleOwnStruktur.TimeType = EnumTimeType.Months;
+                SettingsHelper.ExtSetting.TimeTypeOwnStruktur = EnumTimeType.Months;
 
                 // Überprüfen, ob initiales Grafikobjekt Sichtbar ist und und aktuelle Grafik ist
                 if (SchedStrukturManager.ManageScheduleOwnStruktur != null && SchedStrukturManager.ManageScheduleOwnStruktur.Visible == true)
@@ -313,8 +312,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 this.DayTimeType.Checked = false;
 
                 SchedStrukturManager.ManageScheduleOwnStruktur.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnStrukturWoche;
-                SchedStrukturManager.ManageScheduleOwnStruktur.TimeType = EnumTimeType.wochenweise;
-                SettingsHelper.ExtSetting.TimeTypeOwnStruktur = EnumTimeType.wochenweise;
+                SchedStrukturManager.ManageScheduleOwnStruktur.TimeType = EnumTimeType.Weeks;
+                SettingsHelper.ExtSetting.TimeTypeOwnStruktur = EnumTimeType.Weeks;
 
                 // Überprüfen, ob initiales Grafikobjekt Sichtbar ist und und aktuelle Grafik ist
                 if (SchedStrukturManager.ManageScheduleOwnStruktur != null && SchedStrukturManager.ManageScheduleOwnStruktur.Visible == true)
@@ -356,8 +355,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 this.DayTimeType.Checked = false;
 
                 SchedStrukturManager.ManageScheduleOwnStruktur.TimeDistance = SettingsHelper.IntSetting.TimeDistanceOwnStrukturJahr;
-                SchedStrukturManager.ManageScheduleOwnStruktur.TimeType = EnumTimeType.jahresweise;
-                SettingsHelper.ExtSetting.TimeTypeOwnStruktur = EnumTimeType.jahresweise;
+                SchedStrukturManager.ManageScheduleOwnStruktur.TimeType = EnumTimeType.Years;
+                SettingsHelper.ExtSetting.TimeTypeOwnStruktur = EnumTimeType.Years;
 
                 // Überprüfen, ob initiales Grafikobjekt Sichtbar ist und und aktuelle Grafik ist
                 if (SchedStrukturManager.ManageScheduleOwnStruktur != null && SchedStrukturManager.ManageScheduleOwnStruktur.Visible == true)

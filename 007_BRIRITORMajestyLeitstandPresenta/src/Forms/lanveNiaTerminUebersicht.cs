@@ -13,7 +13,7 @@ using BRIRITOR.Definitions.TypeExtension;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.ubTerminRueckstand;
+using static BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.ubTerminRueckstand;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Search;
 
@@ -239,7 +239,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                             xF =>
                             xF.Zustand
                             != ubEnumerations.ubEnumArbgangZustand
-                                   .AbgeschlossenQuittiert))
+                                   .FertigenBeendet))
                     {
                         continue;
                     }
@@ -260,7 +260,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 if (!ba.ArbgangListe.Exists(
                         xF =>
                         xF.Zustand
-                        != ubEnumerations.ubEnumArbgangZustand.AbgeschlossenQuittiert))
+                        != ubEnumerations.ubEnumArbgangZustand.FertigenBeendet))
                 {
                     continue;
                 }
@@ -271,7 +271,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 {
                     // With "Nur reale LT" checked, the order is skipped if any commission whose
                     // order type is not DirektlieferungAusRahmen has no delivery date (MinValue).
-                    if (ba.BetaufKommListe.Any() && ba.BetaufKommListe.FirstOrDefault(xF => xF.Auftrag.Aufart != ubEnumerations.ubEnumAufart.DirektlieferungAusRahmen && xF.Auftrag.LieferDatum == DateTime.MinValue) != null)
+                    if (ba.BetaufKommListe.Any() && ba.BetaufKommListe.FirstOrDefault(xF => xF.Auftrag.Aufart != ubEnumerations.ubEnumAufart.AbrufAuftrag && xF.Auftrag.LieferDatum == DateTime.MinValue) != null)
                     {
                         continue;
                     }
@@ -328,7 +328,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                                                      xF =>
                                                      xF.Zustand
                                                      != ubEnumerations.ubEnumArbgangZustand
-                                                            .AbgeschlossenQuittiert).Max(
+                                                            .FertigenBeendet).Max(
                                                                 xF => xF.EndeTermin.Date)
                                              - minLieferdatum.Date).TotalDays,
                                             0).ToString(CultureInfo.InvariantCulture));
@@ -387,7 +387,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                                     xF =>
                                     xF.Zustand
                                     != ubEnumerations.ubEnumArbgangZustand
-                                           .AbgeschlossenQuittiert)
+                                           .FertigenBeendet)
                                     .Max(
                                         xF =>
                                         (xF.EndeTermin.Date - ba.Wunschtermin.Date))
@@ -799,7 +799,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 return;
             }
 
-            // With ErledigteAGAusblenden set, a selected operation in state AbgeschlossenQuittiert
+            // With ErledigteAGAusblenden set, a selected operation in state FertigenBeendet
             // is replaced by the first unfinished operation of the selected order. A message is
             // shown if the order has none.
             if (Settings.SettingsHelper.ExtSetting.ErledigteAGAusblenden)
@@ -808,7 +808,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     (lanveNiaBrowseArbgang.RefDataGridView.Rows[
                          lanveNiaBrowseArbgang.RefDataGridView.SelectedCells[0].RowIndex]
                          .DataBoundItem as ubBoArbeitsgang).Zustand
-                    == ubEnumerations.ubEnumArbgangZustand.AbgeschlossenQuittiert)
+                    == ubEnumerations.ubEnumArbgangZustand.FertigenBeendet)
                 {
                     if (lanveNiaBrowseGridBetauf.RefDataGridView.SelectedCells.Count <= 0)
                     {
@@ -823,7 +823,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                                 xF =>
                                 xF.Zustand
                                 != ubEnumerations.ubEnumArbgangZustand
-                                       .AbgeschlossenQuittiert);
+                                       .FertigenBeendet);
                     if (arbgang == null)
                     {
                         MessageBox.Show(

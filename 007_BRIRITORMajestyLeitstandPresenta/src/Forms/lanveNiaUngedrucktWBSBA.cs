@@ -271,7 +271,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
                 // With finished steps hidden, a finished step has no bar in the chart, so the
                 // search is skipped and a notice is shown.
-                if (refArbeitsgang.Zustand == ubEnumArbgangZustand.Ende)
+                if (refArbeitsgang.Zustand == ubEnumArbgangZustand.FertigenBeendet)
                 {
                     /// Nachricht anzeigen
                     MessageBox.Show("Arbeitsgang wurde in der Grafik nicht gefunden, da dieser bereits beendet ist!",

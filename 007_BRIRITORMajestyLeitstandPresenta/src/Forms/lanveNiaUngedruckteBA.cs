@@ -99,29 +99,29 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     // KeineAGVorhanden.
                     if (VfpDataHandler.GetStammVarianten(xBetaufItem.ArtikelItem.Artnr) == string.Empty)
                     {
-                        xUngedruckterBaItem.Meldung = ubEnumUngedruckteBAStatus.KeineVarianten;
-                        xUngedruckterBaItem.MeldungText = EnumDescriptionManager.GetEnumDescription(ubEnumUngedruckteBAStatus.KeineVarianten);
+                        xUngedruckterBaItem.Meldung = ubEnumUngedruckteBAStatus.Neuteil;
+                        xUngedruckterBaItem.MeldungText = EnumDescriptionManager.GetEnumDescription(ubEnumUngedruckteBAStatus.Neuteil);
                     }
                     else
                     {
-                        xUngedruckterBaItem.Meldung = ubEnumUngedruckteBAStatus.KeineAGVorhanden;
-                        xUngedruckterBaItem.MeldungText = EnumDescriptionManager.GetEnumDescription(ubEnumUngedruckteBAStatus.KeineAGVorhanden);
+                        xUngedruckterBaItem.Meldung = ubEnumUngedruckteBAStatus.KeinAPLStammExistiert;
+                        xUngedruckterBaItem.MeldungText = EnumDescriptionManager.GetEnumDescription(ubEnumUngedruckteBAStatus.KeinAPLStammExistiert);
                     }
                 }
                 else if (xBetaufItem.ArbgangListeKomplett.Count(xF => xF.Maschplan) == 0)
                 {
-                    xUngedruckterBaItem.Meldung = ubEnumUngedruckteBAStatus.Offenfeste;
-                    xUngedruckterBaItem.MeldungText = EnumDescriptionManager.GetEnumDescription(ubEnumUngedruckteBAStatus.Offenfeste);
+                    xUngedruckterBaItem.Meldung = ubEnumUngedruckteBAStatus.BaugruppeFremdteil;
+                    xUngedruckterBaItem.MeldungText = EnumDescriptionManager.GetEnumDescription(ubEnumUngedruckteBAStatus.BaugruppeFremdteil);
                 }
 
                 // Materialstand
                 if (xBetaufItem.Status_LG)
                 {
-                    xUngedruckterBaItem.Materialstand = ubEnumMaterialStand.Lagergefuehrt;
+                    xUngedruckterBaItem.Materialstand = ubEnumMaterialStand.Bereitgestellt;
                 }
                 else if (xBetaufItem.OffeneMaterialBestellungen.Count == 0)
                 {
-                    xUngedruckterBaItem.Materialstand = ubEnumMaterialStand.MatBestellen;
+                    xUngedruckterBaItem.Materialstand = ubEnumMaterialStand.Eigenfertigung;
                 }
                 else
                 {
@@ -216,7 +216,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             // With ErledigteAGAusblenden set, completed operations are not drawn in the chart, so
             // the search could not find them. The user is told why instead.
-            if (SettingsHelper.ExtSetting.ErledigteAGAusblenden && (lanveNiaBrowseGridUngedruckteBAArbeitsgaenge.RefDataGridView.Rows[lanveNiaBrowseGridUngedruckteBAArbeitsgaenge.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as ubBoArbeitsgang).Zustand == ubEnumArbgangZustand.vollstaendig)
+            if (SettingsHelper.ExtSetting.ErledigteAGAusblenden && (lanveNiaBrowseGridUngedruckteBAArbeitsgaenge.RefDataGridView.Rows[lanveNiaBrowseGridUngedruckteBAArbeitsgaenge.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as ubBoArbeitsgang).Zustand == ubEnumArbgangZustand.FertigenBeendet)
             {
                 MessageBox.Show(@"Arbeitsgang wurde in der Grafik nicht gefunden, da dieser bereits beendet ist!", @"Leitstand.Net", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;

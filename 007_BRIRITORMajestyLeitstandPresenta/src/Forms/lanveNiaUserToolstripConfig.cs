@@ -40,7 +40,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         /// <summary>Konstruktor.</summary>
         /// <param name="xToolStripArt">Die Toolstrip - Art.</param>
         /// <param name="xRefSetting">Die Toolstrip - externe Einstellungen.</param>
-        public lanveNiaUserToolstripConfig(ubEnumUserToolStripArt xToolStripArt, externalSetting xRefSetting)
+        public lanveNiaUserToolstripConfig(ubEnumUserToolStripArt xToolStripArt, externalSetting xRefSetting = null)
         {
             InitializeComponent();
 
@@ -219,7 +219,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             {
                 switch (_ToolStripArt)
                 {
-                    case ubEnumUserToolStripArt.Terminübersicht:
+                    case ubEnumUserToolStripArt.Normal:
 
                         // Only the references are copied, so the bar entries are the same
                         // ubBoFunktionen instances the settings hold, and an image chosen here is
@@ -232,7 +232,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
                         break;
 
-                        case ubEnumUserToolStripArt.ArbeitsgangÜbersicht:
+                        case ubEnumUserToolStripArt.Arbeitsgangliste:
 
                             _UserDefinedList.AddRange(_RefSetting.FunctionsListArbgangList);
                             
@@ -293,7 +293,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             {
                 switch (_ToolStripArt)
                 {
-                    case ubEnumUserToolStripArt.Terminübersicht:
+                    case ubEnumUserToolStripArt.Normal:
 
                         // The schedule case writes to SettingsHelper.ExtSetting, not to
                         // _RefSetting, and then reloads the main toolstrip. The operations case
@@ -307,7 +307,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                         SchedMainManager.LoadUserToolstrip(true);
 
                         break;
-                    case ubEnumUserToolStripArt.ArbeitsgangÜbersicht:
+                    case ubEnumUserToolStripArt.Arbeitsgangliste:
 
                         _RefSetting.FunctionsListArbgangList = ((BindingList<ubBoFunktionen>)lanveNiaBrowseGridKonfigurationLeiste1.RefList).ToList();
                         _RefSetting.FunctionsListArbgangList2 = ((BindingList<ubBoFunktionen>)lanveNiaBrowseGridKonfigurationLeiste2.RefList).ToList();

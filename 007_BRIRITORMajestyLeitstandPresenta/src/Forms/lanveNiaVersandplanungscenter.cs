@@ -106,7 +106,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             List<ubBoVersandPlanerAuftrag> auftragList = new List<ubBoVersandPlanerAuftrag>();
             // Only positions with at least one shipping log not in state Fe are listed. They are
             // processed in ascending delivery date.
-            foreach (var auftragspos in DataStoreManager.AufpoList.FindAll(xF => xF.BdeVersandLogListe.Any(yF => yF.Zustand != ubEnumArbgangZustand.Fe)).OrderBy(xF => xF.LieferDatum).ToList())
+            foreach (var auftragspos in DataStoreManager.AufpoList.FindAll(xF => xF.BdeVersandLogListe.Any(yF => yF.Zustand != ubEnumArbgangZustand.FertigenBeendet)).OrderBy(xF => xF.LieferDatum).ToList())
             {
                 if (chkNurKomplettBereitgestellteAuftraege.GetCheckedValue() && !auftragspos.AuftragKomplettBereitgestellt)
                 {
@@ -201,7 +201,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                         }
                     }
                     // Logs in state Fe are never changed.
-                    if (bdeversandlogItem.Zustand == ubEnumArbgangZustand.Fe)
+                    if (bdeversandlogItem.Zustand == ubEnumArbgangZustand.FertigenBeendet)
                         continue;
                     var item = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.VersandarbeitsgangID == bdeversandlogItem.ID);
                     // With the checkbox set, a priority is only written to operations whose
@@ -473,7 +473,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     if (xPropertyName != "KOSTSTID" && bdeversandlogItem.KoststItem.KoststID != xKoststId)
                         continue;
 
-                    if (bdeversandlogItem.Zustand == ubEnumArbgangZustand.Fe)
+                    if (bdeversandlogItem.Zustand == ubEnumArbgangZustand.FertigenBeendet)
                         continue;
 
                     var item = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.VersandarbeitsgangID == bdeversandlogItem.ID);
@@ -639,7 +639,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             if (editEventArgs.DataObject is ubBoBdeVersandLog bdeVersandItem == false) return;
             // Operations in state Fe cannot be edited here. The edit is cancelled and nothing is
             // passed on to ChangeData.
-            if (bdeVersandItem.Zustand == ubEnumArbgangZustand.Fe)
+            if (bdeVersandItem.Zustand == ubEnumArbgangZustand.FertigenBeendet)
             {
                 (xSender as lanveNiaBrowseGrid).RefDataGridView.CancelEdit();
                 return;

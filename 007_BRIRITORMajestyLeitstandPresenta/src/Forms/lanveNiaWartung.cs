@@ -109,7 +109,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         {
             if (dtStoerungBis.Value.Date < dtStoerungVon.Value.Date)
             {
-                Manager.NotificationManager.ShowNotification("Das Von-Datum muss nach dem Bis-Datum liegen", ubEnumHinweisArt.Info,true);
+                Manager.NotificationManager.ShowNotification("Das Von-Datum muss nach dem Bis-Datum liegen", ubEnumHinweisArt.AllgemeinerHinweis,true);
                 return;
             }
 

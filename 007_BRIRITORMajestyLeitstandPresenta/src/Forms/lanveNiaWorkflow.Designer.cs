@@ -591,7 +591,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // tsWorkflowUebergabeAnAV
             // 
             this.tsWorkflowUebergabeAnAV.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.tsWorkflowUebergabeAnAV.Image = global::BRIRITOR.Majesty.Leitstand.Properties.Resources.AddManifest_16x;
+            this.tsWorkflowUebergabeAnAV.Image = global::BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties.Resources.AddManifest_16x;
             this.tsWorkflowUebergabeAnAV.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsWorkflowUebergabeAnAV.Name = "tsWorkflowUebergabeAnAV";
             this.tsWorkflowUebergabeAnAV.Size = new System.Drawing.Size(23, 22);

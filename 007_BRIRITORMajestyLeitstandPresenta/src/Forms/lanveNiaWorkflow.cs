@@ -6,28 +6,15 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.BusinessLogic;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.EventArguments;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Exceptions;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.FilterObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubValidationClasses;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.AdvancedControls.SearchForm;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafDataHandler;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafObjects;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Interface;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Updating;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.ubSearchForm;
-using BRIRITOR.Majesty.Leitstand.Properties;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.Enumerations;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.Interfaces;
+using BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
@@ -359,7 +346,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             VfpDataHandler.ReturnWorfklow(item.LfdNr, item.Bemerkung);
 
             Cursor.Current = Cursors.Default;
-            NotificationManager.ShowNotification("Workflowdaten wurden erfolgreich übergeben!", ubEnumHinweisArt.Erfolg, false);
+            NotificationManager.ShowNotification("Workflowdaten wurden erfolgreich übergeben!", ubEnumHinweisArt.AllgemeinerHinweis, false);
             txtVTBemerkungReturning.Text = string.Empty;
             txtAVBemerkungReturning.Text = string.Empty;
             LoadWfEingang();
@@ -670,7 +657,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             }
 
             Cursor.Current = Cursors.Default;
-            NotificationManager.ShowNotification("Workflowdaten wurden erfolgreich übergeben!", ubEnumHinweisArt.Erfolg, false);
+            NotificationManager.ShowNotification("Workflowdaten wurden erfolgreich übergeben!", ubEnumHinweisArt.AllgemeinerHinweis, false);
             // The outgoing list is cleared before reloading. Otherwise DoLoadData would keep
             // filtering the handed-over orders out of the selection grid.
             wvNachrichtenAuswahl.RefList.Clear();
@@ -731,7 +718,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     {
                         // An order counts as postponed when at least one unfinished operation has
                         // an ArbeitsgangVerschoben other than MinValue.
-                        if (item.ArbgangListe.FirstOrDefault(xF => xF.Zustand != ubEnumArbgangZustand.beendet && xF.ArbeitsgangVerschoben != DateTime.MinValue) == null)
+                        if (item.ArbgangListe.FirstOrDefault(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.ArbeitsgangVerschoben != DateTime.MinValue) == null)
                         {
                             continue;
                         }
@@ -739,7 +726,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
                     if (chkNurTerminierte.Checked)
                     {
-                        if (item.ArbgangListe.FirstOrDefault(xF => xF.Zustand == ubEnumArbgangZustand.geplant) == null)
+                        if (item.ArbgangListe.FirstOrDefault(xF => xF.Zustand == ubEnumArbgangZustand.Terminiert) == null)
                         {
                             continue;
                         }

@@ -172,7 +172,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 if (_AnzahlArbeitsgaengeFertigenBeendet.HasValue) return _AnzahlArbeitsgaengeFertigenBeendet.Value;
 
                 _AnzahlArbeitsgaengeFertigenBeendet = DataStoreManager.AufpoList
-                    .FindAll(xF => xF.Aufnr == this.Aufnr).Sum(xAufpos => xAufpos.BdeVersandLogListe.FindAll(xF => xF.Zustand == ubEnumArbgangZustand.gasFertigenBeendet).Count);
+                    .FindAll(xF => xF.Aufnr == this.Aufnr).Sum(xAufpos => xAufpos.BdeVersandLogListe.FindAll(xF => xF.Zustand == ubEnumArbgangZustand.FertigenBeendet).Count);
 
                 return _AnzahlArbeitsgaengeFertigenBeendet.Value;
             }

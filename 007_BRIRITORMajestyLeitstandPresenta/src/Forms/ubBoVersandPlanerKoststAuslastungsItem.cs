@@ -41,7 +41,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 int returnedValue = 0;
                 List<ubBoArbeitsgang> liste = DataStoreManager.ArbeitsgangList
                     .FindAll(xF => xF.KoststItem.KoststID == this.Kostst.KoststID &&
-                                        xF.Zustand != ubEnumArbgangZustand.gasFertigenBeendet &&
+                                        xF.Zustand != ubEnumArbgangZustand.FertigenBeendet &&
                                         xF.Prioritaet != 9999);
 
                 if (liste.Any())

@@ -59,7 +59,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms {
 			// Only affects resource lookups made on this thread after this point. The designer
 			// texts set in InitializeComponent are not affected.
 			switch (SettingsHelper.MainSetting.Sprache) {
-					case ubEnumLanguages.German:
+					case ubEnumLanguages.Deutsch:
 					Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("de");
 					break;
 				case ubEnumLanguages.English:
@@ -70,7 +70,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms {
 					Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo("de");
 					// An unknown language is corrected to German in memory; it is not written to
 					// the XML here.
-					SettingsHelper.MainSetting.Sprache = ubEnumLanguages.German;
+					SettingsHelper.MainSetting.Sprache = ubEnumLanguages.Deutsch;
 					break;
 			}
 

@@ -9,7 +9,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.DataObjects;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
@@ -58,7 +57,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             ManageScheduleGantt.OnScroll                               += ManageScheduleGantt_OnScroll;
 
             //Wenn auf Arbeitsgänge gestellt ist dann nicht reinladen (wird auf drausen manuell gemacht)
-            if (SettingsHelper.IntSetting.SchnellLeisteItem != ubEnumSchnellLeisteItem.Arbeitsgaenge)
+            if (SettingsHelper.IntSetting.SchnellLeisteItem != ubEnumSchnellLeisteItem.Ausblenden)
             { ManageScheduleGantt.ImageListe = SchedMainManager.ImageList; }
             ManageScheduleGantt.PaintPoolRessourceItem += ManageScheduleGantt_PaintPoolRessourceItem;
 
@@ -378,7 +377,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 // A still-open work step on the same cost center whose interval overlaps the
                 // previewed span turns the preview yellow; yellow is only reachable from green.
                 if (DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.KoststItem.KoststID == ((ubDbiKostst) xItemAt).ItemKostst.KoststID
-                                                                          && xF.Zustand != ubEnumArbgangZustand.Erledigt
+                                                                          && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet
                                                                           && ubHelper.DateTimeHelper.IsOverlapDates(xF.StartTermin, xF.EndeTermin, ruestenStart, fertigenEnde)) != null) zeichenFarbe = Color.Yellow;
 
             }
@@ -565,12 +564,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                                                                                         && xF.ID != xBoArbgang.ID
                                                                                         && xF.StartTermin >= TimeBarMoving.Start
                                                                                         && xF.EndeTermin <= TimeBarMoving.End
-                                                                                        && GetDbiObject(xF.ID).VerticalOffsetPercentage ==
+                                                                                        && GetDbiObject(xF.dbiRefArbgang).VerticalOffsetPercentage ==
                                                                                         TimeBarMoving.VerticalOffsetPercentage);
 
             if (xFirstOrDefault == null)
                 return;
-            var xNavDbiArb = GetDbiObject(xFirstOrDefault.ID);
+            var xNavDbiArb = GetDbiObject(xFirstOrDefault.dbiRefArbgang);
             if (xNavDbiArb == null)
                 return;
 
@@ -600,7 +599,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 // BetaufItem has a BetaufArt.
                 if ((xArbGang.istIstArbgang()) || (xArbGang.BetaufItem != null && xArbGang.BetaufItem.BetaufArt != null))
                 {
-                    using (Brush b = new SolidBrush(ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumArbgangZustand.FreigegebenFix).Farbe))
+                    using (Brush b = new SolidBrush(ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumArbgangZustand.FixiertUndFreigegeben).Farbe))
                     {
                         // The released marking is a strip of 20 percent of the bar height at the
                         // top edge, one pixel above it.

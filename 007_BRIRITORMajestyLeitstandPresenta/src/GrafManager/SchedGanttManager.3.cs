@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using BRIRITOR.Definitions.TypeExtension;
 using BRIRITOR.Gantt;
 using BRIRITOR.Gantt.enums;
-using BRIRITOR.Gantt.Interfaces;
-using BRIRITOR.Gantt.Renderer;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
@@ -18,7 +16,6 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
-using BRIRITOR.Majesty.Terminierung.Classes;
 using BRIRITOR.Majesty.Terminierung.Enums;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
@@ -279,12 +276,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 				foreach (var arb in xArbeitsgang.Planungsstellvertretermitglieder)
 				{
 					arb.EndeTermin = xArbeitsgang.EndeTermin;
-					arb.ArbeitsgangStatus = ubEnumArbgangStatus.Veraendert;
+					arb.ArbeitsgangStatus = ubEnumArbgangStatus.Verschoben;
 					if (SettingsHelper.ExtSetting.SpeicherAutomatikAktiv && SchedMainManager.InTableCellEditMode && arb.KoststItem != null && !SettingsHelper.MainSetting.MajestyVFPAktiv)
 					{
 						// The end date sync passes StartTermin as its value.
 						MajestyDotNetDataHandler.SyncPlanungsstellvertretermitglied(arb, "endetermin", arb.StartTermin, (SqlConnection)null);
-						arb.ArbeitsgangStatus = ubEnumArbgangStatus.OK;
+						arb.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 					}
 				}
 			}
@@ -309,7 +306,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 					var boKapfarb = DataStoreManager.KapFarbList.FirstOrDefault(xF => xF.KapfarbNummer == 27 && xF.IsForeColor);
 					if (boKapfarb != null)
 						xUbDbiArbeitsgang.ForegroundColor = boKapfarb.Farbe;
-					xUbDbiArbeitsgang.FillType = EnumFillType.Color;
+					xUbDbiArbeitsgang.FillType = EnumFillType.Solid;
 				}
 		}
 
@@ -329,7 +326,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 			if (ZustandsUndAktionsFarbenManager.GetZustandsFarbe(xFix.Zustand, true) != null)
 				GetDbiObject(xArbeitsgang.dbiRefArbgang).ForegroundColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(xFix.Zustand, true).Farbe;
 
-			GetDbiObject(xArbeitsgang.dbiRefArbgang).FillType = EnumFillType.Color;
+			GetDbiObject(xArbeitsgang.dbiRefArbgang).FillType = EnumFillType.Solid;
 		}
 
 		public static void ArbeitsgangFreigegebenChangedEvent(object xSender, EventArgs xE)
@@ -345,7 +342,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 			if (ZustandsUndAktionsFarbenManager.GetZustandsFarbe(xFrei.Zustand, true) != null)
 				GetDbiObject(xArbeitsgang.dbiRefArbgang).ForegroundColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(xFrei.Zustand, true).Farbe;
 
-			GetDbiObject(xArbeitsgang.dbiRefArbgang).FillType = EnumFillType.Color;
+			GetDbiObject(xArbeitsgang.dbiRefArbgang).FillType = EnumFillType.Solid;
 		}
 
 		public static void ArbeitsgangGestopptChangedEvent(object xSender, EventArgs xE)
@@ -358,7 +355,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 			if (ZustandsUndAktionsFarbenManager.GetZustandsFarbe(xFix.Zustand, true) != null)
 				GetDbiObject(xArbeitsgang.dbiRefArbgang).ForegroundColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(xFix.Zustand, true).Farbe;
 
-			GetDbiObject(xArbeitsgang.dbiRefArbgang).FillType = EnumFillType.Color;
+			GetDbiObject(xArbeitsgang.dbiRefArbgang).FillType = EnumFillType.Solid;
 		}
 
 		public static void ArbeitsgangStartDatumChangedEvent(object xSender, EventArgs xE)
@@ -386,11 +383,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 				foreach (var arb in xArbeitsgang.Planungsstellvertretermitglieder)
 				{
 					arb.StartTermin = arbgang.Start;
-					arb.ArbeitsgangStatus = ubEnumArbgangStatus.Veraendert;
+					arb.ArbeitsgangStatus = ubEnumArbgangStatus.Verschoben;
 					if (SettingsHelper.ExtSetting.SpeicherAutomatikAktiv && SchedMainManager.InTableCellEditMode && arb.KoststItem != null && !SettingsHelper.MainSetting.MajestyVFPAktiv)
 					{
 						MajestyDotNetDataHandler.SyncPlanungsstellvertretermitglied(arb, "starttermin", arb.StartTermin, (SqlConnection)null);
-						arb.ArbeitsgangStatus = ubEnumArbgangStatus.OK;
+						arb.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 					}
 				}
 		}
@@ -401,7 +398,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
 			// Only a real change to a status other than OK flags unsaved data; the flag is never
 			// cleared here.
-			if (xStatus.NewStatus != ubEnumArbgangStatus.OK && xStatus.OldStatus != xStatus.NewStatus)
+			if (xStatus.NewStatus != ubEnumArbgangStatus.Standard && xStatus.OldStatus != xStatus.NewStatus)
 				SchedMainManager.DatenVeraendert = true;
 		}
 

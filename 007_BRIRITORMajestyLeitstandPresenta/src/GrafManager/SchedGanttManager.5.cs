@@ -5,20 +5,14 @@ using System.Linq;
 using System.Windows.Forms;
 using log4net;
 using BRIRITOR.DataGrid;
-using BRIRITOR.GanttControl;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Objects;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.GlobalReferences;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.userControls;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.uService;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Arbeitsgang;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
@@ -31,7 +25,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
         /// <summary>
         /// Startet die Maschinenliste aus dem Gant
         /// </summary>
-        public static void Arbeitsvorratsliste(ubDbiKostgru xKostgru, ubDbiKostst xKostst, bool xGesamtListe, bool xSchnelldruck)
+        public static void Arbeitsvorratsliste(ubDbiKostgru xKostgru, ubDbiKostst xKostst, bool xGesamtListe = false, bool xSchnelldruck = false)
         {
             string Bezeichnung = string.Empty;
             string Title = "Maschinenliste | STRG+D Maschinenliste drucken";
@@ -40,7 +34,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             if (xKostst != null && !xGesamtListe)
             {
-                xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == xKostst.ItemKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.Entfernt).OrderBy(xF => xF.StartTermin).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
+                xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == xKostst.ItemKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
 
                 Bezeichnung = "Maschinenliste " + xKostst.ItemKostst.KoststID + ":" +
                       xKostst.ItemKostst.Bezeichnung1 + " | STRG+D Maschinenliste drucken";
@@ -64,20 +58,20 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                         // Every other rule in ApsPrioRegeln is ignored here.
                         switch (SettingsHelper.ExtSetting.ApsSettings.ApsPrioRegeln.OrderBy(xF => xF.Prioritaet).ElementAt(0).Regel)
                         {
-                            case ubEnumApsRegel.SpätestenKommissionierungstermin:
+                            case ubEnumApsRegel.KundenLiefetermin:
                                 // Sorting by date, hour and minute ignores seconds. Two operations
                                 // starting at 08:15:10 and 08:15:50 therefore tie and fall through
                                 // to release, priority and the earliest picking date.
-                                xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.Entfernt).OrderBy(xF => xF.StartTermin.Date).ThenBy(xF => xF.StartTermin.Hour).ThenBy(xF => xF.StartTermin.Minute).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ThenBy(xF => xF.BetaufItem.FruehsterKundenkommissionsTerminOhneRahmen).ToList();
+                                xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin.Date).ThenBy(xF => xF.StartTermin.Hour).ThenBy(xF => xF.StartTermin.Minute).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ThenBy(xF => xF.BetaufItem.FruehsterKundenkommissionsTerminOhneRahmen).ToList();
                                 break;
 
-                            case ubEnumApsRegel.Wunschtermin:
-                                xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.Entfernt).OrderBy(xF => xF.StartTermin.Date).ThenBy(xF => xF.StartTermin.Hour).ThenBy(xF => xF.StartTermin.Minute).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ThenBy(xF => xF.BetaufItem.Wunschtermin).ToList();
+                            case ubEnumApsRegel.BAWunschtermin:
+                                xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin.Date).ThenBy(xF => xF.StartTermin.Hour).ThenBy(xF => xF.StartTermin.Minute).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ThenBy(xF => xF.BetaufItem.Wunschtermin).ToList();
 
                                 break;
 
                             default:
-                                xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.Entfernt).OrderBy(xF => xF.StartTermin.Date).ThenBy(xF => xF.StartTermin.Hour).ThenBy(xF => xF.StartTermin.Minute).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
+                                xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin.Date).ThenBy(xF => xF.StartTermin.Hour).ThenBy(xF => xF.StartTermin.Minute).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
 
                                 break;
                         }
@@ -86,14 +80,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     {
                         // Rounding the start time to the nearest minute lets small time
                         // differences tie, so release and priority decide the order.
-                        xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.Entfernt).OrderBy(xF => DateTimeHelper.RoundToNearestMinutes(xF.StartTermin)).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
+                        xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => DateTimeHelper.RoundToNearestMinutes(xF.StartTermin)).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
                     }
                 }
                 else
                 {
                     // Without group planning, only operations booked on both this group and the
                     // work centre that shares the group's ID are listed.
-                    xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID.ToString() && xF.Zustand != ubEnumArbgangZustand.Entfernt).OrderBy(xF => DateTimeHelper.RoundToNearestMinutes(xF.StartTermin)).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
+                    xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID.ToString() && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => DateTimeHelper.RoundToNearestMinutes(xF.StartTermin)).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
                 }
 
                 // If an external work centre stands in for the group, the title marks the list as
@@ -111,7 +105,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                       xKostgru.ItemKostgru.Bezeichnung + " | STRG+D Maschinenliste drucken";
                 // The filter reads xF.KoststItem.KostgruItem on every operation, so each work
                 // centre needs a group object here.
-                xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID || xF.KoststItem.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID) && xF.Zustand != ubEnumArbgangZustand.Entfernt).OrderBy(xF => xF.StartTermin).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
+                xList.RefListe = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID || xF.KoststItem.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID) && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
 
                 Title = "Gesamt-Maschinenliste | STRG+D Maschinenliste drucken";
             }

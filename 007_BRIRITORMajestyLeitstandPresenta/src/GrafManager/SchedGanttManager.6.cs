@@ -14,11 +14,8 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using BRIRITOR.DataGrid;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.AuftraegeDlg;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Reporting;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubPfeil;
 using System.Threading.Tasks;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 
@@ -74,7 +71,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     {
                         // Only real customer orders count here; plan orders are filtered out. The
                         // earliest delivery date among them becomes the sort key.
-                        if (tmpArbgangItem.BetaufItem.BetaufKommListe.FindAll(xF => xF.Auftrag.Aufart != ubEnumAufart.PlanAuftrag).Count > 0)
+                        if (tmpArbgangItem.BetaufItem.BetaufKommListe.FindAll(xF => xF.Auftrag.Aufart != ubEnumAufart.RahmenAuftrag).Count > 0)
                         {
                             if (!String.IsNullOrEmpty(SettingsUtilityLayer.LicensedCustomername))
                             {
@@ -84,7 +81,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                                 // after the run.
                                 if (SettingsUtilityLayer.LicensedCustomername.ToUpper().Contains("NORDWERK") && !tmpArbgangItem.Fixiert)
                                 {
-                                    if (!tmpArbgangItem.BetaufItem.BetaufKommListe.FindAll(xF => xF.Auftrag.Aufart != ubEnumAufart.PlanAuftrag).OrderBy(xF => xF.Auftrag.LieferDatum).ElementAt(0).Auftrag.IsPlannedOrder)
+                                    if (!tmpArbgangItem.BetaufItem.BetaufKommListe.FindAll(xF => xF.Auftrag.Aufart != ubEnumAufart.RahmenAuftrag).OrderBy(xF => xF.Auftrag.LieferDatum).ElementAt(0).Auftrag.IsPlannedOrder)
                                     {
                                         myArbgangFixiertKundentermin.Add(tmpArbgangItem);
                                         tmpArbgangItem.Fixiert = true;
@@ -92,7 +89,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                                 }
                             }
 
-                            dict.Add(tmpArbgangItem, tmpArbgangItem.BetaufItem.BetaufKommListe.FindAll(xF => xF.Auftrag.Aufart != ubEnumAufart.PlanAuftrag).Min(xF => xF.Auftrag.LieferDatum));
+                            dict.Add(tmpArbgangItem, tmpArbgangItem.BetaufItem.BetaufKommListe.FindAll(xF => xF.Auftrag.Aufart != ubEnumAufart.RahmenAuftrag).Min(xF => xF.Auftrag.LieferDatum));
                         }
                         else if (tmpArbgangItem.BetaufItem.Wunschtermin != default(DateTime))
                         {
@@ -285,7 +282,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 {
                     // The conflict check receives the first charted non-Kanban step, or null if
                     // there is none.
-                    CheckLieferterminKonfliktManager.CheckLieferterminKonflikt(tmpBetauf.ArbgangListe.FirstOrDefault(xF => xF.DbiRefArbgangAddedToGraphic == true && xF.Zustand != ubEnumArbgangZustand.Kanban));
+                    CheckLieferterminKonfliktManager.CheckLieferterminKonflikt(tmpBetauf.ArbgangListe.FirstOrDefault(xF => xF.DbiRefArbgangAddedToGraphic == true && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet));
 
                     if (xWithCheckCompleteSachkonto == true)
                     {
@@ -332,19 +329,19 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 // xRefListe must be a BindingList of work steps; the table order is kept and
                 // becomes the scheduling order.
                 myArbeitsgangList = ((BindingList<ubBoArbeitsgang>)xRefListe).Where(xF => (
-                                                            (xF.KoststItem.KoststID == ((ubDbiKostst)xRefMaschine).KoststID)
+                                                            (xF.KoststItem.KoststID == ((ubDbiKostst)xRefMaschine).ItemKostst.KoststID)
             )).ToList();
             }
             else if (xRefMaschine is ubDbiKostgru)
             {
                 myArbeitsgangList = ((BindingList<ubBoArbeitsgang>)xRefListe).Where(xF => (
-                                                            (xF.KoststItem.KoststGruID == ((ubDbiKostgru)xRefMaschine).ID)
+                                                            (xF.KoststItem.KostgruItem.ID == ((ubDbiKostgru)xRefMaschine).ID)
             )).ToList();
             }
 
             // Kanban steps cannot serve as the anchor; with no other step there is nothing to
             // schedule.
-            ubBoArbeitsgang tmpArbgang = myArbeitsgangList.FirstOrDefault(xF => (xF.Zustand != ubEnumArbgangZustand.Kanban));
+            ubBoArbeitsgang tmpArbgang = myArbeitsgangList.FirstOrDefault(xF => (xF.Zustand != ubEnumArbgangZustand.FertigenBeendet));
             if (tmpArbgang == null)
             {
                 TableLockingManager.UnsetTableLocking(xRefMaschine);

@@ -94,7 +94,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
         private static void BetriebsauftragsplanungsListeClosed(object xSender, EventArgs xE)
         {
             var plForm = (xSender as lanveNiaBrowse);
-            var xKostenstelle = plForm?.RefMaschine as ubDbiKostst;
+            var xKostenstelle = plForm?.RefMaschine as ubBoKostst;
             if (xKostenstelle == null)
                 return;
             // Without reordering the list is left as it is and nothing is rescheduled.
@@ -116,8 +116,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     foreach (var arbeitsgang in
                         item.BetaufItem.ArbgangListe.OrderBy(xF => xF.Arbposnr)
                         .ToList().FindAll(
-                            xF => xF.KoststItem.KoststID == xKostenstelle.ItemKostst.KoststID &&
-                                  xF.Zustand != ubEnumArbgangZustand.Bearbeitet))
+                            xF => xF.KoststItem.KoststID == xKostenstelle.KoststID &&
+                                  xF.Zustand != ubEnumArbgangZustand.FertigenBeendet))
                     {
                         // An operation for which istIstArbgang() is true is not rescheduled. It
                         // only sets the earliest start, and if there are several the last one
@@ -360,7 +360,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 // accepted.
                 if ((xArbgang.VorAfoItem != null) &&
                     (xArbgang.VorAfoItem.istIstArbgang() == false) &&
-                    (xArbgang.VorAfoItem.Zustand != ubEnumArbgangZustand.Bearbeitet) &&
+                    (xArbgang.VorAfoItem.Zustand != ubEnumArbgangZustand.FertigenBeendet) &&
                     (xArbgang.VorAfoItem.KoststItem.KoststID == xArbgang.KoststItem.KoststID) &&
                     (newValue < xArbgang.VorAfoItem.Prioritaet))
                 {
@@ -375,7 +375,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 }
                 if ((xArbgang.NachAfoItem != null) &&
                     (xArbgang.NachAfoItem.istIstArbgang() == false) &&
-                    (xArbgang.NachAfoItem.Zustand != ubEnumArbgangZustand.Bearbeitet) &&
+                    (xArbgang.NachAfoItem.Zustand != ubEnumArbgangZustand.FertigenBeendet) &&
                     (xArbgang.NachAfoItem.KoststItem.KoststID == xArbgang.KoststItem.KoststID) &&
                     (newValue > xArbgang.NachAfoItem.Prioritaet))
                 {
@@ -393,8 +393,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     // still handled as new.
                     VfpDataHandler.UpdateArbgang(xArbgang, "fertrfolge", newValue);
 
-                    if (xArbgang.OldArbeitsgangStatus == ubEnumArbgangStatus.Neu)
-                        xArbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Neu;
+                    if (xArbgang.OldArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben)
+                        xArbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                 }
             }
             #endregion
@@ -431,8 +431,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     // The release flag is written as the literals ".T." and ".F." for the VFP
                     // table.
                     VfpDataHandler.UpdateArbgang(xArbgang, "freigabe", wert ? ".T." : ".F.");
-                    if (xArbgang.OldArbeitsgangStatus == ubEnumArbgangStatus.Neu)
-                        xArbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Neu;
+                    if (xArbgang.OldArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben)
+                        xArbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                 }
             }
             #endregion
@@ -444,8 +444,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 if (SettingsHelper.ExtSetting.SpeicherAutomatikAktiv && SettingsHelper.MainSetting.MajestyVFPAktiv)
                 {
                     VfpDataHandler.UpdateArbgangBemerkung(xArbgang, xArbgang.Bemmem);
-                    if (xArbgang.OldArbeitsgangStatus == ubEnumArbgangStatus.Neu)
-                        xArbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Neu;
+                    if (xArbgang.OldArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben)
+                        xArbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                 }
             }
             #endregion
@@ -469,14 +469,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             {
                 if (!string.IsNullOrEmpty(xCellEndEditEventArgs.PropertyName) && xCellEndEditEventArgs.PropertyName.ToLower() == "prioritaet")
                 {
-                    foreach (ubBoArbeitsgang item in xArbgang.ArbeitsgangListe.FindAll(xF => xF.Maschplan && xF.Zustand != ubEnumArbgangZustand.Bearbeitet))
+                    foreach (ubBoArbeitsgang item in xArbgang.ArbeitsgangListe.FindAll(xF => xF.Maschplan && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet))
                     {
                         item.Prioritaet = (int)xCellEndEditEventArgs.NewValue;
                         if (SettingsHelper.MainSetting.MajestyVFPAktiv && SettingsHelper.ExtSetting.SpeicherAutomatikAktiv)
                         {
                             VfpDataHandler.UpdateArbgang(item, "fertrfolge", (int)xCellEndEditEventArgs.NewValue);
-                            if (item.OldArbeitsgangStatus == ubEnumArbgangStatus.Neu)
-                                item.ArbeitsgangStatus = ubEnumArbgangStatus.Neu;
+                            if (item.OldArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben)
+                                item.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                         }
                     }
                 }

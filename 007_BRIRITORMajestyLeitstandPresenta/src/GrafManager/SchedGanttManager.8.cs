@@ -8,9 +8,6 @@ using log4net;
 using log4net.Core;
 using BRIRITOR.Gantt;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.DataBase8;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Enumerations;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Helper;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
@@ -51,13 +48,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             ubBoArbeitsgang okArbgang = null;
             if (xKostgru != null)
             {
-                okArbgaenge = DataStoreManager.ArbeitsgangList.FindAll(xF => ((xF.KostgruItem != null) && (xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID) && (xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID.ToString()) && (xF.Zustand != ubEnumArbgangZustand.Erledigt) && (xF.istIstArbgang())));
+                okArbgaenge = DataStoreManager.ArbeitsgangList.FindAll(xF => ((xF.KostgruItem != null) && (xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID) && (xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID.ToString()) && (xF.Zustand != ubEnumArbgangZustand.FertigenBeendet) && (xF.istIstArbgang())));
             }
             // When both a group and a machine are passed, the machine filter wins because it
             // overwrites the group result.
             if (xKostst != null)
             {
-                okArbgaenge = DataStoreManager.ArbeitsgangList.FindAll(xF => ((xF.KoststItem.KoststID == xKostst.ItemKostst.KoststID) && (xF.Zustand != ubEnumArbgangZustand.Erledigt) && (xF.istIstArbgang())));
+                okArbgaenge = DataStoreManager.ArbeitsgangList.FindAll(xF => ((xF.KoststItem.KoststID == xKostst.ItemKostst.KoststID) && (xF.Zustand != ubEnumArbgangZustand.FertigenBeendet) && (xF.istIstArbgang())));
             }
 
             if (okArbgaenge.Count == 1)
@@ -103,11 +100,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                         preTerminArbgaenge.FirstOrDefault(xF =>
                             ((xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID) &&
                              (xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID) &&
-                             (xF.Zustand != ubEnumArbgangZustand.Erledigt)));
+                             (xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)));
                 if (xKostst != null)
                     okArbgang = preTerminArbgaenge.FirstOrDefault(xF =>
                         ((xF.KoststItem.KoststID == xKostst.ItemKostst.KoststID) &&
-                         (xF.Zustand != ubEnumArbgangZustand.Erledigt)));
+                         (xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)));
                 
                 // The undo item is created before EndeTermin is set to now, so the state before
                 // the adjustment can be restored.
@@ -123,7 +120,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             if (okArbgang == null)
             {
-                NotificationManager.ShowNotification("Es konnte kein IST-Arbeitsgang auf dieser Kostengruppe/-stelle gefunden werden!", ubEnumHinweisArt.Fehler, false);
+                NotificationManager.ShowNotification("Es konnte kein IST-Arbeitsgang auf dieser Kostengruppe/-stelle gefunden werden!", ubEnumHinweisArt.Plausibilitaetsverstoss, false);
                 return;
             }
             ArbgangTerminierungsManagerLeitstand arbgangTerminierungsManagerLeitstand2 = new ArbgangTerminierungsManagerLeitstand(okArbgang, null, false, preTermin, null, false);
@@ -141,12 +138,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             {
                 okArbgaenge = DataStoreManager.ArbeitsgangList.FindAll(xF => ((xF.KostgruItem != null) &&
                                                                                 (xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID) &&
-                                                                                (xF.Zustand != ubEnumArbgangZustand.Erledigt)));
+                                                                                (xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)));
             }
             if (xKostst != null)
             {
                 okArbgaenge = DataStoreManager.ArbeitsgangList.FindAll(xF => ((xF.KoststItem.KoststID == xKostst.ItemKostst.KoststID) &&
-                                                                                (xF.Zustand != ubEnumArbgangZustand.Erledigt)));
+                                                                                (xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)));
             }
 
             // For a passive group or machine, the consistency check is run with the APS follow-up
@@ -222,7 +219,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 ubBoKostst myKostst = xRef as ubBoKostst;
                 if (myKostst != null)
                 {
-                    newArbgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem != null) && (xF.KoststItem.KoststID == myKostst.ItemKostst.KoststID)).OrderBy(xF => xF.StartTermin).ToList();;
+                    newArbgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem != null) && (xF.KoststItem.KoststID == myKostst.KoststID)).OrderBy(xF => xF.StartTermin).ToList();;
                 }
                 else
                 {
@@ -237,7 +234,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                             // In the group-wide list, operations of every machine in the group are
                             // shown, plus every operation in state IstArbgang, whatever its
                             // machine.
-                            newArbgangList  = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KostgruItem != null) && (((xF.KoststItem != null) && (xF.KoststItem.KostgruID == xKostgru.ItemKostgru.KostgruID)) || xF.Zustand==ubEnumArbgangZustand.IstArbgang)).OrderBy(xF => xF.StartTermin).ToList(); ;
+                            newArbgangList  = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KostgruItem != null) && (((xF.KoststItem != null) && (xF.KoststItem.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID)) || xF.Zustand==ubEnumArbgangZustand.Produzieren)).OrderBy(xF => xF.StartTermin).ToList(); ;
                         }
                         else
                             newArbgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem != null) && (xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID)).OrderBy(xF => xF.StartTermin).ToList(); ;
@@ -249,10 +246,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                         {
                             if ((xBrowse.RefBrowseGrid.GridPreference.Length >= 21) && (xBrowse.RefBrowseGrid.GridPreference.Substring(0, 21) == "Gesamt-Maschinenliste"))
                             {
-                                newArbgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KostgruItem != null) && (((xF.KoststItem != null) && (xF.KoststItem.KostgruID == myKostgrupe.ItemKostgru.KostgruID)) || xF.Zustand == ubEnumArbgangZustand.IstArbgang)).OrderBy(xF => xF.StartTermin).ToList(); ;
+                                newArbgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KostgruItem != null) && (((xF.KoststItem != null) && (xF.KoststItem.KostgruItem.KostgruID == myKostgrupe.KostgruID)) || xF.Zustand == ubEnumArbgangZustand.Produzieren)).OrderBy(xF => xF.StartTermin).ToList(); ;
                             }
                             else
-                                newArbgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem != null) && (xF.KoststItem.KoststID == myKostgrupe.ItemKostgru.KostgruID)).OrderBy(xF => xF.StartTermin).ToList();;
+                                newArbgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem != null) && (xF.KoststItem.KoststID == myKostgrupe.KostgruID)).OrderBy(xF => xF.StartTermin).ToList();;
                         }
                     }
                 }
@@ -334,7 +331,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             // The new release value is applied to all not-finished operations of this order on the
             // edited machine, not just one row.
-            var loadedArbgaenge = freigabeItem.BetaufItem.ArbgangListe.FindAll(xF => xF.KoststItem.KoststID == freigabeItem.Kostenstelle.KoststID && xF.Zustand != ubEnumArbgangZustand.Erledigt);
+            var loadedArbgaenge = freigabeItem.BetaufItem.ArbgangListe.FindAll(xF => xF.KoststItem.KoststID == freigabeItem.Kostenstelle.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet);
             foreach (ubBoArbeitsgang myArbgang in loadedArbgaenge)
             {
                 myArbgang.Freigegeben = (bool)myE.NewValue;
@@ -380,7 +377,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             // moved manually with the single APS run active, using the shift type derived from the
             // operation.
             TerminierungsManagerLeitstand terminierungsManagerLeitstand = new TerminierungsManagerLeitstand(refArbgang);
-            terminierungsManagerLeitstand.TerminierungsArt = ubEnumTerminierungsart.Freiplanung;
+            terminierungsManagerLeitstand.TerminierungsArt = ubEnumTerminierungsart.Vorwaerts;
             terminierungsManagerLeitstand.AnschlussVariante.Anschluss = false;
             terminierungsManagerLeitstand.StartTerminierung(false,false,null);
             ArbgangTerminierungsManagerLeitstand arbgangTerminierungsManagerLeitstand = new ArbgangTerminierungsManagerLeitstand(refArbgang, null, false, null, null, false);

@@ -144,7 +144,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     // position so each link runs from one operation to the next. Unlike the
                     // highlight list, this includes the reference operation itself.
                     var zugagListOrdered = DataStoreManager.ArbeitsgangList
-                        .Where(xF => xF.BetaufItem.Betaufnr == xRefArbgang.BetaufItem.Betaufnr && xF.Zustand != ubEnumArbgangZustand.AGZ_Erledigt && xF.DbiRefArbgangAddedToGraphic )
+                        .Where(xF => xF.BetaufItem.Betaufnr == xRefArbgang.BetaufItem.Betaufnr && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.DbiRefArbgangAddedToGraphic )
                         .OrderBy(xF => xF.Arbposnr);
 
                     foreach (ubBoArbeitsgang ag in zugagListOrdered)

@@ -15,7 +15,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubVisualControls.ubVisualBasic;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
@@ -140,7 +139,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             }
 
             // Marks the step as changed so that later saving picks it up.
-            receivedArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Changed;
+            receivedArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Verschoben;
 
             // ist das Feld deshalb geändert worden, da der Arbeitsgang auf der Messekarte verschoben wurde
             var zustandomat = false;
@@ -160,7 +159,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             {
                 if (receivedArbeitsgang.istIstArbgang())
                 {
-                    receivedArbeitsgang.Zustand = ubEnumArbgangZustand.Zugeordnet;
+                    receivedArbeitsgang.Zustand = ubEnumArbgangZustand.Terminiert;
 
                     CheckMaschinenStatus.CheckMaschinenZustand(currentRessourceItem, receivedArbeitsgang);
                 }
@@ -317,7 +316,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     foreach (var plsMitglied in receivedArbeitsgang.Planungsstellvertretermitglieder)
                     {
                         plsMitglied.KoststItem = koststChangedEvent.NewKostst;
-                        plsMitglied.ArbeitsgangStatus = ubEnumArbgangStatus.Changed;
+                        plsMitglied.ArbeitsgangStatus = ubEnumArbgangStatus.Verschoben;
 
                         // In edit mode with autosave the member is written straight to the active
                         // backend and then marked as original again, so it is not saved a second
@@ -333,7 +332,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                                 MajestyDotNetDataHandler.SyncPlanungsstellvertretermitglied(plsMitglied, "idproduktionsressource", plsMitglied.KoststItem.KoststID);
                             }
 
-                            plsMitglied.ArbeitsgangStatus = ubEnumArbgangStatus.Original;
+                            plsMitglied.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                         }
                     }
                 }
@@ -366,7 +365,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             if (!receivedArbeitsgang.DbiRefArbgangAddedToGraphic) return;
 
             // Hidden finished steps are not recoloured; only the machine state is checked again.
-            if (zsAenderung.NewZustand == ubEnumArbgangZustand.Ausgeblendet && SettingsHelper.ExtSetting.ErledigteAGAusblenden)
+            if (zsAenderung.NewZustand == ubEnumArbgangZustand.FertigenBeendet && SettingsHelper.ExtSetting.ErledigteAGAusblenden)
             {
                 var gridRessItem = timeBarCurrentRessource.Ressource;
                 if (gridRessItem == null) return;
@@ -379,12 +378,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 timeBarCurrentRessource.BackgroundColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(zsAenderung.NewZustand).Farbe;
                 timeBarCurrentRessource.ForegroundColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(zsAenderung.NewZustand, true).Farbe;
 
-                timeBarCurrentRessource.FillType = EnumFillType.fill;
+                timeBarCurrentRessource.FillType = EnumFillType.Solid;
 
                 // For the unassigned and assigned states, the order type colour wins over the
                 // state colour, unless its back colour is exactly opaque black, which counts as no
                 // colour set.
-                if (zsAenderung.NewZustand.In(ubEnumArbgangZustand.NichtZugeordnet, ubEnumArbgangZustand.Zugeordnet))
+                if (zsAenderung.NewZustand.In(ubEnumArbgangZustand.Unbearbeitet, ubEnumArbgangZustand.Terminiert))
                 {
                     if (receivedArbeitsgang.BetaufItem.BetaufArt != null)
                     {
@@ -408,16 +407,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 if (kapForeFarbList != null)
                     timeBarCurrentRessource.ForegroundColor = kapForeFarbList.Farbe;
 
-                timeBarCurrentRessource.FillType = EnumFillType.fill;
+                timeBarCurrentRessource.FillType = EnumFillType.Solid;
             }
 
             // Meldung schreiben
-            if (zsAenderung.OldZustand != ubEnumArbgangZustand.Original && receivedArbeitsgang.Zustand != zsAenderung.OldZustand &&
+            if (zsAenderung.OldZustand != ubEnumArbgangZustand.Unbearbeitet && receivedArbeitsgang.Zustand != zsAenderung.OldZustand &&
                 SettingsBusinessLayer.LoadFinished)
             {
                 switch (receivedArbeitsgang.Zustand)
                 {
-                    case ubEnumArbgangZustand.Angehalten:
+                    case ubEnumArbgangZustand.ProduzierenUnterbrochen:
                         MeldungsManager.AddMeldung(
                             string.Format(
                                 "Betriebsauftrag {0} / {1} {2}Status: Produzieren unterbrochen",
@@ -426,7 +425,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                                 Environment.NewLine
                             ),
                             receivedArbeitsgang,
-                            ubEnumMeldungsArt.Produzieren_Unterbrochen
+                            ubEnumMeldungsArt.BDEProduzierenUnterbrochen
                         );
                         break;
                     case ubEnumArbgangZustand.Produzieren:
@@ -438,7 +437,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                                 Environment.NewLine
                             ),
                             receivedArbeitsgang,
-                            ubEnumMeldungsArt.Produzieren_läuft
+                            ubEnumMeldungsArt.BDEProduzierenLaeuft
                         );
                         break;
                     case ubEnumArbgangZustand.Ruesten:
@@ -450,7 +449,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                                 Environment.NewLine
                             ),
                             receivedArbeitsgang,
-                            ubEnumMeldungsArt.Rüsten_läuft
+                            ubEnumMeldungsArt.BDERuestenLaeuft
                         );
                         break;
                 }
@@ -473,7 +472,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
         {
             var terminierungLeitstand = new TerminierungsManagerLeitstand(xRefArbgang);
 
-            terminierungLeitstand.TerminierungsArt = ubEnumTerminierungsart.Normal;
+            terminierungLeitstand.TerminierungsArt = ubEnumTerminierungsart.Vorwaerts;
             terminierungLeitstand.AnschlussVariante.Anschluss = false;
 
             terminierungLeitstand.StartTerminierung();
@@ -498,7 +497,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             // input.
             if (!searchTxt.Any())
             {
-                NotificationManager.ShowNotification("Suchausdruck '" + xSearchText + "' konnte nicht gefunden werden!", ubEnumHinweisArt.Warnung);
+                NotificationManager.ShowNotification("Suchausdruck '" + xSearchText + "' konnte nicht gefunden werden!", ubEnumHinweisArt.AllgemeinerHinweis);
                 return;
             }
 
@@ -512,14 +511,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 var currBetauf = DataStoreManager.BetaufList.FirstOrDefault(xF => xF.Betaufnr == betaufnr);
 
                 if (currBetauf == null || 
-                    currBetauf.ArbgangListe.Count(xF => xF.DbiRefArbgangAddedToGraphic && xF.Zustand != ubEnumArbgangZustand.Ausgeblendet) == 0)
+                    currBetauf.ArbgangListe.Count(xF => xF.DbiRefArbgangAddedToGraphic && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet) == 0)
                 {
-                    NotificationManager.ShowNotification("Suchausdruck '" + xSearchText + "' konnte nicht gefunden werden!", ubEnumHinweisArt.Warnung);
+                    NotificationManager.ShowNotification("Suchausdruck '" + xSearchText + "' konnte nicht gefunden werden!", ubEnumHinweisArt.AllgemeinerHinweis);
                     return;
                 }
 
                 var foundAg = currBetauf.ArbgangListe.FirstOrDefault(xF => 
-                    xF.DbiRefArbgangAddedToGraphic && xF.Zustand != ubEnumArbgangZustand.Ausgeblendet);
+                    xF.DbiRefArbgangAddedToGraphic && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet);
 
                 if (foundAg != null)
                 {
@@ -549,11 +548,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             // reported as not found.
             if (arbposnr == -1)
             {
-                NotificationManager.ShowNotification("Suchausdruck '" + xSearchText + "' konnte nicht gefunden werden!", ubEnumHinweisArt.Warnung);
+                NotificationManager.ShowNotification("Suchausdruck '" + xSearchText + "' konnte nicht gefunden werden!", ubEnumHinweisArt.AllgemeinerHinweis);
                 return;
             }
 
-            SearchTimeBarItem.SearchForArbgang(betaufnr.ToString(), arbposnr);
+            SearchTimeBarItem.SearchForArbgang(betaufnr.ToString(), arbposnr, true);
         }
       
         public static void ExpandKostgru(bool xExpand)

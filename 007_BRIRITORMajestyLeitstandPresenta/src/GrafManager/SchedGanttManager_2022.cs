@@ -12,10 +12,8 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Extensions;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.MultiLanguage;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Search;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
@@ -94,7 +92,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 // The flow view loads either for the Graphis or flow graphic variant, or whenever
                 // an own flow view exists, whatever the variant.
                 if (SettingsHelper.ExtSetting.GrafikVariante.In(ubEnumGrafikVariante
-                        .Graphis, ubEnumGrafikVariante.Durchlauf) ||
+                        .DreierGrafik, ubEnumGrafikVariante.BalkenDurchlauf) ||
                     SchedDurchlaufManager.ManageScheduleOwnDurchlauf != null) // 27.07.2016 added: auf Design Import/Balken gleich Durchlauf laden
                 {
                     //laden des durchlaufs
@@ -109,7 +107,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             if (_RettArbgangClick == null || xClickedArbgang != _RettArbgangClick ||
                 SchedStrukturManager.ManageScheduleStruktur.RessourceItems.Count == 0)
             {
-                if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.Struktur ||
+                if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenStruktur ||
                     SchedStrukturManager.ManageScheduleOwnStruktur != null) // 15.08.2016 added: auf Design Import/Balken gleich Durchlauf laden
                 {
 
@@ -144,7 +142,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             {
                 // The resource view loads only for the resource variant; like the two blocks
                 // above, it is skipped for a repeated click unless the view is still empty.
-                if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.Ressource)
+                if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenRessource)
                 {
                     schedRessourcenManager.LoadBalken(xClickedArbgang);
                     //damit die InformationsGrafig bei klick auf einen andern AG auch aktualisiert wird
@@ -225,7 +223,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             // This takes the machine's scheduled operations only, ordered by start date, so the
             // list shows production orders in the order their first operation on this machine
             // starts.
-            var gefilterteArbeitsgängeList = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == refMaschine.KoststID && xF.Zustand != ubEnumArbgangZustand.NichtEingeplant).OrderBy(xF => xF.StartTermin).ToList();
+            var gefilterteArbeitsgängeList = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == refMaschine.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ToList();
 
             var refBetaufList = new List<ubBoBetaufFreigabe>();
 
@@ -377,7 +375,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 {
                     // Only the first scheduled operation that is already added to the graphic is
                     // used per machine. A machine without one is not checked.
-                    var refArbgang = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.KoststItem != null && xF.KoststItem.KoststID == koststItem.KoststID && xF.Zustand != ubEnumArbgangZustand.NichtEingeplant && xF.DbiRefArbgangAddedToGraphic);
+                    var refArbgang = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.KoststItem != null && xF.KoststItem.KoststID == koststItem.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.DbiRefArbgangAddedToGraphic);
 
                     if (refArbgang != null)
                     {
@@ -404,7 +402,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             {
                 NotificationManager.ShowNotification(
                     "Es konnte keine Verbindung mit dem MDE-Server hergestellt werden!",
-                    ubEnumHinweisArt.ExclamationButton);
+                    ubEnumHinweisArt.AllgemeinerHinweis);
                 return;
             }
 
@@ -414,11 +412,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 // If both a cost group and a cost centre are given, the cost centre search, which
                 // runs second, decides. A failed search yields null, and the empty default object
                 // is replaced.
-                refArgbg = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.NichtEingeplant && xF.istIstArbgang());
+                refArgbg = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.istIstArbgang());
             }
             if (xKostst != null)
             {
-                refArgbg = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.KoststItem.KoststID == xKostst.ItemKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.NichtEingeplant && xF.istIstArbgang());
+                refArgbg = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.KoststItem.KoststID == xKostst.ItemKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.istIstArbgang());
             }
 
             // This is reached when a search ran but found no actual operation that is scheduled.
@@ -426,7 +424,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             {
                 NotificationManager.ShowNotification(
                     "Es konnte kein IST-Arbeitsgang auf dieser Kostengruppe/-stelle gefunden werden!",
-                    ubEnumHinweisArt.ExclamationButton);
+                    ubEnumHinweisArt.AllgemeinerHinweis);
                 return;
             }
 

@@ -15,10 +15,11 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using DataAccess = BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
-using Manager = BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
+using PoolItem = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.ubBoPoolItem;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 {
+    using Manager = BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
     public static class SchedGanttPoolManager
     {
         #region Variable(n)
@@ -427,10 +428,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
                 switch (SchedGanttManager.ManageScheduleGantt.TimeType)
                 {
-                    case EnumTimeType.Day:
+                    case EnumTimeType.Days:
                         xLanveNiaGanttPool.Columns[xE.ColumnIndex].HeaderText = string.Format("{0} {1:n2} / {2:n2} ({3:n2}%)", combinedObject.Item1, combinedObject.Item4, combinedObject.Item3, calcKapa);
                         break;
-                    case EnumTimeType.Week:
+                    case EnumTimeType.Weeks:
                         xLanveNiaGanttPool.Columns[xE.ColumnIndex].HeaderText = string.Format("{0}", combinedObject.Item1);
                         break;
                     default:
@@ -463,10 +464,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             switch (SchedGanttManager.ManageScheduleGantt.TimeType)
             {
-                case EnumTimeType.Day:
+                case EnumTimeType.Days:
                     xLanveNiaGanttPool.Columns[xE.ColumnIndex].HeaderText = string.Format("{0} {1:n2} / {2:n2} ({3:n2}%)", combinedObject.Item1, combinedObject.Item4, combinedObject.Item3, calcKapazitaet);
                     break;
-                case EnumTimeType.Week:
+                case EnumTimeType.Weeks:
                     xLanveNiaGanttPool.Columns[xE.ColumnIndex].HeaderText = string.Format("{0}", combinedObject.Item1);
                     break;
                 default:
@@ -526,6 +527,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             // already finds the list for this cost centre.
             xGridView.CellValueNeeded += GridViewCellValueNeeded;
             xGridView.CellFormatting += GridViewCellFormatting;
+            xGridView.GanttPoolArbeitsgangMoved += GridViewArbeitsgangMoved;
 
             // Row count is the largest number of pool items in any week plus two spare rows; with
             // no data it is 2 + 2 = 4.
@@ -541,6 +543,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             xStackPanel.Controls.Add(xGridView);
 
             args.GanttGraph.Controls.Add(xStackPanel);
+        }
+
+        /// <summary>
+        /// Ein in eine Poolwoche gezogener Arbeitsgang durchläuft die normale Verschiebung der
+        /// Planungstafel; danach zeigen alle Pools den neuen Stand.
+        /// </summary>
+        private static void GridViewArbeitsgangMoved(object xSender, EventArgs xE)
+        {
+            if (!(xE is PoolDragDropEventArgs xArgs)) return;
+            SchedGanttManager.ManageScheduleGantt.FireAfterTimebarItemMoved(SchedGanttManager.GetDbiObject(xArgs.Arbeitsgang.dbiRefArbgang));
+            RefreshCurrentDisplayedPoolItems();
         }
 
         #endregion
@@ -582,7 +595,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             // Only open steps of this cost centre that overlap the range are taken, ordered by
             // start date, then released steps first, then by priority.
-            var orderAging = DataAccess.DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == xKoststId && xF.Zustand != ubEnumArbgangZustand.Abgeschlossen && DateTimeHelper.IsOverlapDates(firstVisibleDate, lastVisibleDate, xF.StartTermin, xF.EndeTermin)).OrderBy(xF => xF.StartTermin).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
+            var orderAging = DataAccess.DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == xKoststId && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && DateTimeHelper.IsOverlapDates(firstVisibleDate, lastVisibleDate, xF.StartTermin, xF.EndeTermin)).OrderBy(xF => xF.StartTermin).ThenByDescending(xF => xF.Freigegeben).ThenBy(xF => xF.Prioritaet).ToList();
 
             var arbeitsgangWeekList = new Dictionary<Definitions.TypeExtension.CalendarWeek, List<ubBoArbeitsgang>>();
 
@@ -710,7 +723,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                         foreach (var childKoststArbeitsgang in DataAccess.DataStoreManager
                             .ArbeitsgangList.FindAll(xF =>
                                 xF.KoststItem.KoststID == childKoststItem.KoststID &&
-                                xF.Zustand != ubEnumArbgangZustand.Abgeschlossen))
+                                xF.Zustand != ubEnumArbgangZustand.FertigenBeendet))
                         {
                             if (childKoststArbeitsgang.EndeTermin <
                                 DateTimeHelper.FirstDateOfWeekISO8601(kvp.Key)) continue;

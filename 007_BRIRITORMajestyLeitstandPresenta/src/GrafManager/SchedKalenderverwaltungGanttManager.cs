@@ -9,7 +9,6 @@ using System.Windows.Forms;
 using Dbi;
 using Dbi.WinControl;
 using Dbi.WinControl.Schedule;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Loader.ubSimulationLoader;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
@@ -154,9 +153,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 }
             }
 
-            public BOKalkopf SelectedKalender { get; set; }
-            public BOSchicht SelectedSchicht { get; set; }
-            public BOTerminart SelectedTerminart { get; set; }
+            public BOTerminierungKalender SelectedKalender { get; set; }
+            public BOTerminierungSchicht SelectedSchicht { get; set; }
+            public BOTerminierungTerminArt SelectedTerminart { get; set; }
 
             /// <summary>
             /// Rebuilds all rows and bar styles from the data store; returns without clearing when
@@ -362,7 +361,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
                 if (SelectedSchicht != null)
                 {
-                    var xNewKalpos = new List<BOKalpos>();
+                    var xNewKalpos = new List<BOTerminierungKalenderPositionen>();
 
                     // One entry per calendar day touched by the drag, inclusive of both ends; a
                     // drag within a single day still yields one shift.
@@ -387,7 +386,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                             BackColorTo = Color.FromArgb(SelectedSchicht.Color),
                         };
 
-                        var xKalpos = new BOKalpos
+                        var xKalpos = new BOTerminierungKalenderPositionen
                         {
                             Beginn = xStart,
                             Ende = xEnd,
@@ -400,7 +399,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                         xScheduleItem.TimeBars.Add(xTimeBar);
                     }
 
-                    BOKalkopf xKalkopf = null;
+                    BOTerminierungKalender xKalkopf = null;
                     ubDbiKostst tmpKostst = xScheduleItem as ubDbiKostst;
                     ubDbiKostgru tmpKostgru = xScheduleItem as ubDbiKostgru;
 
@@ -442,7 +441,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
                     // Bars whose tag is not a calendar position (e.g. ones tagged with a shift)
                     // are skipped, so the shift bars added above in this same drag are not marked.
-                    var xKalpos = xTimeBar.Tag as BOKalpos;
+                    var xKalpos = xTimeBar.Tag as BOTerminierungKalenderPositionen;
 
                     if (xKalpos == null)
                     {
@@ -468,11 +467,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 xE.TimeBarItem.Text = (xE.TimeBarItem.End - xE.TimeBarItem.Start).TotalHours.ToString(CultureInfo.InvariantCulture);
                 DbiScheduleKalenderverwaltung.Refresh();
 
-                var xBo = xE.TimeBarItem.Tag as BOKalpos;
+                var xBo = xE.TimeBarItem.Tag as BOTerminierungKalenderPositionen;
 
                 if (xBo != null)
                 {
                     xBo.Kapazitaet = (xE.TimeBarItem.End - xE.TimeBarItem.Start).TotalHours;
+                    xBo.IsDirty = !xBo.IsNew;
                 }
             }
 
@@ -523,7 +523,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             private void ManageScheduleKalenderverwaltungTimeBarDoubleClick(object xSender, TimeBarDoubleClickEventArgs xE)
             {
-                var xBo = xE.TimeBarItem.Tag as BOKalpos;
+                var xBo = xE.TimeBarItem.Tag as BOTerminierungKalenderPositionen;
 
                 if (xBo == null)
                 {

@@ -148,7 +148,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             {
                 // Operations of the clicked order, sorted by position number. Finished operations
                 // are left out when the setting says to hide them.
-                vVisibleAGList = SettingsHelper.ExtSetting.ErledigteAGAusblenden ? ArbgangClicked.ArbeitsgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.GewerkAbschließend_GA).OrderBy(xF => xF.Arbposnr).ToList() : ArbgangClicked.ArbeitsgangListe.OrderBy(xF => xF.Arbposnr).ToList();
+                vVisibleAGList = SettingsHelper.ExtSetting.ErledigteAGAusblenden ? ArbgangClicked.ArbeitsgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Arbposnr).ToList() : ArbgangClicked.ArbeitsgangListe.OrderBy(xF => xF.Arbposnr).ToList();
             }
 
             foreach (ubBoArbeitsgang refArbgang in vVisibleAGList)
@@ -193,7 +193,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
                 if (SettingsHelper.ExtSetting.ErledigteAGAusblenden)
                 {
-                    vAgList = vAgList.Where(xF => xF.Zustand != ubEnumArbgangZustand.GewerkAbschließend_GA);
+                    vAgList = vAgList.Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet);
                 }
 
                 foreach (var vArbeitsgang in vAgList.ToList())
@@ -273,7 +273,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             if (SettingsHelper.ExtSetting.ShowLinksInGantt && ArbgangClicked != null)
             {
-                foreach (ubBoArbeitsgang vArbgang in DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.Betaufnr == ArbgangClicked.BetaufItem.Betaufnr && xF.Zustand != ubEnumArbgangZustand.GewerkAbschließend_GA && xF.DbiRefArbgangAddedToGraphic).OrderBy(xF => xF.Arbposnr))
+                foreach (ubBoArbeitsgang vArbgang in DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.Betaufnr == ArbgangClicked.BetaufItem.Betaufnr && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.DbiRefArbgangAddedToGraphic).OrderBy(xF => xF.Arbposnr))
                 {
                     vArb = GetDbiObject(vArbgang.dbiRefArbgang);
                 }
@@ -527,7 +527,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             if (vE == null) return;
             if (vE.MouseButton == System.Windows.Forms.MouseButtons.Right)
             {
-                ContextMenuManager.GetGanttItemContextMenu();
+                SchedGanttManager.ClickedKostgru = null;
+                SchedGanttManager.ClickedKostst = vE.RessourceItem as ubDbiKostst;
+                var vKostst = SchedGanttManager.ClickedKostst?.ItemKostst;
+                if (vKostst != null) ContextMenuManager.GetGanttItemContextMenu(false, vKostst.Extern || vKostst.LieferantItem != null, vKostst);
             }
         }
         #endregion EventHandlers

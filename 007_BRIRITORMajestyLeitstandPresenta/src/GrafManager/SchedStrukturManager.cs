@@ -6,14 +6,11 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using BRIRITOR.Gantt;
 using BRIRITOR.Gantt.enums;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Constants;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubLogging;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Updating;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
@@ -366,7 +363,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             var myKoststList = new List<ubDbiKostst>();
             // Only the downward view: the order of the entry operation, then every order below it,
             // each with its level number from the structure.
-            if (SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen == ubEnumStrukturdarstellungAufloesungsOptionen.NurStueli)
+            if (SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen == ubEnumStrukturdarstellungAufloesungsOptionen.Betstuli)
             {
                 if (SettingsHelper.ExtSetting.StrukturdarstellungBetstuliNurNachUnten)
                 {
@@ -401,7 +398,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             // The full tree: start at the top order of the connected structure and show every
             // level below it, with levels counted from 0.
-            if (SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen == ubEnumStrukturdarstellungAufloesungsOptionen.NurStueli)
+            if (SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen == ubEnumStrukturdarstellungAufloesungsOptionen.Betstuli)
             {
                 if (!SettingsHelper.ExtSetting.StrukturdarstellungBetstuliNurNachUnten)
                 {
@@ -410,7 +407,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     // From here on, the entry operation is the top order's first operation that is
                     // not "Doppelt". When there is none, nothing is drawn, and the charts stay
                     // cleared.
-                    xRefArbgang = myBetaufRoot.ArbgangListe.FirstOrDefault(xF => xF.Zustand != ubEnumArbgangZustand.Doppelt);
+                    xRefArbgang = myBetaufRoot.ArbgangListe.FirstOrDefault(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet);
                     if (xRefArbgang == null)
                     {
                         return;
@@ -468,7 +465,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             // Article view: rows come from the article tree of the top article, and each row's
             // order is the first order in the list with that article number.
-            if (SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen == ubEnumStrukturdarstellungAufloesungsOptionen.NurBetriebsaufträge)
+            if (SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen == ubEnumStrukturdarstellungAufloesungsOptionen.StulipoUndBetstuli)
             {
                 if (xRefArbgang != null)
                 {
@@ -522,7 +519,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             // The connected view links bars through the order structure. The other views fill rows
             // by article number.
-            if (SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen == ubEnumStrukturdarstellungAufloesungsOptionen.NurStueli)
+            if (SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen == ubEnumStrukturdarstellungAufloesungsOptionen.Betstuli)
             {
                 AddTimebarsToScheduleConnected();
             }
@@ -722,7 +719,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             // Picks the order's first position on the main chart that is not "Doppelt"; orders not
             // drawn there are ignored.
             ubBoArbeitsgang myRefArbgang =
-                DataStoreManager.ArbeitsgangList.OrderBy(xF => xF.BetaufItem.Betaufnr).ThenBy(xF => xF.Arbposnr).FirstOrDefault(xF => xF.BetaufItem.Betaufnr == _ClickedBetauf.Betaufnr && xF.Zustand != ubEnumArbgangZustand.Doppelt && xF.DbiRefArbgangAddedToGraphic);
+                DataStoreManager.ArbeitsgangList.OrderBy(xF => xF.BetaufItem.Betaufnr).ThenBy(xF => xF.Arbposnr).FirstOrDefault(xF => xF.BetaufItem.Betaufnr == _ClickedBetauf.Betaufnr && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.DbiRefArbgangAddedToGraphic);
 
             if (myRefArbgang == null)
             {
@@ -937,7 +934,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
         {
             // Only operations that are not "Doppelt" count, and they are sorted by Arbposnr so
             // that index 0 is the first position.
-            List<ubBoArbeitsgang> myArbgangList = xBetaufItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Doppelt).OrderBy(xF => xF.Arbposnr).ToList();
+            List<ubBoArbeitsgang> myArbgangList = xBetaufItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Arbposnr).ToList();
 
             if (myArbgangList.Count == 0)
             {
@@ -955,8 +952,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             myStrukturArbgangItem.IsSelected = false;
             // Bar span: from the earliest StartTermin to the latest EndeTermin over the operations
             // that are not "Doppelt".
-            myStrukturArbgangItem.Start = myArbgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Doppelt).OrderBy(xF => xF.StartTermin).ToList()[0].StartTermin;
-            myStrukturArbgangItem.End = myArbgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Doppelt).OrderByDescending(xF => xF.EndeTermin).ToList()[0].EndeTermin;
+            myStrukturArbgangItem.Start = myArbgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ToList()[0].StartTermin;
+            myStrukturArbgangItem.End = myArbgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderByDescending(xF => xF.EndeTermin).ToList()[0].EndeTermin;
 
             if (SmallestBeginn == DateTime.MinValue || myStrukturArbgangItem.Start < SmallestBeginn)
             {
@@ -1084,7 +1081,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 // was opened from.
                 foreach (ubBoBetauf myBetauf in DataStoreManager.BetaufList.FindAll(xF => xF.ArtikelItem.Artnr == refArtikel.Artnr))
                 {
-                    var myArbgangList = myBetauf.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Doppelt).OrderBy(xF => xF.Arbposnr).ToList();
+                    var myArbgangList = myBetauf.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Arbposnr).ToList();
                     if (myArbgangList.Count == 0)
                     {
                         continue;
@@ -1110,8 +1107,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     // The bar runs from the earliest start to the latest end over all operations
                     // of the order that are not "Doppelt". Example: operations running 08:00–10:00
                     // and 09:00–14:00 give one bar from 08:00 to 14:00.
-                    myStrukturArbgangItem.Start = myArbgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Doppelt).OrderBy(xF => xF.StartTermin).ToList()[0].StartTermin;
-                    myStrukturArbgangItem.End = myArbgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Doppelt).OrderByDescending(xF => xF.EndeTermin).ToList()[0].EndeTermin;
+                    myStrukturArbgangItem.Start = myArbgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ToList()[0].StartTermin;
+                    myStrukturArbgangItem.End = myArbgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderByDescending(xF => xF.EndeTermin).ToList()[0].EndeTermin;
 
                     // DateTime.MinValue marks "not set yet", so the first bar always sets both
                     // bounds.

@@ -12,8 +12,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubDataObjects;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.impl;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 {
@@ -118,7 +116,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     xKostst = RefKostst;
             }
 
-            if (xTextAnzeige == ubEnumKostenstellenTextAnzeige.Kurzbezeichnung)
+            if (xTextAnzeige == ubEnumKostenstellenTextAnzeige.Kostenstellenbezeichnung)
             {
                 if (xKostst != null)
                     ManageScheduleGebirge.SetHeaderText(xKostst.KoststID);
@@ -274,7 +272,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             if (RefKostgru is null)
                 return;
 
-            var lList = new List<ubBoArbeitsgang>(DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem != null && xF.KostgruItem.KostgruID == RefKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.ZurueckgemeldetAbgeschlossen).OrderBy(xF => xF.StartTermin));
+            var lList = new List<ubBoArbeitsgang>(DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem != null && xF.KostgruItem.KostgruID == RefKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin));
 
             if (lList.Count == 0)
                 return;
@@ -323,7 +321,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
             // Unlike the group filter, this does not check KoststItem for null, so every operation
             // in ArbeitsgangList needs one here.
-            var lList = new List<ubBoArbeitsgang>(DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == RefKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.ZurueckgemeldetAbgeschlossen).OrderBy(xF => xF.StartTermin));
+            var lList = new List<ubBoArbeitsgang>(DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == RefKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin));
 
             if (lList.Count == 0)
                 return;

@@ -231,7 +231,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 						foreach (var ressource in DataStoreManager.RessourcenList.FindAll((ubBoRessource xF) => xF.RessourcenItem.KoststID == kostst.KoststID && xF.ArbeitsgangItem != null && xF.ArbeitsgangItem.DbiRefArbgangAddedToGraphic))
 						{
 							// Cancelled operations are never drawn.
-							if (ressource.ArbeitsgangItem.Zustand == ubEnumArbgangZustand.Storniert)
+							if (ressource.ArbeitsgangItem.Zustand == ubEnumArbgangZustand.FertigenBeendet)
 							{
 								continue;
 							}
@@ -259,7 +259,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 										dbiArbgang.Start = terminierungsDetailLive.RuestenStart;
 										dbiArbgang.End = terminierungsDetailLive.RuestenEnde;
 									}
-									if (ressource.Zeitzuordnung == ubEnumRessourcenZeitzuordnung.Fertigung)
+									if (ressource.Zeitzuordnung == ubEnumRessourcenZeitzuordnung.Produzieren)
 									{
 										var terminierungsDetailLive = ressource.ArbeitsgangItem.TerminierungsDetailLive;
 										dbiArbgang.Start = terminierungsDetailLive.FertigenStart;
@@ -350,7 +350,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 						int colorCounter = 0;
 						foreach (var ressource in DataStoreManager.RessourcenList.FindAll((ubBoRessource xF) => xF.RessourcenItem.KoststID == kostst.KoststID && xF.ArbeitsgangItem != null && xF.ArbeitsgangItem.DbiRefArbgangAddedToGraphic))
 						{
-							if (ressource.ArbeitsgangItem.Zustand == ubEnumArbgangZustand.Storniert)
+							if (ressource.ArbeitsgangItem.Zustand == ubEnumArbgangZustand.FertigenBeendet)
 							{
 								continue;
 							}
@@ -365,7 +365,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 										dbiArbgang.Start = terminierungsDetailLive.RuestenStart;
 										dbiArbgang.End = terminierungsDetailLive.RuestenEnde;
 									}
-									if (ressource.Zeitzuordnung == ubEnumRessourcenZeitzuordnung.Fertigung)
+									if (ressource.Zeitzuordnung == ubEnumRessourcenZeitzuordnung.Produzieren)
 									{
 										var terminierungsDetailLive = ressource.ArbeitsgangItem.TerminierungsDetailLive;
 										dbiArbgang.Start = terminierungsDetailLive.FertigenStart;
@@ -553,7 +553,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 			if (afterTimebarItemMovedEventArgs.xRessourceItemTo is ubDbiKostst koststTo && afterTimebarItemMovedEventArgs.RessourcetemFrom is ubDbiKostst koststFrom)
 			{
 				ressource.RessourcenItem = koststTo.ItemKostst;
-				ressource.Status = ubEnumRessourcenStatus.Geaendert;
+				ressource.Status = ubEnumRessourcenStatus.Verschoben;
 			}
 			if (SchedMainManager.RefKonfliktauswertung == null)
 			{

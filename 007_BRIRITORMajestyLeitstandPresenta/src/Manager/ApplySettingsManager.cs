@@ -8,7 +8,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.LayoutKlassen;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Properties;
 
 // ReSharper disable ObjectCreationAsStatement
 
@@ -116,12 +115,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 
             switch (SettingsHelper.ExtSetting.TimeType)
             {
-                case EnumTimeType.Day: SchedMainManager.TsDayTimeType.Checked = true; break;
+                case EnumTimeType.Days: SchedMainManager.TsDayTimeType.Checked = true; break;
                 // DayUhrzeit2U has no button of its own and shares the day button.
                 case EnumTimeType.DayUhrzeit2U: SchedMainManager.TsDayTimeType.Checked = true; break;
-                case EnumTimeType.Week: SchedMainManager.TsWeekTimeType.Checked = true; break;
-                case EnumTimeType.Month: SchedMainManager.TsMonthTimeType.Checked = true; break;
-                case EnumTimeType.Year: SchedMainManager.TsYearTimeType.Checked = true; break;
+                case EnumTimeType.Weeks: SchedMainManager.TsWeekTimeType.Checked = true; break;
+                case EnumTimeType.Months: SchedMainManager.TsMonthTimeType.Checked = true; break;
+                case EnumTimeType.Years: SchedMainManager.TsYearTimeType.Checked = true; break;
                 default:break;
             }
                             

@@ -13,7 +13,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Extensions;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 
@@ -39,7 +38,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 
       DateTime xMoeglicherLiefertermin = xArbeitsgang.BetaufItem.EndeDat.Date;
 
-      if (xArbeitsgang.Zustand != ubEnumArbgangZustand.Abgeteilt)
+      if (xArbeitsgang.Zustand != ubEnumArbgangZustand.FertigenBeendet)
       {
         if (xArbeitsgang.BetaufItem?.BetaufKommListeNichtBereitgestellte != null)
         {
@@ -107,7 +106,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 // order is of type Verkauf. Only the commission that broke the date is used for
                 // this check.
                 SetzeArbeitsgangSchraffuren(xArbeitsgang,  xArbeitsgang.BetaufItem.ArtikelItem.LagerItem.AktuellVerfuegbarerLagerBestand 
-                  > xaufKommission.Auftrag.Restmenge || xaufKommission.Auftrag.Aufart == ubEnumAufart.Verkauf);
+                  > xaufKommission.Auftrag.Restmenge || xaufKommission.Auftrag.Aufart == ubEnumAufart.StandardAuftrag);
               } 
             }
           }
@@ -157,7 +156,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
         {
           if (dbiAbgangItem.ArbeitsgangKonflikte.In(
             ubEnumArbeitsgangKonflikte.LieferterminUndSachkontoKonflikt,
-            ubEnumArbeitsgangKonflikte.SachkontoKonflikt))
+            ubEnumArbeitsgangKonflikte.Sachkontokonflikt))
           {
             Color xColor = ubColorConverter.ubColorAsColor(SettingsHelper.ExtSetting.SachkontoKonfliktSchraffurFarbe);
             HatchStyle xHatchStyle = ubHatchStyleConverter.GetHatchStyleByName(SettingsHelper.ExtSetting.SachkontoKonfliktHatchStyle);
@@ -170,7 +169,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 
             // A combined conflict falls back to account conflict only, so the delivery-date part
             // is cleared and drawn in account colours.
-            dbiAbgangItem.ArbeitsgangKonflikte = ubEnumArbeitsgangKonflikte.SachkontoKonflikt; // löscht den LieferterminKonflikt :-(
+            dbiAbgangItem.ArbeitsgangKonflikte = ubEnumArbeitsgangKonflikte.Sachkontokonflikt; // löscht den LieferterminKonflikt :-(
           }
           else
           {
@@ -180,7 +179,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
               dbiAbgangItem.HatchStyle = null;
             }
 
-            dbiAbgangItem.ArbeitsgangKonflikte = ubEnumArbeitsgangKonflikte.KeinKonflikt;
+            dbiAbgangItem.ArbeitsgangKonflikte = ubEnumArbeitsgangKonflikte.Normal;
           }
         }
       }
@@ -195,18 +194,18 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
     {
       if (xRefArbeitsgang?.BetaufItem?.BetaufKommListeNichtBereitgestellte == null)
       {
-        return ubEnumArbeitsgangKonflikte.KeinKonflikt;
+        return ubEnumArbeitsgangKonflikte.Normal;
       }
 
-      // Split (Abgeteilt) steps never report a conflict, the same as in the check above.
-      if (xRefArbeitsgang.Zustand == ubEnumArbgangZustand.Abgeteilt)
+      // Finished steps (this includes split-off ones) never report a conflict, the same as above.
+      if (xRefArbeitsgang.Zustand == ubEnumArbgangZustand.FertigenBeendet)
       {
-        return ubEnumArbeitsgangKonflikte.KeinKonflikt;
+        return ubEnumArbeitsgangKonflikte.Normal;
       }
 
       if (xRefArbeitsgang.BetaufItem.BetaufKommListeNichtBereitgestellte.Count <= 0)
       {
-        return ubEnumArbeitsgangKonflikte.KeinKonflikt;
+        return ubEnumArbeitsgangKonflikte.Normal;
       }
 
       // This compares the BA end date as it is, without any quantity run. A commission with no
@@ -215,7 +214,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
         .FirstOrDefault(xF => xF.Auftrag.LieferDatum != DateTime.MinValue
           && xRefArbeitsgang.BetaufItem.EndeDat.Date > xF.Auftrag.LieferDatum.Date) == null)
       {
-        return ubEnumArbeitsgangKonflikte.KeinKonflikt;
+        return ubEnumArbeitsgangKonflikte.Normal;
       }
 
       ubBoBetaufKomm xBetaufKomm = xRefArbeitsgang.BetaufItem.BetaufKommListeNichtBereitgestellte
@@ -227,13 +226,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
       if (xBetaufKomm != null)
       {
         if (xRefArbeitsgang.BetaufItem.ArtikelItem.LagerItem.AktuellVerfuegbarerLagerBestand >
-          xBetaufKomm.Auftrag.Restmenge || xBetaufKomm.Auftrag.Aufart == ubEnumAufart.Verkauf)
+          xBetaufKomm.Auftrag.Restmenge || xBetaufKomm.Auftrag.Aufart == ubEnumAufart.StandardAuftrag)
         {
-          return ubEnumArbeitsgangKonflikte.Prio2LieferterminKonflikt;
+          return ubEnumArbeitsgangKonflikte.LieferterminkonfliktPrio2;
         }
       }
 
-      return ubEnumArbeitsgangKonflikte.LieferterminKonflikt;
+      return ubEnumArbeitsgangKonflikte.Lieferterminkonflikt;
     }
 
     #region Private Methoden
@@ -256,10 +255,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 
       var xArbeitsgangList = new System.Collections.Generic.List<ubBoArbeitsgang>();
 
-      // Only machine-planned steps that are not split are used, in Arbposnr order, so each clone
+      // Only machine-planned steps that are not finished are used, in Arbposnr order, so each clone
       // can start after the one before it.
       foreach (ubBoArbeitsgang xz in xRefArbgang.BetaufItem.ArbgangListe.FindAll(xF =>
-        xF.Maschplan && !(xF.Zustand == ubEnumArbgangZustand.Abgeteilt)).OrderBy(xF => xF.Arbposnr))
+        xF.Maschplan && !(xF.Zustand == ubEnumArbgangZustand.FertigenBeendet)).OrderBy(xF => xF.Arbposnr))
       {
         // The schedule is run on clones with new IDs and the chart events removed, so the trial
         // dates never reach the live operations or the Gantt chart.
@@ -382,7 +381,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
         {
           // An existing account conflict is raised to the combined conflict. The Prio 2 flag does
           // not matter in this case.
-          case ubEnumArbeitsgangKonflikte.SachkontoKonflikt:
+          case ubEnumArbeitsgangKonflikte.Sachkontokonflikt:
             Color xColorLiefertermin_Sachkonto_Konflikt = ubColorConverter.ubColorAsColor(SettingsHelper.ExtSetting.LieferterminUndSachkontoKonfliktSchraffurFarbe);
             HatchStyle xHatchStyleLiefertermin_Sachkonto_Konflikt = ubHatchStyleConverter.GetHatchStyleByName(SettingsHelper.ExtSetting.LieferterminUndSachkontoKonfliktHatchStyle);
 
@@ -409,7 +408,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 dbiAbgangItemToChange.HatchStyle = xHatchStylePrio2;
               }
 
-              dbiAbgangItemToChange.ArbeitsgangKonflikte = ubEnumArbeitsgangKonflikte.Prio2LieferterminKonflikt;
+              dbiAbgangItemToChange.ArbeitsgangKonflikte = ubEnumArbeitsgangKonflikte.LieferterminkonfliktPrio2;
             }
             else
             {
@@ -422,7 +421,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 dbiAbgangItemToChange.HatchStyle = xHatchStyle;
               }
 
-              dbiAbgangItemToChange.ArbeitsgangKonflikte = ubEnumArbeitsgangKonflikte.LieferterminKonflikt;
+              dbiAbgangItemToChange.ArbeitsgangKonflikte = ubEnumArbeitsgangKonflikte.Lieferterminkonflikt;
             }
 
             break;

@@ -2,18 +2,20 @@ using System.Drawing;
 using System.Linq;
 using BRIRITOR.Definitions.TypeExtension;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.RessourcenManager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Gantt;
-using BRIRITOR.Gantt.Enumerations;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 {
     public static class CheckMaschinenStatus
     {
+        /// <summary>Prüft den Maschinenstatus der Zeile nach einer Änderung am Arbeitsgang erneut.</summary>
+        public static void CheckMaschinenZustand(RessourceItem xRefScheduleItem, ubBoArbeitsgang xArbeitsgang) =>
+            CheckMaschinenZustandStartUp(xRefScheduleItem, xArbeitsgang.KoststItem);
+
         /// <summary>
         /// Prüft einenn Maschinenstatus (RUSTEP) beim Programmstart
         /// </summary>
@@ -23,7 +25,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
         {
             // Only actual work steps of this cost centre count. Steps in the Issue state are left
             // out, so they never colour the machine.
-            var VorhandeneArbgangListe = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem.KoststID == xRefKostst.KoststID) && xF.istIstArbgang() && xF.Zustand != (ubEnumArbgangZustand.Issue));
+            var VorhandeneArbgangListe = DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem.KoststID == xRefKostst.KoststID) && xF.istIstArbgang() && xF.Zustand != (ubEnumArbgangZustand.FertigenBeendet));
 
             // A cost-centre group whose group ID equals its cost-centre ID is skipped before any
             // colour is set.
@@ -44,12 +46,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // The states are checked in priority order: Klären, then Vorbereitet, then Frei or
             // capacity accounting, then In_Fertigung. Klären and Vorbereitet return early, so a
             // lower-priority state can never override them.
-            if (VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Klären)) != null)
+            if (VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Stoerung)) != null)
             {
                 xRefScheduleItem.BackgroundColor = SchedGanttManager.ManageScheduleGantt.RessourceListBackColor;
 
                 var VorhandeneFreieMa =
-                    VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Klären));
+                    VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Stoerung));
                 if (VorhandeneFreieMa != null)
                 {
                     // The gradient end colour comes from the chart object of the first matching
@@ -61,12 +63,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             #endregion klaeren / Maschine gestört
 
             #region vorbereitet
-            if (VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Vorbereitet)) != null)
+            if (VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Ruesten)) != null)
             {
                 xRefScheduleItem.BackgroundColor = SchedGanttManager.ManageScheduleGantt.RessourceListBackColor;
 
                 var VorhandeneFreieMa =
-                    VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Vorbereitet));
+                    VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Ruesten));
                 if (VorhandeneFreieMa != null)
                 {
                     xRefScheduleItem.BackgroundColorTo = SchedGanttManager.GetDbiObject(VorhandeneFreieMa.dbiRefArbgang).BackgroundColor;
@@ -80,7 +82,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     return;
                 }
 
-                if (VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Vorbereitet)) == null)
+                if (VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Ruesten)) == null)
                 {
                     return;
                 }
@@ -92,7 +94,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     return;
                 }
 
-                var VorhandeneRuestendeMa = VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Vorbereitet));
+                var VorhandeneRuestendeMa = VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Ruesten));
                 if (VorhandeneRuestendeMa != null)
                 {
                     // Percent is 100 / Menge * Gutmenge, and the division runs first, so with
@@ -114,11 +116,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 
             // This block does not return, so an In_Fertigung step found below overwrites the
             // colours and text set here.
-            if (VorhandeneArbgangListe.FirstOrDefault(xF => xF.Zustand.In(new[] { ubEnumArbgangZustand.Frei, ubEnumArbgangZustand.KapazitaetsAccounting })) != null)
+            if (VorhandeneArbgangListe.FirstOrDefault(xF => xF.Zustand.In(new[] { ubEnumArbgangZustand.Freigegeben, ubEnumArbgangZustand.FixiertUndFreigegeben })) != null)
             {
                 xRefScheduleItem.BackgroundColor = SchedGanttManager.ManageScheduleGantt.RessourceListBackColor;
 
-                var agfrei = VorhandeneArbgangListe.FirstOrDefault(xF => xF.Zustand.In(new[] { ubEnumArbgangZustand.Frei, ubEnumArbgangZustand.KapazitaetsAccounting }));
+                var agfrei = VorhandeneArbgangListe.FirstOrDefault(xF => xF.Zustand.In(new[] { ubEnumArbgangZustand.Freigegeben, ubEnumArbgangZustand.FixiertUndFreigegeben }));
                 if (agfrei != null)
                 {
                     xRefScheduleItem.BackgroundColorTo = SchedGanttManager.GetDbiObject(agfrei.dbiRefArbgang).BackgroundColor;
@@ -139,7 +141,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             #region Läuft als otherlabeltext hinzufügen falls and
 
             // If no step is in production, the Frei or accounting colours set above remain.
-            if (VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.In_Fertigung)) == null)
+            if (VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Produzieren)) == null)
             {
                 return;
             }
@@ -147,7 +149,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             xRefScheduleItem.BackgroundColor = SchedGanttManager.ManageScheduleGantt.RessourceListBackColor;
 
             var VorhandeneLaeuftMa =
-                VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.In_Fertigung));
+                VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Produzieren));
             if (VorhandeneLaeuftMa == null)
             {
                 return;

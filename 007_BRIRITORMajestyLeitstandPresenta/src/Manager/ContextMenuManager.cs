@@ -10,7 +10,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubUserFunctions;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
@@ -47,7 +46,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             {
                 Text = TextRessource.Nummer,
                 CheckOnClick = true,
-                Checked = SettingsHelper.IntSetting.DurchlaufKoststText == ubEnumKostenstellenTextAnzeige.Nummer,
+                Checked = SettingsHelper.IntSetting.DurchlaufKoststText == ubEnumKostenstellenTextAnzeige.Kostenstellennummer,
             };
 
             xTsmiNummer.Click += DurchlaufNummerClick;
@@ -58,7 +57,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             {
                 Text = TextRessource.Bezeichnung,
                 CheckOnClick = true,
-                Checked = SettingsHelper.IntSetting.DurchlaufKoststText == ubEnumKostenstellenTextAnzeige.Bezeichnung,
+                Checked = SettingsHelper.IntSetting.DurchlaufKoststText == ubEnumKostenstellenTextAnzeige.Kostenstellenbezeichnung,
             };
 
             xTsmiBezeichnung.Click += DurchlaufBezeichnungClick;
@@ -206,7 +205,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
         /// </summary>
         /// <param name="xRefGrafik">The referenced gantt graph</param>
         /// <returns>The context menus List</returns>
-        public static ContextMenuStrip GetListItemHeaderContextMenu(GanttControl xRefGrafik)
+        public static ContextMenuStrip GetListItemHeaderContextMenu(Control xRefGrafik)
         {
             var xTsContext = new ContextMenuStrip();
 
@@ -254,7 +253,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 {
                     Text = TextRessource.Nummer,
                     CheckOnClick = true,
-                    Checked = SettingsHelper.IntSetting.GebirgeHeaderText == ubEnumKostenstellenTextAnzeige.Nummer,
+                    Checked = SettingsHelper.IntSetting.GebirgeHeaderText == ubEnumKostenstellenTextAnzeige.Kostenstellennummer,
                 };
 
                 xTsmiGebirgeNummer.Click += GebirgeNummerClick;
@@ -265,7 +264,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 {
                     Text = TextRessource.Bezeichnung,
                     CheckOnClick = true,
-                    Checked = SettingsHelper.IntSetting.GebirgeHeaderText == ubEnumKostenstellenTextAnzeige.Bezeichnung,
+                    Checked = SettingsHelper.IntSetting.GebirgeHeaderText == ubEnumKostenstellenTextAnzeige.Kostenstellenbezeichnung,
                 };
 
                 xTsmiGebirgeBezeichnung.Click += GebirgeBezeichnungClick;
@@ -458,7 +457,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 
             // Stopping is allowed only while the operation is in progress. In any other state the
             // item stays visible with its current Gestoppt tick but is disabled.
-            if (xRefArbgang.Zustand != ubEnumArbgangZustand.InBearbeitung)
+            if (xRefArbgang.Zustand != ubEnumArbgangZustand.Produzieren)
                 xTsmiGestoppt.Enabled = false;
 
             xTsContext.Items.Add(xTsmiGestoppt);
@@ -600,7 +599,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 };
 
                 // Only Truemmer gets an icon.
-                if (funkItemsAb == ubEnumFuncs.Truemmer)
+                if (funkItemsAb == ubEnumFuncs.ProdReminderErstellen)
                     xMItemAb.Image = ResourcesLayer.Properties.Resources.Reminder;
                 xMItemAb.Click += FuncItemClick;
 
@@ -626,8 +625,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // state. Unticking "description" falls back to number, so exactly one mode is always
             // stored.
             SettingsHelper.IntSetting.DurchlaufKoststText = xMenuItem.Checked
-                ? ubEnumKostenstellenTextAnzeige.Bezeichnung
-                : ubEnumKostenstellenTextAnzeige.Nummer;
+                ? ubEnumKostenstellenTextAnzeige.Kostenstellenbezeichnung
+                : ubEnumKostenstellenTextAnzeige.Kostenstellennummer;
         }
 
         private static void DurchlaufNummerClick(object xSender, System.EventArgs xE)
@@ -638,8 +637,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // This mirrors DurchlaufBezeichnungClick: unticking "number" stores description. The
             // sibling item's tick is not updated here.
             SettingsHelper.IntSetting.DurchlaufKoststText = xMenuItem.Checked
-                ? ubEnumKostenstellenTextAnzeige.Nummer
-                : ubEnumKostenstellenTextAnzeige.Bezeichnung;
+                ? ubEnumKostenstellenTextAnzeige.Kostenstellennummer
+                : ubEnumKostenstellenTextAnzeige.Kostenstellenbezeichnung;
         }
 
         private static void FuncAnzItemClick(object xSender, EventArgs xE)
@@ -698,8 +697,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // This follows the same toggle rule as the Durchlauf items, then redraws the mountain
             // chart headers with the new mode.
             SettingsHelper.IntSetting.GebirgeHeaderText = xMenuItem.Checked
-                ? ubEnumKostenstellenTextAnzeige.Nummer
-                : ubEnumKostenstellenTextAnzeige.Bezeichnung;
+                ? ubEnumKostenstellenTextAnzeige.Kostenstellennummer
+                : ubEnumKostenstellenTextAnzeige.Kostenstellenbezeichnung;
 
             schedGebirgeManager.SetHeader(SettingsHelper.IntSetting.GebirgeHeaderText, null, null);
         }
@@ -710,8 +709,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             if (xMenuItem == null) return;
 
             SettingsHelper.IntSetting.GebirgeHeaderText = xMenuItem.Checked
-                ? ubEnumKostenstellenTextAnzeige.Bezeichnung
-                : ubEnumKostenstellenTextAnzeige.Nummer;
+                ? ubEnumKostenstellenTextAnzeige.Kostenstellenbezeichnung
+                : ubEnumKostenstellenTextAnzeige.Kostenstellennummer;
 
             schedGebirgeManager.SetHeader(SettingsHelper.IntSetting.GebirgeHeaderText, null, null);
         }

@@ -4,19 +4,14 @@ using System.Linq;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Enums;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Helper;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Handler;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung;
-using BRIRITOR.Majesty.Leitstand.ResourcesLayer.Ressourcen;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.Logging;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
@@ -104,7 +99,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // whatever the options say.
             if (_IstArbgang.KoststItem.Passiv)
             {
-                _TerminierungsOptionen.SchiebeArt = ubEnumSchiebeArt.keiner;
+                _TerminierungsOptionen.SchiebeArt = ubEnumSchiebeArt.NurDiesenArbeitsgang;
             }
 
             // Collects order numbers already handled so dependent scheduling does not revisit them
@@ -142,46 +137,46 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             {
                 switch (_TerminierungsOptionen.SchiebeArt)
                 {
-                    case ubEnumSchiebeArt.vor:
+                    case ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
                         {
-                            VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.inplan, _IstArbgang, UndoItem, _BetaufList, _IstArbgang);
-                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
+                            VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Istanpassung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang);
+                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
                             break;
                         }
-                    case ubEnumSchiebeArt.zurueck:
+                    case ubEnumSchiebeArt.NurDieNachfolgenden:
                         {
-                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
+                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
                             break;
                         }
-                    case ubEnumSchiebeArt.ror:
+                    case ubEnumSchiebeArt.NurDieVorherigen:
                         {
-                            VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.inplan, _IstArbgang, UndoItem, _BetaufList, _IstArbgang);
+                            VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Istanpassung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang);
                             break;
                         }
-                    case ubEnumSchiebeArt.rul:
+                    case ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                         {
                             // "rul" moves followers only if a later routing position starts before
                             // the progressed operation ends, meaning they actually overlap.
                             if (_IstArbgang.ArbeitsgangListe.FirstOrDefault(xF => xF.Arbposnr > _IstArbgang.Arbposnr && xF.StartTermin < _IstArbgang.EndeTermin) != null)
                             {
-                                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
+                                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
                             }
                             break;
                         }
-                    case ubEnumSchiebeArt.voruv:
+                    case ubEnumSchiebeArt.PassiveMitschieben:
                         {
-                            VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.inplan, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, true);
-                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, true, _TerminierungsOptionen);
+                            VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Istanpassung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, true);
+                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, true, _TerminierungsOptionen);
                             break;
                         }
-                    case ubEnumSchiebeArt.keiner:
-                    case ubEnumSchiebeArt.ul:
+                    case ubEnumSchiebeArt.NurDiesenArbeitsgang:
+                    case ubEnumSchiebeArt.EigNachfolgerVorgaengeraufglMaschine:
                         {
                             break;
                         }
                     default:
                         {
-                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
+                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
                             break;
                         }
                 }
@@ -193,8 +188,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 
             if (SettingsHelper.ExtSetting.IstanpassungOptionenPassiveAGMitschieben)
             {
-                VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.inplan, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, true);
-                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, true, _TerminierungsOptionen);
+                VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Istanpassung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, true);
+                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, true, _TerminierungsOptionen);
             }
 
             // Stops after the progressed operation's own order; the rest of the work center is not
@@ -270,7 +265,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 // A passive operation whose next operation is not freely schedulable is tied to
                 // that next operation instead of being queued on the work center. It is undoable
                 // but never becomes the new anchor.
-                if (nachfolgerGleicheKostst.KoststItem.Passiv && nachfolgerGleicheKostst.NachAfoItem != null && nachfolgerGleicheKostst.NachAfoItem.Zustand != ubEnumArbgangZustand.freiTerm)
+                if (nachfolgerGleicheKostst.KoststItem.Passiv && nachfolgerGleicheKostst.NachAfoItem != null && nachfolgerGleicheKostst.NachAfoItem.Zustand != ubEnumArbgangZustand.Terminiert)
                 {
                     // The end is derived backwards from the next operation: its start minus its
                     // wait time, minus this operation's lay time. For example, a next start of
@@ -279,7 +274,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     nachfolgerGleicheKostst.EndeTermin = (nachfolgerGleicheKostst.NachAfoItem.StartTermin.AddTicks(nachfolgerGleicheKostst.NachAfoItem.Wartezeit.Ticks * -1)).AddTicks(nachfolgerGleicheKostst.Liegezeit.Ticks * -1);
                     new TerminierungsManagerLeitstand(nachfolgerGleicheKostst)
                     {
-                        TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.rueckwaerts,
+                        TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts,
                         AnschlussVariante = { Anschluss = false }
                     }.StartTerminierung(true);
                     UndoItem.GruppenItems.Add(lundoItem);
@@ -288,7 +283,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 // Unless consistency is ignored or the mode is "vor", the previous operation in
                 // the routing wins when it, plus its wait and lay time, ends after the anchor.
                 // That keeps the routing order intact.
-                if (!_TerminierungsOptionen.KonsistenzNichtBeruecksichtigen && (_TerminierungsOptionen.SchiebeArt != ubEnumSchiebeArt.vor && nachfolgerGleicheKostst.VorAfoItem != null && nachfolgerGleicheKostst.VorAfoItem.EndeTermin.AddTicks(nachfolgerGleicheKostst.VorAfoItem.Wartezeit.Ticks).AddTicks(nachfolgerGleicheKostst.Liegezeit.Ticks) > _IstArbgang.EndeTermin))
+                if (!_TerminierungsOptionen.KonsistenzNichtBeruecksichtigen && (_TerminierungsOptionen.SchiebeArt != ubEnumSchiebeArt.AlleAnderenArbeitsgaenge && nachfolgerGleicheKostst.VorAfoItem != null && nachfolgerGleicheKostst.VorAfoItem.EndeTermin.AddTicks(nachfolgerGleicheKostst.VorAfoItem.Wartezeit.Ticks).AddTicks(nachfolgerGleicheKostst.Liegezeit.Ticks) > _IstArbgang.EndeTermin))
                 {
                     neuStart = nachfolgerGleicheKostst.VorAfoItem.EndeTermin;
                     if (SettingsHelper.ExtSetting.WarteLiegezeitInnerhalbSelbenMaschineBeruecksichtigen)
@@ -326,13 +321,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                         nachfolgerGleicheKostst.StartTermin = neuStart;
                         // A stopped operation is reopened when the stop setting reads "N", or when
                         // it has no good quantity yet (zero or less).
-                        if (nachfolgerGleicheKostst.Zustand == ubEnumArbgangZustand.gestoppt && (FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N" || nachfolgerGleicheKostst.Gutmenge <= 0))
+                        if (nachfolgerGleicheKostst.Zustand == ubEnumArbgangZustand.ArbeitsgangGestoppt && (FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N" || nachfolgerGleicheKostst.Gutmenge <= 0))
                         {
-                            nachfolgerGleicheKostst.Zustand = ubEnumArbgangZustand.offen;
+                            nachfolgerGleicheKostst.Zustand = ubEnumArbgangZustand.Terminiert;
                         }
                     }
 
-                    var lm1 = new TerminierungsManagerLeitstand(nachfolgerGleicheKostst) { TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.vorwaerts, AnschlussVariante = { Anschluss = false } };
+                    var lm1 = new TerminierungsManagerLeitstand(nachfolgerGleicheKostst) { TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts, AnschlussVariante = { Anschluss = false } };
                     lm1.StartTerminierung(true);
                     if (lm1.LeitstandMissingCalendarException != null)
                     {
@@ -367,7 +362,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     while (intersectingIstAg != null && _TerminierungsOptionen.FixierungNichtAufheben)
                     {
                         nachfolgerGleicheKostst.StartTermin = intersectingIstAg.EndeTermin;
-                        var tsManager = new TerminierungsManagerLeitstand(nachfolgerGleicheKostst) { TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.vorwaerts, AnschlussVariante = { Anschluss = false } };
+                        var tsManager = new TerminierungsManagerLeitstand(nachfolgerGleicheKostst) { TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts, AnschlussVariante = { Anschluss = false } };
                         tsManager.StartTerminierung(true);
                         if (tsManager.LeitstandMissingCalendarException != null)
                         {
@@ -394,38 +389,38 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     UndoItem.GruppenItems.Add(lundoItem);
                     switch (_TerminierungsOptionen.SchiebeArt)
                     {
-                        case ubEnumSchiebeArt.vor:
+                        case ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
                             {
-                                VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.inplan, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
-                                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
+                                VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Istanpassung, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
+                                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
                                 break;
                             }
-                        case ubEnumSchiebeArt.zurueck:
+                        case ubEnumSchiebeArt.NurDieNachfolgenden:
                             {
-                                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
+                                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
                                 break;
                             }
-                        case ubEnumSchiebeArt.ror:
+                        case ubEnumSchiebeArt.NurDieVorherigen:
                             {
-                                VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.inplan, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
+                                VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Istanpassung, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
                                 break;
                             }
-                        case ubEnumSchiebeArt.rul:
+                        case ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                             {
                                 if (_IstArbgang.ArbeitsgangListe.FirstOrDefault(xF => xF.Arbposnr > _IstArbgang.Arbposnr && xF.StartTermin < _IstArbgang.EndeTermin) != null)
                                 {
-                                    VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
+                                    VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false, _TerminierungsOptionen);
                                 }
                                 break;
                             }
-                        case ubEnumSchiebeArt.voruv:
+                        case ubEnumSchiebeArt.PassiveMitschieben:
                             {
-                                VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.inplan, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true);
-                                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true, _TerminierungsOptionen);
+                                VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Istanpassung, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true);
+                                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true, _TerminierungsOptionen);
                                 break;
                             }
-                        case ubEnumSchiebeArt.keiner:
-                        case ubEnumSchiebeArt.ul:
+                        case ubEnumSchiebeArt.NurDiesenArbeitsgang:
+                        case ubEnumSchiebeArt.EigNachfolgerVorgaengeraufglMaschine:
                             {
                                 break;
                             }
@@ -433,15 +428,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                             {
                                 // Unlike the initial switch, no options are passed in this default
                                 // branch.
-                                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
+                                VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
                                 break;
                             }
                     }
 
                     if (SettingsHelper.ExtSetting.IstanpassungOptionenPassiveAGMitschieben)
                     {
-                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.inplan, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true);
-                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.inplan, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true, _TerminierungsOptionen);
+                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Istanpassung, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true);
+                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Istanpassung, nachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true, _TerminierungsOptionen);
                     }
 
                     StrukturTerminierungsManager.StrukturTerminierung(_TerminierungsOptionen.SchiebeArt, _TerminierungsOptionen.SchiebeArtStrukturen, nachfolgerGleicheKostst.BetaufItem, UndoItem, SettingsHelper.IntSetting.PlausipruefungAktiv);
@@ -474,13 +469,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             SchedMainManager.RefreshToolstripItems();
             SchedGanttPoolManager.RefreshCurrentDisplayedPoolItems(null);
             SchedMainManager.RefreshPoolplaner();
-            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.strukturMuster || SchedStrukturManager.ManageScheduleOwnStruktur != null)
+            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenStruktur || SchedStrukturManager.ManageScheduleOwnStruktur != null)
             {
                 SchedStrukturManager.LoadBalken(DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => SchedGanttManager.GetDbiObject(xF.dbiRefArbgang).IsSelected));
                 SchedStrukturManager.DoScrollToDateTime(SchedStrukturManager.SmallestBeginn);
                 SchedStrukturManager.ZoomOwnStruktur();
             }
-            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.ressourcen)
+            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenRessource)
             {
                 schedRessourcenManager.LoadBalken(DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => SchedGanttManager.GetDbiObject(xF.dbiRefArbgang).IsSelected));
             }

@@ -8,6 +8,7 @@ using BRIRITOR.Gantt.enums;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
+using Settings = BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using static BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.SchedDurchlaufManager;
 using static BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.schedGebirgeManager;
 using static BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.SchedGanttManager;
@@ -231,7 +232,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // remaining quantity count. The setting additionally leaves out framework orders.
             var ubBoBetaufKomms = Settings.SettingsHelper.ExtSetting.LieferterminRahmenAuslassen
                  ? xClickedArbgang.BetaufItem.BetaufKommListeNichtBereitgestellte.FindAll(xF =>
-                     xF.Auftrag.Aufart != ubEnumAufart.Rahmenauftrag && xF.Auftrag.Restmenge > 0)
+                     xF.Auftrag.Aufart != ubEnumAufart.RahmenAuftrag && xF.Auftrag.Restmenge > 0)
                  : xClickedArbgang.BetaufItem.BetaufKommListeNichtBereitgestellte.FindAll(xF => xF.Auftrag.Restmenge > 0);
             // A shipping step ignores the filter above and uses every commission of the order.
             if (xClickedArbgang.Versandarbeitsgang)
@@ -302,7 +303,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // is drawn afterwards comes from a differently chosen, sorted list.
             if (!Settings.SettingsHelper.ExtSetting.KDWunschterminMarkierungEinblendenAktivierung || string.IsNullOrEmpty(ubBoBetaufKomms.First().Auftrag.WunschTermin.Trim())) return;
             ubBoBetaufKomms = Settings.SettingsHelper.ExtSetting.KDWunschterminRahmenAuslassen ? xClickedArbgang.BetaufItem.BetaufKommListeNichtBereitgestellte.FindAll(xF =>
-                                            xF.Auftrag.Aufart != ubEnumAufart.Rahmenauftrag && xF.Auftrag.Restmenge > 0).OrderBy(xO => xO.Auftrag.LieferDatum).ToList()
+                                            xF.Auftrag.Aufart != ubEnumAufart.RahmenAuftrag && xF.Auftrag.Restmenge > 0).OrderBy(xO => xO.Auftrag.LieferDatum).ToList()
                 : xClickedArbgang.BetaufItem.BetaufKommListeNichtBereitgestellte.FindAll(xF => xF.Auftrag.Restmenge > 0).OrderBy(xO => xO.Auftrag.LieferDatum).ToList();
             if (!ubBoBetaufKomms.Any()) return;
             // Text that cannot be read as a date is skipped quietly and no band is drawn.

@@ -2,7 +2,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Utility;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 {

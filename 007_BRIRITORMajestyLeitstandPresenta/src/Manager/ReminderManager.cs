@@ -29,7 +29,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             {
                 // A reminder is skipped while a special-information notice already exists for the
                 // same work order, so repeated checks do not raise it twice.
-                if (MeldungsManager.Meldungen.FirstOrDefault(xF => xF.MeldungsArt == ubEnumMeldungsArt.Sonderinformation &&
+                if (MeldungsManager.Meldungen.FirstOrDefault(xF => xF.MeldungsArt == ubEnumMeldungsArt.ProdErinnerungen &&
                                                                    xF.RefArbgang != null && xF.RefArbgang.BetaufItem.Betaufnr == newReminderItem.BetaufItem.Betaufnr) == null)
                 {
                     if (newReminderItem.MeldeDatum.Date != DateTime.Now.Date) continue;
@@ -37,7 +37,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     // current profile, not with a plain user name.
                     if (newReminderItem.MeldeUser != SchedMainManager.GetPruefSumme(Math.Abs(SchedMainManager.CurrentProfile.GetHashCode())).ToString()) continue;
                     MeldungsManager.AddMeldung($"Produktionserinnerung {newReminderItem.BetaufItem.Betaufnr}", DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.BetaufItem.Betaufnr == newReminderItem.BetaufItem.Betaufnr),
-                        ubEnumMeldungsArt.Sonderinformation);
+                        ubEnumMeldungsArt.ProdErinnerungen);
                     new lanveNiaProdmeldReminder(newReminderItem) { Owner = SchedMainManager.HandleForm }.Show();
                 }
             }

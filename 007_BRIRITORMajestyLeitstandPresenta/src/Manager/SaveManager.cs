@@ -5,7 +5,8 @@ using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using BRIRITOR.Definitions.TypeExtension.ListExtension;
+using static BRIRITOR.Definitions.TypeExtension.ListExtension;
+using Properties = BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
@@ -78,11 +79,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // method throws.
             SchedMainManager.InSaveMode = true;
             // Only occupied resources that have a work step assigned are passed on.
-            _RessourcenList2Save = DataStoreManager.RessourcenList.FindAll(xF => xF.Status == ubEnumRessourcenStatus.Besetzt && xF.ArbeitsgangItem != null);
+            _RessourcenList2Save = DataStoreManager.RessourcenList.FindAll(xF => xF.Status == ubEnumRessourcenStatus.Verschoben && xF.ArbeitsgangItem != null);
 
             VfpDataHandler.SetRessourcenToVFPList(_RessourcenList2Save);
 
-            _ArbgangList2Save = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.Neu, ubEnumArbgangStatus.Geaendert) &&
+            _ArbgangList2Save = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.ApsVerschoben, ubEnumArbgangStatus.Verschoben) &&
                                                                           xF.Zustand != ubEnumArbgangZustand.Simulativ);
             // Starts the async void save and returns before it finishes. Callers must use
             // SaveFinished to know when the save is done.
@@ -150,7 +151,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             foreach (var arbgangItem in _ArbgangList2Save)
             {
                 {
-                    arbgangItem.ArbeitsgangStatus = ubEnumArbgangStatus.Unveraendert;
+                    arbgangItem.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                     if (!baList.Contains(arbgangItem.BetaufItem.Betaufnr))
                     {
                         arbgangListUpdateBetauf.Add(arbgangItem);
@@ -195,9 +196,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // saved, so they no longer count as pending.
             lock (DataStoreManager.ArbeitsgangList)
             {
-                foreach (var aitem in DataStoreManager.ArbeitsgangList.FindAll(xF => xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.Neu, ubEnumArbgangStatus.Geaendert)))
+                foreach (var aitem in DataStoreManager.ArbeitsgangList.FindAll(xF => xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.ApsVerschoben, ubEnumArbgangStatus.Verschoben)))
                 {
-                    aitem.ArbeitsgangStatus = ubEnumArbgangStatus.Unveraendert;
+                    aitem.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                 }
             }
 

@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp.VfpTools;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Properties;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
@@ -32,15 +30,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 // The step list is locked while its states are changed and written back.
                 lock (DataStoreManager.ArbeitsgangList)
                 {
-                    foreach (var stoerungsArg in DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem.KoststID == stoerungsItem.KoststItem.KoststID) && xF.Zustand == ubEnumArbgangZustand.Klären))
+                    foreach (var stoerungsArg in DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem.KoststID == stoerungsItem.KoststItem.KoststID) && xF.Zustand == ubEnumArbgangZustand.Stoerung))
                     {
                         // The status is saved and restored because setting Zustand may change
                         // ArbeitsgangStatus.
                         var ieStatus = stoerungsArg.ArbeitsgangStatus;
-                        stoerungsArg.Zustand = ubEnumArbgangZustand.Vorbereitet;
+                        stoerungsArg.Zustand = ubEnumArbgangZustand.Ruesten;
                         stoerungsArg.ArbeitsgangStatus = ieStatus;
 
-                        VfpDataHandler.UpdateArbgangZustand(stoerungsArg, ubEnumArbgangZustand.Vorbereitet);
+                        VfpDataHandler.UpdateArbgangZustand(stoerungsArg, ubEnumArbgangZustand.Ruesten, stoerungsArg.ZustandFixiert);
 
                         // Single quotes in the cost-centre ID are doubled so that it stays inside
                         // the SQL string literal.

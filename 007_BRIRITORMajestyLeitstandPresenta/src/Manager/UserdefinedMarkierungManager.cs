@@ -52,7 +52,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 return;
             SchedGanttManager.ManageScheduleGantt.Refresh();
             _WaitingForm.Dispose();
-            NotificationManager.ShowNotification("Benutzerdefinierte Markierung wurde geladen!", ubEnumHinweisArt.Info, false);
+            NotificationManager.ShowNotification("Benutzerdefinierte Markierung wurde geladen!", ubEnumHinweisArt.AllgemeinerHinweis, false);
         }
 
         public static async void UndoMarkierungAsync()

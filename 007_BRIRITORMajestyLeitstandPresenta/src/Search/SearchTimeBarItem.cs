@@ -99,10 +99,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Search
                     xSearchedArbgang.BetaufItem.BetaufArt == null)
                 {
                     _RettBackColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(
-                        ubEnumArbgangZustand.FreigegebenUndFixiert, false).Farbe;
+                        ubEnumArbgangZustand.FixiertUndFreigegeben, false).Farbe;
                 }
 
-                if (xSearchedArbgang.Zustand == ubEnumArbgangZustand.Offen && xSearchedArbgang.BetaufItem.BetaufArt != null)
+                if (xSearchedArbgang.Zustand == ubEnumArbgangZustand.Unbearbeitet && xSearchedArbgang.BetaufItem.BetaufArt != null)
                 {
                     _RettBackColor = xSearchedArbgang.BetaufItem.BetaufArt.BackColor;
                 }
@@ -214,7 +214,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Search
             if (!SchedMainManager.EnsureVisibility(SearchedArbgang))
             {
                 NotificationManager.ShowNotification(
-                    $"Arbeitsgang {SearchedArbgang.BetaufItem.Betaufnr} / {SearchedArbgang.Arbposnr} konnte in der Grafik nicht gefunden werden!", ubEnumHinweisArt.Warnung, false);
+                    $"Arbeitsgang {SearchedArbgang.BetaufItem.Betaufnr} / {SearchedArbgang.Arbposnr} konnte in der Grafik nicht gefunden werden!", ubEnumHinweisArt.AllgemeinerHinweis, false);
             }
 
             // Lower time limit: ZeitHorizontMonateVergangenheit counts days or months back from
@@ -279,7 +279,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Search
                 schedRessourcenManager.DoScrollToDateTime(startDate);
             }
 
-            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.StellenGantt)
+            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenRessource)
             {
                 schedRessourcenManager.LoadBalken(SearchedArbgang);
             }
@@ -314,7 +314,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Search
                 return;
             }
 
-            var color = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumArbgangZustand.Suche, false);
+            var color = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumArbgangZustand.Gesucht, false);
             if (!_SearchedColor)
             {
                 _SearchedColor = true;
@@ -332,7 +332,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Search
                         dbiFound.BackgroundColor = color.Farbe;
                         dbiFound.BorderColor = color.Farbe;
                     }
-                    dbiFound.ForegroundColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumArbgangZustand.Suche, true).Farbe;
+                    dbiFound.ForegroundColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumArbgangZustand.Gesucht, true).Farbe;
                     dbiFound.FillType = EnumFillType.FillWithForeColor;
                 }
             }
@@ -363,10 +363,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Search
                     // Fixiert UND Freigegeben:
                     if (SearchedArbgang.Fixiert && SearchedArbgang.Freigegeben)
                     {
-                        _RettBackColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumArbgangZustand.FreigegebenUndFixiert, false).Farbe;
+                        _RettBackColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumArbgangZustand.FixiertUndFreigegeben, false).Farbe;
 
                     }
-                    if (SearchedArbgang.Zustand == ubEnumArbgangZustand.Offen && SearchedArbgang.BetaufItem.BetaufArt != null)
+                    if (SearchedArbgang.Zustand == ubEnumArbgangZustand.Unbearbeitet && SearchedArbgang.BetaufItem.BetaufArt != null)
                     {
                         _RettBackColor = SearchedArbgang.BetaufItem.BetaufArt.BackColor;
                     }

@@ -10,7 +10,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Entities;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
@@ -73,7 +72,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
                 // Für Passive Maschinen
                 if (_IsPassivMaschine && arbgangItem.VorAfoItem != null && !arbgangItem.istIstArbgang()
-                    && arbgangItem.Zustand != ubEnumArbgangZustand.Gemeldet
+                    && arbgangItem.Zustand != ubEnumArbgangZustand.FertigenBeendet
                     && arbgangItem.EndeTermin <= arbgangItem.VorAfoItem.StartTermin)
                 {
                     // Start = predecessor end + predecessor waiting time + own idle time;
@@ -82,7 +81,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
                     var vAgSchieber = new TerminierungsManagerLeitstand(arbgangItem)
                     {
-                        TerminierungsArt = ubEnumTerminierungsart.Rückwärts
+                        TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts
                     };
 
                     vAgSchieber.StartTerminierung(true, false, null);
@@ -106,39 +105,39 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                 switch (vSchiebeart)
                 {
                     // bc
-                    case ubEnumSchiebeArt.bcTermin:
-                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Kostenstellen, arbgangItem, _UndoItem, _BetaufList, arbgangItem);
-                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Kostenstellen, arbgangItem, _UndoItem, _BetaufList, arbgangItem, false, null, _KonsistenzAutomatikOptionen);
+                    case ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
+                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Konsistenzautomatik, arbgangItem, _UndoItem, _BetaufList, arbgangItem);
+                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Konsistenzautomatik, arbgangItem, _UndoItem, _BetaufList, arbgangItem, false, null, _KonsistenzAutomatikOptionen);
                         break;
                     // EndTermin
-                    case ubEnumSchiebeArt.EndTermin:
-                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Kostenstellen, arbgangItem, _UndoItem, _BetaufList, arbgangItem, false, null, _KonsistenzAutomatikOptionen);
+                    case ubEnumSchiebeArt.NurDieNachfolgenden:
+                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Konsistenzautomatik, arbgangItem, _UndoItem, _BetaufList, arbgangItem, false, null, _KonsistenzAutomatikOptionen);
                         break;
                     // bcEnd-Fenster
-                    case ubEnumSchiebeArt.bcEndTermin:
-                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Kostenstellen, arbgangItem, _UndoItem, _BetaufList, arbgangItem);
+                    case ubEnumSchiebeArt.NurDieVorherigen:
+                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Konsistenzautomatik, arbgangItem, _UndoItem, _BetaufList, arbgangItem);
                         break;
                     // Harte Kette
-                    case ubEnumSchiebeArt.HarteKette:
+                    case ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                         // Successors are only shifted when a later operation position starts
                         // before this operation ends, i.e. they actually overlap.
                         if (arbgangItem.ArbeitsgangListe.FirstOrDefault(xF => xF.Arbposnr > arbgangItem.Arbposnr && xF.StartTermin < arbgangItem.EndeTermin) != null)
                         {
-                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Kostenstellen, arbgangItem, _UndoItem, _BetaufList, arbgangItem, false, null, _KonsistenzAutomatikOptionen);
+                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Konsistenzautomatik, arbgangItem, _UndoItem, _BetaufList, arbgangItem, false, null, _KonsistenzAutomatikOptionen);
                             break;
                         }
 
                         break;
                     // Forced variant: both scheduling calls get the force flag set to true.
-                    case ubEnumSchiebeArt.bcTerminErzwungen:
-                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Kostenstellen, arbgangItem, _UndoItem, _BetaufList, arbgangItem, true);
-                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Kostenstellen, arbgangItem, _UndoItem, _BetaufList, arbgangItem, true, null, _KonsistenzAutomatikOptionen);
+                    case ubEnumSchiebeArt.PassiveMitschieben:
+                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Konsistenzautomatik, arbgangItem, _UndoItem, _BetaufList, arbgangItem, true);
+                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Konsistenzautomatik, arbgangItem, _UndoItem, _BetaufList, arbgangItem, true, null, _KonsistenzAutomatikOptionen);
                         break;
-                    case ubEnumSchiebeArt.OhneTermin:
+                    case ubEnumSchiebeArt.NurDiesenArbeitsgang:
                         break;
                     // Weiche Kette
                     default:
-                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Kostenstellen, arbgangItem, _UndoItem, _BetaufList, arbgangItem, false, null, _KonsistenzAutomatikOptionen);
+                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Konsistenzautomatik, arbgangItem, _UndoItem, _BetaufList, arbgangItem, false, null, _KonsistenzAutomatikOptionen);
                         break;
                 }
 
@@ -245,7 +244,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
             // The structure view is refreshed for the BuSa variant or whenever an own structure
             // schedule exists.
-            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BuSa ||
+            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenStruktur ||
                 GrafManager.SchedStrukturManager.ManageScheduleOwnStruktur != null)
             {
                 GrafManager.SchedStrukturManager.LoadBalken(BusinessLayer.DataAccess.DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => GrafManager.SchedGanttManager.GetDbiObject(xF.dbiRefArbgang).IsSelected));
@@ -253,7 +252,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                 GrafManager.SchedStrukturManager.ZoomOwnStruktur();
 
             }
-            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BadVariante)
+            if (SettingsHelper.ExtSetting.GrafikVariante == ubEnumGrafikVariante.BalkenRessource)
             {
                 GrafManager.schedRessourcenManager.LoadBalken(BusinessLayer.DataAccess.DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => GrafManager.SchedGanttManager.GetDbiObject(xF.dbiRefArbgang).IsSelected));
             }

@@ -12,7 +12,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.Extensions;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
@@ -141,7 +140,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                 new TerminierungsManagerLeitstand(_IstArbgang)
                     {
                         AnschlussVariante = { Anschluss = false },
-                        TerminierungsArt = ubEnumTerminierungsart.SELBST_ZUERST
+                        TerminierungsArt = ubEnumTerminierungsart.Vorwaerts
                     };
 
             // The rescheduled operation is scheduled first, so that the following operations can
@@ -251,21 +250,21 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                     nachfolgerGleicheKostst.StartTermin = startTermin;
                 }
                 //Zustand zurücksetzen
-                if (nachfolgerGleicheKostst.Zustand == ubEnumArbgangZustand.Pausiert)
+                if (nachfolgerGleicheKostst.Zustand == ubEnumArbgangZustand.ProduzierenRuht)
                 {
                     // A paused operation goes back to planned when the company parameter turns
                     // this off, or when it has no good quantity yet.
                     if (FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N" ||
                         nachfolgerGleicheKostst.Gutmenge <= 0)
                     {
-                        nachfolgerGleicheKostst.Zustand = ubEnumArbgangZustand.Geplant;
+                        nachfolgerGleicheKostst.Zustand = ubEnumArbgangZustand.Terminiert;
                     }
                 }
                 //Terminieren von aktuellen AFO
                 terminierungsManager = new TerminierungsManagerLeitstand(nachfolgerGleicheKostst)
                 {
                     AnschlussVariante = { Anschluss = false },
-                    TerminierungsArt = ubEnumTerminierungsart.SELBST_ZUERST
+                    TerminierungsArt = ubEnumTerminierungsart.Vorwaerts
                 };
 
                 terminierungsManager.StartTerminierung(true, false);
@@ -327,7 +326,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                     }
                     terminierungsManager = new TerminierungsManagerLeitstand(nachfolgerGleicheKostst)
                     {
-                        TerminierungsArt = ubEnumTerminierungsart.SELBST_ZUERST,
+                        TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
                         AnschlussVariante = { Anschluss = false }
                     };
 
@@ -350,35 +349,35 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                 //Vor- und Nachfolger
                 switch (SettingsHelper.ExtSetting.TerminierOptionen)
                 {
-                    case ubEnumSchiebeArt.Nichts:
+                    case ubEnumSchiebeArt.NurDiesenArbeitsgang:
                         break;
-                    case ubEnumSchiebeArt.Alle:
-                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Alle,
+                    case ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
+                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Terminierung,
                                                                                         nachfolgerGleicheKostst,
                                                                                         UndoItem,
                                                                                         BetaufList,
                                                                                         _IstArbgang);
-                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Alle,
-                                                                                        nachfolgerGleicheKostst,
-                                                                                        UndoItem,
-                                                                                        BetaufList,
-                                                                                        _IstArbgang);
-                        break;
-                    case ubEnumSchiebeArt.Neuterminieren:
-                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Alle,
+                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Terminierung,
                                                                                         nachfolgerGleicheKostst,
                                                                                         UndoItem,
                                                                                         BetaufList,
                                                                                         _IstArbgang);
                         break;
-                    case ubEnumSchiebeArt.Synchronisieren:
-                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Alle,
+                    case ubEnumSchiebeArt.NurDieNachfolgenden:
+                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Terminierung,
                                                                                         nachfolgerGleicheKostst,
                                                                                         UndoItem,
                                                                                         BetaufList,
                                                                                         _IstArbgang);
                         break;
-                    case ubEnumSchiebeArt.Abstander:
+                    case ubEnumSchiebeArt.NurDieVorherigen:
+                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Terminierung,
+                                                                                        nachfolgerGleicheKostst,
+                                                                                        UndoItem,
+                                                                                        BetaufList,
+                                                                                        _IstArbgang);
+                        break;
+                    case ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                         // Dependent operations are only rescheduled when a later routing position
                         // starts before the end of this operation.
                         if (_IstArbgang.ArbeitsgangListe.FirstOrDefault(
@@ -388,20 +387,20 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                                                                             xF.StartTermin <
                                                                             _IstArbgang.EndeTermin) !=
                             null)
-                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Alle,
+                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Terminierung,
                                                                                             nachfolgerGleicheKostst,
                                                                                             UndoItem,
                                                                                             BetaufList,
                                                                                             _IstArbgang);
                         break;
-                    case ubEnumSchiebeArt.AlleBezogenAufIstAG:
-                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Alle,
+                    case ubEnumSchiebeArt.PassiveMitschieben:
+                        VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Terminierung,
                                                                                         nachfolgerGleicheKostst,
                                                                                         UndoItem,
                                                                                         BetaufList,
                                                                                         _IstArbgang,
                                                                                         true);
-                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Alle,
+                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Terminierung,
                                                                                         nachfolgerGleicheKostst,
                                                                                         UndoItem,
                                                                                         BetaufList,
@@ -410,11 +409,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         break;
 
                     // Like Nichts, this option leaves predecessors and successors alone.
-                    case ubEnumSchiebeArt.komplannPassivSetzen:
+                    case ubEnumSchiebeArt.EigNachfolgerVorgaengeraufglMaschine:
                         break;
 
                     default:
-                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Alle,
+                        VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Terminierung,
                                                                                         nachfolgerGleicheKostst,
                                                                                         UndoItem,
                                                                                         BetaufList,
@@ -425,14 +424,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
                 if (SettingsHelper.ExtSetting.TerminierOptionenPassiveAGMitschieben)
                 {
-                    VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Alle,
+                    VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(ubEnumTerminierung.Terminierung,
                                                                                     nachfolgerGleicheKostst,
                                                                                     UndoItem,
                                                                                     BetaufList,
                                                                                     _IstArbgang,
                                                                                     true);
 
-                    VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Alle,
+                    VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Terminierung,
                                                                                     nachfolgerGleicheKostst,
                                                                                     UndoItem,
                                                                                     BetaufList,

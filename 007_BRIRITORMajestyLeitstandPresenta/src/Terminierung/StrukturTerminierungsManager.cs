@@ -39,12 +39,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
             {
                 // Passive-only mode applies only to the move type for a passive machine without
                 // structural relevance.
-                UnterGeordneteBaVerschieben(xSchiebeart == ubEnumSchiebeArt.ArbeitsgangSchiebenPassiveMaschineOhneStrukturbelang, xSchiebeVarianteStruktur, xRefBetauf, xUndoItem);
+                UnterGeordneteBaVerschieben(xSchiebeart == ubEnumSchiebeArt.PassiveMitschieben, xSchiebeVarianteStruktur, xRefBetauf, xUndoItem);
             }
 
             if (xSchiebeVarianteStruktur.NurDieUeberGeordneten || xSchiebeVarianteStruktur.AlleAnderen)
             {
-                UeberGeordneteBaVerschieben(xSchiebeart == ubEnumSchiebeArt.ArbeitsgangSchiebenPassiveMaschineOhneStrukturbelang, xSchiebeVarianteStruktur, xRefBetauf, xUndoItem);
+                UeberGeordneteBaVerschieben(xSchiebeart == ubEnumSchiebeArt.PassiveMitschieben, xSchiebeVarianteStruktur, xRefBetauf, xUndoItem);
             }
         }
 
@@ -64,7 +64,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                     // Operations are taken by descending position number, so scheduling runs
                     // backwards from the last operation of the child order. Each scheduled
                     // operation becomes the reference for the one before it.
-                    var ChildArbgaengeToMove = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.Betaufnr == childItem.Betaufnr && xF.Zustand != ubEnumArbgangZustand.Entlastet).OrderByDescending(x => x.Arbposnr).ToList();
+                    var ChildArbgaengeToMove = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.Betaufnr == childItem.Betaufnr && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderByDescending(x => x.Arbposnr).ToList();
 
                     if (xSchiebeVarianteStruktur.LueckenErstFuellen && ChildArbgaengeToMove.Count > 0)
                     {
@@ -143,7 +143,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         // A capacity-assigned operation goes back to released when stopping
                         // operations is turned off by the firm parameter, or when no good quantity
                         // has been reported yet.
-                        if (childArbgang.Zustand == ubEnumArbgangZustand.KapazitaetZugeteilt && ((FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N") || childArbgang.Gutmenge <= 0))
+                        if (childArbgang.Zustand == ubEnumArbgangZustand.ArbeitsgangGestoppt && ((FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N") || childArbgang.Gutmenge <= 0))
                         {
                             childArbgang.Zustand = ubEnumArbgangZustand.Freigegeben;
                         }
@@ -239,7 +239,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                             terminaufsetzung = ubEnumTerminierungsart.Vorwaerts;
                         }
 
-                        if (childArbgang.Zustand == ubEnumArbgangZustand.KapazitaetZugeteilt && ((FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N") || childArbgang.Gutmenge <= 0))
+                        if (childArbgang.Zustand == ubEnumArbgangZustand.ArbeitsgangGestoppt && ((FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N") || childArbgang.Gutmenge <= 0))
                         {
                             childArbgang.Zustand = ubEnumArbgangZustand.Freigegeben;
                         }
@@ -288,11 +288,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         {
                             foreach (var childItem in parentItem.StrukturItemConnected.ChildrenBetaufs)
                             {
-                                if (childItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Entlastet).OrderByDescending(xF => xF.EndeTermin).Count() > 0)
+                                if (childItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderByDescending(xF => xF.EndeTermin).Count() > 0)
                                 {
-                                    if (childItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Entlastet).OrderByDescending(xF => xF.EndeTermin).ElementAt(0).EndeTermin > RefAfo.EndeTermin)
+                                    if (childItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderByDescending(xF => xF.EndeTermin).ElementAt(0).EndeTermin > RefAfo.EndeTermin)
                                     {
-                                        RefAfo = childItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Entlastet).OrderByDescending(xF => xF.EndeTermin).ElementAt(0);
+                                        RefAfo = childItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderByDescending(xF => xF.EndeTermin).ElementAt(0);
                                     }
                                 }
                             }
@@ -302,7 +302,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
                     // Parent operations are taken by ascending position number and scheduled
                     // forwards from the reference end.
-                    var ParentAfoToMove = parentItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Entlastet).OrderBy(x => x.Arbposnr).ToList();
+                    var ParentAfoToMove = parentItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(x => x.Arbposnr).ToList();
 
                     if (xSchiebeVarianteStruktur.LueckenErstFuellen && ParentAfoToMove.Count > 0)
                     {
@@ -395,7 +395,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
             {
                 if (RefAfo != null)
                 {
-                    var ParentAfoToMove = parentItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Entlastet).OrderBy(x => x.Arbposnr).ToList();
+                    var ParentAfoToMove = parentItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(x => x.Arbposnr).ToList();
 
                     foreach (var parentArbgang in ParentAfoToMove)
                     {
@@ -457,7 +457,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
         /// </summary>
         private static void BaAufSelberEbeneVerschieben(ubBoBetauf xBetriebsauftrag, ubBoUndoRedoItem xUndoItem)
         {
-            var lastParentAfo = xBetriebsauftrag.ArbgangListe.OrderBy(xF => xF.StartTermin).FirstOrDefault(xF => xF.Zustand != ubEnumArbgangZustand.Entlastet);
+            var lastParentAfo = xBetriebsauftrag.ArbgangListe.OrderBy(xF => xF.StartTermin).FirstOrDefault(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet);
             if (lastParentAfo == null)
                 return;
             var target = lastParentAfo.StartTermin;
@@ -467,7 +467,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                 {
                     if (childItem.Betaufnr == xBetriebsauftrag.Betaufnr)
                         continue;
-                    foreach (var childArbgang in childItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Entlastet))
+                    foreach (var childArbgang in childItem.ArbgangListe.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet))
                     {
                         if (childArbgang.istIstArbgang())
                             continue;

@@ -95,7 +95,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                 ubBoArbeitsgang vorgaenger = xRefVorgaenger;
 
                 // Alle Arbeitsgänge bearbeiten, die nach dem Vorgängerarbeitsgang angelegt sind
-                foreach (ubBoArbeitsgang ag in vorgaenger.ArbeitsgangListe.FindAll(xF => xF.Arbposnr > vorgaenger.Arbposnr && xF.ID != vorgaenger.ID && xF.KoststItem.KoststID != xIstArbgang.KoststItem.KoststID && !xF.Fixiert && xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).OrderBy(xF => xF.Arbposnr).ToList())
+                foreach (ubBoArbeitsgang ag in vorgaenger.ArbeitsgangListe.FindAll(xF => xF.Arbposnr > vorgaenger.Arbposnr && xF.ID != vorgaenger.ID && xF.KoststItem.KoststID != xIstArbgang.KoststItem.KoststID && !xF.Fixiert && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Arbposnr).ToList())
                 {
                     // Successors are sorted by Arbposnr, so in passive-only mode the first active
                     // operation, or passive one in an active group, ends the whole chain instead
@@ -111,7 +111,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         vorgaenger = ag;
                         continue;
                     }   
-                    else if(xTerminierungsoptionen != null && xTerminierungsoptionen.SchiebeArt == ubEnumSchiebeArt.VorgaengerBisNaechsterHalt && ag.StartTermin > vorgaenger.EndeTermin)
+                    else if(xTerminierungsoptionen != null && xTerminierungsoptionen.SchiebeArt == ubEnumSchiebeArt.BeiLinksNachfuellenHalten && ag.StartTermin > vorgaenger.EndeTermin)
                     {
                         // With VorgaengerBisNaechsterHalt, a successor that already starts after
                         // the predecessor ends is left alone, but it does not become the new
@@ -146,7 +146,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         // Terminiere den Arbeitsgang daraufhin neu.
                         var terminiereNeu = new TerminierungsManagerLeitstand(ag)
                         {
-                            TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.VorwaertsTerminierung
+                            TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts
                         };
 
                         terminiereNeu.StartTerminierung(true, false);
@@ -184,7 +184,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         }
 
                         // Wenn Terminierungsart = Schiebe, dann Start setzen
-                        if (xTerminierung != ubEnumTerminierung.Kuenstlich)
+                        if (xTerminierung != ubEnumTerminierung.Konsistenzautomatik)
                         {
                             // For every mode except Kuenstlich the start is forced to the earliest
                             // start, which can also move the operation earlier.
@@ -194,7 +194,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         // Wenn Terminierungsart = Kuenstlich und Start_ZINS kleiner als minimalStartTermin, dann Start setzen
                         // (vergleiche Änderung #38184 Einfügen eines Arbeitsganges in einem bestehenden Probelauf)
                         // Oder Konsistenzautomatik... einstellen dann darf es auch nach vorne terminiert werden.
-                        if ((xTerminierung == ubEnumTerminierung.Kuenstlich && ag.StartTermin < minimalStartTermin) || hatEigeneArbeitsgaengeVorgezogen)
+                        if ((xTerminierung == ubEnumTerminierung.Konsistenzautomatik && ag.StartTermin < minimalStartTermin) || hatEigeneArbeitsgaengeVorgezogen)
                         {
                             // Kuenstlich only pushes a start that is too early later. The
                             // Konsistenzautomatik option forces the earliest start in every mode,
@@ -205,10 +205,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         // A board-active operation falls back to proposal when STOPAFOS is set to
                         // N, or when it has no good quantity yet. With the default J, an active
                         // operation that has a good quantity keeps its status.
-                        if (ag.Zustand == ubEnumArbgangZustand.PlbAktiv && (FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N" || ag.Gutmenge <= 0))
-                            ag.Zustand = ubEnumArbgangZustand.Vorschlag;
+                        if (ag.Zustand == ubEnumArbgangZustand.ArbeitsgangGestoppt && (FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N" || ag.Gutmenge <= 0))
+                            ag.Zustand = ubEnumArbgangZustand.Terminiert;
 
-                        var terminierungsArtAllgemein = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.VorwaertsTerminierung;
+                        var terminierungsArtAllgemein = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts;
                         
                         
 
@@ -284,7 +284,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
             // Alle Arbeitsgänge bearbeiten, die vor dem Nachfolgerarbeitsgang angelegt sind
 
-            foreach (ubBoArbeitsgang ag in nachfolger.ArbeitsgangListe.FindAll(xF => xF.Arbposnr < nachfolger.Arbposnr && xF.KoststItem.KoststID != xIstArbgang.KoststItem.KoststID && !xF.Fixiert && xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).OrderByDescending(xF => xF.Arbposnr).ToList())
+            foreach (ubBoArbeitsgang ag in nachfolger.ArbeitsgangListe.FindAll(xF => xF.Arbposnr < nachfolger.Arbposnr && xF.KoststItem.KoststID != xIstArbgang.KoststItem.KoststID && !xF.Fixiert && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderByDescending(xF => xF.Arbposnr).ToList())
             {
                 // Predecessors are sorted descending by Arbposnr, so the first non-passive one
                 // found in passive-only mode stops the backward chain.
@@ -305,7 +305,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                     // values.
                     ubBoUndoRedoItem undoItem = UndoRedoManager.UndoRedoItemErzeugen(ag);
 
-                    BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart terminierungsArtAllgemein = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.RueckwaertsTerminierung;
+                    BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart terminierungsArtAllgemein = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts;
 
                     // Unlike forward scheduling, the overlap factor of the later operation decides
                     // here, because it describes how that operation overlaps ag.
@@ -325,7 +325,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         // Terminiere den Arbeitsgang daraufhin neu.
                         var terminiereNeu = new TerminierungsManagerLeitstand(ag)
                         {
-                            TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.VorwaertsTerminierung
+                            TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts
                         };
 
                         terminiereNeu.StartTerminierung(true, false);
@@ -354,7 +354,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         // Berechne Dauer
                         var terminiereNeu = new TerminierungsManagerLeitstand(ag)
                         {
-                            TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.RueckwaertsTerminierung
+                            TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts
                         };
 
                         terminiereNeu.StartTerminierung(true, false);
@@ -362,13 +362,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         ag.StartTermin = ag.StartTerminInklusiveUeberlappungsfaktor(nachfolger.Ueberlappungsfaktor);
                         // After the start has been moved by the overlap, the final run goes
                         // forward, so the end follows from that start.
-                        terminierungsArtAllgemein = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.VorwaertsTerminierung;
+                        terminierungsArtAllgemein = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts;
                     }
 
                     // Same status reset as in forward scheduling: PlbAktiv goes back to proposal
                     // when STOPAFOS is N or no good quantity is booked.
-                    if (ag.Zustand == ubEnumArbgangZustand.PlbAktiv && (FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N" || ag.Gutmenge <= 0))
-                        ag.Zustand = ubEnumArbgangZustand.Vorschlag;
+                    if (ag.Zustand == ubEnumArbgangZustand.ArbeitsgangGestoppt && (FirmParaManager.GetFirmParaWert2Ini("LEITSTAND", "VERWENDEN", "STOPAFOS", "J") == "N" || ag.Gutmenge <= 0))
+                        ag.Zustand = ubEnumArbgangZustand.Terminiert;
 
                     var terminierenNeu = new TerminierungsManagerLeitstand(ag)
                     {

@@ -10,6 +10,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.RTFEditor;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
+using PoolItem = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.ubBoPoolItem;
 
 
 #endregion

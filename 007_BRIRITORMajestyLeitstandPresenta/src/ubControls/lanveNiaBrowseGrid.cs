@@ -638,14 +638,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             // rebuilding the same tooltip.
             _ShowedTooltip = 0;
 
-            if (Keyboard.IsKeyDown(Key.D1) || tableTooltipSetting == ubEnumTabellenTooltipVarianten.In1)
+            if (Keyboard.IsKeyDown(Key.D1) || tableTooltipSetting == ubEnumTabellenTooltipVarianten.Alternative1)
             {
                 tooltip = ToolTipHelper.GetLogicalExpression(arbeitsgang, SettingsHelper.ExtSetting.ToolTipAlternative);
                 _ShowedTooltip = 1;
             }
 
             // This check runs after the D1 check, so key 2 or variant In2 wins when both apply.
-            if (Keyboard.IsKeyDown(Key.D2) || tableTooltipSetting == ubEnumTabellenTooltipVarianten.In2)
+            if (Keyboard.IsKeyDown(Key.D2) || tableTooltipSetting == ubEnumTabellenTooltipVarianten.Alternative2)
             {
                 tooltip = ToolTipHelper.GetLogicalExpression(arbeitsgang, SettingsHelper.ExtSetting.ToolTipAlternative2);
                 _ShowedTooltip = 2;
@@ -1143,7 +1143,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                         ColumnName = itemPropertyInfo.Name,
                         ColumnDataPropertyName = itemPropertyInfo.Name,
                         ColumnFrozen = false,
-                        ColumnSortAscend = ubEnumSortierungsart.NotSorted,
+                        ColumnSortAscend = ubEnumSortierungsart.Keine,
                         DataType = itemPropertyInfo.PropertyType.ToString()
                     };
                     BrowseTableSetting.TableColumnSetting.Add(colSetting);
@@ -1152,14 +1152,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
             if (BrowseTableSetting != null)
             {
-                foreach (var sort in BrowseTableSetting.TableColumnSetting.FindAll(xF => xF.ColumnSortAscend != ubEnumSortierungsart.NotSorted))
+                foreach (var sort in BrowseTableSetting.TableColumnSetting.FindAll(xF => xF.ColumnSortAscend != ubEnumSortierungsart.Keine))
                 {
                     var lstItem = new ubSortListItem { Spalte = sort.ColumnDataPropertyName };
-                    if (sort.ColumnSortAscend == ubEnumSortierungsart.Decend)
+                    if (sort.ColumnSortAscend == ubEnumSortierungsart.Absteigend)
                     {
                         lstItem.Sortierung = SortOrder.Descending;
                     }
-                    if (sort.ColumnSortAscend == ubEnumSortierungsart.Ascend)
+                    if (sort.ColumnSortAscend == ubEnumSortierungsart.Aufsteigend)
                     {
                         lstItem.Sortierung = SortOrder.Ascending;
                     }
@@ -1194,7 +1194,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                     // rules take their colors from the KapFarbList entries with the numbers given.
                     if (logiccolor.CompareFrom.ToLower() == "zustand" && logiccolor.CompareTo.ToLower() == "produzierenunterbrochen")
                     {
-                        var kapFarb = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumArbgangZustand.Produziert_Unterbrochen, false);
+                        var kapFarb = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumArbgangZustand.ProduzierenUnterbrochen, false);
                         if (kapFarb != null)
                         {
                             logiccolor.Backcolor = kapFarb.Farbe.ColorAsUbColor();
@@ -1437,7 +1437,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                             // (Anschluss is false). The Gantt chart is then redrawn.
                             var termMgr = new TerminierungsManagerLeitstand(dataGridViewBrowse.Rows[xE.RowIndex].DataBoundItem as ubBoArbeitsgang)
                             {
-                                TerminierungsArt = propInfo.In("STARTTERMIN", "STARTKW") ? ubEnumTerminierungsart.StartZeitpunkt : ubEnumTerminierungsart.EndZeitpunkt,
+                                TerminierungsArt = propInfo.In("STARTTERMIN", "STARTKW") ? ubEnumTerminierungsart.Vorwaerts : ubEnumTerminierungsart.Rueckwaerts,
                                 AnschlussVariante =
                                 {
                                     Anschluss = false
@@ -1598,14 +1598,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             {
                 Adaptor.SortierungsListe.Clear();
 
-                foreach (var sort in BrowseTableSetting.TableColumnSetting.FindAll(xF => xF.ColumnSortAscend != ubEnumSortierungsart.NotSorted))
+                foreach (var sort in BrowseTableSetting.TableColumnSetting.FindAll(xF => xF.ColumnSortAscend != ubEnumSortierungsart.Keine))
                 {
                     var lstItem = new ubSortListItem { Spalte = sort.ColumnDataPropertyName };
-                    if (sort.ColumnSortAscend == ubEnumSortierungsart.Decend)
+                    if (sort.ColumnSortAscend == ubEnumSortierungsart.Absteigend)
                     {
                         lstItem.Sortierung = SortOrder.Descending;
                     }
-                    if (sort.ColumnSortAscend == ubEnumSortierungsart.Ascend)
+                    if (sort.ColumnSortAscend == ubEnumSortierungsart.Aufsteigend)
                     {
                         lstItem.Sortierung = SortOrder.Ascending;
                     }
@@ -2657,7 +2657,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 // with no allowed effect, so nothing can be dropped.
                 if (TableLockingManager.IsTableLocked(activeBrowseGrid.RefMaschine, ref tableLockingInfo))
                 {
-                    NotificationManager.ShowNotification(string.Format("Diese Tabelle ist seit {0} Uhr durch den Benutzer {1} zur Planung gesperrt!", tableLockingInfo.Zeitpunkt, tableLockingInfo.Username), ubEnumHinweisArt.Error, false);
+                    NotificationManager.ShowNotification(string.Format("Diese Tabelle ist seit {0} Uhr durch den Benutzer {1} zur Planung gesperrt!", tableLockingInfo.Zeitpunkt, tableLockingInfo.Username), ubEnumHinweisArt.Plausibilitaetsverstoss, false);
                     DoDragDrop(_DragBrowseBOList, DragDropEffects.None);
                     return;
                 }
@@ -2671,7 +2671,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                     // Actual operations cannot be moved unless they are split (Gesplittet), and
                     // fixed (Fixiert) operations cannot be moved at all. One such operation blocks
                     // the whole selection.
-                    if ((arb.istIstArbgang() && arb.Zustand != ubEnumArbgangZustand.Gesplittet) || arb.Fixiert)
+                    if ((arb.istIstArbgang() && arb.Zustand != ubEnumArbgangZustand.FertigenBeendet) || arb.Fixiert)
                     {
                         draggable = false;
                     }
@@ -2688,7 +2688,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             }
             else
             {
-                NotificationManager.ShowNotification("Dieser Arbeitsgang kann nicht verschoben werden!", ubEnumHinweisArt.Error, false);
+                NotificationManager.ShowNotification("Dieser Arbeitsgang kann nicht verschoben werden!", ubEnumHinweisArt.Plausibilitaetsverstoss, false);
                 DoDragDrop(_DragBrowseBOList, DragDropEffects.None);
             }
         }

@@ -32,7 +32,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             // the value's own text.
             string xValueAlsString = System.Text.RegularExpressions.Regex.Replace(this.ControlBOPropertyStartDateTime, this.ControlBOPropertyStartDateTime, value.ToString());
 
-            dtStartDatum.Text = xValueAlsString;
+            dtStartDatum.Value = DateTime.Parse(xValueAlsString);
             // Only the time part goes into the "00:00 Uhr" mask; the date picker takes the full
             // text.
             this.maskedTextBoxStart.Text = DateTime.Parse(xValueAlsString).ToShortTimeString();
@@ -45,7 +45,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             //  Objekt aus den Übergabeparameter des Formulars ermitteln
             object xValueEnde = BusinessLayer.Manager.NestedPropertyValueManager.GetNestedPropertyValue((this.FindForm() as lanveNiaMetroForm).RefBusinessObject,  this.ControlBOPropertyEndeDateTime);
             string xEndeAlsString = System.Text.RegularExpressions.Regex.Replace(this.ControlBOPropertyEndeDateTime, this.ControlBOPropertyEndeDateTime, xValueEnde.ToString());
-            dtEndeDatum.Text       = xEndeAlsString;
+            dtEndeDatum.Value     = DateTime.Parse(xEndeAlsString);
             this.maskedTextBoxEnde.Text = DateTime.Parse(xEndeAlsString).ToShortTimeString();
         }
 

@@ -458,7 +458,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
          }
 
          foreach (var tPropertyInfo in typeof(DataStoreManager).GetProperties())
-            if (tPropertyInfo.PropertyType.GetGenericArguments()[0].Name == RefObject.ToString().Split('.').Last())
+            if (tPropertyInfo.PropertyType.GetGenericArguments().FirstOrDefault()?.Name == RefObject.ToString().Split('.').Last())
             {
                _RefList = tPropertyInfo.GetValue(null, null);
                break;
@@ -507,7 +507,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
          // No match: the field is marked red and Cancel keeps focus in it.
          txtWert.BackColor = System.Drawing.Color.Red;
-         NotificationManager.ShowNotification("Wert '" + txtWert.Text + "' ungültig. Bitte Eingabe korrigieren oder Info mit F12", ubEnumHinweisArt.NachfrageJaNein, true);
+         NotificationManager.ShowNotification("Wert '" + txtWert.Text + "' ungültig. Bitte Eingabe korrigieren oder Info mit F12", ubEnumHinweisArt.Plausibilitaetsverstoss, true);
          xE.Cancel = true;
       }
 

@@ -12,6 +12,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ToolTip;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
+using PoolItem = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.ubBoPoolItem;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 {

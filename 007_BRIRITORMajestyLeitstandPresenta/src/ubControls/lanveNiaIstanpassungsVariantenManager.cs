@@ -453,7 +453,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
         .ShowNotification
         (
           "Job wurde erfolgreich gelöscht!",
-          ubEnumHinweisArt.Erfolg,
+          ubEnumHinweisArt.AllgemeinerHinweis,
           false
         );
 

@@ -32,22 +32,22 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
             if (rbNurNachfolgende.Checked)
             {
-                xOptions.SchiebeArt = ubEnumSchiebeArt.NurNachfolgende;
+                xOptions.SchiebeArt = ubEnumSchiebeArt.NurDieNachfolgenden;
             }
 
             if (rbNurVorherige.Checked)
             {
-                xOptions.SchiebeArt = ubEnumSchiebeArt.NurVorherige;
+                xOptions.SchiebeArt = ubEnumSchiebeArt.NurDieVorherigen;
             }
 
             if (rbBeiLinksNachf.Checked)
             {
-                xOptions.SchiebeArt = ubEnumSchiebeArt.BeiLinksNachfBeiRechtsNachfNachholen;
+                xOptions.SchiebeArt = ubEnumSchiebeArt.BeiLinksNachfuellenHalten;
             }
 
             if (rbPassivMitschieben.Checked)
             {
-                xOptions.SchiebeArt = ubEnumSchiebeArt.PassiveArbeitsgaenge;
+                xOptions.SchiebeArt = ubEnumSchiebeArt.PassiveMitschieben;
             }
 
             // Each structure button is copied as its own flag rather than folded into one value.
@@ -83,16 +83,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                     case ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
                         rbAlleAnderenArbeitsgaenge.Checked = true;
                         break;
-                    case ubEnumSchiebeArt.NurNachfolgende:
+                    case ubEnumSchiebeArt.NurDieNachfolgenden:
                         rbNurNachfolgende.Checked = true;
                         break;
-                    case ubEnumSchiebeArt.NurVorherige:
+                    case ubEnumSchiebeArt.NurDieVorherigen:
                         rbNurVorherige.Checked = true;
                         break;
-                    case ubEnumSchiebeArt.BeiLinksNachfBeiRechtsNachfNachholen:
+                    case ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                         rbBeiLinksNachf.Checked = true;
                         break;
-                    case ubEnumSchiebeArt.PassiveArbeitsgaenge:
+                    case ubEnumSchiebeArt.PassiveMitschieben:
                         rbPassivMitschieben.Checked = true;
                         break;
                 }
@@ -108,16 +108,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                     case ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
                         rbAlleAnderenArbeitsgaenge.Checked = true;
                         break;
-                    case ubEnumSchiebeArt.NurNachfolgende:
+                    case ubEnumSchiebeArt.NurDieNachfolgenden:
                         rbNurNachfolgende.Checked = true;
                         break;
-                    case ubEnumSchiebeArt.NurVorherige:
+                    case ubEnumSchiebeArt.NurDieVorherigen:
                         rbNurVorherige.Checked = true;
                         break;
-                    case ubEnumSchiebeArt.BeiLinksNachfBeiRechtsNachfNachholen:
+                    case ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                         rbBeiLinksNachf.Checked = true;
                         break;
-                    case ubEnumSchiebeArt.PassiveArbeitsgaenge:
+                    case ubEnumSchiebeArt.PassiveMitschieben:
                         rbPassivMitschieben.Checked = true;
                         break;
                 }
@@ -144,22 +144,22 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
             if (rbNurNachfolgende.Checked)
             {
-                SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = ubEnumSchiebeArt.NurNachfolgende;
+                SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = ubEnumSchiebeArt.NurDieNachfolgenden;
             }
 
             if (rbNurVorherige.Checked)
             {
-                SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = ubEnumSchiebeArt.NurVorherige;
+                SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = ubEnumSchiebeArt.NurDieVorherigen;
             }
 
             if (rbBeiLinksNachf.Checked)
             {
-                SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = ubEnumSchiebeArt.BeiLinksNachfBeiRechtsNachfNachholen;
+                SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = ubEnumSchiebeArt.BeiLinksNachfuellenHalten;
             }
 
             if (rbPassivMitschieben.Checked)
             {
-                SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = ubEnumSchiebeArt.PassiveArbeitsgaenge;
+                SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = ubEnumSchiebeArt.PassiveMitschieben;
             }
 
             SettingsHelper.ExtSetting.KonsistenzautomatikOptionenStruktur.NurDiesen = this.KonistenzOptionenSchiebeVarianteStrukturNurDiesenBA.Checked;

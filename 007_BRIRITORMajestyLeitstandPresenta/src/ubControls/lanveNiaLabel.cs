@@ -73,7 +73,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
         /// DefaultValue only tells the designer which value to leave out when serializing; it does
         /// not set the field.
         /// </summary>
-        [DefaultValue(EArrangeDirection.Links)]
+        [DefaultValue(EArrangeDirection.Left)]
         public EArrangeDirection LabelPosition
         {
             get
@@ -122,16 +122,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             // Values other than these four leave the label where it is.
             switch (LabelPosition)
             {
-                case EArrangeDirection.Oben:
+                case EArrangeDirection.Top:
                     AdjustLabelTop();
                     break;
-                case EArrangeDirection.Unten:
+                case EArrangeDirection.Down:
                     AdjustLabelDown();
                     break;
-                case EArrangeDirection.Links:
+                case EArrangeDirection.Left:
                     AdjustLabelLeft();
                     break;
-                case EArrangeDirection.Rechts:
+                case EArrangeDirection.Right:
                     AdjustLabelRight();
                     break;
             }

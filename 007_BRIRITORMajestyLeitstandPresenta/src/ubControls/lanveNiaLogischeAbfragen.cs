@@ -449,7 +449,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
             if (queryBasisListitem == null)
             {
-                NotificationManager.ShowNotification("Bitte wählen Sie zuerst eine Basisliste aus", ubEnumHinweisArt.Achtung, false);
+                NotificationManager.ShowNotification("Bitte wählen Sie zuerst eine Basisliste aus", ubEnumHinweisArt.AllgemeinerHinweis, false);
 
                 cmbBasisListe.Focus();
                 return;

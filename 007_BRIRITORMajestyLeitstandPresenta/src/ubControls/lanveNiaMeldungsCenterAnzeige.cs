@@ -104,7 +104,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             treeViewSource.Nodes.Clear();
             // FehlendeAG messages offer the fields of ubBoFehlendeAG. Every other type offers the
             // fields of ubBoArbeitsgang.
-            if ((cmbMeldungsCenterBereich.SelectedItem as MeldungsComboItem).MeldungsArt == ubEnumMeldungsArt.FehlendeAG)
+            if ((cmbMeldungsCenterBereich.SelectedItem as MeldungsComboItem).MeldungsArt == ubEnumMeldungsArt.FehlendeArbeitsgaenge)
                 this.loadToolTipFields2TreeNode(typeof(ubBoFehlendeAG));
             else this.loadToolTipFields2TreeNode(typeof(ubBoArbeitsgang));
 

@@ -50,6 +50,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                                 QuellObjekt,
                                 ControlBOProperty
                             );
+            // An unset nullable value keeps the designer value.
+            if (x == null) return;
             // Parsing the text form of the value accepts any numeric property type. Parsing uses
             // the current culture.
             this.Value = decimal.Parse(x.ToString());
@@ -61,7 +63,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             if (x == null) return;
             // The form is marked changed only while it is visible, so values set during loading do
             // not count as edits.
-            if (x != null && (x.Name == "ubSettingsForm") && x.Visible)
+            if (x != null && (x.Name == "lanveNiaSettings") && x.Visible)
             {
                 (x as lanveNiaFormSettings).SettingsChanged = true;
             }

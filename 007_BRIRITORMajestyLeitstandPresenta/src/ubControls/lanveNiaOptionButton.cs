@@ -56,7 +56,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
         {
             // The form is marked changed only while it is visible, so values set during loading do
             // not count as edits.
-            if ((this.FindForm() != null) && (this.FindForm().Name == "ubSettingsForm") && this.FindForm().Visible)
+            if ((this.FindForm() != null) && (this.FindForm().Name == "lanveNiaSettings") && this.FindForm().Visible)
             {
                 (this.FindForm() as lanveNiaFormSettings).SettingsChanged = true;
             }

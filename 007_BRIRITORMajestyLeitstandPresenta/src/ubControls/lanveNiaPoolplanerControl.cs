@@ -10,7 +10,6 @@ using BRIRITOR.Definitions.TypeExtension;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubPrintObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
@@ -739,7 +738,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
 			// Liste der Arbeitsgänge bilden, die der aktuellen Kostenstelle zugeordnet sind
 			foreach (var arbeitsgang in DataStoreManager.ArbeitsgangList
-				.FindAll(xF => xF.KoststItem.KoststID == this.Kostenstelle.KoststID && xF.Zustand != ubEnumArbgangZustand.AbgeschlossenTeilmenge && xDate.Date >= xF.StartTermin.Date && xDate.Date <= xF.EndeTermin.Date)
+				.FindAll(xF => xF.KoststItem.KoststID == this.Kostenstelle.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xDate.Date >= xF.StartTermin.Date && xDate.Date <= xF.EndeTermin.Date)
 				.OrderBy(xF => xF.StartTermin).ThenBy(xF => xF.BetaufItem.Betaufnr).ThenBy(xF => xF.Arbposnr))
 			{
 				// Guid.Empty marks items built here for display, as opposed to stored pool
@@ -921,7 +920,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 				var terminierungsManagerLeitstand =
 					new TerminierungsManagerLeitstand(poolItemArbeitsgang)
 					{
-						TerminierungsArt = ubEnumTerminierungsart.AllesKapaNeutral,
+						TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
 						AnschlussVariante =
 						{
 							Anschluss = false
@@ -937,7 +936,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 			if (tempArbeitsgangDrag?.NachAfoItemNurOffene != null)
 			{
 				tempArbeitsgangDrag.NachAfoItemNurOffene.StartTermin = tempArbeitsgangDrag.EndeTermin;
-				var terminierungsManagerLeitstand = new TerminierungsManagerLeitstand(tempArbeitsgangDrag.NachAfoItemNurOffene) { TerminierungsArt = ubEnumTerminierungsart.AllesKapaNeutral, AnschlussVariante = { Anschluss = false } };
+				var terminierungsManagerLeitstand = new TerminierungsManagerLeitstand(tempArbeitsgangDrag.NachAfoItemNurOffene) { TerminierungsArt = ubEnumTerminierungsart.Vorwaerts, AnschlussVariante = { Anschluss = false } };
 				terminierungsManagerLeitstand.StartTerminierung(false);
 			}
 
@@ -951,7 +950,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 				if (tempArbeitsgangDrag?.NachAfoItemNurOffene != null)
 				{
 					var arbeitsgangTermManagerRefresh = new ArbgangTerminierungsManagerLeitstand(tempArbeitsgangDrag.NachAfoItemNurOffene, null, false, null) { EinzelApsLaufAktiv = true };
-					arbeitsgangTermManagerRefresh.ArbgangMovingManuell(ubEnumSchiebeArt.Innerhalb, new ubBoAnschlussvariante(), new ubBoFolgeArbeitsgaengeSchieben(), new ubBoSchiebeVarianteStruktur(), false);
+					arbeitsgangTermManagerRefresh.ArbgangMovingManuell(ubEnumSchiebeArt.NurDiesenArbeitsgang, new ubBoAnschlussvariante(), new ubBoFolgeArbeitsgaengeSchieben(), new ubBoSchiebeVarianteStruktur(), false);
 					// The handler is attached after ArbgangMovingManuell has been called. A
 					// completion raised synchronously inside that call would not reach it.
 					arbeitsgangTermManagerRefresh.PermanentApsTaskCompleted += ArbgangTermManagerPermanentApsTaskCompleted;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
-using BRIRITOR.Majesty.Leitstand.ResourcesLayer.ubMultilanguageTextCollections.MessageBoxen;
 using BRIRITOR.Definitions.TypeExtension;
 using System.Reflection;
 using System.IO;

@@ -50,23 +50,23 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             options = new BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.ubTerminierungsOptionen();
             if (this.rbAlleAnderenArbeitsgaenge.Checked)
             {
-                options.SchiebeArt = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.AlleAnderen;
+                options.SchiebeArt = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.AlleAnderenArbeitsgaenge;
             }
             if (this.rbNurNachfolgende.Checked)
             {
-                options.SchiebeArt = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurNachfolgende;
+                options.SchiebeArt = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurDieNachfolgenden;
             }
             if (this.rbNurVorherige.Checked)
             {
-                options.SchiebeArt = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurVorherige;
+                options.SchiebeArt = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurDieVorherigen;
             }
             if (this.rbBeiLinksNachf.Checked)
             {
-                options.SchiebeArt = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.BeiLinksNachfUndRechtsAnhaengen;
+                options.SchiebeArt = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.BeiLinksNachfuellenHalten;
             }
             if (this.rbPassivMitschieben.Checked)
             {
-                options.SchiebeArt = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.PassivMitschieben;
+                options.SchiebeArt = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.PassiveMitschieben;
             }
 
             options.SchiebeArtStrukturen.NurDiesen = this.IstanpassungOptionenSchiebeVarianteStrukturNurDiesenBA.Checked;
@@ -94,22 +94,22 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             }
             switch (options.SchiebeArt)
             {
-                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurDiesen:
+                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurDiesenArbeitsgang:
                     this.rbNurDiesenArbeitsgang.Checked = true;
                     break;
-                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.AlleAnderen:
+                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
                     this.rbAlleAnderenArbeitsgaenge.Checked = true;
                     break;
-                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurNachfolgende:
+                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurDieNachfolgenden:
                     this.rbNurNachfolgende.Checked = true;
                     break;
-                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurVorherige:
+                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurDieVorherigen:
                     this.rbNurVorherige.Checked = true;
                     break;
-                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.BeiLinksNachfUndRechtsAnhaengen:
+                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                     this.rbBeiLinksNachf.Checked = true;
                     break;
-                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.PassivMitschieben:
+                case BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.PassiveMitschieben:
                     this.rbPassivMitschieben.Checked = true;
                     break;
             }

@@ -38,7 +38,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                     SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Red, 
                     SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Green, 
                     SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Blue);
-            oDbiScheduleGantt.BarSelectFillType = EnumFillType.StandardColor;
+            oDbiScheduleGantt.BarSelectFillType = EnumFillType.Solid;
             oDbiScheduleGantt.BarSelectForeColor = 
                 Color.FromArgb(SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Alpha, 
                     SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Red,

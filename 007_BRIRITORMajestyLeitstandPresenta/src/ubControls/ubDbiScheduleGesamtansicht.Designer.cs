@@ -140,7 +140,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             }
             xSchedule.WeekendDays.Add(DayOfWeek.Saturday);
             xSchedule.WeekendDays.Add(DayOfWeek.Sunday);
-            xObjectS.TimeType = SettingsHelper.ExtSetting.TimeType;
+            xObjectS.TimeType = SettingsHelper.ExtSetting.TimeType.ToDbiTimeType();
             xObjectS.TimeFormat = "HH:mm";
             xObjectS.RulerFont = SettingsHelper.IntSetting.GesamtansichtItemRulerFont.Font;
             xObjectS.SplitRuler = false;

@@ -31,7 +31,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                     SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Red,
                     SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Green, 
                     SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Blue),
-                BarSelectFillType = EnumFillType.StandardColor,
+                BarSelectFillType = EnumFillType.Solid,
                 BarSelectForeColor = Color.FromArgb(
                     SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Alpha,
                     SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Red,

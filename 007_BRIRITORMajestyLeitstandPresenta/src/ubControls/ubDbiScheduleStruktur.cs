@@ -75,7 +75,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Red,
                 SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Green,
                 SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Blue);
-            _DbiScheduleStruktur.BarSelectFillType = EnumFillType.Normal;
+            _DbiScheduleStruktur.BarSelectFillType = EnumFillType.Solid;
             _DbiScheduleStruktur.BarSelectForeColor = Color.FromArgb(
                 SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Alpha,
                 SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Red,

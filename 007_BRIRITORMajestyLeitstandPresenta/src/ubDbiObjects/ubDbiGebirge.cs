@@ -6,7 +6,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects
     /// <summary>
     /// Row item for the Gantt resource area with no data of its own.
     /// </summary>
-    public class ubDbiGebirge : RessourceItem
+    public class ubDbiGebirge : ubDbiRessourceItem
     {
         public ubDbiGebirge()
         {

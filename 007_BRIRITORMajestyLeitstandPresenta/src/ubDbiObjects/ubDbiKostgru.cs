@@ -7,7 +7,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects
     /// Resource row that carries its ubBoKostgru business object.
     /// </summary>
     [ System.Serializable ]
-    public class ubDbiKostgru : RessourceItem
+    public class ubDbiKostgru : ubDbiRessourceItem
     {
         public ubBoKostgru ItemKostgru { get; set; }
     }

@@ -7,7 +7,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects
     /// Resource row that carries its ubBoKostst business object.
     /// </summary>
     [ System.Serializable ]
-    public class ubDbiKostst : RessourceItem
+    public class ubDbiKostst : ubDbiRessourceItem
     {
         public ubBoKostst ItemKostst { get; set; }
     }

@@ -273,12 +273,12 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 }
                                 else
                                 {
-                                    // A start that was OK or late becomes late after the move.
+                                    // A Standard or ApsVerschoben status becomes ApsVerschoben after the move.
                                     if (vSaveStatus.In(new[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
                                     {
                                         arbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                                     }
-                                    // If the dates did not change, an OK start returns to OK.
+                                    // If the dates did not change, Standard returns to Standard.
                                     if (vSaveStatus == ubEnumArbgangStatus.Standard && arbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbeitsgang.StartTermin == vSaveTstart && arbeitsgang.EndeTermin == vSaveTende)
                                     {
                                         arbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;

@@ -277,9 +277,9 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                     // ... wird unsere Urform wiederhergestellt
                                     lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                                 }
-                                // An operation that was valid and comes out of group planning with
-                                // both dates unchanged is set back to valid instead of staying at
-                                // feedback.
+                                // An operation that was Standard and comes out of group planning with
+                                // both dates unchanged is set back to Standard instead of staying at
+                                // ApsVerschoben.
                                 if (lWasIchWar == ubEnumArbgangStatus.Standard
                                     && lAktuellerArbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben
                                     && lAktuellerArbeitsgang.StartTermin == lMerkeArbeitsgangStarttermin
@@ -348,8 +348,8 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                                 
                             }
-                            // An operation that comes back as feedback with both dates unchanged
-                            // is set to valid.
+                            // An operation that comes back as ApsVerschoben with both dates unchanged
+                            // is set to Standard.
                             if (lAktuellerArbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben 
                                 && lAktuellerArbeitsgang.StartTermin == lMerkeArbeitsgangStarttermin 
                                 && lAktuellerArbeitsgang.EndeTermin == lMerkeArbeitsgangEndtermin)

@@ -32,7 +32,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
         public bool KommissionenNichtUeberHauptbetriebsauftragErmitteln { get; set; }
         public bool AlternativeMengeneinheitUmrechnen { get; set; }
         public bool AlternativeKostengruppenzuordnungVerwenden { get; set; }
-        public int AlternativeKostengruppenzuordnungVariantennummer { get; set; }
+        public int AlternativeKostengruppenzuordnungVariantennummer { get; set; } = 2;
         public bool AusschussWirdGenerellNachproduziert { get; set; }
         public decimal ProzAufschlagBeiUeberproduktion { get; set; }
         public bool MdeMengeStattGutmengeVerwenden { get; set; }
@@ -204,13 +204,13 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
         /// <summary>
         /// Logische Ausdrücke (ToolTipHelper.GetLogicalExpression) für Balken, Zeilenköpfe und Tooltips.
         /// </summary>
-        public string BalkenText { get; set; } = string.Empty;
-        public string KostgruTextGantt { get; set; } = string.Empty;
-        public string KoststTextGantt { get; set; } = string.Empty;
-        public string KostgruTextDurchlauf { get; set; } = string.Empty;
-        public string KoststTextDurchlauf { get; set; } = string.Empty;
-        public string KostgruTextRessourcen { get; set; } = string.Empty;
-        public string KoststTextRessourcen { get; set; } = string.Empty;
+        public string BalkenText { get; set; } = "[BetaufItem.Betaufnr]/[Arbposnr] [ArbBezeich1]";
+        public string KostgruTextGantt { get; set; } = "[KostgruID] [Bezeichnung]";
+        public string KoststTextGantt { get; set; } = "[KoststID] [Bezeichnung1]";
+        public string KostgruTextDurchlauf { get; set; } = "[KostgruID] [Bezeichnung]";
+        public string KoststTextDurchlauf { get; set; } = "[KoststID] [Bezeichnung1]";
+        public string KostgruTextRessourcen { get; set; } = "[KostgruID] [Bezeichnung]";
+        public string KoststTextRessourcen { get; set; } = "[KoststID] [Bezeichnung1]";
         public string StrukturText { get; set; } = string.Empty;
         public string StrukturTextBetriebsauftrag { get; set; } = string.Empty;
         public string GesamtArtikelBeschriftung { get; set; } = string.Empty;
@@ -384,6 +384,46 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
         public bool VersandplanungscenterArbeitsvorrat { get; set; }
         public bool VersandplanungscenterNurBereitgestellteAuftraege { get; set; }
         public bool VersandplanungscenterPrioNurFuerFreigegebene { get; set; }
+
+        #endregion
+
+        #region Weitere Optionen des Einstellungsdialogs
+
+        /// <summary>
+        /// Bound to the settings dialog by name (ControlBOProperty); false, 0 or empty until set.
+        /// </summary>
+        public bool Projektplanungsmodus { get; set; }
+        public bool InfoNachUpdateUnterdruecken { get; set; }
+        public bool AutomatischeUpdatesDeaktivieren { get; set; }
+        public bool MaximizeMajestyBeiQuersprung { get; set; }
+        public bool AHKoststCheckMode { get; set; }
+        public bool TableSettingsSave { get; set; }
+        public bool GanttTerminartenmarkierungAnzeigen { get; set; }
+        public bool GanttInfoIconsTerminartenmarkierungAnzeigen { get; set; }
+        public bool DurchlaufTerminartenmarkierungAnzeigen { get; set; }
+        public bool DurchlaufInfoIconsTerminartenmarkierungAnzeigen { get; set; }
+        public bool RessourcenTerminartenmarkierungAnzeigen { get; set; }
+        public bool RessourcenInfoIconsTerminartenmarkierungAnzeigen { get; set; }
+        public bool LieferterminMarkierungEinblendenVerschiebung { get; set; }
+        public bool LieferterminRahmenAuslassen { get; set; }
+        public bool WunschterminMarkierungEinblendenVerschiebung { get; set; }
+        public bool KDWunschterminMarkierungEinblendenVerschiebung { get; set; }
+        public bool KDWunschterminRahmenAuslassen { get; set; }
+        public bool BestellterminMarkierungEinblendenVerschiebung { get; set; }
+        public bool BestellterminRahmenAuslassen { get; set; }
+        public bool KapazitaetsLueckenMarkieren { get; set; }
+        public bool DurchlaufansichtAndereArbeitsgaengeFarblichAbschwaechen { get; set; }
+        public bool ShowLinksInDurchlauf { get; set; }
+        public bool ShowMaschlistUserDefinedToolbar { get; set; }
+        public bool HideProduzierenInformation { get; set; }
+        public bool WarnHinweiseAusblenden { get; set; }
+        public bool TerminierungIstArbeitsgaengePlanbar { get; set; }
+        public bool ISTAGNichtInVergangenheitLiegenLassen { get; set; }
+        public bool AHBestelllistDeaktVONDatum { get; set; }
+        public int AnzeigeDauerWarnNotifications { get; set; } = 5;
+        public int AHBestelllisteBisKWSummand { get; set; }
+        public string MDEBenutzer { get; set; } = string.Empty;
+        public string MDEPasswort { get; set; } = string.Empty;
 
         #endregion
 

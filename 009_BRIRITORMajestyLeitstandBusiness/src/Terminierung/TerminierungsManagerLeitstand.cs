@@ -44,6 +44,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung
         /// </summary>
         public bool ConcurrentArbeitsgangTerminierung { get; set; }
 
+        /// <summary>Die Startzeitfenster (Arbeitsgangstartszenario) der Kostenstelle gelten für diesen Lauf nicht.</summary>
+        public bool ArbeitsgangStartszenarioIgnorieren { get; set; }
+
         /// <summary>
         /// Gesetzt, wenn der letzte Lauf mangels Kalender nicht terminieren konnte und der Fehler gemeldet werden sollte.
         /// </summary>
@@ -103,6 +106,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung
             // Terminierungsgrund "3": Wiederbeschaffungszeit nur, wenn keine Vorgabezeiten vorhanden sind.
             var lCore = new TerminierungCore(lArbeitsgang, lKalender, lVorwaerts ? ubEnumTerminierungsart.Vorwaerts : ubEnumTerminierungsart.Rueckwaerts, 0, "3", true)
             {
+                ArbeitsgangStartszenarioIgnorieren = ArbeitsgangStartszenarioIgnorieren,
                 ArbeitsgangstartSzenarien = _Arbeitsgang.KoststItem?.Arbeitsgangstartszenario?.ArbeitsgangstartszenarioWochentagListe
                     .Select(xTag => new Tuple<int, TimeSpan, TimeSpan>(xTag.Wochentag, xTag.Start, xTag.Ende)).ToList()
             };

@@ -27,6 +27,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects
 			}
 		}
 		
+        /// <summary>Anzahl der Spalten (Tage bzw. Wochen) des Poolplaners.</summary>
+        public int Poolcount { get; set; } = 3;
+
         public bool AutoFixierung { get; set; }
 
         public bool NurVerfuegbareBetriebsauftraege { get; set; }

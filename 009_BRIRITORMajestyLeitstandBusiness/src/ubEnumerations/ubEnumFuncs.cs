@@ -4,7 +4,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations
 {
     /// <summary>
     /// Functions that can be triggered from the station, with their German labels. Values are
-    /// implicit, counting 0 to 4.
+    /// implicit, counting 0 to 5.
     /// </summary>
     public enum ubEnumFuncs
     {
@@ -21,7 +21,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations
         ApsTaskStarten,
 
         [Description("Material anfordern")]
-        MaterialAnforderung
+        MaterialAnforderung,
+
+        [Description("Wiedervorlage")]
+        Wiedervorlage
     }
 
     /// <summary>

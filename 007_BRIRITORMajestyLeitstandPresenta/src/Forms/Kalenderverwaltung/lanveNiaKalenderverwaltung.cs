@@ -7,7 +7,8 @@ using Dbi.PIM;
 using Dbi.WinControl.Schedule;
 
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
-using KalenderverwaltungsIntSetting = BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.SettingsHelper.IntSetting.KalenderverwaltungsIntSetting;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Kalenderverwaltung;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.LayoutKlassen;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
@@ -21,6 +22,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
     public readonly KalenderverwaltungsManager RefKalenderVerwaltungsManager;
 
     private readonly LoadGrafikContainerKalenderverwaltung _KalenderverwaltungGrafikContainer = new LoadGrafikContainerKalenderverwaltung();
+
+    private static KalenderverwaltungsIntSetting KalenderverwaltungsIntSetting => SettingsHelper.IntSetting.KalenderverwaltungsIntSetting;
 
     public lanveNiaKalenderverwaltung()
     {
@@ -131,12 +134,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
         return;
       }
 
-      // Only the Delete key acts here. Each selected bar's BOKalpos is flagged IsDeleted before
+      // Only the Delete key acts here. Each selected bar's BOTerminierungKalenderPositionen is flagged IsDeleted before
       // its bar is taken off the timeline, so the entry stays marked even after it is no longer
       // shown.
       foreach (dbiTimeBarItem schedDbiAppointment in RefKalenderVerwaltungsManager.SchedKalenderverwaltungsGanttManager.DbiScheduleKalenderverwaltung.SelectedTimeBars())
       {
-        var calendarDate = schedDbiAppointment?.Tag as BOKalpos;     
+        var calendarDate = schedDbiAppointment?.Tag as BOTerminierungKalenderPositionen;     
         if (calendarDate == null)
         {
           return;
@@ -164,12 +167,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
       var waiting = new lanveNiaWaiting { ReflblAktion = { Text = @"Kalenderpositionen werden gespeichert..." } };
       waiting.Show();
       Application.DoEvents();
+      if (SettingsHelper.MainSetting.MajestyVFPAktiv) VfpDataHandler.SaveDirtyKalenderposition(DataStoreManager.KalenderList);
       waiting.Close();      
     }
 
     /// <summary>
     /// Both selections are cleared first, so unchecking a node leaves nothing selected. A node's
-    /// Tag is either a BOSchicht or a BOTerminart, so at most one of the two is set.
+    /// Tag is either a BOTerminierungSchicht or a BOTerminierungTerminArt, so at most one of the two is set.
     /// </summary>
     private void TreeViewSchichtenTerminartenAfterCheck(object xSender, TreeViewEventArgs xE)
     {
@@ -181,8 +185,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
         return;
       }
 
-      RefKalenderVerwaltungsManager.SchedKalenderverwaltungsGanttManager.SelectedSchicht = xE.Node.Tag as BOSchicht;
-      RefKalenderVerwaltungsManager.SchedKalenderverwaltungsGanttManager.SelectedTerminart = xE.Node.Tag as BOTerminart;
+      RefKalenderVerwaltungsManager.SchedKalenderverwaltungsGanttManager.SelectedSchicht = xE.Node.Tag as BOTerminierungSchicht;
+      RefKalenderVerwaltungsManager.SchedKalenderverwaltungsGanttManager.SelectedTerminart = xE.Node.Tag as BOTerminierungTerminArt;
     }
 
     /// <summary>

@@ -106,7 +106,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
             this.f12Schicht.BackColor = System.Drawing.Color.White;
             this.f12Schicht.CallByParameter = false;
             this.f12Schicht.CanBeNull = false;
-            this.f12Schicht.ControlBO = "BOSchicht";
+            this.f12Schicht.ControlBO = "BOTerminierungSchicht";
             this.f12Schicht.ControlBOProperty = "Schichtnr";
             this.f12Schicht.Font = new System.Drawing.Font("Tahoma", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.f12Schicht.HideAutoComplete = false;

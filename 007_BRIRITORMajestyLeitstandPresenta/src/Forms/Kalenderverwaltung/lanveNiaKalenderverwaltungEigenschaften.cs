@@ -7,10 +7,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
 {
     public partial class lanveNiaKalenderverwaltungEigenschaften : lanveNiaMetroForm
     {
-        private readonly BOKalpos _RefKalenderposition;
+        private readonly BOTerminierungKalenderPositionen _RefKalenderposition;
 
         /// <param name="xKalenderposition"></param>
-        public lanveNiaKalenderverwaltungEigenschaften(BOKalpos xKalenderposition)
+        public lanveNiaKalenderverwaltungEigenschaften(BOTerminierungKalenderPositionen xKalenderposition)
         {
             InitializeComponent();
 
@@ -28,8 +28,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
         /// <param name="xE"></param>
         private void TsOkClick(object xSender, EventArgs xE)
         {
-            _RefKalenderposition.Schicht = f12Schicht.RefObject as BOSchicht;
+            _RefKalenderposition.Schicht = f12Schicht.RefObject as BOTerminierungSchicht;
             _RefKalenderposition.Kapazitaet = (double)numKapazitaet.Value;
+            _RefKalenderposition.IsDirty = !_RefKalenderposition.IsNew;
             DialogResult = DialogResult.OK;
             Close();
         }

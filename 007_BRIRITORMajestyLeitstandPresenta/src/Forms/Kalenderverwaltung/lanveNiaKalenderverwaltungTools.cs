@@ -23,8 +23,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
             #endregion UI
 
             // Only root nodes are created, one per calendar sorted by name, each tagged with its
-            // BOKalkopf.
-            foreach (BOKalkopf kalenderKopf in DataStoreManager.KalenderList.OrderBy(xF => xF.KalenderName))
+            // BOTerminierungKalender.
+            foreach (BOTerminierungKalender kalenderKopf in DataStoreManager.KalenderList.OrderBy(xF => xF.KalenderName))
             {
                 // Knoten erstellen
                 var node = new TreeNode
@@ -44,9 +44,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
         {
 
             // Only root nodes are scanned, which matches how the tree is filled.
-            List<BOKalkopf> calendars = (from selectedCalNode in treeViewKalenderAuswahl.Nodes.Cast<TreeNode>()
+            List<BOTerminierungKalender> calendars = (from selectedCalNode in treeViewKalenderAuswahl.Nodes.Cast<TreeNode>()
                                                     where selectedCalNode.Checked
-                                                    select selectedCalNode.Tag as BOKalkopf).ToList();
+                                                    select selectedCalNode.Tag as BOTerminierungKalender).ToList();
 
             // With nothing checked, the method stops here before any generation.
             if (calendars.Count == 0)

@@ -1,7 +1,6 @@
 using System;
 using BRIRITOR.Definitions.TypeExtension;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Arbeitsgang;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 {

@@ -16,7 +16,6 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Vorbelegungen;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools;
-using Excel = Microsoft.Office.Interop.Excel;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Excelautomationen;
 using System.Threading;
 using System.Drawing;
@@ -136,13 +135,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung 
     private void Anzeigemanager(ubEnumAnzeigeKonfliktauswertung xAuswertung) {
       // Enum values without a case here open nothing.
       switch (xAuswertung) {
-        case ubEnumAnzeigeKonfliktauswertung.GefaehrdeteBA:
+        case ubEnumAnzeigeKonfliktauswertung.GefaehrdeteBetriebsauftraege:
           var xGef = new lanveNiaKonfliktauswertungGefaehrdeteBA {
             MdiParent = this
           };
           xGef.Show();
           break;
-        case ubEnumAnzeigeKonfliktauswertung.ISTAGNachAGStart:
+        case ubEnumAnzeigeKonfliktauswertung.ISTAGZuSpaet:
           var xZuSpaet = new lanveNiaKonfliktauswertungISTAGZuSpaet {
             MdiParent = this
           };
@@ -154,13 +153,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung 
           };
           xIKIBA.Show();
           break;
-        case ubEnumAnzeigeKonfliktauswertung.GefaehrdeteKA:
+        case ubEnumAnzeigeKonfliktauswertung.GefaehrdeteKundenauftraege:
           var xGefKa = new lanveNiaKonfliktauswertungGefaehrdeteKA {
             MdiParent = this
           };
           xGefKa.Show();
           break;
-        case ubEnumAnzeigeKonfliktauswertung.BAsUeberlappen:
+        case ubEnumAnzeigeKonfliktauswertung.UeberlappendeBA:
           var xBAUeberlapp = new lanveNiaKonfliktauswertungBAUeberlappungen {
             MdiParent = this
           };
@@ -178,13 +177,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung 
           };
           xFehlteile.Show();
           break;
-        case ubEnumAnzeigeKonfliktauswertung.RessourcenKonflikte:
+        case ubEnumAnzeigeKonfliktauswertung.Ressourcenkonflikte:
           var xRessKonfl = new lanveNiaKonfliktauswertungRessourcenKonflikte {
             MdiParent = this
           };
           xRessKonfl.Show();
           break;
-        case ubEnumAnzeigeKonfliktauswertung.ZuSpaeteBestellungen:
+        case ubEnumAnzeigeKonfliktauswertung.BestellLieferterminkonflikte:
           var xZuStapelt = new lanveNiaKonfliktauswertungZuSpaeteBestellungen {
             MdiParent = this
           };

@@ -30,7 +30,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
         public lanveNiaKonfliktauswertungBAUeberlappungen()
         {
             InitializeComponent();
-            Text = EnumDescriptionManager.GetEnumDescription(ubEnumAnzeigeKonfliktauswertung.BAUeberlappungen);
+            Text = EnumDescriptionManager.GetEnumDescription(ubEnumAnzeigeKonfliktauswertung.UeberlappendeBA);
 
             lanveNiaBrowseGridKonfauswBAUeberlappungen.RefDataGridView.CellDoubleClick += RefDataGridViewCellDoubleClick;
 
@@ -106,8 +106,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                         __BAUeberlappung.Betauf = _Item.HauptBetauf;
                         // HauptBetauf is only ever assigned an order that has an open operation,
                         // so FirstOrDefault is non-null here and in the next line.
-                        __BAUeberlappung.StartDat = __BAUeberlappung.Betauf.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault().StartTermin;
-                        __BAUeberlappung.EndeDat = __BAUeberlappung.Betauf.ArbgangListe.OrderByDescending(xF => xF.EndeTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault().EndeTermin;
+                        __BAUeberlappung.StartDat = __BAUeberlappung.Betauf.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault().StartTermin;
+                        __BAUeberlappung.EndeDat = __BAUeberlappung.Betauf.ArbgangListe.OrderByDescending(xF => xF.EndeTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault().EndeTermin;
 
                         var ubColor = new ubColor();
 
@@ -137,7 +137,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 
                         foreach (ubBoBetauf childBaufItem in _Item.ChildBetaufList)
                         {
-                            var firstArbgang = childBaufItem.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault();
+                            var firstArbgang = childBaufItem.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault();
                             // Only children with an open operation get a row, so the EndeDat
                             // lookup below always finds one.
                             if (firstArbgang != null)
@@ -146,7 +146,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                                 _child.Betauf = childBaufItem;
                                 _child.Color = ubColor;
                                 _child.StartDat = firstArbgang.StartTermin;
-                                _child.EndeDat = childBaufItem.ArbgangListe.OrderByDescending(xF => xF.EndeTermin).Where(f => f.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault().EndeTermin;
+                                _child.EndeDat = childBaufItem.ArbgangListe.OrderByDescending(xF => xF.EndeTermin).Where(f => f.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault().EndeTermin;
                                 newList.Add(_child);
                             }
                         }
@@ -181,7 +181,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
         private static void GetChildrenBaRecursive(ubBoBetauf xParent, BAUeberlappungListe xBaUeberlappungenItem,
             int xToleranzBaUeberlappungen)
         {
-            var xArbg = xParent.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault();
+            var xArbg = xParent.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault();
 
             // Monitor locks are re-entrant, so the recursive call taking the same lock again on
             // this thread does not block.
@@ -189,8 +189,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             {
                 foreach (ubBoBetauf betauf in DataStoreManager.BetaufList.FindAll(xF => xF.Parentauf == xParent.Betaufnr))
                 {
-                    var firstArbg = betauf.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault();
-                    var lastArbg = betauf.ArbgangListe.OrderByDescending(xF => xF.EndeTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault();
+                    var firstArbg = betauf.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault();
+                    var lastArbg = betauf.ArbgangListe.OrderByDescending(xF => xF.EndeTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault();
                     // A child is neither tested nor descended into unless both it and xParent have
                     // an open operation, so branches below a fully completed order are never
                     // visited.
@@ -261,15 +261,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                     continue;
                 }
 
-                var xArbg = betauf.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault();
+                var xArbg = betauf.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault();
                 BAUeberlappungListe xBAUeberlappungListe = new BAUeberlappungListe();
 
                 lock (DataStoreManager.BetaufList)
                 {
                     foreach (ubBoBetauf betaufChild in DataStoreManager.BetaufList.FindAll(xF => xF.Parentauf == betauf.Betaufnr))
                     {
-                        var arb1 = betaufChild.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault();
-                        var arb2 = betaufChild.ArbgangListe.OrderByDescending(f => f.EndeTermin).Where(f => f.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault();
+                        var arb1 = betaufChild.ArbgangListe.OrderBy(xF => xF.StartTermin).Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault();
+                        var arb2 = betaufChild.ArbgangListe.OrderByDescending(f => f.EndeTermin).Where(f => f.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault();
 
                         if (arb1 != null && xArbg != null && arb2 != null)
                         {
@@ -327,7 +327,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             // With completed operations hidden in the chart, an order with no open operation
             // cannot be found there, so the user is told instead.
             if (SettingsHelper.ExtSetting.ErledigteAGAusblenden &&
-                (RefDataGridView.Rows[RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as BAUeberlappung).Betauf.ArbgangListe.Where(f => f.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault() == null)
+                (RefDataGridView.Rows[RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as BAUeberlappung).Betauf.ArbgangListe.Where(f => f.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault() == null)
             {
                 MessageBox.Show("Arbeitsgang wurde in der Grafik nicht gefunden, da dieser bereits beendet ist!", "Leitstand.Net",
                     MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -335,7 +335,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             }
 
             // Uses the first open operation in list order, not the one with the earliest start.
-            SearchTimeBarItem.SearchForArbgang((RefDataGridView.Rows[RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as BAUeberlappung).Betauf.Betaufnr.ToString(), (RefDataGridView.Rows[RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as BAUeberlappung).Betauf.ArbgangListe.Where(xF => xF.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault().Arbposnr, true);
+            SearchTimeBarItem.SearchForArbgang((RefDataGridView.Rows[RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as BAUeberlappung).Betauf.Betaufnr.ToString(), (RefDataGridView.Rows[RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as BAUeberlappung).Betauf.ArbgangListe.Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault().Arbposnr, true);
         }
 
         private void TsHilfeClick(object xSender, EventArgs xE)
@@ -369,7 +369,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             {
                 // wenn options im leitstand gezeigt wurde, jetzt in anderen modulen abgeschlossen.
                 currentArg =
-                    (RefDataGridView.Rows[RefDataGridView.CurrentCell.RowIndex].DataBoundItem as BAUeberlappung).Betauf.ArbgangListe.Where(f => f.Zustand != ubEnumArbgangZustand.Abgeschlossen).FirstOrDefault();
+                    (RefDataGridView.Rows[RefDataGridView.CurrentCell.RowIndex].DataBoundItem as BAUeberlappung).Betauf.ArbgangListe.Where(f => f.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault();
 
             }
             catch (Exception)

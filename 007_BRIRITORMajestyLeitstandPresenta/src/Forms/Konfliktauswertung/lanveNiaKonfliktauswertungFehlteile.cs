@@ -5,6 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using BRIRITOR.Definitions.TypeExtension;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
+using ubEnumerations = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
@@ -156,7 +157,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 					{
 						// A BOM line's shortage is the Stueli entry whose Belegnummer equals the
 						// order number.
-						var refSachkontoItem = betstuliItem.ArtikelItem?.Sachkonto?.SachkontoListe.FirstOrDefault(xF => xF.KontoArt == ubEnumerations.SachkontoArt.Stueli && xF.Belegnummer == betstuliItem.Betaufnr);
+						var refSachkontoItem = betstuliItem.ArtikelItem?.Sachkonto?.SachkontoListe.FirstOrDefault(xF => xF.KontoArt == ubEnumerations.SachkontoArt.Abgang && xF.Belegnummer == betstuliItem.Betaufnr);
 
 						if (refSachkontoItem is null) continue;
 						var refKonfAuswertung = MdiParent as lanveNiaKonfliktAuswertung;
@@ -369,7 +370,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 			var quersprungManager = new ArbgangFunktionenOptionenManager
 			{
 				RefArtikelItem = fehlteilItem.RefArtikeIitem,
-				FuncEnum = ubEnumerations.ubEnumFuncQuersprung.Funk_Quersprung_Artikel_stammdaten
+				FuncEnum = ubEnumerations.ubEnumFuncQuersprung.Artikelstamm
 			};
 
 			quersprungManager.DoArbgangFunktionenOptionenManager();

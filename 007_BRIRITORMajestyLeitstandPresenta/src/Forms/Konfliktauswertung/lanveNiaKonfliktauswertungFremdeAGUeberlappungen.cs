@@ -10,7 +10,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubUtilities;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties;
@@ -234,7 +233,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
         // Finished steps are hidden in the chart when this setting is on. In that case the user
         // gets a message instead of a search that cannot find the step.
         AGUeberlappung _TmpAGUeberlappung = this.lanveNiaBrowseGridKonfauswFremdeAGUeberlappungen.RefDataGridView.Rows[this.lanveNiaBrowseGridKonfauswFremdeAGUeberlappungen.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as AGUeberlappung;
-        if (_TmpAGUeberlappung.RefAG.Zustand == ubEnumArbgangZustand.istbeendet)
+        if (_TmpAGUeberlappung.RefAG.Zustand == ubEnumArbgangZustand.FertigenBeendet)
         {
           MessageBox.Show("Arbeitsgang wurde in der Grafik nicht gefunden, da dieser bereits beendet ist!", "Leitstand.Net", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
           return;

@@ -22,7 +22,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             InitializeComponent();
 
             // Replaces the designer's title with the enum description.
-            Text = BusinessLayer.Manager.EnumDescriptionManager.GetEnumDescription(BusinessLayer.ubEnumerations.ubEnumAnzeigeKonfliktauswertung.GefaehrdeteBetriebsaufträge);
+            Text = BusinessLayer.Manager.EnumDescriptionManager.GetEnumDescription(BusinessLayer.ubEnumerations.ubEnumAnzeigeKonfliktauswertung.GefaehrdeteBetriebsauftraege);
 
             lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.CellDoubleClick += RefDataGridViewCellDoubleClick;
             
@@ -129,7 +129,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             {
                 // The current operation is the first one in ArbgangListe that has not ended. A row
                 // not bound to ubBoBetauf throws here and ends up as null.
-                aktAG = (((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.CurrentCell.RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).ArbgangListe.FirstOrDefault(f => f.Zustand != BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Ended));
+                aktAG = (((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.CurrentCell.RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).ArbgangListe.FirstOrDefault(f => f.Zustand != BusinessLayer.ubEnumerations.ubEnumArbgangZustand.FertigenBeendet));
             }
             catch (Exception)
             {
@@ -251,7 +251,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             // be found there.
             if (SettingsHelper.ExtSetting.ErledigteAGAusblenden)
             {
-                BusinessLayer.ubBusinessObjects.ubBoArbeitsgang lArbgang = ((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.SelectedCells[0].RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).ArbgangListe.FirstOrDefault(xF => xF.Zustand != BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Ended);
+                BusinessLayer.ubBusinessObjects.ubBoArbeitsgang lArbgang = ((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.SelectedCells[0].RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).ArbgangListe.FirstOrDefault(xF => xF.Zustand != BusinessLayer.ubEnumerations.ubEnumArbgangZustand.FertigenBeendet);
 
                 if (lArbgang == null)
                 {
@@ -262,7 +262,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 
             // Uses the row of the first selected cell and jumps to that order's first operation
             // that has not ended.
-            SearchTimeBarItem.SearchForArbgang(((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.SelectedCells[0].RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).Betaufnr.ToString(), ((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.SelectedCells[0].RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).ArbgangListe.FirstOrDefault(f=>f.Zustand!=BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Ended).Arbposnr, true);
+            SearchTimeBarItem.SearchForArbgang(((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.SelectedCells[0].RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).Betaufnr.ToString(), ((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.SelectedCells[0].RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).ArbgangListe.FirstOrDefault(f=>f.Zustand!=BusinessLayer.ubEnumerations.ubEnumArbgangZustand.FertigenBeendet).Arbposnr, true);
         }
         private void TsRefreshClick(object xSender, EventArgs xE)
         {

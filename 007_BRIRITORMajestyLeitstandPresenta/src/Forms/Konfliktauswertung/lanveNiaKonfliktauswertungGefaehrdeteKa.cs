@@ -12,6 +12,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Search;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
+using ubEnumerations = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
@@ -21,7 +22,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
         public lanveNiaKonfliktauswertungGefaehrdeteKA()
         {
             InitializeComponent();
-            Text = EnumDescriptionManager.GetEnumDescription(ubEnumerations.ubEnumAnzeigeKonfliktauswertung.GefaehrdeteKa);
+            Text = EnumDescriptionManager.GetEnumDescription(ubEnumerations.ubEnumAnzeigeKonfliktauswertung.GefaehrdeteKundenauftraege);
 
             lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.CellDoubleClick += RefDataGridViewCellDoubleClick;
 
@@ -129,7 +130,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                 // Only the first account entry of type Auftrag for this exact order and position
                 // counts. Entries with Belegtype "KAR" are ignored.
                 ubBoSachkontoItem xSachkonEntry = ubBoAufpo.ArtikelItem.Sachkonto.SachkontoListe.FirstOrDefault(
-                        xF => xF.KontoArt == ubEnumerations.SachkontoArt.Auftrag && xF.Belegtype != "KAR" &&
+                        xF => xF.KontoArt == ubEnumerations.SachkontoArt.Abgang && xF.Belegtype != "KAR" &&
                               xF.Belegnummer == ubBoAufpo.Aufnr && xF.Belegposnummer == ubBoAufpo.Aufposnr);
                 // A position is at risk only when that entry has a negative balance and a set
                 // date.
@@ -215,7 +216,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             {
                 // Any missing piece (no BA, or a row that is not GefaehrdeteKA) ends in the catch,
                 // and the click does nothing.
-                ubBo = (lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.CurrentCell.RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.ArbgangListe.FirstOrDefault(f => f.Zustand != ubEnumerations.ubEnumArbgangZustand.Fertig);
+                ubBo = (lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.CurrentCell.RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.ArbgangListe.FirstOrDefault(f => f.Zustand != ubEnumerations.ubEnumArbgangZustand.FertigenBeendet);
             }
             catch (Exception)
             {
@@ -256,14 +257,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 
             // The message appears only when finished operations are hidden, because they then
             // cannot be found in the chart.
-            if (SettingsHelper.ExtSetting.ErledigteAGAusblenden && (lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.ArbgangListe.FirstOrDefault(f => f.Zustand != ubEnumerations.ubEnumArbgangZustand.Fertig) == null
+            if (SettingsHelper.ExtSetting.ErledigteAGAusblenden && (lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.ArbgangListe.FirstOrDefault(f => f.Zustand != ubEnumerations.ubEnumArbgangZustand.FertigenBeendet) == null
                 )
             {
                 MessageBox.Show("Arbeitsgang wurde in der Grafik nicht gefunden, da dieser bereits beendet ist!", "Leitstand.Net", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
-            SearchTimeBarItem.SearchForArbgang((lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.Betaufnr.ToString(), (lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.ArbgangListe.FirstOrDefault(f => f.Zustand != ubEnumerations.ubEnumArbgangZustand.Fertig).Arbposnr, true);
+            SearchTimeBarItem.SearchForArbgang((lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.Betaufnr.ToString(), (lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.ArbgangListe.FirstOrDefault(f => f.Zustand != ubEnumerations.ubEnumArbgangZustand.FertigenBeendet).Arbposnr, true);
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
         {
             InitializeComponent();
 
-            Text = EnumDescriptionManager.GetEnumDescription(ubEnumAnzeigeKonfliktauswertung.istAGZuSpaet);
+            Text = EnumDescriptionManager.GetEnumDescription(ubEnumAnzeigeKonfliktauswertung.ISTAGZuSpaet);
             ((DataGridView)lanveNiaBrowseGridZuSpaetAFO.RefDataGridView).CellDoubleClick += refDataGridView_CellDoubleClick;
 
             // One menu entry is created per enum value, and the Tag carries that value to
@@ -96,10 +96,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             // An operation counts as running when it is not Beendet and istIstArbgang() holds. The
             // loop below selects with the same condition, so this count matches the number of
             // iterations.
-            int failureCountGesamt = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Beendet && xF.istIstArbgang()).Count;
+            int failureCountGesamt = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.istIstArbgang()).Count;
 
             List<ubBoArbeitsgang> _arbgangList = new List<ubBoArbeitsgang>();
-            _arbgangList.AddRange(DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.Beendet && xF.istIstArbgang()));
+            _arbgangList.AddRange(DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.istIstArbgang()));
             foreach (ubBoArbeitsgang arbgang in _arbgangList)
             {
                 failureCount++;
@@ -162,7 +162,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                 // several later operations overlap the end of this one, the others produce no
                 // pair.
                 ubBoArbeitsgang xBaTemp = arbgang.BetaufItem.ArbgangListe.FirstOrDefault(f => f.Arbposnr > arbgang.Arbposnr
-                                                                                        && f.Zustand != ubEnumArbgangZustand.Beendet
+                                                                                        && f.Zustand != ubEnumArbgangZustand.FertigenBeendet
                                                                                         && f.StartTermin < arbgang.EndeTermin);
 
                 if (xBaTemp != null)
@@ -243,7 +243,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             // When finished operations are hidden in the chart, searching for one cannot succeed,
             // so the user is told instead.
             if (SettingsHelper.ExtSetting.ErledigteAGAusblenden)
-                if (((DataGridView)lanveNiaBrowseGridZuSpaetAFO.RefDataGridView).Rows[((DataGridView)lanveNiaBrowseGridZuSpaetAFO.RefDataGridView).SelectedCells[0].RowIndex].DataBoundItem is ISTAGZuSpaetColorItem xItemSelect && xItemSelect.RefAG.Zustand == ubEnumArbgangZustand.Beendet)
+                if (((DataGridView)lanveNiaBrowseGridZuSpaetAFO.RefDataGridView).Rows[((DataGridView)lanveNiaBrowseGridZuSpaetAFO.RefDataGridView).SelectedCells[0].RowIndex].DataBoundItem is ISTAGZuSpaetColorItem xItemSelect && xItemSelect.RefAG.Zustand == ubEnumArbgangZustand.FertigenBeendet)
                 {
                     MessageBox.Show("Arbeitsgang wurde in der Grafik nicht gefunden, da dieser bereits beendet ist!", "Leitstand.Net", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     return;

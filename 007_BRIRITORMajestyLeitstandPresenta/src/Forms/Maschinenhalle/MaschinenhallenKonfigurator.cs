@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer;
+using ubEnumerations = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects.Maschinenhalle;
@@ -104,7 +105,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
             // Save reads a Transparent BackColor as "not filled", so Transparent must stay the
             // only unfilled value. A filled panel uses the state colour for Zuordnen.
             _CurrentMaschinenHallenHolder.currentMaschpanel.BackColor = chkFillBorderWithColor.Checked
-                ? ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumerations.ubEnumArbgangZustand.Zuordnen, false).Farbe
+                ? ZustandsUndAktionsFarbenManager.GetZustandsFarbe(ubEnumerations.ubEnumArbgangZustand.Terminiert, false).Farbe
                 : Color.Transparent;
         }
 
@@ -538,7 +539,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
 
             SettingsHelper.MaschinenhalleSetting.ListMaschinenhallen.Add(maschinenHalle);
             SettingsHelper.SetMaschinenhallenSetting2XML();
-            NotificationManager.ShowNotification("Hallenplan wurde gespeichert!", ubEnumerations.ubEnumHinweisArt.Hinweis, false);
+            NotificationManager.ShowNotification("Hallenplan wurde gespeichert!", ubEnumerations.ubEnumHinweisArt.AllgemeinerHinweis, false);
 
             // Refresh is looked up by name through reflection, and only as a public instance
             // method. If a holder has no public "doRefresh", it is skipped without error, so

@@ -55,7 +55,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
                 if (xMaschinenItem.FillBorderWithColor)
                 {
                     // A filled panel takes the colour of state Frei.
-                    trena.BackColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Frei, false).Farbe;
+                    trena.BackColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Freigegeben, false).Farbe;
                 }
                 else
                 {
@@ -426,7 +426,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
                 }
                 if (this.refKonfigurator != null && this.refKonfigurator.FillBorderWithColor)
                 {
-                    this.currentMaschpanel.BackColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Frei, false).Farbe;
+                    this.currentMaschpanel.BackColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Freigegeben, false).Farbe;
                 }
                 else
                 {

@@ -90,9 +90,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
                 // come first, then inPlanung, then higher. OrderBy is stable, so list order
                 // decides within each group. The first matching operation of this machine's
                 // Kostenstelle, excluding PRI, becomes the active one.
-                var xActiveAG = DataStoreManager.ArbeitsgangList.OrderBy(xF => xF.Zustand.CompareTo(ubEnumArbgangZustand.inPlanung))
+                var xActiveAG = DataStoreManager.ArbeitsgangList.OrderBy(xF => xF.Zustand.CompareTo(ubEnumArbgangZustand.Terminiert))
                     .FirstOrDefault(xF => xF.KoststItem.KoststID == maschinenItem.KoststID
-                                                        && xF.Zustand != ubEnumArbgangZustand.PRI
+                                                        && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet
                                                         && xF.istIstArbgang());
                 if (maschinenItem.FillBorderWithColor)
                 {

@@ -15,7 +15,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utilities;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Schedule;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Majesty.Terminierung.Enums;
@@ -92,7 +91,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
                 ID = Guid.NewGuid(),
                 Text = ToolTipHelper.GetLogicalExpression(xArbeitsgang.KoststItem.KostgruItem, SettingsHelper.ExtSetting.KostgruTextGantt),
                 ItemKostgru = xArbeitsgang.KoststItem.KostgruItem,
-                FillType = EnumFillType.Color,
+                FillType = EnumFillType.Solid,
                 BackgroundColor = ubColorConverter.ubColorAsColor(SettingsHelper.IntSetting.KostgruColor),
             };
 
@@ -124,7 +123,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
                         ? ToolTipHelper.GetLogicalExpression(xKoststItem.KostgruItem, SettingsHelper.ExtSetting.KostgruTextGantt)
                         : ToolTipHelper.GetLogicalExpression(xKoststItem, SettingsHelper.ExtSetting.KoststTextGantt),
                     ItemKostst = xKoststItem,
-                    FillType = EnumFillType.Color,
+                    FillType = EnumFillType.Solid,
                     BackgroundColor = ubColorConverter.ubColorAsColor(SettingsHelper.IntSetting.KostgruColor),
                 };
                 xKostst2Schedule.ItemKostst = xKoststItem;
@@ -153,7 +152,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
 
                     var xKoststTerminierungsmanager = new TerminierungsManagerLeitstand(xArbeitsgang)
                     {
-                        TerminierungsArt = ubEnumTerminierungsart.VorWS,
+                        TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
                         AnschlussVariante =
                                     {
                                         Anschluss = false
@@ -167,7 +166,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
 
                 foreach (var xArgang in DataStoreManager.ArbeitsgangList.FindAll(delegate (ubBoArbeitsgang xF)
                     {
-                        return xF.KoststItem.KoststID == xKoststItem.KoststID && xF.Zustand != ubEnumArbgangZustand.Storniert;
+                        return xF.KoststItem.KoststID == xKoststItem.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet;
                     }))
                 {
                     // Works on a clone of the main schedule's bar so that colours, selection and
@@ -193,11 +192,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
                         xDbiArbgang.Locked = true;
 
                     // Operations of the same order that come after the selected one are greyed
-                    // when predecessors are shown; the next block greys earlier ones in the
-                    // undefined case. Both apply for the background mode.
+                    // when predecessors are shown; the next block greys earlier ones when
+                    // successors are shown. Both apply for Eigener.
                     if (xArgang.ID != xArbeitsgang.ID
                         && xArgang.BetaufItem.Betaufnr == xArbeitsgang.BetaufItem.Betaufnr
-                        && xVorgaengerNachfolger.In(ubEnumVorgaengerNachfolger.Vorgaenger, ubEnumVorgaengerNachfolger.VorgaengerHintergrund)
+                        && xVorgaengerNachfolger.In(ubEnumVorgaengerNachfolger.Vorgaenger, ubEnumVorgaengerNachfolger.Eigener)
                         && xArgang.Arbposnr > xArbeitsgang.Arbposnr)
                     {
                         xDbiArbgang.BackgroundColor = Color.AliceBlue;
@@ -205,7 +204,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
                     }
                     if (xArgang.ID != xArbeitsgang.ID
                         && xArgang.BetaufItem.Betaufnr == xArbeitsgang.BetaufItem.Betaufnr
-                        && xVorgaengerNachfolger.In(ubEnumVorgaengerNachfolger.Undefined, ubEnumVorgaengerNachfolger.VorgaengerHintergrund)
+                        && xVorgaengerNachfolger.In(ubEnumVorgaengerNachfolger.Nachfolger, ubEnumVorgaengerNachfolger.Eigener)
                         && xArgang.Arbposnr < xArbeitsgang.Arbposnr)
                     {
                         xDbiArbgang.BackgroundColor = Color.AliceBlue;
@@ -317,7 +316,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
 
             var xKoststTerminierungsmanager = new TerminierungsManagerLeitstand(xArbeitsgang)
             {
-                TerminierungsArt = ubEnumTerminierungsart.VorWS,
+                TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
                 AnschlussVariante =
                     {
                         Anschluss = false
@@ -335,7 +334,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
 
                 var xKoststTerminierungsmanager2 = new TerminierungsManagerLeitstand(xArbeitsgang)
                 {
-                    TerminierungsArt = ubEnumTerminierungsart.RWSNachWS,
+                    TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts,
                     AnschlussVariante =
                         {
                             Anschluss = false
@@ -358,7 +357,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
 
                 var xKoststTerminierungsmanager2 = new TerminierungsManagerLeitstand(xArbeitsgang)
                 {
-                    TerminierungsArt = ubEnumTerminierungsart.VorWS,
+                    TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
                     AnschlussVariante =
                         {
                             Anschluss = false
@@ -415,7 +414,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
 
             var xKoststTerminierungsmanager = new TerminierungsManagerLeitstand(xArbeitsgang)
             {
-                TerminierungsArt = ubEnumTerminierungsart.VorWS,
+                TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
                 AnschlussVariante =
                     {
                         Anschluss = false
@@ -430,7 +429,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
 
                 var xKoststTerminierungsmanager2 = new TerminierungsManagerLeitstand(xArbeitsgang)
                 {
-                    TerminierungsArt = ubEnumTerminierungsart.RWSNachWS,
+                    TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts,
                     AnschlussVariante =
                         {
                             Anschluss = false
@@ -451,7 +450,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
 
                 var xKoststTerminierungsmanager2 = new TerminierungsManagerLeitstand(xArbeitsgang)
                 {
-                    TerminierungsArt = ubEnumTerminierungsart.VorWS,
+                    TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
                     AnschlussVariante =
                         {
                             Anschluss = false
@@ -529,7 +528,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
 
                 var xKoststTerminierungsmanager = new TerminierungsManagerLeitstand(xConcurrentArbeitsgang)
                 {
-                    TerminierungsArt = ubEnumTerminierungsart.VorWS,
+                    TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
                     AnschlussVariante =
                     {
                         Anschluss = false

@@ -15,11 +15,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubManager;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubManager.Properties;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung;
-using BRIRITOR.Majesty.Leitstand.UtilityLayer.Cryptography;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation {
@@ -123,7 +119,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation {
             SchedMainManager.LoadKapazitaeten2Graphic(ManageScheduleSimulation, kostst2Schedule, null, kostst2Schedule.ItemKostst);
             // Only operations of this cost center that already have a bar in the main chart are
             // copied; those in state IST_IST are left out.
-            foreach(var ag in DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem.KoststID == xKostst.KoststID) && xF.DbiRefArbgangAddedToGraphic && xF.Zustand != ubEnumArbgangZustand.IST_IST)) {
+            foreach(var ag in DataStoreManager.ArbeitsgangList.FindAll(xF => (xF.KoststItem.KoststID == xKostst.KoststID) && xF.DbiRefArbgangAddedToGraphic && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)) {
                 var tmp = SchedGanttManager.GetDbiObject(ag.dbiRefArbgang).ubClone() as ubDbiArbgang;
                 if(tmp != null) {
                     // The clone gets its own ID so the simulation bar and its work operation can
@@ -212,7 +208,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation {
             if(findObjekt == null) {
                 return;
             }
-            new ArbgangTerminierungsManagerLeitstand(findObjekt, xE, true, null);
+            new ArbgangTerminierungsManagerLeitstand(findObjekt, new BRIRITOR.Gantt.AfterTimebarItemMovedEventArgs((ubDbiArbgang)xE.TimeBarItem, xE.TimeBarItem.Start, xE.TimeBarItem.End), true, null);
         }
 
         /// <summary>

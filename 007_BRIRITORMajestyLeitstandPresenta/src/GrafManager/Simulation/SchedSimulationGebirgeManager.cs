@@ -16,7 +16,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Simulation.Helper;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools;
 #endregion
 
@@ -135,7 +134,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation
                     xKostst = this._RefKostst;
             }
 
-            if (xTextAnzeige == ubEnumKostenstellenTextAnzeige.ubKostenstelle)
+            if (xTextAnzeige == ubEnumKostenstellenTextAnzeige.Kostenstellennummer)
             {
                 if (xKostst != null)
                 {
@@ -189,7 +188,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation
             // The time axis is aligned with the Gantt chart's current scroll position every time
             // visibility changes.
             var lsched = SchedGanttManager.ManageScheduleGantt;
-            this.ManageScheduleGebirge.SchedScrollValue = lsched.SchedScrollValue;
+            this.ManageScheduleGebirge.SchedScrollValue = lsched.HorizontalScrollValue;
         }
 
         public void SplitterMoving(object xSender, SplitterCancelEventArgs xE)
@@ -332,7 +331,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation
 
             // Finished operations are left out; operations without a group would otherwise fail on
             // KostgruItem.
-            var lArbeitsgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem != null && ((xF.KostgruItem.KostgruID == this.RefKostgru.KostgruID) && xF.Zustand != ubEnumArbgangZustand.ubBeendet)).OrderBy(xF => xF.StartTermin).ToList();
+            var lArbeitsgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KostgruItem != null && ((xF.KostgruItem.KostgruID == this.RefKostgru.KostgruID) && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)).OrderBy(xF => xF.StartTermin).ToList();
             
             if (lArbeitsgangList.Count == 0) return;
             
@@ -366,7 +365,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation
 
             // Reads the operations of the simulation, not the data store, so the load follows the
             // simulated schedule.
-            var lArbeitsgangList = this._RefSimulationsManager.SchedSimulationGanttManager.SimulationsArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == this._RefKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.ubBeendet).OrderBy(xF => xF.StartTermin).ToList();
+            var lArbeitsgangList = this._RefSimulationsManager.SchedSimulationGanttManager.SimulationsArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == this._RefKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ToList();
 
             if (lArbeitsgangList.Count == 0) return;
 

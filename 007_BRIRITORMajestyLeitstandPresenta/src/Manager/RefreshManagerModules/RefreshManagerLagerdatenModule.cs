@@ -9,7 +9,6 @@ using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Classes;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerModules

@@ -8,7 +8,6 @@ using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Classes;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 
@@ -22,7 +21,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
             // interruptions have their own switch.
             if (SettingsHelper.ExtSetting.HideRuestenInformation == false)
             {
-                foreach (ubBoMeldung pausierungsMeldung in MeldungsManager.Meldungen.FindAll(xF => xF.MeldungNotificationShowed == false && xF.MeldungsArt == ubEnumMeldungsArt.PausierungProduktion))
+                foreach (ubBoMeldung pausierungsMeldung in MeldungsManager.Meldungen.FindAll(xF => xF.MeldungNotificationShowed == false && xF.MeldungsArt == ubEnumMeldungsArt.BDEProduzierenLaeuft))
                 {
                     new lanveNiaTrayRTFNotificationForm("BDE-Meldung", ToolTipHelper.GetLogicalExpression(pausierungsMeldung.RefArbgang, SettingsHelper.ExtSetting.ProdHinweisProdLaeuftText), pausierungsMeldung, true);
                     // Marked as shown right after the form is created, so the same message never
@@ -33,7 +32,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
 
             if (SettingsHelper.ExtSetting.HideProdUnterbrechnungInformation == false)
             {
-                foreach (ubBoMeldung unterbrechungsMeldung in MeldungsManager.Meldungen.FindAll(xF => xF.MeldungNotificationShowed == false && xF.MeldungsArt == ubEnumMeldungsArt.UnterbrechungsmeldungProduktion))
+                foreach (ubBoMeldung unterbrechungsMeldung in MeldungsManager.Meldungen.FindAll(xF => xF.MeldungNotificationShowed == false && xF.MeldungsArt == ubEnumMeldungsArt.BDEProduzierenUnterbrochen))
                 {
                     new lanveNiaTrayRTFNotificationForm("BDE-Meldung", ToolTipHelper.GetLogicalExpression(unterbrechungsMeldung.RefArbgang, SettingsHelper.ExtSetting.ProdHinweisProdUnterbrochenText), unterbrechungsMeldung, true);
                     unterbrechungsMeldung.MeldungNotificationShowed = true;
@@ -42,7 +41,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
 
             if (SettingsHelper.ExtSetting.HideRuestenInformation == false)
             {
-                foreach (ubBoMeldung pausierungsMeldung in MeldungsManager.Meldungen.FindAll(xF => xF.MeldungNotificationShowed == false && xF.MeldungsArt == ubEnumMeldungsArt.PausierungRuesten))
+                foreach (ubBoMeldung pausierungsMeldung in MeldungsManager.Meldungen.FindAll(xF => xF.MeldungNotificationShowed == false && xF.MeldungsArt == ubEnumMeldungsArt.BDERuestenLaeuft))
                 {
                     new lanveNiaTrayRTFNotificationForm("BDE-Meldung", ToolTipHelper.GetLogicalExpression(pausierungsMeldung.RefArbgang, SettingsHelper.ExtSetting.ProdHinweisRuestenLaeuftText), pausierungsMeldung, true);
                     pausierungsMeldung.MeldungNotificationShowed = true;
@@ -53,7 +52,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
             // supplies unique keys. ContainsValue is a linear scan per message.
             Dictionary<int, long> betaufnrList = new Dictionary<int, long>();
             int counter = 0;
-            foreach (ubBoMeldung neueBAMeldung in MeldungsManager.Meldungen.FindAll(xF => xF.MeldungNotificationShowed == false && xF.MeldungsArt == ubEnumMeldungsArt.NeuerBetriebsauftrag))
+            foreach (ubBoMeldung neueBAMeldung in MeldungsManager.Meldungen.FindAll(xF => xF.MeldungNotificationShowed == false && xF.MeldungsArt == ubEnumMeldungsArt.NeueBetriebsauftraege))
             {
                 if (betaufnrList.ContainsValue(neueBAMeldung.RefArbgang.BetaufItem.Betaufnr) == true)
                 {
@@ -89,7 +88,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
                 // Nothing is shown when no message was pending.
                 if (!string.IsNullOrEmpty(sbFehlerhaftVorgabezeit.ToString()))
                 {
-                    NotificationManager.ShowNotification(sbFehlerhaftVorgabezeit.ToString(), ubEnumHinweisArt.Warning, false);
+                    NotificationManager.ShowNotification(sbFehlerhaftVorgabezeit.ToString(), ubEnumHinweisArt.NeueWarnungen, false);
                 }
             }
         }

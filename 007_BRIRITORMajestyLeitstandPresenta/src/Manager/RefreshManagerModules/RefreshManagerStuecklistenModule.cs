@@ -9,7 +9,6 @@ using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Classes;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerModules
@@ -77,7 +76,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
                 // Nv_Plantafel state.
                 if (newBetstuli.BetaufItem != null && xList2CheckSachkontoUndLiefertermin.IndexOf(newBetstuli.BetaufItem.ArtikelItem.Artnr) == -1)
                 {
-                    CheckLieferterminKonfliktManager.CheckLieferterminKonflikt(newBetstuli.BetaufItem.ArbgangListe.FirstOrDefault(xF => xF.DbiRefArbgangAddedToGraphic == true && xF.Zustand != ubEnumArbgangZustand.Nv_Plantafel));
+                    CheckLieferterminKonfliktManager.CheckLieferterminKonflikt(newBetstuli.BetaufItem.ArbgangListe.FirstOrDefault(xF => xF.DbiRefArbgangAddedToGraphic == true && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet));
                     xList2CheckSachkontoUndLiefertermin.Add(newBetstuli.BetaufItem.ArtikelItem.Artnr);
                 }
 

@@ -7,7 +7,6 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.UI.Forms;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerModules
 {

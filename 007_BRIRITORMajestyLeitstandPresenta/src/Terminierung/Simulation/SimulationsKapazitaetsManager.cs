@@ -70,7 +70,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
 
                 TerminierungsManagerLeitstand tmpTerminierungsManagerLeitstand = new TerminierungsManagerLeitstand(tmpArbGang);
 
-                tmpTerminierungsManagerLeitstand.TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwärtsrechnen;
+                tmpTerminierungsManagerLeitstand.TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts;
                 tmpTerminierungsManagerLeitstand.AnschlussVariante.Anschluss = false;
                 tmpTerminierungsManagerLeitstand.StartTerminierung();
 

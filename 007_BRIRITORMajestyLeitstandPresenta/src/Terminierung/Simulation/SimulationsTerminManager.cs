@@ -9,7 +9,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
     using BusinessLayer.Terminierung;
     using Forms;
     using ubControls.SimulationsControls;
-    using Collection;
     using ubDbiObjects;
 
     /// <summary>
@@ -83,7 +82,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
 
                 TerminierungsManagerLeitstand tmpTerminierungsManagerLeitstand = new TerminierungsManagerLeitstand(tmpArbGang);
 
-                tmpTerminierungsManagerLeitstand.TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rückwärtsrechnen;
+                tmpTerminierungsManagerLeitstand.TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts;
                 tmpTerminierungsManagerLeitstand.AnschlussVariante.Anschluss = false;
                 tmpTerminierungsManagerLeitstand.StartTerminierung();
 

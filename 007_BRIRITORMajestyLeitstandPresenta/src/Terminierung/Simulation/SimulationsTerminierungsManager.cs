@@ -4,7 +4,8 @@ using System.ComponentModel;
 using System.Linq;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.SchedGanttManager;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.SimulationsControls;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
@@ -49,7 +50,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
         /// Collects the Betaufnr of every operation moved in this run, without duplicates, and is
         /// passed to the predecessor/successor scheduling calls. It is cleared at each start.
         /// </summary>
-        private readonly List<int> _BetaufList = new List<int>();
+        private readonly List<long> _BetaufList = new List<long>();
 
         private ubTerminierungsOptionen _TerminierungsOptionen;
 
@@ -195,46 +196,46 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                     {
                         switch (_TerminierungsOptionen.SchiebeArt)
                         {
-                            case ubEnumSchiebeArt.OnlyVorfahren:
+                            case ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
                                 VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(
-                                    ubEnumTerminierung.Vorwaerts, _IstArbgang, UndoItem, _BetaufList, _IstArbgang);
+                                    ubEnumTerminierung.Terminierung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang);
                                 VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(
-                                    ubEnumTerminierung.Vorwaerts, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false,
+                                    ubEnumTerminierung.Terminierung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false,
                                     _TerminierungsOptionen);
                                 break;
-                            case ubEnumSchiebeArt.VorbereichHintenHalten:
+                            case ubEnumSchiebeArt.NurDieNachfolgenden:
                                 VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(
-                                    ubEnumTerminierung.Vorwaerts, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false,
+                                    ubEnumTerminierung.Terminierung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false,
                                     _TerminierungsOptionen);
                                 break;
-                            case ubEnumSchiebeArt.OnlyNachfolger:
+                            case ubEnumSchiebeArt.NurDieVorherigen:
                                 VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(
-                                    ubEnumTerminierung.Vorwaerts, _IstArbgang, UndoItem, _BetaufList, _IstArbgang);
+                                    ubEnumTerminierung.Terminierung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang);
                                 break;
-                            case ubEnumSchiebeArt.VorbereichHintenWennReduziert:
+                            case ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                                 // Successors are moved only if some later position of the same
                                 // order starts before the reference ends, meaning they overlap.
                                 if ((_IstArbgang.ArbeitsgangListe.FirstOrDefault(xF=> (xF.Arbposnr > _IstArbgang.Arbposnr && xF.StartTermin < _IstArbgang.EndeTermin)) != null))
                                 {
-                                    VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Vorwaerts,
+                                    VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Terminierung,
                                     _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false,
                                     _TerminierungsOptionen);
                                 }
                                 break;
-                            case ubEnumSchiebeArt.VerkuerzenNurAblagg:
+                            case ubEnumSchiebeArt.EigNachfolgerVorgaengeraufglMaschine:
                                 VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(
-                                    ubEnumTerminierung.Vorwaerts, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, true);
+                                    ubEnumTerminierung.Terminierung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, true);
                                 VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(
-                                    ubEnumTerminierung.Vorwaerts, _IstArbgang, UndoItem, _BetaufList, _IstArbgang,true,
+                                    ubEnumTerminierung.Terminierung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang,true,
                                     _TerminierungsOptionen);
                                 break;
-                            case ubEnumSchiebeArt.KeineArbgSchieben:
+                            case ubEnumSchiebeArt.NurDiesenArbeitsgang:
                                 break;
-                            case ubEnumSchiebeArt.OnlyStrukturSchieben:
+                            case ubEnumSchiebeArt.PassiveMitschieben:
                                 break;
                             default:
                                 VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(
-                                    ubEnumTerminierung.Vorwaerts, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false,
+                                    ubEnumTerminierung.Terminierung, _IstArbgang, UndoItem, _BetaufList, _IstArbgang, false,
                                     _TerminierungsOptionen);
                                 break;
                         }
@@ -299,7 +300,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
 
                             // Ausgangsendzeit anpassen, wenn Konsistenz beachtet wird
                             if (!_TerminierungsOptionen.KonsistenzNichtBeruecksichtigen &&
-                                _TerminierungsOptionen.SchiebeArt != ubEnumSchiebeArt.OnlyVorfahren)
+                                _TerminierungsOptionen.SchiebeArt != ubEnumSchiebeArt.AlleAnderenArbeitsgaenge)
                             {
                                 if (tmpNachfolgerGleicheKostst.VorAfoItem != null)
                                 {
@@ -361,7 +362,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                                 tmpNachfolgerGleicheKostst.StartTermin = tmpEndezeit;
                                 var tmpTerminierungsmanager = new TerminierungsManagerLeitstand(tmpNachfolgerGleicheKostst)
                                 {
-                                    TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.RueckwaertsTermin,
+                                    TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts,
                                     AnschlussVariante = {Anschluss = false}
                                 };
                                 tmpTerminierungsmanager.StartTerminierung(true,false,null);
@@ -400,7 +401,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                                         new TerminierungsManagerLeitstand(tmpNachfolgerGleicheKostst)
                                             {
                                                 TerminierungsArt =
-                                                    BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.RueckwaertsTermin,
+                                                    BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts,
                                                 AnschlussVariante = {Anschluss = false}
                                             };
                                     tmpTerminierungsmanager.StartTerminierung(true,false,null);
@@ -430,46 +431,46 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                                 // INCREMENTELLE TERMINIERUNG
                                 switch (_TerminierungsOptionen.SchiebeArt)
                                 {
-                                    case ubEnumSchiebeArt.OnlyVorfahren:
+                                    case ubEnumSchiebeArt.AlleAnderenArbeitsgaenge:
                                         VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(
-                                            ubEnumTerminierung.Vorwaerts, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
+                                            ubEnumTerminierung.Terminierung, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
                                         VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(
-                                            ubEnumTerminierung.Vorwaerts, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false,
+                                            ubEnumTerminierung.Terminierung, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false,
                                             _TerminierungsOptionen);
                                         break;
-                                    case ubEnumSchiebeArt.VorbereichHintenHalten:
+                                    case ubEnumSchiebeArt.NurDieNachfolgenden:
                                         VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(
-                                            ubEnumTerminierung.Vorwaerts, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false,
+                                            ubEnumTerminierung.Terminierung, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false,
                                             _TerminierungsOptionen);
                                         break;
-                                    case ubEnumSchiebeArt.OnlyNachfolger:
+                                    case ubEnumSchiebeArt.NurDieVorherigen:
                                         VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(
-                                            ubEnumTerminierung.Vorwaerts, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
+                                            ubEnumTerminierung.Terminierung, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
                                         break;
-                                    case ubEnumSchiebeArt.VorbereichHintenWennReduziert:
+                                    case ubEnumSchiebeArt.BeiLinksNachfuellenHalten:
                                         // Because _IstArbgang now equals the moved operation, this
                                         // checks for overlap of its own later positions.
                                         if ((_IstArbgang.ArbeitsgangListe.FirstOrDefault(xF => (xF.Arbposnr > _IstArbgang.Arbposnr && xF.StartTermin < _IstArbgang.EndeTermin)) != null))
                                         {
-                                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Vorwaerts,
+                                            VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(ubEnumTerminierung.Terminierung,
                                             tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, false,
                                             _TerminierungsOptionen);
                                         }
                                         break;
-                                    case ubEnumSchiebeArt.VerkuerzenNurAblagg:
+                                    case ubEnumSchiebeArt.EigNachfolgerVorgaengeraufglMaschine:
                                         VorgaengerNachfolgerTerminierungsmanager.VorgaengerTerminierung(
-                                            ubEnumTerminierung.Vorwaerts, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true);
+                                            ubEnumTerminierung.Terminierung, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true);
                                         VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(
-                                            ubEnumTerminierung.Vorwaerts, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true,
+                                            ubEnumTerminierung.Terminierung, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang, true,
                                             _TerminierungsOptionen);
                                         break;
-                                    case ubEnumSchiebeArt.KeineArbgSchieben:
+                                    case ubEnumSchiebeArt.NurDiesenArbeitsgang:
                                         break;
-                                    case ubEnumSchiebeArt.OnlyStrukturSchieben:
+                                    case ubEnumSchiebeArt.PassiveMitschieben:
                                         break;
                                     default:
                                         VorgaengerNachfolgerTerminierungsmanager.NachfolgerTerminierung(
-                                            ubEnumTerminierung.Vorwaerts, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
+                                            ubEnumTerminierung.Terminierung, tmpNachfolgerGleicheKostst, UndoItem, _BetaufList, _IstArbgang);
                                         break;
                                 }
                                 StrukturTerminierungsManager.StrukturTerminierung(_TerminierungsOptionen.SchiebeArt,

@@ -8,7 +8,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
     using BusinessLayer.Terminierung;
     using BusinessLayer.DataAccess;
     using Forms;
-    using Collection;
     using ubDbiObjects;
     using Dbi.WinControl.Schedule;
     using System;
@@ -116,7 +115,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
 
                 TerminierungsManagerLeitstand tmpTerminierungsManagerLeitstand = new TerminierungsManagerLeitstand(tmpArbGang);
 
-                tmpTerminierungsManagerLeitstand.TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwärtsrechnen;
+                tmpTerminierungsManagerLeitstand.TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts;
                 tmpTerminierungsManagerLeitstand.AnschlussVariante.Anschluss = false;
                 tmpTerminierungsManagerLeitstand.StartTerminierung();
 
@@ -164,7 +163,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                        .OrderBy(xF => xF.StartTermin))
                 {
 
-                    int tmpBeAufNr = tmpArbgangZurZuteilung.BetaufItem.Betaufnr;
+                    long tmpBeAufNr = tmpArbgangZurZuteilung.BetaufItem.Betaufnr;
 
                     ubDbiArbgang tmpArbgangItem = xSimulationManager.SchedSimulationGanttManager.GetSimulationDbiObject(tmpArbgangZurZuteilung.dbiRefArbgang);
 
@@ -189,7 +188,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
 
                         TerminierungsManagerLeitstand tmpTerminierungsManagerLeitstand = new TerminierungsManagerLeitstand(tmpArbgangZurZuteilung);
 
-                        tmpTerminierungsManagerLeitstand.TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwärtsrechnen;
+                        tmpTerminierungsManagerLeitstand.TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts;
                         tmpTerminierungsManagerLeitstand.StartTerminierung();
 
                         // The first member cost centre where the rescheduled bar has no conflict
@@ -206,7 +205,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
 
                             tmpTerminierungsManagerLeitstand = new TerminierungsManagerLeitstand(tmpArbgangZurZuteilung);
 
-                            tmpTerminierungsManagerLeitstand.TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwärtsrechnen;
+                            tmpTerminierungsManagerLeitstand.TerminierungsArt = Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts;
                             tmpTerminierungsManagerLeitstand.StartTerminierung();
 
                             if (xSimulationManager.SchedSimulationGanttManager.ManageScheduleSimulation.TimeBarConflicts(tmpArbgangItem, tmpKostengruppe2).Count == 0) break;

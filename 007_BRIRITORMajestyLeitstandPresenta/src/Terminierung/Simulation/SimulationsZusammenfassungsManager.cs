@@ -63,13 +63,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                     {
                         switch (tmpPrio.ZusammenfassungsArt)
                         {
-                            case ubEnumSimulationsZusammenfassungsArten.GleicherFertigartikel:
+                            case ubEnumSimulationsZusammenfassungsArten.GleicheFertigungsartikel:
                                 GleicheFertigArtikel(tmpArgsgaenge, tmpArbgang, ref tmpAusgabeList);
                                 break;
-                            case ubEnumSimulationsZusammenfassungsArten.GleicheStuecklistenKomponente:
+                            case ubEnumSimulationsZusammenfassungsArten.GleicheStuecklistenartikel:
                                 GleicheStuecklistenArtikel(tmpArgsgaenge, tmpArbgang, ref tmpAusgabeList);
                                 break;
-                            case ubEnumSimulationsZusammenfassungsArten.ZugehoerigeArbeitsgaenge:
+                            case ubEnumSimulationsZusammenfassungsArten.ZuBAZugehoerigeArbeitsgaenge:
                                 ZugehoerigeArbeitsgaenge(tmpArgsgaenge, tmpArbgang, ref tmpAusgabeList);
                                 break;
                         }

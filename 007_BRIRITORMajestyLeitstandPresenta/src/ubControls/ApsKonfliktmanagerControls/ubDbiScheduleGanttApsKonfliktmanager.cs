@@ -39,7 +39,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.ApsKonfliktman
                                           SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Green,
                                           SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Blue),
 
-                TimeType = EnumTimeType.Hour,
+                TimeType = EnumTimeType.Hours,
                 TimeDistance = 60,
             };
 

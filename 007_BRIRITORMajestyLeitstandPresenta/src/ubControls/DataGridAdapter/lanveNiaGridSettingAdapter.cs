@@ -5,6 +5,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using BRIRITOR.DataGrid;
 using BRIRITOR.DataGrid.Columns;
+using DataGridViewTextBoxColumn = BRIRITOR.DataGrid.Columns.DataGridViewTextBoxColumn;
+using DataGridViewComboBoxColumn = BRIRITOR.DataGrid.Columns.DataGridViewComboBoxColumn;
 using BRIRITOR.DataGrid.GridSettings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.Browse;
@@ -14,12 +16,11 @@ using Settings = BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.SettingsHelpe
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaKonfliktauswertungBAUeberlappungen;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaKonfliktauswertungFremdeAGUeberlappungen;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaKonfliktauswertungISTAGZuSpaet;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaKonfliktauswertungPlanungstafelUeberlappungen;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaKonfliktauswertungRessourcenKonflikte;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaInkonsistenzInnerhalbBA;
+using static BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaKonfliktauswertungBAUeberlappungen;
+using static BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaKonfliktauswertungFremdeAGUeberlappungen;
+using static BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaKonfliktauswertungISTAGZuSpaet;
+using static BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaKonfliktauswertungRessourcenKonflikte;
+using static BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung.lanveNiaInkonsistenzInnerhalbBA;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.DataGridViewControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
@@ -548,12 +549,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.DataGridAdapte
 
          // The initial sort glyph comes from the saved setting. UpdateSortGlyphs can replace it
          // later.
-         if (xColumnSetting.ColumnSortAscend == ubEnumSortierungsart.Desc)
+         if (xColumnSetting.ColumnSortAscend == ubEnumSortierungsart.Absteigend)
          {
             xColumn.HeaderCell.SortGlyphDirection = SortOrder.Descending;
          }
 
-         if (xColumnSetting.ColumnSortAscend == ubEnumSortierungsart.Asc)
+         if (xColumnSetting.ColumnSortAscend == ubEnumSortierungsart.Aufsteigend)
          {
             xColumn.HeaderCell.SortGlyphDirection = SortOrder.Ascending;
          }

@@ -61,34 +61,34 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 
 				var ttMontag = new Tagestemplate();
 				ttMontag.Kapazitaet = txtKapazMontag.Value;
-				// Without a chosen shift, or if RefObject holds something other than a BOSchicht,
+				// Without a chosen shift, or if RefObject holds something other than a BOTerminierungSchicht,
 				// the day gets a null Schicht while still keeping its capacity value.
-				ttMontag.Schicht = txtMontag.RefObject as BOSchicht;
+				ttMontag.Schicht = txtMontag.RefObject as BOTerminierungSchicht;
 				wt.Montag = ttMontag;
 
 				var ttDienstag = new Tagestemplate();
 				ttDienstag.Kapazitaet = txtKapazDienstag.Value;
-				ttDienstag.Schicht = txtDienstag.RefObject as BOSchicht;
+				ttDienstag.Schicht = txtDienstag.RefObject as BOTerminierungSchicht;
 
 				var ttMittwoch = new Tagestemplate();
 				ttMittwoch.Kapazitaet = txtKapazMittwoch.Value;
-				ttMittwoch.Schicht = txtMittwoch.RefObject as BOSchicht;
+				ttMittwoch.Schicht = txtMittwoch.RefObject as BOTerminierungSchicht;
 
 				var ttDonnerstag = new Tagestemplate();
 				ttDonnerstag.Kapazitaet = txtKapazDonnerstag.Value;
-				ttDonnerstag.Schicht = txtDonnerstag.RefObject as BOSchicht;
+				ttDonnerstag.Schicht = txtDonnerstag.RefObject as BOTerminierungSchicht;
 
 				var ttFreitag = new Tagestemplate();
 				ttFreitag.Kapazitaet = txtKapazFreitag.Value;
-				ttFreitag.Schicht = txtFreitag.RefObject as BOSchicht;
+				ttFreitag.Schicht = txtFreitag.RefObject as BOTerminierungSchicht;
 
 				var ttSamstag = new Tagestemplate();
 				ttSamstag.Kapazitaet = txtKapazSamstag.Value;
-				ttSamstag.Schicht = txtSamstag.RefObject as BOSchicht;
+				ttSamstag.Schicht = txtSamstag.RefObject as BOTerminierungSchicht;
 
 				var ttSonntag = new Tagestemplate();
 				ttSonntag.Kapazitaet = txtKapazSonntag.Value;
-				ttSonntag.Schicht = txtSonntag.RefObject as BOSchicht;
+				ttSonntag.Schicht = txtSonntag.RefObject as BOTerminierungSchicht;
 
 				// All seven days are always set, so a caller never finds an unset day, only
 				// possibly a null Schicht in one.
@@ -113,9 +113,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 		/// </summary>
 		private void TxtDienstagF12TextboxObjectChangedEvent(object xSource, lanveNiaF12Textbox.F12TextboxObjectChangedArgs xE)
 		{
-			// Only a BOSchicht source updates the capacity. Any other or null source leaves the
+			// Only a BOTerminierungSchicht source updates the capacity. Any other or null source leaves the
 			// hours as they were.
-			var s = xSource as BOSchicht;
+			var s = xSource as BOTerminierungSchicht;
 			if (s != null)
 			{
 				// The shift's total hours become only the starting value. The user may overwrite
@@ -130,7 +130,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 		/// </summary>
 		private void TxtDonnerstagF12TextboxObjectChangedEvent(object xSource, lanveNiaF12Textbox.F12TextboxObjectChangedArgs xE)
 		{
-			var s = xSource as BOSchicht;
+			var s = xSource as BOTerminierungSchicht;
 			if (s != null)
 			{
 				txtKapazDonnerstag.Value = s.Gesamtstd;
@@ -142,7 +142,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 		/// </summary>
 		private void TxtFreitagF12TextboxObjectChangedEvent(object xSource, lanveNiaF12Textbox.F12TextboxObjectChangedArgs xE)
 		{
-			var s = xSource as BOSchicht;
+			var s = xSource as BOTerminierungSchicht;
 			if (s != null)
 			{
 				txtKapazFreitag.Value = s.Gesamtstd;
@@ -154,7 +154,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 		/// </summary>
 		private void TxtMittwochF12TextboxObjectChangedEvent(object xSource, lanveNiaF12Textbox.F12TextboxObjectChangedArgs xE)
 		{
-			var s = xSource as BOSchicht;
+			var s = xSource as BOTerminierungSchicht;
 			if (s != null)
 			{
 				txtKapazMittwoch.Value = s.Gesamtstd;
@@ -168,7 +168,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 		{
 			// Same rule as the other days: selecting a shift copies its Gesamtstd into the
 			// matching capacity field, and each day's handler touches only its own field.
-			var s = xSource as BOSchicht;
+			var s = xSource as BOTerminierungSchicht;
 			if (s != null)
 			{
 				txtKapazMontag.Value = s.Gesamtstd;
@@ -180,7 +180,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 		/// </summary>
 		private void TxtSamstagF12TextboxObjectChangedEvent(object xSource, lanveNiaF12Textbox.F12TextboxObjectChangedArgs xE)
 		{
-			var s = xSource as BOSchicht;
+			var s = xSource as BOTerminierungSchicht;
 			if (s != null)
 			{
 				txtKapazSamstag.Value = s.Gesamtstd;
@@ -192,7 +192,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 		/// </summary>
 		private void TxtSonntagF12TextboxObjectChangedEvent(object xSource, lanveNiaF12Textbox.F12TextboxObjectChangedArgs xE)
 		{
-			var s = xSource as BOSchicht;
+			var s = xSource as BOTerminierungSchicht;
 			if (s != null)
 			{
 				txtKapazSonntag.Value = s.Gesamtstd;
@@ -278,7 +278,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 			txtDienstag.BackColor = Color.White;
 			txtDienstag.CallByParameter = false;
 			txtDienstag.CanBeNull = false;
-			txtDienstag.ControlBO = "BOSchicht";
+			txtDienstag.ControlBO = "BOTerminierungSchicht";
 			txtDienstag.ControlBOProperty = "Schichtnr";
 			txtDienstag.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte) (0)));
 			txtDienstag.HideAutoComplete = false;
@@ -314,7 +314,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 			txtMontag.BackColor = Color.White;
 			txtMontag.CallByParameter = false;
 			txtMontag.CanBeNull = false;
-			txtMontag.ControlBO = "BOSchicht";
+			txtMontag.ControlBO = "BOTerminierungSchicht";
 			txtMontag.ControlBOProperty = "Schichtnr";
 			txtMontag.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte) (0)));
 			txtMontag.HideAutoComplete = false;
@@ -349,7 +349,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 			txtSonntag.BackColor = Color.White;
 			txtSonntag.CallByParameter = false;
 			txtSonntag.CanBeNull = false;
-			txtSonntag.ControlBO = "BOSchicht";
+			txtSonntag.ControlBO = "BOTerminierungSchicht";
 			txtSonntag.ControlBOProperty = "Schichtnr";
 			txtSonntag.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte) (0)));
 			txtSonntag.HideAutoComplete = false;
@@ -375,7 +375,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 			txtSamstag.BackColor = Color.White;
 			txtSamstag.CallByParameter = false;
 			txtSamstag.CanBeNull = false;
-			txtSamstag.ControlBO = "BOSchicht";
+			txtSamstag.ControlBO = "BOTerminierungSchicht";
 			txtSamstag.ControlBOProperty = "Schichtnr";
 			txtSamstag.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte) (0)));
 			txtSamstag.HideAutoComplete = false;
@@ -401,7 +401,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 			txtFreitag.BackColor = Color.White;
 			txtFreitag.CallByParameter = false;
 			txtFreitag.CanBeNull = false;
-			txtFreitag.ControlBO = "BOSchicht";
+			txtFreitag.ControlBO = "BOTerminierungSchicht";
 			txtFreitag.ControlBOProperty = "Schichtnr";
 			txtFreitag.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte) (0)));
 			txtFreitag.HideAutoComplete = false;
@@ -427,7 +427,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 			txtDonnerstag.BackColor = Color.White;
 			txtDonnerstag.CallByParameter = false;
 			txtDonnerstag.CanBeNull = false;
-			txtDonnerstag.ControlBO = "BOSchicht";
+			txtDonnerstag.ControlBO = "BOTerminierungSchicht";
 			txtDonnerstag.ControlBOProperty = "Schichtnr";
 			txtDonnerstag.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte) (0)));
 			txtDonnerstag.HideAutoComplete = false;
@@ -453,7 +453,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
 			txtMittwoch.BackColor = Color.White;
 			txtMittwoch.CallByParameter = false;
 			txtMittwoch.CanBeNull = false;
-			txtMittwoch.ControlBO = "BOSchicht";
+			txtMittwoch.ControlBO = "BOTerminierungSchicht";
 			txtMittwoch.ControlBOProperty = "Schichtnr";
 			txtMittwoch.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte) (0)));
 			txtMittwoch.HideAutoComplete = false;

@@ -149,7 +149,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.SimulationsCon
             itemQuantityGantt.WeekendDays.Add(System.DayOfWeek.Sunday);
             // The time type comes from the settings and decides which label the ValuePoint handler
             // writes.
-            schedule.TimeType = SettingsHelper.ExtSetting.TimeType;
+            schedule.TimeType = SettingsHelper.ExtSetting.TimeType.ToDbiTimeType();
             schedule.TimeFormat = "HH:mm";
             schedule.SplitRuler = false;
             itemQuantityGantt.TipsOnOverBar = true;

@@ -28,7 +28,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip
         /// <summary>
         /// Newlines in placeholder values are turned into RTF paragraph breaks by default.
         /// </summary>
-        public static string GetLogicalExpression(object xRefObject, string xText)
+        public static string GetLogicalExpression(this object xRefObject, string xText)
         {
             return GetLogicalExpression(xRefObject, xText, true);
         }

@@ -3,10 +3,10 @@ namespace BRIRITOR.Selbetra.Leitstand.PresentationLayer.Forms
     public partial class lanveNiaLicenseInfo : MetroFramework.Forms.MetroForm
     {
         private System.ComponentModel.IContainer components = null;
-        private BRIRITOR.Selbetra.Leitstand.PresentationLayer.ubControls.lanveNiaLabel briritorLabel2;
-        private BRIRITOR.Selbetra.Leitstand.PresentationLayer.ubControls.lanveNiaLabel briritorLabel5;
-        private BRIRITOR.Selbetra.Leitstand.PresentationLayer.ubControls.lanveNiaLabel briritorLabel4;
-        private BRIRITOR.Selbetra.Leitstand.PresentationLayer.ubControls.lanveNiaLabel briritorLabel3;
+        private BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaLabel briritorLabel2;
+        private BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaLabel briritorLabel5;
+        private BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaLabel briritorLabel4;
+        private BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaLabel briritorLabel3;
 
         protected override void Dispose(bool disposing)
         {
@@ -21,10 +21,10 @@ namespace BRIRITOR.Selbetra.Leitstand.PresentationLayer.Forms
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(lanveNiaLicenseInfo));
-            this.briritorLabel2 = new BRIRITOR.Selbetra.Leitstand.PresentationLayer.ubControls.lanveNiaLabel(this.components);
-            this.briritorLabel5 = new BRIRITOR.Selbetra.Leitstand.PresentationLayer.ubControls.lanveNiaLabel(this.components);
-            this.briritorLabel4 = new BRIRITOR.Selbetra.Leitstand.PresentationLayer.ubControls.lanveNiaLabel(this.components);
-            this.briritorLabel3 = new BRIRITOR.Selbetra.Leitstand.PresentationLayer.ubControls.lanveNiaLabel(this.components);
+            this.briritorLabel2 = new BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaLabel(this.components);
+            this.briritorLabel5 = new BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaLabel(this.components);
+            this.briritorLabel4 = new BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaLabel(this.components);
+            this.briritorLabel3 = new BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.lanveNiaLabel(this.components);
             this.SuspendLayout();
             // 
             // briritorLabel2

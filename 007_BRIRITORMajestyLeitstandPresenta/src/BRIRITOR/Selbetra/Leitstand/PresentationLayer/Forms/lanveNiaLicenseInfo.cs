@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using BRIRITOR.Selbetra.Leitstand.PresentationLayer.Properties;
+using BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties;
 
 namespace BRIRITOR.Selbetra.Leitstand.PresentationLayer.Forms
 {

@@ -1,0 +1,120 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Excelautomationen;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
+using Xunit;
+
+namespace Leitstand.Tests
+{
+    /// <summary>Lists, evaluations and operation functions on the sample plant behind the main window.</summary>
+    public class ListTests : IClassFixture<Hauptfenster>
+    {
+        // The grids and windows fall back to the shipped default settings, which the fixture does not load.
+        public ListTests(Hauptfenster xFenster) => SettingsHelper.DefaultintSetting = SettingsHelper.DefaultintSetting ?? new internalSetting();
+
+        static ubBoArbeitsgang Ag(long xBetaufnr, int xPos) =>
+            DataStoreManager.ArbeitsgangList.Single(xF => xF.BetaufItem.Betaufnr == xBetaufnr && xF.Arbposnr == xPos);
+
+        // The list window the last action opened, its rows as "BA/pos" of their operations.
+        static lanveNiaBrowse Geoeffnet() => SchedMainManager.HandleForm.OwnedForms.OfType<lanveNiaBrowse>().Last();
+
+        static string[] Zeilen(lanveNiaBrowse xBrowse, Func<object, ubBoArbeitsgang> xAg) =>
+            xBrowse.RefBrowseGrid.RefDataGridView.Rows.Cast<DataGridViewRow>().Select(xR => xAg(xR.DataBoundItem)).Select(xF => $"{xF.BetaufItem.Betaufnr}/{xF.Arbposnr}").ToArray();
+
+        [Fact]
+        public void MachineListAndBaPlanningListShowTheOperationsOfTheMachine()
+        {
+            var lFraese = SchedGanttManager.ManageScheduleGantt.RessourceItems.SelectMany(xF => xF.RessourceItems).OfType<ubDbiKostst>().First(xF => xF.ItemKostst.KoststID.Trim() == "120");
+            SchedGanttManager.Arbeitsvorratsliste(null, lFraese);
+            var lListe = Geoeffnet();
+            Assert.StartsWith("Maschinenliste 120:", lListe.Text);
+            Assert.Same(lFraese, lListe.RefMaschine);
+            Assert.Equal(new[] { "1002/10", "1001/20" }, Zeilen(lListe, xF => (ubBoArbeitsgang)xF));
+            lListe.Close();
+
+            SchedGanttManager.BetriebsauftragFreigebenListe(null, lFraese);
+            var lPlanung = Geoeffnet();
+            Assert.Equal("Betriebsauftragsplanungsliste", lPlanung.Text);
+            Assert.Equal(new long[] { 1002, 1001 }, lPlanung.RefBrowseGrid.RefList.Cast<ubBoBetaufFreigabe>().Select(xF => xF.BetaufItem.Betaufnr));
+            lPlanung.Close();
+        }
+
+        [Fact]
+        public void AhOrderListAndLateOrderConflictsShowTheOrderItemsOfAnOperation()
+        {
+            var lAg = Ag(1002, 10);
+            var lBestpo = DataStoreManager.BestpoList.Single(xF => xF.Bestnr == 7001);
+            lAg.Bestpolist.Add(lBestpo);
+            try
+            {
+                SchedGanttManager.AhBestellListe(new ubDbiKostst { ItemKostst = lAg.KoststItem });
+                var lListe = Geoeffnet();
+                Assert.Equal(new[] { "1002/10" }, Zeilen(lListe, xF => ((ubAHBestellListe.AHBestListItem)xF).ArbgangItem));
+                lListe.Close();
+
+                // Delivered five days after the operation starts today.
+                var lKonflikt = Assert.Single(lanveNiaKonfliktauswertungZuSpaeteBestellungen.ErmittleKonflikte(null));
+                Assert.Equal((7001, 1002L, 5), (lKonflikt.Bestnr, lKonflikt.Betaufnr, lKonflikt.VerzugTage));
+            }
+            finally
+            {
+                lAg.Bestpolist.Remove(lBestpo);
+            }
+        }
+
+        [Fact]
+        public void FunctionsShowTheWorkPlanAndJumpIntoTheErpClient()
+        {
+            new ArbgangFunktionenOptionenManager { RefArbgang = Ag(1001, 20) }.Anzeige(ubEnumFuncAnzeige.Arbeitsplan);
+            var lPlan = Geoeffnet();
+            Assert.Equal("Arbeitsplan BA 1001", lPlan.Text);
+            Assert.Equal(new[] { "1001/10", "1001/20" }, Zeilen(lPlan, xF => (ubBoArbeitsgang)xF));
+            lPlan.Close();
+
+            // The client program is the start's majesty.exe in the client path; this one logs its arguments.
+            var lClient = Path.Combine(SettingsHelper.MainSetting.CurrentClientPath, "majesty.exe");
+            var lLog = Path.Combine(SettingsHelper.MainSetting.CurrentClientPath, "quersprung.log");
+            File.WriteAllText(lClient, "#!/bin/sh\necho \"$@\" >> '" + lLog + "'\n");
+            System.Diagnostics.Process.Start("chmod", $"+x \"{lClient}\"").WaitForExit();
+            new ArbgangFunktionenOptionenManager { RefArbgang = Ag(1001, 20), FuncEnum = ubEnumFuncQuersprung.BAArbeitsplan }.DoArbgangFunktionenOptionenManager();
+            for (var i = 0; i < 50 && !File.Exists(lLog); i++) Thread.Sleep(100);
+            Assert.Equal("-mandant M01 -quersprung BETAPLA(1001, 20)", File.ReadAllText(lLog).Trim());
+        }
+
+        [Fact]
+        public void CapacityOfADayComesFromTheCalendarAndTheOperationsOnIt()
+        {
+            var lDreh = DataStoreManager.KostenstellenList.Single(xF => xF.KoststID.Trim() == "110");
+            var lTag = Enumerable.Range(0, 7).Select(xF => DateTime.Today.AddDays(xF)).First(xF => xF.DayOfWeek >= DayOfWeek.Monday && xF.DayOfWeek <= DayOfWeek.Friday);
+            var lAuslastung = KapazauslastungsManager.GetKapazauslastungByKostst(lTag, DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == lDreh.KoststID), lDreh);
+            Assert.Equal(lDreh.KalenderItem.KalenderPos.Where(xF => xF.Beginn.Date == lTag).Sum(xF => xF.Kapazitaet), lAuslastung.VerfuegbareKapaz);
+            Assert.False(lAuslastung.NullKapazitaet);
+            Assert.Equal(0, KapazauslastungsManager.GetKapazauslastungByKostst(lTag, new System.Collections.Generic.List<ubBoArbeitsgang>(), lDreh).BenoetigteKapaz);
+        }
+
+        [Fact]
+        public void ConflictDevelopmentAppendsOneRowPerExport()
+        {
+            var lExport = new KonfliktAuswertungExcelAutomation { Dateiname = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv") };
+            lExport.StartExcelAutomation(new[,] { { 1, 2, 0, 0, 0, 3, 6 } }, false);
+            lExport.StartExcelAutomation(new[,] { { 0, 0, 0, 0, 0, 1, 1 } }, false);
+            var lZeilen = File.ReadAllLines(lExport.Dateiname);
+            File.Delete(lExport.Dateiname);
+            Assert.Equal(3, lZeilen.Length);
+            Assert.StartsWith("Zeitpunkt;Zu späte IST-Arbeitsgänge;", lZeilen[0]);
+            Assert.EndsWith(";1;2;0;0;0;3;6", lZeilen[1]);
+        }
+    }
+}

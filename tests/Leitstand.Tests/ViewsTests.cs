@@ -1,0 +1,183 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
+using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Poolplaner;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Kalenderverwaltung;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.BusinessControls;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
+using Xunit;
+
+namespace Leitstand.Tests
+{
+    /// <summary>Views and planning tools opened from the main window on the sample plant.</summary>
+    public class ViewsTests : IClassFixture<Hauptfenster>
+    {
+        public ViewsTests(Hauptfenster xFenster) => _ = xFenster;
+
+        static ubBoArbeitsgang Ag(long xBa, int xPos) => DataStoreManager.ArbeitsgangList.First(xF => xF.BetaufItem.Betaufnr == xBa && xF.Arbposnr == xPos);
+
+        static ubBoKostst Kostst(string xId) => DataStoreManager.KostenstellenList.First(xF => xF.KoststID.Trim() == xId);
+
+        static T Oeffne<T>(ubEnumFuncUserToolstrip xFunktion) where T : Form
+        {
+            SchedMainManager.CallFunktion(xFunktion);
+            Application.DoEvents();
+            return Application.OpenForms.OfType<T>().Single();
+        }
+
+        static void Klick(Form xForm, string xFeld) =>
+            ((ToolStripItem)xForm.GetType().GetField(xFeld, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(xForm)).PerformClick();
+
+        [Fact]
+        public void FlowShowsTheOrderRouteBelowTheChartAndInItsOwnWindow()
+        {
+            SchedMainManager.SetLayout((int)ubEnumGrafikVariante.BalkenDurchlauf);
+            SchedGanttManager.ArbgangClicked(Ag(1001, 20));
+            var lDurchlauf = SchedDurchlaufManager.ManageScheduleDurchlauf;
+            Assert.True(lDurchlauf.Visible);
+            Assert.Equal(new[] { "110", "120" }, lDurchlauf.RessourceItems.Cast<ubDbiKostst>().Select(xF => xF.ItemKostst.KoststID.Trim()));
+            Assert.Equal(2, lDurchlauf.AnzahlTimebarItems());
+            Assert.Single(lDurchlauf.Links);
+
+            var lFenster = Oeffne<lanveNiaDurchlaufHolderForm>(ubEnumFuncUserToolstrip.EinzelansichtDurchlauf);
+            Assert.Equal(2, SchedDurchlaufManager.ManageScheduleOwnDurchlauf.AnzahlTimebarItems());
+            lFenster.Close();
+            Assert.Null(SchedDurchlaufManager.ManageScheduleOwnDurchlauf);
+        }
+
+        [Fact]
+        public void OverallViewShowsEachOrderAsOneBarGroupedByTheSetting()
+        {
+            SettingsHelper.ExtSetting.GesamtansichtGruppierung = "Status_LG";
+            SchedMainManager.SetLayout((int)ubEnumGrafikVariante.BalkenGesamtansicht);
+            var lZeilen = schedGesamtansichtManager.ManageScheduleGesamtansicht.Items.Cast<ubDbiRessourceItem>().ToList();
+            var lBalken = lZeilen.SelectMany(xF => xF.TimeBars.Cast<Dbi.WinControl.Schedule.dbiTimeBarItem>()).ToList();
+            Assert.Equal(new long[] { 1001, 1002, 1003 }, lBalken.Select(xF => ((ubBoBetauf)xF.Tag).Betaufnr).OrderBy(xF => xF));
+            Assert.Equal(lBalken.Count, lZeilen.Sum(xF => (int)xF[1]));
+            var lBa1001 = lBalken.Single(xF => ((ubBoBetauf)xF.Tag).Betaufnr == 1001);
+            Assert.Equal(Ag(1001, 10).StartTermin, lBa1001.Start);
+            Assert.Equal(Ag(1001, 20).EndeTermin, lBa1001.End);
+        }
+
+        [Fact]
+        public void MountainShowsTheDailyLoadOfTheChosenMachine()
+        {
+            schedGebirgeManager.RefKostgru = null;
+            schedGebirgeManager.RefKostst = Kostst("120");
+            schedGebirgeManager.LoadGebirgeItems();
+            var lBalken = schedGebirgeManager.ManageScheduleGebirge.RessourceItems.Single().GetTimebarItems();
+            Assert.NotEmpty(lBalken);
+            Assert.All(lBalken, xF => Assert.Contains(DataStoreManager.ArbeitsgangList, xA => xA.KoststItem.KoststID.Trim() == "120" && xA.StartTermin.Date <= xF.Start && xA.EndeTermin >= xF.Start));
+        }
+
+        [Fact]
+        public void StrategicPlanningComparesCapacityAndDemandPerMonth()
+        {
+            using (var lForm = new lanveNiaStrategischeKapaPlanung())
+            {
+                lForm.Berechnen();
+                var lTabelle = (DataGridView)typeof(lanveNiaStrategischeKapaPlanung).GetField("_Zeitraeume", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lForm);
+                var lZeilen = ((System.Collections.IList)lTabelle.DataSource).Cast<object>().ToList();
+                Assert.NotEmpty(lZeilen);
+                Assert.All(lZeilen, xF => Assert.True((double)xF.GetType().GetProperty("Kapazitaet").GetValue(xF) > 0));
+            }
+        }
+
+        [Fact]
+        public void ShiftPlannerAssignsStaffToAShiftAndWritesItToTheCalendar()
+        {
+            var lKostst = Kostst("210");
+            lKostst.Schichtplanungszeithorizont = 2;
+            using (var lForm = new lanveNiaSchichtplaner())
+            {
+                var lSchicht = SchedSchichtplanerManager.Schichten(lKostst).First(xF => xF.Beginn.Date > DateTime.Today);
+                SchedSchichtplanerManager.Zuordnen(lKostst, lSchicht, SchedSchichtplanerManager.Personal(lKostst).Single());
+                Assert.Equal("1: Max Mustermann", SchedSchichtplanerManager.ManageScheduleSchichtplaner.RessourceItems.SelectMany(xF => xF.GetTimebarItems())
+                    .First(xF => xF.Tag == lSchicht).Text);
+                var lZeile = new QueryManager().GetDatatableByQuery("SELECT datum, schicht, persnr1 FROM kalend2 WHERE kalname = 'STANDARD'").Rows.Cast<DataRow>()
+                    .Single(xF => (DateTime)xF["datum"] == lSchicht.Beginn.Date && xF["schicht"].ToString().Trim() == lSchicht.Schicht.Schichtnr.Trim());
+                Assert.Equal(1, Convert.ToInt32(lZeile["persnr1"]));
+            }
+        }
+
+        [Fact]
+        public void CalendarToolsGenerateShiftsThatSaveWritesToTheErp()
+        {
+            var lJahr = DateTime.Today.Year + 2;
+            var lSchicht = DataStoreManager.SchichtList.First(xF => xF.Schichtnr.Trim() == "1");
+            var lTag = new Tagestemplate { Schicht = lSchicht, Kapazitaet = 8 };
+            var lWoche = new Wochentemplate { Montag = lTag, Dienstag = lTag, Mittwoch = lTag, Donnerstag = lTag, Freitag = lTag, Samstag = new Tagestemplate(), Sonntag = new Tagestemplate() };
+            var lKalender = DataStoreManager.KalenderList.Where(xF => xF.KalenderName.Trim() == "STANDARD").ToList();
+            var lNeu = new KalenderVerwaltungsTools().GenerateKalender(lJahr, lJahr, lKalender, lWoche);
+            Assert.Equal(Enumerable.Range(0, DateTime.IsLeapYear(lJahr) ? 366 : 365).Count(xF => (int)new DateTime(lJahr, 1, 1).AddDays(xF).DayOfWeek % 6 != 0), lNeu);
+
+            var lForm = Oeffne<lanveNiaKalenderverwaltung>(ubEnumFuncUserToolstrip.Kalenderverwaltung);
+            Klick(lForm, "speichernToolStripMenuItem");
+            lForm.Close();
+            var lGeschrieben = new QueryManager().GetDatatableByQuery("SELECT datum, kapazitaet FROM kalend2 WHERE kalname = 'STANDARD'").Rows.Cast<DataRow>()
+                .Where(xF => ((DateTime)xF["datum"]).Year == lJahr).ToList();
+            Assert.Equal(lNeu, lGeschrieben.Count);
+            Assert.DoesNotContain(lKalender[0].KalenderPos, xF => xF.IsNew);
+        }
+
+        [Fact]
+        public void SimulationCopiesMovedBarsIntoThePlanOnlyWhenAdopted()
+        {
+            var lForm = Oeffne<lanveNiaSimulation>(ubEnumFuncUserToolstrip.Simulation);
+            var lAg = Ag(1002, 10);
+            var lVorher = lAg.StartTermin;
+            lForm.RefSimulationsManager.SchedSimulationGanttManager.LoadBalken(lAg.KoststItem, 0, new Panel());
+            var lZeile = (ubDbiKostst)lForm.RefSimulationsManager.SchedSimulationGanttManager.ManageScheduleSimulation.Items[0];
+            var lBalken = lZeile.TimeBars.Cast<ubDbiArbgang>().Single(xF => xF.Tag == lAg);
+            lBalken.Start = lVorher.AddDays(2);
+            Assert.Equal(lVorher, lAg.StartTermin);
+            Klick(lForm, "tsSimulationUebernehmen");
+            Assert.Equal(lVorher.AddDays(2), lAg.StartTermin);
+            Assert.True(lForm.IsDisposed);
+        }
+
+        [Fact]
+        public void PoolPlannerShowsTheGroupOfTheMachineInThePoolWindow()
+        {
+            var lForm = new lanveNiaPoolplaner(Kostst("120"));
+            lForm.Show();
+            Application.DoEvents();
+            Assert.Same(lForm, SchedPoolplanerManager.PoolplanerForm);
+            Assert.Equal(new[] { "110", "120" }, SchedPoolplanerManager.ManageSchedulePoolplaner.RessourceItems.Cast<ubDbiKostst>()
+                .Select(xF => xF.ItemKostst.KoststID.Trim()).OrderBy(xF => xF));
+            Assert.Contains(SchedPoolplanerManager.ManageSchedulePoolplaner.RessourceItems.SelectMany(xF => xF.GetTimebarItems()), xF => xF.Tag == Ag(1002, 10));
+            lForm.Close();
+            Assert.Null(SchedPoolplanerManager.PoolplanerForm);
+        }
+
+        [Fact]
+        public void HelpdeskShowsTheLocalDocumentItIsAskedFor()
+        {
+            var lOrdner = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dokus");
+            Directory.CreateDirectory(lOrdner);
+            File.WriteAllText(Path.Combine(lOrdner, "index.html"), "<html><body><h1>Leitstand</h1><p>Erste Schritte</p></body></html>");
+            try
+            {
+                using (var lForm = new lanveNiaHelpdesk("index.html", "http://docs.example/Dokus/index.html"))
+                    Assert.Equal(Path.Combine(lOrdner, "index.html"), lForm.AktuellesDokument);
+                using (var lForm = new lanveNiaHelpdesk(string.Empty, "http://docs.example/Dokus/Produktionsplanung_APS.pdf"))
+                    Assert.Null(lForm.AktuellesDokument);
+            }
+            finally
+            {
+                Directory.Delete(lOrdner, true);
+            }
+        }
+    }
+}
