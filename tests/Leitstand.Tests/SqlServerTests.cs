@@ -1,17 +1,22 @@
 using System;
 using System.Collections.Generic;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
+using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyDotNet;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using Xunit;
 
 namespace Leitstand.Tests
@@ -110,13 +115,87 @@ namespace Leitstand.Tests
             moved.StartTermin = start;
             moved.KoststItem = DataStoreManager.KostenstellenList.Single(xF => xF.KoststID == "110");
             moved.ArbeitsgangStatus = ubEnumArbgangStatus.Verschoben;
+            moved.BetaufItem.Wunschtermin = start.Date.AddDays(5);
 
+            // SaveManager's .NET steps: operations, then their orders' dates, then orders with a changed wish date.
             MajestyDotNetDataHandler.SetArbgangToMjDotNetList(new List<ubBoArbeitsgang> { moved }, null);
+            MajestyDotNetDataHandler.SetBetaufMjDotNetList(new List<ubBoArbeitsgang> { moved });
+            MajestyDotNetDataHandler.SetChangedBetaufMjDotNetList(new List<ubBoBetauf> { moved.BetaufItem });
 
             var reloaded = Arbeitsgang(MajestyDotNetDataHandler.LoadArbeitsplanBa(false, false, false), 1002, 10);
             Assert.Equal(start, reloaded.StartTermin);
             Assert.Equal(moved.EndeTermin, reloaded.EndeTermin);
             Assert.Equal("110", reloaded.KoststItem.KoststID);
+            var auftrag = MajestyDotNetDataHandler.LoadBetauf(false).Single(xF => xF.Betaufnr == 1002);
+            Assert.Equal((start - moved.Wartezeit).Date, auftrag.StartDat);
+            Assert.Equal(start.Date.AddDays(5), auftrag.Wunschtermin);
+        }
+
+        [Fact]
+        public void MdeRefreshReadsOnlyTheOperationsBookedSinceTheLastLoad()
+        {
+            // RefreshManager's .NET branch (job 6) after a BDE booking in the ERP.
+            MajestyDotNetDataHandler.LoadArbeitsplanBa(false, false);
+            System.Threading.Thread.Sleep(20); // the refresh time goes over as datetime (1/300 s)
+            using (var db = MajestyDotNetDatabaseManager.GetMajestyDotNetConnection())
+            {
+                db.Open();
+                var booking = new SqlCommand("UPDATE tab_ArbeitsplanBA SET BDEAUSSCHUSS = @ausschuss, DATUMEDIT = GETDATE() WHERE POSITIONSNUMMER = @pos " +
+                                             "AND IDBETRIEBSAUFTRAG = (SELECT ID FROM tab_Betriebsauftrag WHERE NUMMER = @betaufnr)", db);
+                booking.Parameters.AddWithValue("@ausschuss", 2);
+                booking.Parameters.AddWithValue("@pos", 10);
+                booking.Parameters.AddWithValue("@betaufnr", 1003);
+                Assert.Equal(1, booking.ExecuteNonQuery());
+            }
+            var booked = MajestyDotNetDataHandler.LoadArbeitsplanBa(true, true);
+            Assert.Equal(2, Assert.Single(booked).Ausschuss);
+            Assert.Equal(1003, booked[0].BetaufItem.Betaufnr);
+        }
+
+        [Fact]
+        public void SettingsAreKeptPerUserInTheErpDatabase()
+        {
+            // The settings dialog and the exit save them through SettingsHelperDotNet (large XML both ways).
+            SettingsHelper.ExtSetting.IstanpassungBisTage = 23;
+            SettingsHelperDotNet.SetExternalSetting2XML();
+            SettingsHelper.ExtSetting.IstanpassungBisTage = 1;
+            Assert.Equal(23, SettingsHelperDotNet.LoadExternalSettingFromXML().IstanpassungBisTage);
+        }
+
+        [Fact]
+        public void SetupWizardTestsTheConnectionAndTheFirstStartSavesItsChoice()
+        {
+            // First start without settings (job 2), .NET ERP chosen; a failed test's message box is closed.
+            T Feld<T>(object xForm, string xName) => (T)xForm.GetType().GetField(xName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(xForm);
+            var server = SettingsHelper.MainSetting.MajestyDotNetMandantenServer;
+            var wizard = new lanveNiaSettingsStartupWizard { RefMainSetting = new mainSetting() };
+            var guard = new Timer { Interval = 500, Enabled = true };
+            guard.Tick += (xS, xE) => Application.OpenForms.Cast<Form>().Where(xF => xF.Modal).ToList().ForEach(xF => xF.Close());
+            wizard.Show();
+            Application.DoEvents();
+            Feld<Button>(wizard, "cmdWeiter").PerformClick();
+            Feld<RadioButton>(wizard, "rbtnMJDotNet").Checked = true;
+            Feld<Button>(wizard, "cmdWeiter").PerformClick();
+            foreach (var (box, text) in new[] { ("txtDotNetServer", server), ("txtDotNetDatenbank", "Mandanten"), ("txtDotNetMajestyMandant", "1"), ("txtDotNetMajestyUser", "LEITSTAND") })
+                Feld<TextBox>(wizard, box).Text = text;
+            Feld<Button>(wizard, "cmdWeiter").PerformClick();
+            guard.Dispose();
+            Assert.True(wizard.IsDisposed && wizard.RefMainSetting.MajestyDotNetAktiv);
+
+            var config = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            var empty = Path.Combine(Path.GetTempPath(), "wizard-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", empty);
+            try
+            {
+                SettingsHelper.MainSetting = wizard.RefMainSetting;
+                Assert.True(SettingsHelper.SetMainSettings2XML());
+                Assert.Equal(server, SettingsHelper.LoadMainSettingsFromXML().MajestyDotNetMandantenServer);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", config);
+                Directory.Delete(empty, true);
+            }
         }
     }
 }

@@ -584,7 +584,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 			toolStripButtonPrev = B("Vorheriger Arbeitsgang", Resources.DataContainer_MovePreviousHS, ToolStripButtonPrevClick);
 			toolStripButtonNext = B("Nächster Arbeitsgang", Resources.DataContainer_MoveNextHS, ToolStripButtonNextClick);
 			toolStripButtonLast = B("Letzter Arbeitsgang", Resources.DataContainer_MoveLastHS, ToolStripButtonLastClick);
-			foreach (var xButton in new[] { toolStripButtonFirst, toolStripButtonPrev, toolStripButtonNext, toolStripButtonLast }) xButton.Enabled = false;
+			foreach (var xButton in new ToolStripItem[] { toolStripButtonFirst, toolStripButtonPrev, toolStripButtonNext, toolStripButtonLast, ersterArbeitsgangToolStripMenuItem, vorherigerArbeitsgangToolStripMenuItem, nächsterArbeitsgangToolStripMenuItem, letzterArbeitsgangToolStripMenuItem }) xButton.Enabled = false;
 			toolStripSeparator11 = new ToolStripSeparator();
 			txtQuickSearch = new ToolStripTextBox { Name = "txtQuickSearch", Text = TextRessource.SchnellsucheSTRGF, ToolTipText = TextRessource.SchnellsucheSTRGF };
 			txtQuickSearch.Enter += TxtQuickSearchEnter;

@@ -533,15 +533,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             cmbGrafikvariante.SelectedIndex = 3;
         }
 
-        /// <summary>
-        /// The loop compares against balkenGebirgeToolStripMenuItem's text, so that item keeps its
-        /// check mark while the variant is set to index 5.
-        /// </summary>
         private void BalkenUGesamtansichtToolStripMenuItemClick(object xSender, EventArgs xE)
         {
             foreach (ToolStripMenuItem toolStripMenuItem in grafikvarianteToolStripMenuItem.DropDownItems)
             {
-                if (toolStripMenuItem.Text != balkenGebirgeToolStripMenuItem.Text)
+                if (toolStripMenuItem.Text != balkenUGesamtansichtToolStripMenuItem.Text)
                 {
                     toolStripMenuItem.Checked = false;
                 }
@@ -554,7 +550,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         {
             foreach (ToolStripMenuItem toolStripMenuItem in grafikvarianteToolStripMenuItem.DropDownItems)
             {
-                if (toolStripMenuItem.Text != balkenGebirgeToolStripMenuItem.Text)
+                if (toolStripMenuItem.Text != balkenUStrukturToolStripMenuItem.Text)
                 {
                     toolStripMenuItem.Checked = false;
                 }

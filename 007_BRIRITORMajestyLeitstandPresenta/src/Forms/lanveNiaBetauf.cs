@@ -7,6 +7,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Base;
 
@@ -150,6 +151,9 @@ public partial class lanveNiaBetauf : lanveNiaMetroForm
 
         var schiebeVarianteStruktur = new ubBoSchiebeVarianteStruktur();
         schiebeVarianteStruktur.NurDiesen = true;
+
+        baag.StartTermin = _StartDat;
+        new ArbgangTerminierungsManagerLeitstand(baag).ArbgangMovingManuell(ubEnumSchiebeArt.NurDieNachfolgenden, anschlussvariante, folgeArbeitsgaengeSchieben, schiebeVarianteStruktur);
 
         // OK keeps FormClosing from aborting the pending move.
         DialogResult = DialogResult.OK;

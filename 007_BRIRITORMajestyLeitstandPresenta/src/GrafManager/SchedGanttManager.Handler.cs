@@ -225,6 +225,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 ClickedKostgru = xArgs.RessourceItem as ubDbiKostgru;
                 ClickedKostst = xArgs.RessourceItem as ubDbiKostst;
                 if (ClickedKostgru == null && ClickedKostst == null) return;
+                // Das Kapazitätsgebirge zeigt die Auslastung der angeklickten Kostengruppe oder Kostenstelle.
+                schedGebirgeManager.RefKostgru = ClickedKostgru?.ItemKostgru;
+                schedGebirgeManager.RefKostst = ClickedKostst?.ItemKostst;
+                schedGebirgeManager.SetHeader(SettingsHelper.IntSetting.GebirgeHeaderText, null, null);
+                schedGebirgeManager.LoadGebirgeItems();
                 var xKostst = ClickedKostst?.ItemKostst ??
                               DataStoreManager.KostenstellenList.FirstOrDefault(xF => xF.KoststID == ClickedKostgru.ItemKostgru.KostgruID);
 

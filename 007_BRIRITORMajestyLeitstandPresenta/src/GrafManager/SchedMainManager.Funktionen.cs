@@ -60,7 +60,25 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             [ubEnumFuncUserToolstrip.Artikelabfrage] = () => ZeigeFenster(() => new lanveNiaInformationscockpit()),
             [ubEnumFuncUserToolstrip.Simulation] = () => ZeigeFenster(() => new lanveNiaSimulation()),
             [ubEnumFuncUserToolstrip.Kalenderverwaltung] = () => ZeigeFenster(() => new lanveNiaKalenderverwaltung()),
+            [ubEnumFuncUserToolstrip.GrafischeHervorhebungenKonfiguration] = () => Konfiguration("Grafische Markierungskonfiguration", new lanveNiaLogischeFarbwerte(), xC => ((lanveNiaLogischeFarbwerte)xC).Save()),
+            [ubEnumFuncUserToolstrip.Abfragen] = () => Konfiguration("Abfragen", new lanveNiaLogischeAbfragen(), xC => ((lanveNiaLogischeAbfragen)xC).Save()),
         };
+
+        /// <summary>Zeigt einen Einstellungsteil (Markierungen, Abfragen) in einem Fenster; Speichern übernimmt ihn in die Einstellungen.</summary>
+        private static void Konfiguration(string xTitel, UserControl xTeil, Action<UserControl> xSpeichern)
+        {
+            var xForm = new lanveNiaForm { Text = xTitel, ClientSize = new Size(xTeil.Width, xTeil.Height + 25), Owner = HandleForm };
+            var xLeiste = new ToolStrip();
+            xLeiste.Items.Add(new ToolStripButton(TextRessource.Speichern, ResourcesLayer.Properties.Resources.SaveNew, (xS, xE) =>
+            {
+                xSpeichern(xTeil);
+                xForm.Close();
+            }) { Name = "tsSave" });
+            xTeil.Dock = DockStyle.Fill;
+            xForm.Controls.Add(xTeil);
+            xForm.Controls.Add(xLeiste);
+            xForm.Show();
+        }
 
         /// <summary>Führt die Funktion eines Menüpunkts oder einer Schaltfläche aus.</summary>
         public static void CallFunktion(ubEnumFuncUserToolstrip xFunktion)

@@ -40,10 +40,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
         {
             var xSchedule = new ubDbiScheduleGesamtansicht().getScheduleGesamtansicht(Panel);
             xSchedule.Columns[0].Text = "Betriebsaufträge";
-            // Die Ansicht wird beim Einblenden aus dem aktuellen Planungsstand gerechnet.
+            // Die Ansicht wird beim Einblenden aus dem aktuellen Planungsstand gerechnet und zeigt den Zeitraum der Planungstafel.
             xSchedule.VisibleChanged += (xS, xE) =>
             {
-                if (xSchedule.Visible) LoadBalken();
+                if (!xSchedule.Visible) return;
+                LoadBalken();
+                if (SchedGanttManager.ManageScheduleGantt != null) xSchedule.ScrollToDateTime(SchedGanttManager.FirstVisibleDateTime(), 0);
             };
             return xSchedule;
         }

@@ -531,9 +531,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 break;
             }
 
-            // Selecting a cell doesn't move CurrentCell, so the editor is loaded explicitly by
-            // index.
-            lanveNiaBrowseGridLogicalQueries.RefDataGridView.Rows[index].Cells[f].Selected = true;
+            // The new row becomes the current one (Mono's grid keeps no current cell after rows are
+            // added to an empty list), and the editor is loaded explicitly by index.
+            lanveNiaBrowseGridLogicalQueries.RefDataGridView.CurrentCell = lanveNiaBrowseGridLogicalQueries.RefDataGridView.Rows[index].Cells[f];
             BrowseQueryGridRowSelection(index);
         }
 

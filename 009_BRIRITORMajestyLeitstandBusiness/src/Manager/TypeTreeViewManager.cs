@@ -38,6 +38,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
             {
                 var lKnoten = new TreeNode(xPfad + lProperty.Name)
                 {
+                    Tag = lProperty,
                     ToolTipText = lProperty.GetCustomAttribute<DescriptionAttribute>()?.Description ?? string.Empty
                 };
                 var lElementTyp = lProperty.PropertyType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(lProperty.PropertyType)

@@ -94,6 +94,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
         /// </summary>
         private void CheckSubNodes(TreeNode xParentNode, int xIndex, List<string> xName2Iterate)
         {
+            // The sub-nodes are loaded on expanding.
+            xParentNode.Expand();
             foreach (TreeNode vNode in xParentNode.Nodes)
                 if (xName2Iterate[xIndex] == null && vNode.Checked)
                 {

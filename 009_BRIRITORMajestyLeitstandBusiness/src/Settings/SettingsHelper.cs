@@ -656,6 +656,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
 
             try
             {
+                // On a first start (setup wizard) the folder does not exist yet.
+                Directory.CreateDirectory(Path.GetDirectoryName(lOutFile));
                 var ser = new XmlSerializer(typeof(mainSetting));
                 TextWriter writer = new StreamWriter(lOutFile);
                 ser.Serialize(writer, MainSetting);
