@@ -135,9 +135,10 @@ namespace BRIRITOR.Gantt
                     if (!it.IsExpanded) g.DrawLine(Pens.Black, x + 6, gy + 2, x + 6, gy + 6);
                 }
                 x += Einzug;
-                if (ImageListe != null && it.Cargo != null && ImageListe.Images.ContainsKey(it.Cargo))
+                var bild = Schnellleistenbild(it);
+                if (bild != null)
                 {
-                    g.DrawImage(ImageListe.Images[it.Cargo], x, r.Y + 2, 16, 16);
+                    g.DrawImage(bild, x, r.Y + 2, 16, 16);
                     x += 18;
                 }
                 using (var b = new SolidBrush(it.ForegroundColor.IsEmpty ? Color.Black : it.ForegroundColor))

@@ -596,8 +596,14 @@ namespace BRIRITOR.Gantt
                 else ExpandRessourceItem(z.Item);
                 return;
             }
-            RessourceItemClicked?.Invoke(this, new RessourceItemClickedEventArgs(z.Item, xE.Button, 0));
+            int spalte = Schnellleistenbild(z.Item) != null && xE.X >= (z.Tiefe + 1) * Einzug && xE.X < (z.Tiefe + 1) * Einzug + 18 ? 1 : 0;
+            RessourceItemClicked?.Invoke(this, new RessourceItemClickedEventArgs(z.Item, xE.Button, spalte));
         }
+
+        /// <summary>Bild der Schnellleiste vor dem Zeilentext (Spalte 1): das zur Zeile (Cargo) oder das erste der ImageListe</summary>
+        private Image Schnellleistenbild(RessourceItem xItem) =>
+            ImageListe == null || ImageListe.Images.Count == 0 ? null
+            : xItem.Cargo != null && ImageListe.Images.ContainsKey(xItem.Cargo) ? ImageListe.Images[xItem.Cargo] : ImageListe.Images[0];
 
         private void ListeMouseMove(object xSender, MouseEventArgs xE)
         {

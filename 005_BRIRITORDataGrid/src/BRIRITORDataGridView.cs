@@ -249,6 +249,18 @@ namespace BRIRITOR.DataGrid
 			base.Dispose(xDisposing);
 		}
 
+		protected override void OnCellFormatting(DataGridViewCellFormattingEventArgs e)
+		{
+			base.OnCellFormatting(e);
+			// Mono's grid throws a failed conversion out of painting instead of raising DataError: an enum value
+			// without a member is shown as its number.
+			if (!e.FormattingApplied && e.Value is Enum && !Enum.IsDefined(e.Value.GetType(), e.Value))
+			{
+				e.Value = e.Value.ToString();
+				e.FormattingApplied = true;
+			}
+		}
+
 		protected override void OnCellPainting(DataGridViewCellPaintingEventArgs e)
 		{
 			PaintErrorIcon(e);

@@ -53,6 +53,22 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void KlickAufDasSchnellleistenbildMeldetSpalteEins()
+        {
+            var g = new GanttControl { Size = new Size(900, 400), ImageListe = new ImageList() };
+            g.ImageListe.Images.Add(new Bitmap(16, 16));
+            var m1 = Zeile(40);
+            g.RessourceItems.Add(m1);
+            var spalten = new System.Collections.Generic.List<int>();
+            g.RessourceItemClicked += (s, e) => spalten.Add(((RessourceItemClickedEventArgs)e).Column);
+            var liste = (Control)typeof(GanttControl).GetField("_liste", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g);
+            // Kopf 40 Pixel, Bild nach dem Einzug von 14 Pixeln, Text dahinter
+            Maus(liste, "Down", 20, 55);
+            Maus(liste, "Down", 60, 55);
+            Assert.Equal(new[] { 1, 0 }, spalten);
+        }
+
+        [Fact]
         public void OrtUndDatumFolgenDerZeiteinheit()
         {
             var g = new GanttControl { FirstDateTime = Tag.AddHours(9), LastDateTime = Tag.AddDays(400), TimeDistance = 48 };

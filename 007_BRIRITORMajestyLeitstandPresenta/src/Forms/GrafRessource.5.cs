@@ -328,7 +328,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private void UngedruckteBetriebsaufträgeToolStripMenuItemClick(object xSender, EventArgs xE)
         {
             ArbgangFunktionenOptionenManager lArbgFktOptMgr = new ArbgangFunktionenOptionenManager();
-            lArbgFktOptMgr.Anzeige(ubEnumFuncAnzeige.UngedruckteBAWBS);
+            lArbgFktOptMgr.Anzeige(ubEnumFuncAnzeige.UngedruckteBA);
         }
 
         private void UpdateToolStripMenuItemClick(object xSender, EventArgs xE)

@@ -630,6 +630,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 			statusStrip.Items.AddRange(new ToolStripItem[] { toolStripStatusLabelUhrzeit, toolStripStatusLabel2, toolStripStatusDBIcon, toolStripStatusDBText, toolStripStatusLabel3, toolStripStatusMDE, toolStripStatusMDEIcon, toolStripStatusLabelMDE });
 
 			imageList1 = new ImageList(components) { ColorDepth = ColorDepth.Depth32Bit, ImageSize = new Size(16, 16) };
+			imageList1.Images.Add("Schnellleiste", BRIRITOR.Majesty.Leitstand.ResourcesLayer.Properties.Resources.functions);
 			notifyIcon = new NotifyIcon(components) { Icon = SystemIcons.Application, Text = TextRessource.Leitstand, Visible = true };
 			notifyIcon.BalloonTipClicked += NotifyIconBalloonTipClicked;
 			notifyIcon.DoubleClick += NotifyContextMenuAnzeigenClick;

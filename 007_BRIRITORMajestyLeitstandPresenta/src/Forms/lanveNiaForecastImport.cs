@@ -213,7 +213,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 				xArbgang.EndeTermin = lastEndtermin;
 
 				TerminierungsManagerLeitstand xTerminiermanagerVorwaerts =
-					new TerminierungsManagerLeitstand(xArbgang) { TerminierungsArt = ubEnumTerminierungsart.Vorwaerts };
+					new TerminierungsManagerLeitstand(xArbgang) { TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts };
 				xTerminiermanagerVorwaerts.AnschlussVariante.Anschluss = false;
 
 				xTerminiermanagerVorwaerts.StartTerminierung(false, false);

@@ -32,7 +32,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             Width = 1100;
             Height = 600;
             var xTeiler = new SplitContainer { Dock = DockStyle.Fill, FixedPanel = FixedPanel.Panel2 };
-            var xLeiste = new ToolStrip(_Einteilen, _Austragen, new ToolStripButton("Aktualisieren", null, (xS, xE) => Neuladen()));
+            var xLeiste = new ToolStrip();
+            xLeiste.Items.AddRange(new ToolStripItem[] { _Einteilen, _Austragen, new ToolStripButton("Aktualisieren", null, (xS, xE) => Neuladen()) });
             _Grafik.Dock = DockStyle.Fill;
             xTeiler.Panel1.Controls.Add(_Grafik);
             xTeiler.Panel2.Controls.Add(_Personal);

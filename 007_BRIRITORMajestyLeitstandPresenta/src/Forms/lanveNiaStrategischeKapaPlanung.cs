@@ -34,7 +34,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             xTeiler.Panel1.Controls.Add(_Zeitraeume);
             xTeiler.Panel2.Controls.Add(_Arbeitsgaenge);
             Controls.Add(xTeiler);
-            Controls.Add(new ToolStrip(new ToolStripLabel("Kostenstelle"), _Kostst, _Monat, _Gruppe, new ToolStripButton("Berechnen", null, (xS, xE) => Berechnen())));
+            var xLeiste = new ToolStrip();
+            xLeiste.Items.AddRange(new ToolStripItem[] { new ToolStripLabel("Kostenstelle"), _Kostst, _Monat, _Gruppe, new ToolStripButton("Berechnen", null, (xS, xE) => Berechnen()) });
+            Controls.Add(xLeiste);
 
             _Kostst.ComboBox.DisplayMember = nameof(ubBoKostst.Bezeichnung1);
             foreach (var xKostst in DataStoreManager.KostenstellenList.Where(xF => !xF.IstKostengruppenStellvertreter).OrderBy(xF => xF.KoststIndex))

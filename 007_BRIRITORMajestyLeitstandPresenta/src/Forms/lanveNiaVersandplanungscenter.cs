@@ -601,28 +601,28 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             LoadAuslastungsData();
 
             lanveNiaBrowseGridKoststKapazitaet.Columns.Clear();
-            lanveNiaBrowseGridKoststKapazitaet.RowCount = DataStoreManager.KostenstellenList
-                .FindAll(xF => xF.KostgruItem.KostgruID == _CurrentSelectedVersandPlanerKoststItem.Kostst.KostgruItem.KostgruID && !xF.IstKostengruppenStellvertreter).Count;
             // There are six columns. Column 0 holds the cost centre and column 1 the last
             // priority. Columns 2 to 5 show today up to today plus three days, because ColumnIndex
-            // - 2 is the day offset.
+            // - 2 is the day offset. The rows follow the columns (Mono's grid takes no rows without columns).
             for (int i = 0; i < 6; i++)
             {
                 lanveNiaBrowseGridKoststKapazitaet.Columns.Add(i.ToString(), "");
                 lanveNiaBrowseGridKoststKapazitaet.Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
+            lanveNiaBrowseGridKoststKapazitaet.RowCount = DataStoreManager.KostenstellenList
+                .FindAll(xF => xF.KostgruItem.KostgruID == _CurrentSelectedVersandPlanerKoststItem.Kostst.KostgruItem.KostgruID && !xF.IstKostengruppenStellvertreter).Count;
 
             lanveNiaBrowseGridKoststKapazitaet.CellValueNeeded -= LanveNiaBrowseGridKoststKapazitaet_CellValueNeeded;
             lanveNiaBrowseGridKoststKapazitaet.CellValueNeeded += LanveNiaBrowseGridKoststKapazitaet_CellValueNeeded;
 
             lanveNiaLightDataGridViewKoststAnzahlArbeitsgangFreigegeben.Columns.Clear();
-            lanveNiaLightDataGridViewKoststAnzahlArbeitsgangFreigegeben.RowCount = DataStoreManager.KostenstellenList
-                .FindAll(xF => xF.KostgruItem.KostgruID == _CurrentSelectedVersandPlanerKoststItem.Kostst.KostgruItem.KostgruID && !xF.IstKostengruppenStellvertreter).Count;
             for (int i = 0; i < 6; i++)
             {
                 lanveNiaLightDataGridViewKoststAnzahlArbeitsgangFreigegeben.Columns.Add(i.ToString(), "");
                 lanveNiaLightDataGridViewKoststAnzahlArbeitsgangFreigegeben.Columns[i].AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
+            lanveNiaLightDataGridViewKoststAnzahlArbeitsgangFreigegeben.RowCount = DataStoreManager.KostenstellenList
+                .FindAll(xF => xF.KostgruItem.KostgruID == _CurrentSelectedVersandPlanerKoststItem.Kostst.KostgruItem.KostgruID && !xF.IstKostengruppenStellvertreter).Count;
 
             lanveNiaLightDataGridViewKoststAnzahlArbeitsgangFreigegeben.CellValueNeeded -= LanveNiaLightDataGridViewKoststAnzahlArbeitsgangFreigegeben_CellValueNeeded;
             lanveNiaLightDataGridViewKoststAnzahlArbeitsgangFreigegeben.CellValueNeeded += LanveNiaLightDataGridViewKoststAnzahlArbeitsgangFreigegeben_CellValueNeeded;

@@ -54,11 +54,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void RefDataGridView_SelectionChanged(object xSender, EventArgs xE)
         {
-            // Null on the grid's new-row placeholder or with no current row; both start a new
-            // entry with default dates.
+            // Null on the grid's new-row placeholder (or the item the grid added for it, which has no
+            // machine) or with no current row; both start a new entry with default dates.
             ubBoKoststWartung xWartung = lanveNiaBrowseGridWartungen.RefDataGridView.CurrentRow?.DataBoundItem as ubBoKoststWartung;
 
-            if (xWartung is null)
+            if (xWartung?.KoststItem is null)
             {
                 _CurrentSelectedWartung = new ubBoKoststWartung
                 {
@@ -91,7 +91,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void tsDelete_Click(object xSender, EventArgs xE)
         {
-            Int32 xTage = (_CurrentSelectedWartung.StillstandBis - _CurrentSelectedWartung.Datum).Days;
+            Int32 xTage = (_CurrentSelectedWartung.StillstandBis.Date - _CurrentSelectedWartung.Datum.Date).Days;
 
             // KOSTWART rows have no key here; a row is matched by machine, the STOERUNG marker,
             // start date as a {MM/DD/YYYY} literal and the day count.

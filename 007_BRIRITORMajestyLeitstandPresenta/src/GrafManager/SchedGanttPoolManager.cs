@@ -57,11 +57,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
         /// </summary>
         public static void ClearPoolControls()
         {
-            foreach (var xControl in SchedGanttManager.ManageScheduleGantt.Controls)
+            foreach (var xControl in SchedGanttManager.ManageScheduleGantt.GanttGraph.Controls)
             {
                 if (xControl.GetType() == typeof(Panel))
                 {
-                    SchedGanttManager.ManageScheduleGantt.Controls.Remove((Panel) xControl);
+                    SchedGanttManager.ManageScheduleGantt.GanttGraph.Controls.Remove((Panel) xControl);
                 }
             }
             AddedPools.Clear();

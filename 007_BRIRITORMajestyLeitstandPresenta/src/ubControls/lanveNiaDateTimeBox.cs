@@ -23,6 +23,20 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
         public string ControlBOProperty { get; set; }
 
+        /// <summary>
+        /// Callers set a date or time text (e.g. ToShortTimeString()); it is read as a date, not
+        /// against the display format, which under Mono refuses "06:00" for the long time pattern.
+        /// </summary>
+        public override string Text
+        {
+            get => base.Text;
+            set
+            {
+                if (DateTime.TryParse(value, out var xDatum)) Value = xDatum;
+                else base.Text = value;
+            }
+        }
+
         public void setValue()
         {
             var xForm = FindForm() as lanveNiaMetroForm;

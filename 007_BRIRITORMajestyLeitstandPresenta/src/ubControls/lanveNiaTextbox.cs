@@ -107,11 +107,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls {
       /// Validating never cancels.
       /// </summary>
       private void LeitstandTextboxLeave(object xSender, EventArgs xE) {
-         this.ubValidate();
+         // A read-only box only shows its value and writes nothing back.
+         if(!this.ReadOnly)
+            this.ubValidate();
       }
 
       private void LeitstandTextboxValidating(object xSender, CancelEventArgs xE) {
-         if(string.IsNullOrEmpty(ControlBOProperty))
+         if(string.IsNullOrEmpty(ControlBOProperty) || this.ReadOnly)
             return;
          if(!(this.FindForm() is lanveNiaMetroForm)) {
             return;

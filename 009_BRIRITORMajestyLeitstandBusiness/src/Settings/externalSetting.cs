@@ -4,6 +4,7 @@ using BRIRITOR.Gantt.enums;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
+using static BRIRITOR.Majesty.Leitstand.DataLayer.Settings.SettingsDataLayer;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
 {
@@ -49,8 +50,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
         #region MDE / BDE
 
         public bool MDEAktiv { get; set; }
-        public string MDEServer { get; set; } = string.Empty;
-        public string MDEDatenbank { get; set; } = string.Empty;
+        // Server, Datenbank, Benutzer und Passwort gelten für die Verbindung der Datenschicht (SettingsMde).
+        public string MDEServer { get => SettingsMde.MdeServer ?? string.Empty; set => SettingsMde.MdeServer = value; }
+        public string MDEDatenbank { get => SettingsMde.MdeDatenbank ?? string.Empty; set => SettingsMde.MdeDatenbank = value; }
 
         /// <summary>
         /// Intervall des BDE/MDE-Aktualisierungstimers in Millisekunden.
@@ -231,7 +233,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
         public List<string> TabellenTooltipsColumns { get; set; } = new List<string>();
         public List<ubBoTabellenTooltipsVarianten> TabellenTooltipsColumnsVarianten { get; set; } = new List<ubBoTabellenTooltipsVarianten>();
         public int TabellenTooltipsDelay { get; set; } = 500;
-        public string SucheExpression { get; set; } = string.Empty;
+        public string SucheExpression { get; set; } = "[Arbposnr] [ArbBezeich1]";
         public string SchnellsucheExpression { get; set; } = string.Empty;
         public int SuchfeldWidth { get; set; } = 150;
 
@@ -422,8 +424,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
         public bool AHBestelllistDeaktVONDatum { get; set; }
         public int AnzeigeDauerWarnNotifications { get; set; } = 5;
         public int AHBestelllisteBisKWSummand { get; set; }
-        public string MDEBenutzer { get; set; } = string.Empty;
-        public string MDEPasswort { get; set; } = string.Empty;
+        public string MDEBenutzer { get => SettingsMde.MdeBenutzer ?? string.Empty; set => SettingsMde.MdeBenutzer = value; }
+        public string MDEPasswort { get => SettingsMde.MdePasswort ?? string.Empty; set => SettingsMde.MdePasswort = value; }
 
         #endregion
 

@@ -41,9 +41,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
       
       var schedKalenderverwaltung = RefKalenderVerwaltungsManager.SchedKalenderverwaltungsGanttManager.DbiScheduleKalenderverwaltung;
       // 25 pixels of Panel1 are kept free, the height of toolStrip1 in the designer. For example,
-      // a Panel1 height of 400 gives a timeline height of 375.
-      schedKalenderverwaltung.Height = _KalenderverwaltungGrafikContainer.HauptSplitContainer.Panel1.Height - 25;
-      schedKalenderverwaltung.Width = _KalenderverwaltungGrafikContainer.HauptSplitContainer.Panel1.Width;
+      // a Panel1 height of 400 gives a timeline height of 375. The panels' Size is read, as Mono's
+      // SplitterPanel gives Width and Height 0 until the form is shown.
+      schedKalenderverwaltung.Height = _KalenderverwaltungGrafikContainer.HauptSplitContainer.Panel1.Size.Height - 25;
+      schedKalenderverwaltung.Width = _KalenderverwaltungGrafikContainer.HauptSplitContainer.Panel1.Size.Width;
 
       _KalenderverwaltungGrafikContainer.HauptSplitContainer.Panel1.Controls.Add(schedKalenderverwaltung);
 
@@ -54,8 +55,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
       RefKalenderVerwaltungsManager.SchedKalenderverwaltungsGanttManager.LoadMaschinen2Graphic();
       
       var schedKalenderverwaltungDetailAnsicht = RefKalenderVerwaltungsManager.SchedKalenderverwaltungsDetailansichtManager.DbiScheduleKalenderverwaltungDetailAnsicht;
-      schedKalenderverwaltungDetailAnsicht.Height = _KalenderverwaltungGrafikContainer.HauptSplitContainer.Panel2.Height;
-      schedKalenderverwaltungDetailAnsicht.Width = _KalenderverwaltungGrafikContainer.HauptSplitContainer.Panel2.Width;
+      schedKalenderverwaltungDetailAnsicht.Height = _KalenderverwaltungGrafikContainer.HauptSplitContainer.Panel2.Size.Height;
+      schedKalenderverwaltungDetailAnsicht.Width = _KalenderverwaltungGrafikContainer.HauptSplitContainer.Panel2.Size.Width;
 
       _KalenderverwaltungGrafikContainer.HauptSplitContainer.Panel2.Controls.Add(schedKalenderverwaltungDetailAnsicht);
 

@@ -484,6 +484,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                         // Color.FromArgb(255) reads it as blue 255, and the swap turns it back
                         // into R=255, G=0, B=0.
                         t.BackColor = Color.FromArgb(255, (int)Color.FromArgb(int.Parse(dr["farbcodehg"].ToString())).B, (int)Color.FromArgb(int.Parse(dr["farbcodehg"].ToString())).G, (int)Color.FromArgb(int.Parse(dr["farbcodehg"].ToString())).R);
+                        // The views read the shift colour as Color.
+                        t.Color = t.BackColor.ToArgb();
                     }
 
                     if (dr.Table.Columns.Contains("farbcodevg"))
