@@ -641,6 +641,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                 if (!tableLockingDirInfo.Exists)
                 {
                     tableLockingDirInfo.Create();
+                    tableLockingDirInfo.Refresh();
                 }
                 TableLockingManager.TableLockingFolder = tableLockingDirInfo;
 

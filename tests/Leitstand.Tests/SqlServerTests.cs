@@ -153,6 +153,56 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void MdeRefreshTakesErpChangesWithoutMarkingThemAsLocalChanges()
+        {
+            // RefreshManager.RefreshMdebde (job 6): a good quantity alone would switch the Terminiert step to stopped and moved;
+            // a confirmed purchase line must not count as changed here, or the refresh adds it a second time.
+            var step = Arbeitsgang(DataStoreManager.ArbeitsgangList, 1001, 20);
+            Assert.Equal(ubEnumArbgangStatus.Standard, step.ArbeitsgangStatus);
+            System.Threading.Thread.Sleep(20);
+            using (var db = MajestyDotNetDatabaseManager.GetMajestyDotNetConnection())
+            {
+                db.Open();
+                var booking = new SqlCommand("UPDATE tab_ArbeitsplanBA SET BDEGUTMENGE = @gut, DATUMEDIT = GETDATE(), IDBDEZUSTAND = (SELECT ID FROM tab_Arbeitsgang_Zustand " +
+                                             "WHERE ZUSTAND = @zustand) WHERE POSITIONSNUMMER = 20 AND IDBETRIEBSAUFTRAG = (SELECT ID FROM tab_Betriebsauftrag WHERE NUMMER = 1001)", db);
+                booking.Parameters.AddWithValue("@gut", 3);
+                booking.Parameters.AddWithValue("@zustand", (int)ubEnumArbgangZustand.Produzieren);
+                Assert.Equal(1, booking.ExecuteNonQuery());
+                Assert.Equal(1, new SqlCommand("UPDATE tab_Bestellposition SET DATUMEDIT = GETDATE() WHERE IDBESTELLUNG = (SELECT ID FROM tab_Bestellung WHERE NUMMER = 4001)", db).ExecuteNonQuery());
+            }
+            new BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManager().RefreshMdebde(null, true);
+            Assert.Equal(3, step.Gutmenge);
+            Assert.Equal(ubEnumArbgangZustand.Produzieren, step.Zustand);
+            Assert.Equal(ubEnumArbgangStatus.Standard, step.ArbeitsgangStatus);
+            Assert.Single(DataStoreManager.BestpoList, xF => xF.Bestnr == 4001);
+        }
+
+        [Fact]
+        public void BdeDataViewListsTheBookingsWithTheirMachine()
+        {
+            // Anzeige "BDE-Daten" (section D) with the .NET ERP: running totals and the machine booked on.
+            var bde = MajestyDotNetDataHandler.GetBdeDaten(Arbeitsgang(DataStoreManager.ArbeitsgangList, 1001, 10).ID);
+            Assert.Equal(new[] { 0m, 6m }, bde.Select(xF => xF.GutmengeKumuliert));
+            Assert.All(bde, xF => Assert.Equal("110", xF.KoststItem?.KoststID));
+        }
+
+        [Fact]
+        public void MdeViewShowsTheDeviationsOfTheRunningOperation()
+        {
+            // lanveNiaMDEForm over the MDE database; plan values are shown invariant, actual ones in the culture.
+            SettingsHelper.ExtSetting.MDEServer = SettingsHelper.MainSetting.MajestyDotNetMandantenServer;
+            SettingsHelper.ExtSetting.MDEDatenbank = "MDE";
+            using (var form = new lanveNiaMDEForm(Arbeitsgang(DataStoreManager.ArbeitsgangList, 1001, 10)))
+            {
+                string Feld(string xName) => form.Controls.Find(xName, true).Single().Text;
+                for (var i = 0; i < 500 && Feld("txtTeAbw") == ""; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                Assert.Equal("4", Feld("txtRestmenge"));
+                Assert.Equal("0.25", Feld("txtRuestzeitabw"));
+                Assert.Equal("-50.0", Feld("txtTeAbw"));
+            }
+        }
+
+        [Fact]
         public void SettingsAreKeptPerUserInTheErpDatabase()
         {
             // The settings dialog and the exit save them through SettingsHelperDotNet (large XML both ways).

@@ -83,14 +83,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 txtRuestzeitIst.Text = dr["Stillstandszeit 2"].ToString();
                 // The deviation is actual minus plan, so a positive value means setup took longer
                 // than planned, e.g. 2.5 - 1.75 = 0.75.
-                txtRuestzeitabw.Text = (decimal.Parse(txtRuestzeitIst.Text) - decimal.Parse(txtRuestzeitPlan.Text)).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                txtRuestzeitabw.Text = (decimal.Parse(txtRuestzeitIst.Text) - decimal.Parse(txtRuestzeitPlan.Text, System.Globalization.CultureInfo.InvariantCulture)).ToString(System.Globalization.CultureInfo.InvariantCulture);
 
                 // This comes from the work step itself, not from the machine data.
                 txtTePro.Text = _RefArbgang.Stzeitpro.ToString(System.Globalization.CultureInfo.InvariantCulture);
                 txtTePlan.Text = decimal.Parse(dr["Soll sec/St"].ToString()).ToString(System.Globalization.CultureInfo.InvariantCulture);
                 txtTeIst.Text = decimal.Parse(dr["Ist sec/St"].ToString()).ToString(System.Globalization.CultureInfo.InvariantCulture);
                 // Actual minus target seconds per piece, e.g. 42 - 40 = 2.
-                txtTeAbw.Text = (decimal.Parse(txtTeIst.Text) - decimal.Parse(txtTePlan.Text)).ToString(System.Globalization.CultureInfo.InvariantCulture);
+                txtTeAbw.Text = (decimal.Parse(txtTeIst.Text, System.Globalization.CultureInfo.InvariantCulture) - decimal.Parse(txtTePlan.Text, System.Globalization.CultureInfo.InvariantCulture)).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
         }
 

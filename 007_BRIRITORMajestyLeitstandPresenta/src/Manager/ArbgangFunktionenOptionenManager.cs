@@ -113,7 +113,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     new lanveNiaBildpfadAuswahl { Owner = SchedMainManager.HandleForm, RefArtikel = xArt }.Show();
                     break;
                 case ubEnumFuncAnzeige.Bildpfad1:
-                    var xBild = VfpDataHandler.GetBilder(xArt.Artnr).FirstOrDefault(xF => xF.BildNummer == 1);
+                    var xBild = xArt.BilderListe.FirstOrDefault(xF => xF.BildNummer == 1);
                     if (xBild == null) Hinweis($"Zu Artikel {xArt.Artnr} ist kein Bildpfad 1 hinterlegt.");
                     else Process.Start(new ProcessStartInfo(xBild.Bildpfad.Trim()) { UseShellExecute = true });
                     break;

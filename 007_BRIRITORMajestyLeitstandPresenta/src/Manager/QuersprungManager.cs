@@ -69,7 +69,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             get
             {
                 var xPfad = SettingsHelper.MainSetting.CurrentClientPath ?? string.Empty;
-                return File.Exists(Path.Combine(xPfad, "majesty2.exe")) ? Path.Combine(xPfad, "majesty2.exe") : Path.Combine(xPfad, "majesty.exe");
+                return File.Exists(Path.Combine(xPfad, "MAJESTY2.EXE")) ? Path.Combine(xPfad, "MAJESTY2.EXE") : Path.Combine(xPfad, "majesty.exe");
             }
         }
 

@@ -91,12 +91,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     var xArbgang = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.BetaufItem.Betaufnr == xBetaufnr && xF.Arbposnr == xArbposnr);
                     if (xArbgang == null) continue;
                     LoggingManager.ProgressLoggingRefresh($"Arbeitsgang: {xBetaufnr} / {xArbposnr}");
+                    // Gutmenge can switch a Terminiert step to ArbeitsgangGestoppt, so the status is taken first.
+                    var xStatus = xArbgang.ArbeitsgangStatus;
                     xArbgang.Gutmenge = xGutmenge;
                     xArbgang.Ausschuss = xAusschuss;
-                    if (xArbgang.Zustand == xZustand) continue;
-                    var xStatus = xArbgang.ArbeitsgangStatus;
-                    xArbgang.Zustand = xZustand;
-                    xArbgang.ArbeitsgangStatus = xStatus;
+                    if (xArbgang.Zustand != xZustand) xArbgang.Zustand = xZustand;
+                    if (xArbgang.ArbeitsgangStatus != xStatus) xArbgang.ArbeitsgangStatus = xStatus;
                 }
             }
         }

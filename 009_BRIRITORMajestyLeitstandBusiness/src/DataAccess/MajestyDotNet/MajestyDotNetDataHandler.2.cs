@@ -242,7 +242,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                         _AusschussKumuliert += mvAusschuss;
                     }
                     
-                    mvBDEItem.KoststItem = DataStoreManager.KostenstellenList.FirstOrDefault(xF => xF.KoststID == reader["IDPRODUKTIONSRESSOURCE"].ToString().Trim());
+                    mvBDEItem.KoststItem = DataStoreManager.KostenstellenList.FirstOrDefault(xF => xF.ID.ToString() == reader["IDPRODUKTIONSRESSOURCE"].ToString().Trim());
                     mvBDEItem.BDEid = reader["IDBUCHUNGSSATZ"].ToString().Trim();
                    
                     // An unreadable ZUSTAND becomes -1 and so counts as processing, not setup.

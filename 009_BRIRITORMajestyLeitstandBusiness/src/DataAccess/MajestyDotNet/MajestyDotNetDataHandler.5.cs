@@ -99,6 +99,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                         //addTableName
                         ((IDictionary<string, object>)xBestpo.CustomFields).Add("TABLENAME", "tab_cust_Bestellposition");
 
+                        // Bestaetigt and Restmenge above mark a real change, so the loaded position is reset here.
+                        xBestpo.Veraendert = false;
                         xBestpoList.Add(xBestpo);
                     }
                 }
