@@ -22,11 +22,11 @@ using Xunit;
 namespace Leitstand.Tests
 {
     /// <summary>Start, session and chart jobs of the main window on the sample plant, as the user reaches them.</summary>
-    public class TryATests : IClassFixture<Hauptfenster>
+    public class SessionAndChartTests : IClassFixture<Hauptfenster>
     {
         readonly GrafRessource _Form;
 
-        public TryATests(Hauptfenster xFenster) => _Form = xFenster.Form;
+        public SessionAndChartTests(Hauptfenster xFenster) => _Form = xFenster.Form;
 
         static ubBoArbeitsgang Ag(long xBa, int xPos) => DataStoreManager.ArbeitsgangList.First(xF => xF.BetaufItem.Betaufnr == xBa && xF.Arbposnr == xPos);
 

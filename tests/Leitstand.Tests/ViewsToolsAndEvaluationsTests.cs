@@ -20,11 +20,11 @@ using Xunit;
 namespace Leitstand.Tests
 {
     /// <summary>Views, controlling, planning tools, evaluations and help of the main window on the sample plant, as a user reaches them.</summary>
-    public class TryBTests : IClassFixture<Hauptfenster>
+    public class ViewsToolsAndEvaluationsTests : IClassFixture<Hauptfenster>
     {
         readonly GrafRessource _Form;
 
-        public TryBTests(Hauptfenster xFenster) => _Form = xFenster.Form;
+        public ViewsToolsAndEvaluationsTests(Hauptfenster xFenster) => _Form = xFenster.Form;
 
         static ubBoArbeitsgang Ag(long xBa, int xPos) => DataStoreManager.ArbeitsgangList.First(xF => xF.BetaufItem.Betaufnr == xBa && xF.Arbposnr == xPos);
 
