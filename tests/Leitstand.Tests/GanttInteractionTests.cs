@@ -1,12 +1,19 @@
 using System;
+using System.Data;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using BRIRITOR.Gantt;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
+using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using Xunit;
 
@@ -15,7 +22,13 @@ namespace Leitstand.Tests
     /// <summary>Bars of the sample plant in the main window: move with successors and undo, release, fix and stop.</summary>
     public class GanttInteractionTests : IClassFixture<Hauptfenster>
     {
-        public GanttInteractionTests(Hauptfenster xFenster) { }
+        readonly Hauptfenster _Fenster;
+
+        public GanttInteractionTests(Hauptfenster xFenster) => _Fenster = xFenster;
+
+        static T Feld<T>(object xObjekt, string xName) => (T)xObjekt.GetType().GetField(xName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(xObjekt);
+
+        static DataRow Zeile(string xSql) => new QueryManager().GetDatatableByQuery(xSql).Rows.Cast<DataRow>().Single();
 
         static ubBoArbeitsgang Arbgang(long xBetaufnr, int xPos) =>
             DataStoreManager.ArbeitsgangList.First(xF => xF.BetaufItem.Betaufnr == xBetaufnr && xF.Arbposnr == xPos);
@@ -78,6 +91,80 @@ namespace Leitstand.Tests
             UndoRedoManager.UbUndo();
             Assert.False(lAg.Gestoppt);
             Assert.True(lAg.Fixiert);
+        }
+
+        [Fact]
+        public void AutosaveFromTheSaveMenuWritesAMachineListEditAtOnce()
+        {
+            SettingsHelper.DefaultintSetting = SettingsHelper.DefaultintSetting ?? new internalSetting();
+            var lSchalter = Feld<ToolStripMenuItem>(_Fenster.Form, "speicherautomatikAktivToolStripMenuItem");
+            lSchalter.PerformClick();
+            Assert.True(SettingsHelper.ExtSetting.SpeicherAutomatikAktiv);
+            var lAg = Arbgang(1002, 10);
+            SchedGanttManager.Arbeitsvorratsliste(null, (ubDbiKostst)SchedGanttManager.GetZeile(lAg.KoststItem));
+            var lListe = SchedMainManager.HandleForm.OwnedForms.OfType<lanveNiaBrowse>().Last();
+            var lGrid = lListe.RefBrowseGrid.RefDataGridView;
+            lGrid.CurrentCell = lGrid.Rows.Cast<DataGridViewRow>().Single(xF => xF.DataBoundItem == lAg).Cells.Cast<DataGridViewCell>().Single(xF => xF.OwningColumn.DataPropertyName == "Prioritaet");
+            lGrid.CurrentCell.OwningColumn.ReadOnly = false; // writable in the user's grid settings
+            lGrid.BeginEdit(true);
+            lGrid.EditingControl.Text = "7";
+            lGrid.EndEdit();
+            lListe.Close();
+            lSchalter.PerformClick();
+
+            Assert.False(SettingsHelper.ExtSetting.SpeicherAutomatikAktiv);
+            Assert.Equal(7, lAg.Prioritaet);
+            Assert.Equal(7, Convert.ToInt32(Zeile("SELECT fertrfolge FROM betapla WHERE betaufnr = 1002 AND posnr = 10")["fertrfolge"]));
+        }
+
+        [Fact]
+        public void SeveralPoolOperationsDroppedOnAMachineAreChainedThereByTheCollectiveMove()
+        {
+            var (lErster, lZweiter) = (Arbgang(1002, 10), Arbgang(1003, 10));
+            SchedGanttManager.ExpandKostgru(true);
+            var lZiel = SchedGanttManager.GetZeile(DataStoreManager.KostenstellenList.First(xF => xF.KoststID.Trim() == "110"));
+            var lStart = DateTime.Today.AddDays(14 - (int)DateTime.Today.DayOfWeek + 1).AddHours(6);
+            var lGantt = SchedGanttManager.ManageScheduleGantt;
+            var lPunkt = lGantt.GanttGraph.PointToScreen(new Point(lGantt.GetLocationByDateTime(lStart), lZiel.StartLocation.Y + 2));
+            SchedGanttManager.GanttPoolCurrentSelectedArbeitsgaenge.AddRange(new[] { lErster, lZweiter });
+            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lGantt, new object[]
+                { new DragEventArgs(null, 0, lPunkt.X - lGantt.HorizontalScrollValue, lPunkt.Y - lGantt.VerticalScrollValue, DragDropEffects.Move, DragDropEffects.Move) });
+            var lDialog = Application.OpenForms.OfType<lanveNiaSammelArbgang>().Single();
+            Application.DoEvents();
+            Feld<ToolStripItem>(lDialog, "tsOK").PerformClick();
+
+            Assert.True(lDialog.IsDisposed);
+            Assert.All(new[] { lErster, lZweiter }, xF => Assert.Equal("110", xF.KoststItem.KoststID.Trim()));
+            Assert.True(lErster.StartTermin >= lStart && lZweiter.StartTermin >= lErster.EndeTermin);
+            Assert.Same(lZiel, SchedGanttManager.GetDbiObject(lZweiter.dbiRefArbgang).Ressource);
+            UndoRedoManager.UbUndo();
+            SchedGanttManager.GanttPoolCurrentSelectedArbeitsgaenge.Clear();
+        }
+
+        [Fact]
+        public void TodayButtonScrollsTheChartBackToTheStartBeforeNow()
+        {
+            SettingsHelper.ExtSetting.StartzeitpunktWertRelativAktiv = false;
+            SettingsHelper.ExtSetting.StartzeitpunktWert = "2";
+            SchedMainManager.ScrollToStartDate(DateTime.Today.AddDays(40));
+            Feld<ToolStripItem>(_Fenster.Form, "scrollToToday").PerformClick();
+            Assert.Equal(DateTime.Today.AddDays(-2), SchedGanttManager.FirstVisibleDateTime().Date);
+        }
+
+        [Fact]
+        public void QuickBarOnAMachineRowSchedulesItsOperationsOneAfterAnother()
+        {
+            SettingsHelper.IntSetting.SchnellLeisteItem = ubEnumSchnellLeisteItem.Terminierung;
+            var (lRef, lFolge) = (Arbgang(1002, 10), Arbgang(1001, 20));
+            lFolge.StartTermin = lRef.StartTermin.AddHours(1);
+            var lGantt = SchedGanttManager.ManageScheduleGantt;
+            var lZeile = SchedGanttManager.GetZeile(lRef.KoststItem);
+            SchedGanttManager.ExpandKostgru(true);
+            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(typeof(GanttControl).GetField("_liste", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lGantt),
+                new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2 * 14 + 4, lZeile.StartLocation.Y + 40 - lGantt.VerticalScrollValue + lZeile.Height / 2, 0) });
+
+            Assert.True(lFolge.StartTermin >= lRef.EndeTermin);
+            Assert.Equal(ubEnumArbgangStatus.Verschoben, lFolge.ArbeitsgangStatus);
         }
     }
 }

@@ -57,6 +57,24 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void StructureAndResourcesOpenInTheirOwnWindowsFromTheViewMenu()
+        {
+            SchedMainManager.SetLayout((int)ubEnumGrafikVariante.Balken);
+            Klick(SchedMainManager.HandleForm, "strukturToolStripMenuItem");
+            var lStruktur = Application.OpenForms.OfType<lanveNiaStrukturHolderForm>().Single();
+            SchedGanttManager.ArbgangClicked(Ag(1001, 20));
+            Assert.Same(lStruktur, SchedStrukturManager.ManageScheduleOwnStruktur.FindForm());
+            Assert.Equal(new long[] { 1001, 1002, 1003 }, SchedStrukturManager.ManageScheduleOwnStruktur.RessourceItems.SelectMany(xF => xF.GetTimebarItems())
+                .Select(xF => ((ubBoBetauf)xF.Tag).Betaufnr).Distinct().OrderBy(xF => xF));
+            lStruktur.Close();
+
+            Klick(SchedMainManager.HandleForm, "ressourcengrafikToolStripMenuItem");
+            var lRessourcen = Application.OpenForms.OfType<lanveNiaRessourcenHolderForm>().Single();
+            Assert.Same(lRessourcen, schedRessourcenManager.ManageScheduleOwnRessourcen.FindForm());
+            lRessourcen.Close();
+        }
+
+        [Fact]
         public void OverallViewShowsEachOrderAsOneBarGroupedByTheSetting()
         {
             SettingsHelper.ExtSetting.GesamtansichtGruppierung = "Status_LG";
