@@ -94,7 +94,7 @@ namespace Leitstand.Tests
             using (var lBefehl = new VfpDatabaseManager().DBConnection.CreateCommand())
             {
                 lBefehl.Connection.Open();
-                lBefehl.CommandText = "UPDATE lager SET lagbest = 7, aend_datum = DATE() WHERE artnr = 'A-2000'";
+                lBefehl.CommandText = "UPDATE lager SET lagbest = 7, aend_datum = DATE(), aendstamp = '999999999999' WHERE artnr = 'A-2000'";
                 lBefehl.ExecuteNonQuery();
                 lBefehl.Connection.Close();
             }

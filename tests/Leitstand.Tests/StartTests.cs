@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
@@ -36,6 +37,8 @@ namespace Leitstand.Tests
             {
                 MajestyVFPAktiv = true, DataSourcePath = lDaten, CurrentDataSourcePath = lDaten, CurrentDBFSID = "M01", ClientPath = _Root, CurrentClientPath = _Root
             };
+            // as the start does, the ERP version from the client program (the stand-in beside the tests)
+            VfpDataHandler.MajestyVersion = System.Diagnostics.FileVersionInfo.GetVersionInfo(Path.Combine(Path.GetDirectoryName(lSource), "majesty.exe"));
             SettingsHelper.LoadInternalSettingFromXML(Environment.UserName, false);
             SettingsHelper.LoadExternalSettingFromXML(Environment.UserName, false);
             SettingsHelper.LoadBerechtigungenSettingsFromXML();
@@ -48,6 +51,7 @@ namespace Leitstand.Tests
         public void Dispose()
         {
             Form.Dispose();
+            VfpDataHandler.MajestyVersion = null;
             Directory.Delete(_Root, true);
         }
     }

@@ -71,6 +71,10 @@ namespace Leitstand.Tests
             Klick(SchedMainManager.HandleForm, "ressourcengrafikToolStripMenuItem");
             var lRessourcen = Application.OpenForms.OfType<lanveNiaRessourcenHolderForm>().Single();
             Assert.Same(lRessourcen, schedRessourcenManager.ManageScheduleOwnRessourcen.FindForm());
+            // the resource group row 300, then its fixture 310 with the two milling operations that clamp in it
+            var lZeilen = schedRessourcenManager.ManageScheduleOwnRessourcen.RessourceItems.Cast<ubDbiKostst>().ToList();
+            Assert.Equal(new[] { "300", "310" }, lZeilen.Select(xF => xF.ItemKostst.KoststID.Trim()));
+            Assert.Equal(new[] { Ag(1001, 20), Ag(1002, 10) }, lZeilen[1].GetTimebarItems().Select(xF => ((ubBoRessource)xF.Tag).ArbeitsgangItem).OrderBy(xF => xF.BetaufItem.Betaufnr));
             lRessourcen.Close();
         }
 

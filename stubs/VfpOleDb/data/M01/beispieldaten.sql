@@ -14,6 +14,10 @@ INSERT INTO kostst (kostst, kostgru, bezeich1, kalender, stdprotag, stdsatz, anz
 INSERT INTO kostst (kostst, kostgru, bezeich1, kalender, stdprotag, stdsatz, anzres, maxauslast, maschplan) VALUES ('120', 100, 'Fräsmaschine', 'STANDARD', 16, 95, 1, 100, .T.);
 INSERT INTO kostst (kostst, kostgru, bezeich1, kalender, stdprotag, stdsatz, anzres, maxauslast, maschplan) VALUES ('210', 200, 'Montageplatz 1', 'STANDARD', 16, 60, 1, 100, .T.);
 INSERT INTO kostst (kostst, kostgru, bezeich1, kalender, stdprotag, stdsatz, anzres, maxauslast, maschplan) VALUES ('220', 200, 'Montageplatz 2', 'STANDARD', 16, 60, 1, 100, .T.);
+* Ressourcengruppe 300 (internkz 2 Ressource): Kostenstelle 300 vertritt die Gruppe, 310 ist die Spannvorrichtung
+INSERT INTO kostgru VALUES (300, 'Vorrichtungen');
+INSERT INTO kostst (kostst, kostgru, bezeich1, kalender, stdprotag, anzres, maxauslast, internkz, maschplan) VALUES ('300', 300, 'Vorrichtungen', 'STANDARD', 16, 1, 100, 2, .T.);
+INSERT INTO kostst (kostst, kostgru, bezeich1, kalender, stdprotag, anzres, maxauslast, internkz, maschplan) VALUES ('310', 300, 'Spannvorrichtung', 'STANDARD', 16, 1, 100, 2, .T.);
 
 INSERT INTO schicht (schichtnr, schichtbez, beginn1, ende1, gesamtstd) VALUES ('1', 'Frühschicht', '06:00', '14:00', 8);
 INSERT INTO schicht (schichtnr, schichtbez, beginn1, ende1, gesamtstd) VALUES ('2', 'Spätschicht', '14:00', '22:00', 8);
@@ -108,6 +112,9 @@ INSERT INTO betapla (betaufnr, posnr, arbgangnr, bezeich1, kostst, maschplan, zu
 INSERT INTO betapla (betaufnr, posnr, arbgangnr, bezeich1, kostst, maschplan, zustand, sollstart, sollstuhr, sollende, sollenduhr, ruestzeit, stueckzeit, stzeitpro, anzres, koststwech, sollstd, timestamp, mde_stamp, neu_datum, aend_datum) VALUES (1001, 20, 'FRAESEN', 'Nut fräsen', '120', .T., 1, DATE() + 1, '06:00', DATE() + 1, '08:00', 20, 6, 1, 1, 1, 1.33, '0', '0', DATE() - 7, DATE() - 7);
 INSERT INTO betapla (betaufnr, posnr, arbgangnr, bezeich1, kostst, maschplan, zustand, sollstart, sollstuhr, sollende, sollenduhr, ruestzeit, stueckzeit, stzeitpro, anzres, koststwech, sollstd, timestamp, mde_stamp, neu_datum, aend_datum) VALUES (1002, 10, 'FRAESEN', 'Gehäuse fräsen', '120', .T., 1, DATE(), '06:00', DATE(), '11:00', 45, 24, 1, 1, 1, 4.75, '0', '0', DATE() - 7, DATE() - 7);
 INSERT INTO betapla (betaufnr, posnr, arbgangnr, bezeich1, kostst, maschplan, zustand, sollstart, sollstuhr, sollende, sollenduhr, ruestzeit, stueckzeit, stzeitpro, anzres, koststwech, sollstd, timestamp, mde_stamp, neu_datum, aend_datum) VALUES (1003, 10, 'MONTAGE', 'Baugruppe montieren', '210', .T., 1, DATE() + 3, '06:00', DATE() + 3, '11:15', 15, 30, 1, 1, 1, 5.25, '0', '0', DATE() - 7, DATE() - 7);
+* beide Fraesgaenge spannen in der Vorrichtung 310
+INSERT INTO resba (betaufnr, aplapos, posnr, ressnr, bezeich1, typ, zeitzuord, timestamp) VALUES (1001, 20, 1, '310', 'Spannvorrichtung', 2, 1, '0');
+INSERT INTO resba (betaufnr, aplapos, posnr, ressnr, bezeich1, typ, zeitzuord, timestamp) VALUES (1002, 10, 1, '310', 'Spannvorrichtung', 2, 1, '0');
 INSERT INTO anabmeld VALUES ('1', 1001, 10, 1, DATE() - 1, '06:15', 7, 0, 0, 0, 0.5, '110', '1');
 INSERT INTO anabmeld VALUES ('2', 1001, 10, 1, DATE() - 1, '06:45', 7, 4, 0, 0.8, 0, '110', '');
 
