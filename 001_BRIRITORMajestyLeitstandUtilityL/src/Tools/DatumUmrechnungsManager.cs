@@ -84,16 +84,6 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools
                 Year = year;
                 Week = week;
             }
-
-            /// <summary>
-            /// Weeks are compared by value, so they group and key dictionaries by week; the text
-            /// form "WW/YYYY" is the one the ERP stores for week dates.
-            /// </summary>
-            public override bool Equals(object xObj) => xObj is CalendarWeek lWeek && lWeek.Year == Year && lWeek.Week == Week;
-
-            public override int GetHashCode() => Year * 100 + Week;
-
-            public override string ToString() => $"{Week:00}/{Year:0000}";
         }
 
         /// <summary>

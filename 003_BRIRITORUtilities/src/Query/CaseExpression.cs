@@ -23,8 +23,7 @@ namespace BRIRITOR.Utilities.Query
 
 		public void Add(object xWhen, IColumnReference xThen) => _Cases.Add(new KeyValuePair<object, IColumnReference>(xWhen, xThen));
 
-		public override IEnumerable<TableJoin> GetJoins() =>
-			new[] { Expression }.Concat(_Cases.Select(x => x.Value)).OfType<IManageJoins>().SelectMany(x => x.GetJoins() ?? Enumerable.Empty<TableJoin>());
+		public override IEnumerable<TableJoin> GetJoins() => JoinsOf(new[] { Expression }.Concat(_Cases.Select(x => x.Value)).ToArray());
 
 		public void Prepare(IDbCommand xBaseQuery, StringBuilder xStringBuilder)
 		{

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 
 namespace BRIRITOR.Definitions.Query
 {
@@ -30,6 +31,10 @@ namespace BRIRITOR.Definitions.Query
 		protected abstract string ToSql();
 
 		public override string ToString() => ToSql();
+
+		/// <summary>Die Joins aller Teile, die Joins verwalten; ein Teil ohne Joins (null) trägt nichts bei.</summary>
+		protected static IEnumerable<TableJoin> JoinsOf(params object[] xParts) =>
+			xParts.OfType<IManageJoins>().SelectMany(x => x.GetJoins() ?? Enumerable.Empty<TableJoin>());
 
 		/// <summary>
 		/// Ein Parameterwert als SQL-Literal: NULL, Zeichenketten in Hochkommas (verdoppelt),

@@ -44,8 +44,7 @@ namespace BRIRITOR.Definitions.Query.Expressions.Advanced
 
 		public string Name { get; }
 
-		public override IEnumerable<TableJoin> GetJoins() =>
-			Arguments.OfType<IManageJoins>().SelectMany(x => x.GetJoins() ?? Enumerable.Empty<TableJoin>());
+		public override IEnumerable<TableJoin> GetJoins() => JoinsOf(Arguments);
 
 		public void Prepare(IDbCommand xBaseQuery, StringBuilder xStringBuilder)
 		{

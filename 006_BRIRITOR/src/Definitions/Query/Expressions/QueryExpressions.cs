@@ -45,9 +45,6 @@ namespace BRIRITOR.Definitions.Query.Expressions
 				}
 			}
 		}
-
-		protected static IEnumerable<TableJoin> JoinsOf(params IColumnReference[] xReferences) =>
-			xReferences.OfType<IManageJoins>().SelectMany(x => x.GetJoins() ?? Enumerable.Empty<TableJoin>());
 	}
 
 	/// <summary>Zwei Spalten oder Ausdrücke, z.B. "([A].[X] = [B].[Y])".</summary>
@@ -116,9 +113,6 @@ namespace BRIRITOR.Definitions.Query.Expressions
 		}
 
 		protected override string ToSql() => "(" + Column + Test + ")";
-
-		private static IEnumerable<TableJoin> JoinsOf(IColumnReference xColumn) =>
-			(xColumn as IManageJoins)?.GetJoins() ?? Enumerable.Empty<TableJoin>();
 	}
 
 	/// <summary>"(Spalte IS NOT NULL)".</summary>
