@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using BRIRITOR.Definitions.TypeExtension;
+using BRIRITOR.Gantt;
 
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
 {
@@ -28,11 +29,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
         /// <summary>
         /// Jeder Kalendertag von xVon bis einschließlich xBis (nur das Datum zählt).
         /// </summary>
-        public static IEnumerable<DateTime> EachDay(this DateTime xVon, DateTime xBis)
-        {
-            for (var lTag = xVon.Date; lTag <= xBis.Date; lTag = lTag.AddDays(1))
-                yield return lTag;
-        }
+        public static IEnumerable<DateTime> EachDay(this DateTime xVon, DateTime xBis) => xVon.EachDayGantt(xBis);
 
         /// <summary>
         /// Jede Kalenderwoche, die einen Tag zwischen xVon und xBis enthält.

@@ -143,6 +143,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
 
             foreach (DataRow lRow in LeseTabelle(lSql, lParameter.ToArray()).Rows)
             {
+                var lIdGruppe = LeseGuid(lRow, "IDPRODUKTIONSRESSOURCENGRUPPE");
                 var lKostst = new ubBoKostst
                 {
                     ID = LeseGuid(lRow, "ID"),
@@ -151,7 +152,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                     Bezeichnung2 = lRow["BEZEICHNUNG2"].ToString().Trim(),
                     Bezeichnung3 = lRow["BEZEICHNUNG3"].ToString().Trim(),
                     BezeichnungMem = string.Empty,
-                    KostgruItem = DataStoreManager.KostengruppenList.FirstOrDefault(xF => xF.ID == LeseGuid(lRow, "IDPRODUKTIONSRESSOURCENGRUPPE")),
+                    KostgruItem = DataStoreManager.KostengruppenList.FirstOrDefault(xF => xF.ID == lIdGruppe),
                     KoststIndex = -1
                 };
                 if (string.IsNullOrEmpty(lKostst.KoststID)) continue;
@@ -229,7 +230,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                     Suchbegriff = lRow["SUCHBEGRIFF"].ToString().Trim()
                 };
 
-                var lKostst = DataStoreManager.KostenstellenList?.FirstOrDefault(xF => xF.ID == LeseGuid(lRow, "IDPRODUKTIONSRESSOURCE") && xF.ID != Guid.Empty);
+                var lIdRessource = LeseGuid(lRow, "IDPRODUKTIONSRESSOURCE");
+                var lKostst = DataStoreManager.KostenstellenList?.FirstOrDefault(xF => xF.ID == lIdRessource && xF.ID != Guid.Empty);
                 if (lKostst != null) lKostst.LieferantItem = lLieferant;
 
                 _Liefst.Add(lLieferant);

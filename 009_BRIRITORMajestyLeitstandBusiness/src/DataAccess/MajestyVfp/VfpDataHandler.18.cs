@@ -180,7 +180,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                         commandText += $"sollenduhr='{pNeueEuh}', ";
                         commandText += $"aend_datum=Date({DateTime.Now.Year},{DateTime.Now.Month},{DateTime.Now.Day}), ";
                         commandText += $"aend_user=?, ";
-                        { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xAendUser"; xPar.Value = pAend_user; oCmd.Parameters.Add(xPar); }
+                        AddParameter(oCmd, "xAendUser", pAend_user);
                         double dl = Math.Round(DateTime.Now.ToOADate() + 2415018.50, 0);
 
                         double timestampToEdit = (double.Parse(dl.ToString()) * 100000) + (double.Parse(Math.Round((DateTime.Now - DateTime.Today).TotalSeconds).ToString()));
@@ -234,14 +234,14 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                             commandText += $"sollstuhr='{pNeueSuh}', ";
                             commandText += $"sollenduhr='{pNeueEuh}', ";
                             commandText += $"kostst = ?, ";
-                            { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xKostst"; xPar.Value = thisArbgang.KoststItem.KoststID ?? string.Empty; oCmd.Parameters.Add(xPar); }
+                            AddParameter(oCmd, "xKostst", thisArbgang.KoststItem.KoststID ?? string.Empty);
                             commandText += $"prioritaet = {thisArbgang.Prioritaet}, ";
                             commandText += $"freigabe = {pTFrgb}, ";
                             commandText += $"aend_datum=DATE(), aend_user=?, ";
-                            { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xAendUser"; xPar.Value = pAend_user_nosq; oCmd.Parameters.Add(xPar); }
+                            AddParameter(oCmd, "xAendUser", pAend_user_nosq);
                             commandText += $"timestamp='{timestamp}' ";
                             commandText += $"WHERE STR(AUFNR,8,0)+STR(AUFPOSNR,4,0)+ARBGANGNR = ?";
-                            { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xSchluessel"; xPar.Value = $"{thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufnr.ToString().PadLeft(8)}{thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufposnr.ToString().PadLeft(4)}{ thisArbgang.ArbgangNr.PadRight(10)}"; oCmd.Parameters.Add(xPar); }
+                            AddParameter(oCmd, "xSchluessel", $"{thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufnr.ToString().PadLeft(8)}{thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufposnr.ToString().PadLeft(4)}{ thisArbgang.ArbgangNr.PadRight(10)}");
 
                             oCmd.CommandText = commandText;
                             try
@@ -256,22 +256,22 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                                 {
                                     commandText = "INSERT INTO BDEVERSLOG (aufnr, aufposnr, arbgangnr, sollstart, sollende, sollstuhr, sollenduhr, kostst, prioritaet, freigabe, timestamp, neu_Datum, neu_user, aend_datum, aend_user) VALUES (";
                                     commandText += $"{thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufnr}, {thisArbgang.BetaufItem.BetaufKommListe.ElementAt(0).Auftrag.Aufposnr}, ?, ";
-                                    { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xArbgangNr"; xPar.Value = thisArbgang.ArbgangNr ?? string.Empty; oCmd.Parameters.Add(xPar); }
+                                    AddParameter(oCmd, "xArbgangNr", thisArbgang.ArbgangNr ?? string.Empty);
                                     commandText += $"Date({neuerStartJahr},{neuerStartMonat},{neuerStartTag}), ";
                                     commandText += $"Date({neuerEndeJahr},{neuerEndeMonat_vorher},{neuerEndeTag_vorher}), ";
                                     commandText += $"'{pNeueSuh}', ";
                                     commandText += $"'{pNeueEuh}', ";
                                     commandText += $"?, ";
-                                    { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xKostst"; xPar.Value = thisArbgang.KoststItem.KoststID ?? string.Empty; oCmd.Parameters.Add(xPar); }
+                                    AddParameter(oCmd, "xKostst", thisArbgang.KoststItem.KoststID ?? string.Empty);
                                     commandText += $"{thisArbgang.Prioritaet}, ";
                                     commandText += $"{pTFrgb}, ";
                                     commandText += $"'{timestamp}', ";
                                     commandText += $"DATE(), ";
                                     commandText += $"?, ";
-                                    { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xNeuUser"; xPar.Value = pAend_user_nosq; oCmd.Parameters.Add(xPar); }
+                                    AddParameter(oCmd, "xNeuUser", pAend_user_nosq);
                                     commandText += $"DATE(), ";
                                     commandText += $"?)";
-                                    { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xAendUser"; xPar.Value = pAend_user_nosq; oCmd.Parameters.Add(xPar); }
+                                    AddParameter(oCmd, "xAendUser", pAend_user_nosq);
 
                                     oCmd.CommandText = commandText;
 
@@ -346,7 +346,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                             }
 
                             commandText += $"{postfix}=?, fixiert={pFixiert}, freigabe={pFreigegeben}, kennzeich={pAPSFix}, ";
-                            { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xKostst"; xPar.Value = pNeueKoststId ?? string.Empty; oCmd.Parameters.Add(xPar); }
+                            AddParameter(oCmd, "xKostst", pNeueKoststId ?? string.Empty);
                             commandText += $"zustand = {pZustand}, ";
                             commandText += $"koststwech = {(int)thisArbgang.Koststwech}, ";
                             commandText += $"wartezeit=" + pWartezeit.Replace(",", ".") + ", liegezeit=" + pLiegezeit.Replace(",", ".") + ", ";
@@ -364,7 +364,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                             if (oInitialArbgang == null || oInitialArbgang.Bemmem != thisArbgang.Bemmem)
                             {
                                 commandText += $"bemmem= ?,";
-                                { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xBemerkung"; xPar.Value = thisArbgang.Bemmem; oCmd.Parameters.Add(xPar); }
+                                AddParameter(oCmd, "xBemerkung", thisArbgang.Bemmem);
                             }
 
                             if (thisArbgang.Kalender != null && thisArbgang.IstEigenerKalender && !thisArbgang.IstEigenerTemporaererKalender
@@ -372,12 +372,12 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                                 && oInitialArbgang.Kalender != thisArbgang.Kalender.KalenderName)
                             {
                                 commandText += $"kalender= ?,";
-                                { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xKalender"; xPar.Value = thisArbgang.Kalender.KalenderName; oCmd.Parameters.Add(xPar); }
+                                AddParameter(oCmd, "xKalender", thisArbgang.Kalender.KalenderName);
                             }
 
                             commandText += $"aend_datum=Date({DateTime.Now.Year},{DateTime.Now.Month},{DateTime.Now.Day}), ";
                             commandText += $"aend_user=?, ";
-                            { var xPar = oCmd.CreateParameter(); xPar.ParameterName = "xAendUser"; xPar.Value = pAend_user; oCmd.Parameters.Add(xPar); }
+                            AddParameter(oCmd, "xAendUser", pAend_user);
                             if (!thisArbgang.KoststItem.IstSammelKostenstelle && thisArbgang.KoststItem.LieferantItem != null)
                             {
                                 commandText += $"liefnr = " + thisArbgang.KoststItem.LieferantItem.Liefnr + ", ";
@@ -514,6 +514,17 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
             #endregion
 
             LoggingManager.Log("SetArbgangToVFPList: 41", "Savelog.txt");
+        }
+
+        /// <summary>
+        /// Hängt einen Parameter für den nächsten Platzhalter '?' an; new OleDbParameter(...) wirft unter Mono.
+        /// </summary>
+        private static void AddParameter(DbCommand xCommand, string xName, object xValue)
+        {
+            var lParameter = xCommand.CreateParameter();
+            lParameter.ParameterName = xName;
+            lParameter.Value = xValue;
+            xCommand.Parameters.Add(lParameter);
         }
 
 

@@ -72,7 +72,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                 #region sql felder
 
                 mySql += @"bemmem= ?,";
-                { var xPar = mySqlCommand.CreateParameter(); xPar.ParameterName = "xBemerkung"; xPar.Value = xArbeitsgang.Bemmem; mySqlCommand.Parameters.Add(xPar); }
+                AddParameter(mySqlCommand, "xBemerkung", xArbeitsgang.Bemmem);
                 string my_ts = (Math.Round((DateTime.Now.ToOADate() + 2415018.5), 0) * 100000 + Math.Round((DateTime.Now - DateTime.Today).TotalSeconds)).ToString();
                 mySql += string.Format("timestamp = '{0}'", my_ts);
 
@@ -144,7 +144,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                 #region sql felder
 
                 mySql += @"intbemmem= ?";
-                { var xPar = mySqlCommand.CreateParameter(); xPar.ParameterName = "xBemerkung"; xPar.Value = xBemmem; mySqlCommand.Parameters.Add(xPar); }
+                AddParameter(mySqlCommand, "xBemerkung", xBemmem);
 
                 #endregion
 
@@ -214,7 +214,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                 #region sql felder
 
                 mySql += @"incort= ?";
-                { var xPar = mySqlCommand.CreateParameter(); xPar.ParameterName = "xIncort"; xPar.Value = xIncort; mySqlCommand.Parameters.Add(xPar); }
+                AddParameter(mySqlCommand, "xIncort", xIncort);
 
                 #endregion
 
@@ -373,7 +373,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                 #region sql felder
 
                 mySql += @"prodtext= ?,";
-                { var xPar = mySqlCommand.CreateParameter(); xPar.ParameterName = "xProdtext"; xPar.Value = xBetaufItem.ProdText; mySqlCommand.Parameters.Add(xPar); }
+                AddParameter(mySqlCommand, "xProdtext", xBetaufItem.ProdText);
                 string my_ts = (Math.Round((DateTime.Now.ToOADate() + 2415018.5), 0) * 100000 + Math.Round((DateTime.Now - DateTime.Today).TotalSeconds)).ToString();
                 mySql += string.Format("aendstamp = '{0}'", my_ts);
 

@@ -60,7 +60,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 
                 string statementSql = "UPDATE BETAUF SET ";
                 statementSql += "priozone= ?,";
-                { var xPar = command.CreateParameter(); xPar.ParameterName = "xPriozone"; xPar.Value = betaufItem.Priozone; command.Parameters.Add(xPar); }
+                AddParameter(command, "xPriozone", betaufItem.Priozone);
 
                 string aendstamp;
                 DateTime jetzt = System.DateTime.Now;
