@@ -226,7 +226,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     ubEnumFuncAnzeige.NeueBA.ToString(),
                     ubEnumFuncAnzeige.UngedruckteBA.ToString(),
                     ubEnumFuncAnzeige.UngedruckteBAWBS.ToString(),
-                    ubEnumFuncAnzeige.UngedruckteBAWBS.ToString(),
                     ubEnumFuncs.ApsTaskStarten.ToString()))
                 {
                     (lItem as ToolStripMenuItem).Enabled = true;
@@ -253,7 +252,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     ubEnumFuncQuersprung.TerminVorschau.ToString(),
                     ubEnumFuncAnzeige.NeueBA.ToString(),
                     ubEnumFuncAnzeige.UngedruckteBA.ToString(),
-                    ubEnumFuncAnzeige.UngedruckteBAWBS.ToString(),
                     ubEnumFuncAnzeige.UngedruckteBAWBS.ToString(),
                     ubEnumFuncs.ApsTaskStarten.ToString()))
                 {

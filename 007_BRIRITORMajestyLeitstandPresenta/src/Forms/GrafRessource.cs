@@ -57,7 +57,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                                                                    xF.Zustand !=
                                                                    ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Arbposnr)
                         .ToList();
-                // Operations in state Fehler_Bestätigt_Kontol_Erfassung are excluded, so they are
+                // Operations in state FertigenBeendet are excluded, so they are
                 // never stepped to. Sorting by Arbposnr gives the navigation order.
                 int ColCount = _SkipArbgangList.Count;
                 // Hole Index des angezeigten Arbeitsgangs aus Arbeitsgang-Liste

@@ -14,11 +14,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         public lanveNiaDocViewer()
         {
             Name = "lanveNiaDocViewer";
-            Text = "Dokumenten-Schnellansicht";
             Width = 500;
             Height = 500;
             Controls.Add(_Anzeige);
-            _Anzeige.ZeigeText("Kein Dokument: bitte einen Arbeitsgang wählen.");
+            RemoveDoc();
         }
 
         public string Dokument => _Anzeige.Pfad;

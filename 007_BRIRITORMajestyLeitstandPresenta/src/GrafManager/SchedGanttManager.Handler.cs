@@ -77,7 +77,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             {
                 xBalken.Ressource?.RemoveTimebarItem(xBalken);
                 xZeile.AddTimebarItem(xBalken);
-                xBalken.Ressource = xZeile;
             }
             xBalken.Start = xArbgang.StartTermin;
             xBalken.End = xArbgang.EndeTermin;
@@ -107,7 +106,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
                     xBalken.Ressource?.RemoveTimebarItem(xBalken);
                     xZeile.AddTimebarItem(xBalken);
-                    xBalken.Ressource = xZeile;
                     if (SchedMainManager.NurLeseZugriff) xBalken.Locked = true;
                     xArbgang.DbiRefArbgangAddedToGraphic = true;
                     // Färbt den Balken über die Zustands-, Freigabe- und Fixierungsereignisse ein.

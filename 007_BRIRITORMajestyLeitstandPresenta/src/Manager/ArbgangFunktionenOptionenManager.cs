@@ -39,6 +39,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 
         private ubBoArtikel Artikel => RefArtikelItem ?? Betauf?.ArtikelItem ?? RefFehlenderArbgang?.Artikel;
 
+        /// <summary>Der gewählte Arbeitsgang, sonst der erste des Auftrags.</summary>
+        private ubBoArbeitsgang Arbgang => RefArbgang ?? Betauf?.ArbgangListe.OrderBy(xF => xF.Arbposnr).FirstOrDefault();
+
         public void DoArbgangFunktionenOptionenManager()
         {
             switch (FuncEnum)
@@ -133,7 +136,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     new lanveNiaUngedrucktWBSBA { Owner = SchedMainManager.HandleForm }.Show();
                     break;
                 case ubEnumFuncAnzeige.BDEDaten:
-                    var xAg = RefArbgang ?? xBa.ArbgangListe.OrderBy(xF => xF.Arbposnr).FirstOrDefault();
+                    var xAg = Arbgang;
                     if (xAg == null) return;
                     Liste(SettingsHelper.MainSetting.MajestyVFPAktiv ? VfpDataHandler.GetBdeDaten(xBa.Betaufnr, xAg.Arbposnr) : MajestyDotNetDataHandler.GetBdeDaten(xAg.ID),
                         "BDEDaten", $"BDE-Daten BA {xBa.Betaufnr}/{xAg.Arbposnr}");
@@ -145,7 +148,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     Liste(new ArtikelProduktionsHistorienManager(xArt).LoadArtikelProduktionsHistorie(), "ArtikelProduktionsHistorie", $"Produktionshistorie Artikel {xArt.Artnr}");
                     break;
                 case ubEnumFuncAnzeige.TerminierungsDetailinfo:
-                    var xDetailAg = RefArbgang ?? xBa.ArbgangListe.OrderBy(xF => xF.Arbposnr).FirstOrDefault();
+                    var xDetailAg = Arbgang;
                     if (xDetailAg != null) new ArbgangTerminierungsManagerLeitstand(xDetailAg, null, true, null, null, false);
                     break;
                 case ubEnumFuncAnzeige.VorherigerBetriebsauftrag:
@@ -191,7 +194,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
         /// <summary>Öffnet die Maschinenliste der Maschine des Arbeitsgangs, bei Gruppenplanung die der Gruppe.</summary>
         private void Maschinenliste()
         {
-            var xAg = RefArbgang ?? Betauf?.ArbgangListe.OrderBy(xF => xF.Arbposnr).FirstOrDefault();
+            var xAg = Arbgang;
             if (xAg?.KoststItem == null) return;
             foreach (RessourceItem xGruppe in SchedGanttManager.ManageScheduleGantt.RessourceItems)
             {

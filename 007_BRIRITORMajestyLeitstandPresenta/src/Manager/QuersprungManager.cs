@@ -84,14 +84,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
         public static bool DoQuersprung(string xMaske, string xParameter, bool xHintergrund = false)
         {
             if (string.IsNullOrEmpty(xMaske)) return false;
-            if (!File.Exists(ClientProgramm))
+            var xProgramm = ClientProgramm;
+            if (!File.Exists(xProgramm))
             {
-                NotificationManager.ShowNotification($"Der ERP-Client wurde nicht gefunden: {ClientProgramm}", ubEnumHinweisArt.Plausibilitaetsverstoss, false);
+                NotificationManager.ShowNotification($"Der ERP-Client wurde nicht gefunden: {xProgramm}", ubEnumHinweisArt.Plausibilitaetsverstoss, false);
                 return false;
             }
             try
             {
-                Process.Start(new ProcessStartInfo(ClientProgramm, Sprungauftrag(xMaske, xParameter))
+                Process.Start(new ProcessStartInfo(xProgramm, Sprungauftrag(xMaske, xParameter))
                 {
                     UseShellExecute = false,
                     WorkingDirectory = SettingsHelper.MainSetting.CurrentClientPath,
@@ -136,9 +137,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             xWert = (xWert ?? string.Empty).Trim();
 
             var xAktiv = xHaupt.OwnedForms.LastOrDefault(xF => xF.Visible && xF.ContainsFocus) ?? xHaupt.OwnedForms.LastOrDefault(xF => xF.Visible);
-            if (xAktiv != null && lanveNiaBrowseGrid.FindControlByType<lanveNiaF12Textbox>(xAktiv, true).Any(xF => string.Equals(xF.ControlBOProperty, xFeld, StringComparison.OrdinalIgnoreCase)))
+            var xBox = xAktiv == null ? null : lanveNiaBrowseGrid.FindControlByType<lanveNiaF12Textbox>(xAktiv, true).FirstOrDefault(xF => string.Equals(xF.ControlBOProperty, xFeld, StringComparison.OrdinalIgnoreCase));
+            if (xBox != null)
             {
-                var xBox = lanveNiaBrowseGrid.FindControlByType<lanveNiaF12Textbox>(xAktiv, true).First(xF => string.Equals(xF.ControlBOProperty, xFeld, StringComparison.OrdinalIgnoreCase));
                 (xAktiv as lanveNiaMetroForm)?.HandleQuersprung(xBox.ControlBOProperty, xWert);
                 (xAktiv as lanveNiaForm)?.HandleQuersprung(xBox.ControlBOProperty, xWert);
                 return;
@@ -147,11 +148,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             if (!string.Equals(xFeld, "Betaufnr", StringComparison.OrdinalIgnoreCase)) return;
             var xTeile = xWert.Split('/');
             if (!long.TryParse(xTeile[0], out var xBetaufnr)) return;
-            var xArbgang = xTeile.Length > 1 && int.TryParse(xTeile[1], out var xPos)
+            var xPos = 0;
+            var xArbgang = xTeile.Length > 1 && int.TryParse(xTeile[1], out xPos)
                 ? DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.BetaufItem.Betaufnr == xBetaufnr && xF.Arbposnr == xPos)
                 : DataStoreManager.ArbeitsgangList.Where(xF => xF.BetaufItem.Betaufnr == xBetaufnr && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Arbposnr).FirstOrDefault();
             xHaupt.Activate();
-            SearchTimeBarItem.SearchForArbgang(xBetaufnr.ToString(), xArbgang?.Arbposnr ?? (xTeile.Length > 1 && int.TryParse(xTeile[1], out var xP) ? xP : 0), true);
+            SearchTimeBarItem.SearchForArbgang(xBetaufnr.ToString(), xArbgang?.Arbposnr ?? xPos, true);
         }
     }
 }

@@ -183,12 +183,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
             // Die folgenden Arbeitsgänge der Maschine schiebt die Multiterminierung, die den Undo-Eintrag ablegt,
             // neu zeichnet und speichert.
             if (xFolgeArbeitsgaengeSchieben != null && xFolgeArbeitsgaengeSchieben.FolgeArbeitsgaengeSchieben)
-            {
-                MultiTerminierungsManagerLeitstand.UndoItem = UndoItem;
-                MultiTerminierungsManagerLeitstand.KonsitenzCheckDeaktiviert = false;
-                MultiTerminierungsManagerLeitstand.DoMutliterminierung(_Arbgang, xFolgeArbeitsgaengeSchieben, null);
-                SchedGanttManager.RedoList.Clear();
-            }
+                Multiterminierung(null, xFolgeArbeitsgaengeSchieben);
             else Abschliessen();
 
             if (EinzelApsLaufAktiv) ApsLaufStarten();
@@ -213,12 +208,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
         /// <summary>
         /// Reiht die Arbeitsgänge der Liste (ohne Liste: die folgenden der Maschine) hinter diesem Arbeitsgang ein.
         /// </summary>
-        public void Multiterminierung(List<ubBoArbeitsgang> xArbgangListe = null)
+        public void Multiterminierung(List<ubBoArbeitsgang> xArbgangListe = null, ubBoFolgeArbeitsgaengeSchieben xFolgeArbeitsgaengeSchieben = null)
         {
             if (_Arbgang == null) return;
             MultiTerminierungsManagerLeitstand.UndoItem = UndoItem;
             MultiTerminierungsManagerLeitstand.KonsitenzCheckDeaktiviert = false;
-            MultiTerminierungsManagerLeitstand.DoMutliterminierung(_Arbgang, null, xArbgangListe);
+            MultiTerminierungsManagerLeitstand.DoMutliterminierung(_Arbgang, xFolgeArbeitsgaengeSchieben, xArbgangListe);
             SchedGanttManager.RedoList.Clear();
         }
 

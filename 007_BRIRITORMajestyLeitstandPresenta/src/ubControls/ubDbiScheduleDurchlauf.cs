@@ -84,11 +84,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
         }
 
         /// <summary>Die Schrift einer Schrifteinstellung, ohne Namen oder Größe keine.</summary>
-        internal static Font SchriftAus(FontSetting xSetting)
-        {
-            if (xSetting == null || string.IsNullOrEmpty(xSetting.FontName) || xSetting.FontSize <= 0) return null;
-            var xStyle = (xSetting.FontBold ? FontStyle.Bold : FontStyle.Regular) | (xSetting.FontItalic ? FontStyle.Italic : FontStyle.Regular);
-            return new Font(xSetting.FontName, xSetting.FontSize, xStyle);
-        }
+        internal static Font SchriftAus(FontSetting xSetting) =>
+            xSetting == null || string.IsNullOrEmpty(xSetting.FontName) || xSetting.FontSize <= 0 ? null : xSetting.Font;
     }
 }

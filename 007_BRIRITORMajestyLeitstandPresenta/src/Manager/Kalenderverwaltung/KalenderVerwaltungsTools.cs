@@ -26,11 +26,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Kalenderverwaltun
             foreach (var xKalenderItem in xKalender.Where(xF => xF != null))
             {
                 if (xKalenderItem.KalenderPos == null) xKalenderItem.KalenderPos = new List<BOTerminierungKalenderPositionen>();
+                var xBelegt = new HashSet<DateTime>(xKalenderItem.KalenderPos.Select(xF => xF.Beginn.Date));
                 for (var xTag = new DateTime(xVonJahr, 1, 1); xTag.Year <= xBisJahr; xTag = xTag.AddDays(1))
                 {
                     var xVorlage = xWochentemplate.Tag(xTag.DayOfWeek);
                     if (xVorlage?.Schicht == null) continue;
-                    if (xKalenderItem.KalenderPos.Any(xF => xF.Beginn.Date == xTag)) continue;
+                    if (xBelegt.Contains(xTag)) continue;
                     var xPos = new BOTerminierungKalenderPositionen { ID = Guid.NewGuid(), IsNew = true, AnzahlRessourcen = 1 };
                     xKalenderItem.KalenderPos.Add(xPos);
                     var xBeginn = xTag + xVorlage.Schicht.Beginn.TimeOfDay;
