@@ -199,6 +199,10 @@ namespace PerpetuumSoft.Reporting.DOM
 
         internal static string Text(object xValue) => xValue == null || xValue is DBNull ? "" : Convert.ToString(xValue);
 
+        /// <summary>A table as text: the column names, then one line per row.</summary>
+        internal static IEnumerable<string[]> Cells(DataTable xTable) =>
+            new[] { xTable.Columns.Cast<DataColumn>().Select(x => x.ColumnName).ToArray() }.Concat(xTable.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(Text).ToArray()));
+
         /// <summary>Splits the tables into pages of the given size: title, then per table its name, header and rows.</summary>
         public List<DocumentPage> Paginate(Graphics xGraphics, Size xPageSize)
         {

@@ -32,6 +32,13 @@ namespace PerpetuumSoft.Reporting.Export
 
         public abstract void Export(Document xDocument, string xFileName);
 
+        /// <summary>Writes a text part (UTF-8 without BOM) into a zip package.</summary>
+        internal static void Part(ZipArchive xZip, string xName, string xText)
+        {
+            using (var tWriter = new StreamWriter(xZip.CreateEntry(xName).Open(), new UTF8Encoding(false)))
+                tWriter.Write(xText);
+        }
+
         internal static readonly Size PageSize = new Size(794, 1123);   // A4 at 96 dpi
 
         /// <summary>The pages as images, as they would be printed.</summary>
@@ -70,9 +77,8 @@ namespace PerpetuumSoft.Reporting.Export.Csv
             var tText = new StringBuilder();
             foreach (var tTable in xDocument.Tables)
             {
-                tText.AppendLine(string.Join(";", tTable.Columns.Cast<DataColumn>().Select(x => Field(x.ColumnName))));
-                foreach (DataRow tRow in tTable.Rows)
-                    tText.AppendLine(string.Join(";", tRow.ItemArray.Select(x => Field(Document.Text(x)))));
+                foreach (var tLine in Document.Cells(tTable))
+                    tText.AppendLine(string.Join(";", tLine.Select(Field)));
             }
             File.WriteAllText(xFileName, tText.ToString(), Encoding.UTF8);
         }
@@ -163,21 +169,16 @@ namespace PerpetuumSoft.Reporting.Export.Xps
         public override void Export(Document xDocument, string xFileName)
         {
             var tPages = PageImages(xDocument);
-            using (var tZip = ZipFile.Open(xFileName, File.Exists(xFileName) ? ZipArchiveMode.Update : ZipArchiveMode.Create))
+            if (File.Exists(xFileName))
+                File.Delete(xFileName);
+            using (var tZip = ZipFile.Open(xFileName, ZipArchiveMode.Create))
             {
-                foreach (var tOld in tZip.Entries.ToList())
-                    tOld.Delete();
-                void Part(string xName, string xText)
-                {
-                    using (var tWriter = new StreamWriter(tZip.CreateEntry(xName).Open(), new UTF8Encoding(false)))
-                        tWriter.Write(xText);
-                }
-                Part("[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/>" +
+                Part(tZip, "[Content_Types].xml", "<Types xmlns=\"http://schemas.openxmlformats.org/package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/>" +
                      "<Default Extension=\"fdseq\" ContentType=\"application/vnd.ms-package.xps-fixeddocumentsequence+xml\"/><Default Extension=\"fdoc\" ContentType=\"application/vnd.ms-package.xps-fixeddocument+xml\"/>" +
                      "<Default Extension=\"fpage\" ContentType=\"application/vnd.ms-package.xps-fixedpage+xml\"/><Default Extension=\"png\" ContentType=\"image/png\"/></Types>");
-                Part("_rels/.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"R0\" Type=\"http://schemas.microsoft.com/xps/2005/06/fixedrepresentation\" Target=\"/FixedDocSeq.fdseq\"/></Relationships>");
-                Part("FixedDocSeq.fdseq", "<FixedDocumentSequence xmlns=\"http://schemas.microsoft.com/xps/2005/06\"><DocumentReference Source=\"/Documents/1/FixedDoc.fdoc\"/></FixedDocumentSequence>");
-                Part("Documents/1/FixedDoc.fdoc", "<FixedDocument xmlns=\"http://schemas.microsoft.com/xps/2005/06\">" +
+                Part(tZip, "_rels/.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"R0\" Type=\"http://schemas.microsoft.com/xps/2005/06/fixedrepresentation\" Target=\"/FixedDocSeq.fdseq\"/></Relationships>");
+                Part(tZip, "FixedDocSeq.fdseq", "<FixedDocumentSequence xmlns=\"http://schemas.microsoft.com/xps/2005/06\"><DocumentReference Source=\"/Documents/1/FixedDoc.fdoc\"/></FixedDocumentSequence>");
+                Part(tZip, "Documents/1/FixedDoc.fdoc", "<FixedDocument xmlns=\"http://schemas.microsoft.com/xps/2005/06\">" +
                      string.Concat(tPages.Select((x, i) => "<PageContent Source=\"/Documents/1/Pages/" + (i + 1) + ".fpage\"/>")) + "</FixedDocument>");
                 for (int i = 0; i < tPages.Length; i++)
                 {
@@ -185,11 +186,11 @@ namespace PerpetuumSoft.Reporting.Export.Xps
                     using (tPages[i])
                         tPages[i].Save(tStream, ImageFormat.Png);
                     string tSize = "Width=\"" + PageSize.Width + "\" Height=\"" + PageSize.Height + "\"";
-                    Part("Documents/1/Pages/" + (i + 1) + ".fpage", "<FixedPage xmlns=\"http://schemas.microsoft.com/xps/2005/06\" " + tSize + " xml:lang=\"de-DE\"><Path Data=\"M 0,0 L " +
+                    Part(tZip, "Documents/1/Pages/" + (i + 1) + ".fpage", "<FixedPage xmlns=\"http://schemas.microsoft.com/xps/2005/06\" " + tSize + " xml:lang=\"de-DE\"><Path Data=\"M 0,0 L " +
                          PageSize.Width + ",0 " + PageSize.Width + "," + PageSize.Height + " 0," + PageSize.Height + " Z\"><Path.Fill><ImageBrush ImageSource=\"/Documents/1/Resources/" + (i + 1) +
                          ".png\" Viewbox=\"0,0," + PageSize.Width + "," + PageSize.Height + "\" ViewboxUnits=\"Absolute\" Viewport=\"0,0," + PageSize.Width + "," + PageSize.Height +
                          "\" ViewportUnits=\"Absolute\"/></Path.Fill></Path></FixedPage>");
-                    Part("Documents/1/Pages/_rels/" + (i + 1) + ".fpage.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"R1\" " +
+                    Part(tZip, "Documents/1/Pages/_rels/" + (i + 1) + ".fpage.rels", "<Relationships xmlns=\"http://schemas.openxmlformats.org/package/2006/relationships\"><Relationship Id=\"R1\" " +
                          "Type=\"http://schemas.microsoft.com/xps/2005/06/required-resource\" Target=\"/Documents/1/Resources/" + (i + 1) + ".png\"/></Relationships>");
                 }
             }
@@ -232,22 +233,17 @@ namespace PerpetuumSoft.Reporting.Export.OpenXML
                 File.Delete(xFileName);
             using (var tZip = ZipFile.Open(xFileName, ZipArchiveMode.Create))
             {
-                void Part(string xName, string xText)
-                {
-                    using (var tWriter = new StreamWriter(tZip.CreateEntry(xName).Open(), new UTF8Encoding(false)))
-                        tWriter.Write(xText);
-                }
                 string tNs = "http://schemas.openxmlformats.org/", tRel = tNs + "officeDocument/2006/relationships/";
-                Part("[Content_Types].xml", "<Types xmlns=\"" + tNs + "package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/>" +
+                Part(tZip, "[Content_Types].xml", "<Types xmlns=\"" + tNs + "package/2006/content-types\"><Default Extension=\"rels\" ContentType=\"application/vnd.openxmlformats-package.relationships+xml\"/>" +
                      "<Default Extension=\"xml\" ContentType=\"application/xml\"/><Override PartName=\"/xl/workbook.xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.sheet.main+xml\"/>" +
                      string.Concat(tSheets.Select((x, i) => "<Override PartName=\"/xl/worksheets/sheet" + (i + 1) + ".xml\" ContentType=\"application/vnd.openxmlformats-officedocument.spreadsheetml.worksheet+xml\"/>")) + "</Types>");
-                Part("_rels/.rels", "<Relationships xmlns=\"" + tNs + "package/2006/relationships\"><Relationship Id=\"R1\" Type=\"" + tRel + "officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
-                Part("xl/workbook.xml", "<workbook xmlns=\"" + tNs + "spreadsheetml/2006/main\" xmlns:r=\"" + tNs + "officeDocument/2006/relationships\"><sheets>" +
+                Part(tZip, "_rels/.rels", "<Relationships xmlns=\"" + tNs + "package/2006/relationships\"><Relationship Id=\"R1\" Type=\"" + tRel + "officeDocument\" Target=\"xl/workbook.xml\"/></Relationships>");
+                Part(tZip, "xl/workbook.xml", "<workbook xmlns=\"" + tNs + "spreadsheetml/2006/main\" xmlns:r=\"" + tNs + "officeDocument/2006/relationships\"><sheets>" +
                      string.Concat(tSheets.Select((x, i) => "<sheet name=\"" + SecurityElement.Escape(SheetName(x, i, xDocument)) + "\" sheetId=\"" + (i + 1) + "\" r:id=\"R" + (i + 1) + "\"/>")) + "</sheets></workbook>");
-                Part("xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + tNs + "package/2006/relationships\">" +
+                Part(tZip, "xl/_rels/workbook.xml.rels", "<Relationships xmlns=\"" + tNs + "package/2006/relationships\">" +
                      string.Concat(tSheets.Select((x, i) => "<Relationship Id=\"R" + (i + 1) + "\" Type=\"" + tRel + "worksheet\" Target=\"worksheets/sheet" + (i + 1) + ".xml\"/>")) + "</Relationships>");
                 for (int i = 0; i < tSheets.Length; i++)
-                    Part("xl/worksheets/sheet" + (i + 1) + ".xml", Sheet(tSheets[i], tNs));
+                    Part(tZip, "xl/worksheets/sheet" + (i + 1) + ".xml", Sheet(tSheets[i], tNs));
             }
         }
 
@@ -260,9 +256,7 @@ namespace PerpetuumSoft.Reporting.Export.OpenXML
 
         private string Sheet(DataTable[] xTables, string xNs)
         {
-            var tRows = xTables.SelectMany((t, i) => (i > 0 && !ExportWithoutPageDelimeters ? new[] { new string[0] } : new string[0][])
-                .Concat(new[] { t.Columns.Cast<DataColumn>().Select(c => c.ColumnName).ToArray() })
-                .Concat(t.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(Document.Text).ToArray()))).ToList();
+            var tRows = xTables.SelectMany((t, i) => (i > 0 && !ExportWithoutPageDelimeters ? new[] { new string[0] } : new string[0][]).Concat(Document.Cells(t))).ToList();
             string tColumns = ExportInLargePage && tRows.Any(r => r.Length > 0)
                 ? "<cols>" + string.Concat(Enumerable.Range(0, tRows.Max(r => r.Length)).Select(c => "<col min=\"" + (c + 1) + "\" max=\"" + (c + 1) + "\" width=\"" +
                       Math.Min(80, 2 + tRows.Where(r => c < r.Length).Max(r => r[c].Length)) + "\" customWidth=\"1\"/>")) + "</cols>"

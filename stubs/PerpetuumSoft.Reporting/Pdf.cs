@@ -33,8 +33,7 @@ namespace PerpetuumSoft.Reporting.Export.Pdf
             var tLines = new List<string> { xDocument.Title, "" };
             foreach (var tTable in xDocument.Tables)
             {
-                var tRows = new[] { tTable.Columns.Cast<DataColumn>().Select(x => x.ColumnName).ToArray() }
-                    .Concat(tTable.Rows.Cast<DataRow>().Select(r => r.ItemArray.Select(Document.Text).ToArray())).ToList();
+                var tRows = Document.Cells(tTable).ToList();
                 var tWidths = Enumerable.Range(0, tTable.Columns.Count).Select(c => Math.Min(30, tRows.Max(r => r[c].Length))).ToArray();
                 tLines.Add(tTable.TableName);
                 tLines.AddRange(tRows.Select(r => string.Join(" | ", r.Select((v, c) => (v.Length > tWidths[c] ? v.Substring(0, tWidths[c]) : v).PadRight(tWidths[c])))));

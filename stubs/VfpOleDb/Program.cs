@@ -53,14 +53,9 @@ namespace VfpOleDb
          var file = Path.Combine( Environment.GetFolderPath( Environment.SpecialFolder.ApplicationData ), "LeitstandDotNet", "lanveNiaMainSettings.xml" );
          Directory.CreateDirectory( Path.GetDirectoryName( file ) );
          var doc = File.Exists( file ) && new FileInfo( file ).Length > 0 ? XDocument.Load( file ) : new XDocument( new XElement( "mainSetting" ) );
-         var root = doc.Root;
          foreach ( var (name, value) in new[] { ("ClientPath", xClientPath), ("DataSourcePath", xDataPath), ("DBFSID", Path.GetFileName( xDataPath )),
                                                 ("MajestyDotNetAktiv", "false"), ("MajestyVFPAktiv", "true") } )
-         {
-            var e = root.Element( name );
-            if ( e == null ) root.Add( new XElement( name, value ) );
-            else e.Value = value;
-         }
+            doc.Root.SetElementValue( name, value );
          doc.Save( file );
       }
    }

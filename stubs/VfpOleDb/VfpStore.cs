@@ -112,7 +112,7 @@ namespace VfpOleDb
             if ( File.Exists( f ) ) File.Delete( f );
          }
          File.Move( tmp, xDb );
-         _Catalogs.Remove( xDir );
+         _Catalogs[xDir] = cat;
       }
    }
 }
