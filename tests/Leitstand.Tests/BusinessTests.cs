@@ -27,15 +27,7 @@ namespace Leitstand.Tests
         // one operation of 60 min setup + 100 x 3 min.
         static ubBoArbeitsgang Arbeitsgang()
         {
-            DataStoreManager.KalenderList = new List<BOTerminierungKalender>
-            {
-                new BOTerminierungKalender
-                {
-                    KalenderName = "FRUEH",
-                    KalenderPos = Enumerable.Range(4, 5).Select(xTag => new BOTerminierungKalenderPositionen
-                        { Beginn = new DateTime(2024, 3, xTag, 6, 0, 0), Ende = new DateTime(2024, 3, xTag, 14, 0, 0), Kapazitaet = 8 }).ToList()
-                }
-            };
+            DataStoreManager.KalenderList = new List<BOTerminierungKalender> { TerminierungTests.Kalender() };
             var lBetauf = new ubBoBetauf { Betaufnr = 4711 };
             var lArbeitsgang = new ubBoArbeitsgang
             {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using BRIRITOR.Gantt;
 using BRIRITOR.Gantt.enums;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -14,8 +15,7 @@ namespace Leitstand.Tests
 
         /// <summary>Schickt ein Mausereignis durch die Ereigniskette des Steuerelements (wie echte Eingabe)</summary>
         private static void Maus(Control xZiel, string xArt, int x, int y) =>
-            typeof(Control).GetMethod("OnMouse" + xArt, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(xZiel, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+            Rufe(xZiel, typeof(Control), "OnMouse" + xArt, new MouseEventArgs(MouseButtons.Left, 1, x, y, 0));
 
         private static RessourceItem Zeile(int xHoehe, int xNummer = 0) =>
             new RessourceItem { ID = Guid.NewGuid(), Height = xHoehe, Number = xNummer };

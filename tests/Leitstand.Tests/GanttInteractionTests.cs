@@ -1,14 +1,10 @@
 using System;
-using System.Data;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Gantt;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
-using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
-using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
@@ -16,6 +12,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -26,21 +23,14 @@ namespace Leitstand.Tests
 
         public GanttInteractionTests(Hauptfenster xFenster) => _Fenster = xFenster;
 
-        static T Feld<T>(object xObjekt, string xName) => (T)xObjekt.GetType().GetField(xName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(xObjekt);
-
-        static DataRow Zeile(string xSql) => new QueryManager().GetDatatableByQuery(xSql).Rows.Cast<DataRow>().Single();
-
-        static ubBoArbeitsgang Arbgang(long xBetaufnr, int xPos) =>
-            DataStoreManager.ArbeitsgangList.First(xF => xF.BetaufItem.Betaufnr == xBetaufnr && xF.Arbposnr == xPos);
-
         [Fact]
         public void BarMovedToAnotherMachineIsRescheduledWithItsSuccessorsAndUndoRestoresIt()
         {
-            var lAg = Arbgang(1001, 10);
-            var lNachfolger = Arbgang(1001, 20);
+            var lAg = Ag(1001, 10);
+            var lNachfolger = Ag(1001, 20);
             var (lKostst, lStart, lEnde, lNachStart) = (lAg.KoststItem, lAg.StartTermin, lAg.EndeTermin, lNachfolger.StartTermin);
             var lBalken = SchedGanttManager.GetDbiObject(lAg.dbiRefArbgang);
-            var lZiel = SchedGanttManager.GetZeile(DataStoreManager.KostenstellenList.First(xF => xF.KoststID.Trim() == "210"));
+            var lZiel = GanttZeile("210");
             var lNeuerStart = DateTime.Today.AddDays(14 - (int)DateTime.Today.DayOfWeek + 1).AddHours(6);
 
             // Ziehen wie die Planungstafel: Zeile und Start ändern sich, dann meldet sie die Verschiebung.
@@ -48,16 +38,11 @@ namespace Leitstand.Tests
             lZiel.AddTimebarItem(lBalken);
             lBalken.End = lNeuerStart + (lBalken.End - lBalken.Start);
             lBalken.Start = lNeuerStart;
-            var lTimer = new Timer { Interval = 50 };
-            lTimer.Tick += (xS, xE) =>
+            Sobald(() => Application.OpenForms.OfType<lanveNiaArbgang>().FirstOrDefault(), xDialog =>
             {
-                var lDialog = Application.OpenForms.OfType<lanveNiaArbgang>().FirstOrDefault();
-                if (lDialog == null) return;
-                lTimer.Stop();
-                ((RadioButton)lDialog.Controls.Find("rbNurNachfolgende", true).Single()).Checked = true;
-                lDialog.Controls.OfType<ToolStrip>().Single().Items["tsOK"].PerformClick();
-            };
-            lTimer.Start();
+                ((RadioButton)xDialog.Controls.Find("rbNurNachfolgende", true).Single()).Checked = true;
+                xDialog.Controls.OfType<ToolStrip>().Single().Items["tsOK"].PerformClick();
+            });
             SchedGanttManager.ManageScheduleGantt.FireAfterTimebarItemMoved(lBalken);
 
             Assert.Equal("210", lAg.KoststItem.KoststID.Trim());
@@ -81,7 +66,7 @@ namespace Leitstand.Tests
         [Fact]
         public void ReleaseFixAndStopFromTheBarMenuSetTheOperationsState()
         {
-            var lAg = Arbgang(1001, 10);
+            var lAg = Ag(1001, 10);
             SchedGanttManager.ArbgangClicked(lAg);
             var lMenue = ContextMenuManager.GetSchedGanttTimeBarContextMenu(lAg);
             foreach (var lText in new[] { TextRessource.Freigeben, TextRessource.Fixieren, TextRessource.Stoppen })
@@ -100,9 +85,9 @@ namespace Leitstand.Tests
             var lSchalter = Feld<ToolStripMenuItem>(_Fenster.Form, "speicherautomatikAktivToolStripMenuItem");
             lSchalter.PerformClick();
             Assert.True(SettingsHelper.ExtSetting.SpeicherAutomatikAktiv);
-            var lAg = Arbgang(1002, 10);
+            var lAg = Ag(1002, 10);
             SchedGanttManager.Arbeitsvorratsliste(null, (ubDbiKostst)SchedGanttManager.GetZeile(lAg.KoststItem));
-            var lListe = SchedMainManager.HandleForm.OwnedForms.OfType<lanveNiaBrowse>().Last();
+            var lListe = Geoeffnet();
             var lGrid = lListe.RefBrowseGrid.RefDataGridView;
             lGrid.CurrentCell = lGrid.Rows.Cast<DataGridViewRow>().Single(xF => xF.DataBoundItem == lAg).Cells.Cast<DataGridViewCell>().Single(xF => xF.OwningColumn.DataPropertyName == "Prioritaet");
             lGrid.CurrentCell.OwningColumn.ReadOnly = false; // writable in the user's grid settings
@@ -120,15 +105,15 @@ namespace Leitstand.Tests
         [Fact]
         public void SeveralPoolOperationsDroppedOnAMachineAreChainedThereByTheCollectiveMove()
         {
-            var (lErster, lZweiter) = (Arbgang(1002, 10), Arbgang(1003, 10));
+            var (lErster, lZweiter) = (Ag(1002, 10), Ag(1003, 10));
             SchedGanttManager.ExpandKostgru(true);
-            var lZiel = SchedGanttManager.GetZeile(DataStoreManager.KostenstellenList.First(xF => xF.KoststID.Trim() == "110"));
+            var lZiel = GanttZeile("110");
             var lStart = DateTime.Today.AddDays(14 - (int)DateTime.Today.DayOfWeek + 1).AddHours(6);
             var lGantt = SchedGanttManager.ManageScheduleGantt;
             var lPunkt = lGantt.GanttGraph.PointToScreen(new Point(lGantt.GetLocationByDateTime(lStart), lZiel.StartLocation.Y + 2));
             SchedGanttManager.GanttPoolCurrentSelectedArbeitsgaenge.AddRange(new[] { lErster, lZweiter });
-            typeof(Control).GetMethod("OnDragDrop", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lGantt, new object[]
-                { new DragEventArgs(null, 0, lPunkt.X - lGantt.HorizontalScrollValue, lPunkt.Y - lGantt.VerticalScrollValue, DragDropEffects.Move, DragDropEffects.Move) });
+            Rufe(lGantt, typeof(Control), "OnDragDrop",
+                new DragEventArgs(null, 0, lPunkt.X - lGantt.HorizontalScrollValue, lPunkt.Y - lGantt.VerticalScrollValue, DragDropEffects.Move, DragDropEffects.Move));
             var lDialog = Application.OpenForms.OfType<lanveNiaSammelArbgang>().Single();
             Application.DoEvents();
             Feld<ToolStripItem>(lDialog, "tsOK").PerformClick();
@@ -155,13 +140,13 @@ namespace Leitstand.Tests
         public void QuickBarOnAMachineRowSchedulesItsOperationsOneAfterAnother()
         {
             SettingsHelper.IntSetting.SchnellLeisteItem = ubEnumSchnellLeisteItem.Terminierung;
-            var (lRef, lFolge) = (Arbgang(1002, 10), Arbgang(1001, 20));
+            var (lRef, lFolge) = (Ag(1002, 10), Ag(1001, 20));
             lFolge.StartTermin = lRef.StartTermin.AddHours(1);
             var lGantt = SchedGanttManager.ManageScheduleGantt;
             var lZeile = SchedGanttManager.GetZeile(lRef.KoststItem);
             SchedGanttManager.ExpandKostgru(true);
-            typeof(Control).GetMethod("OnMouseDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(typeof(GanttControl).GetField("_liste", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lGantt),
-                new object[] { new MouseEventArgs(MouseButtons.Left, 1, 2 * 14 + 4, lZeile.StartLocation.Y + 40 - lGantt.VerticalScrollValue + lZeile.Height / 2, 0) });
+            Rufe(typeof(GanttControl).GetField("_liste", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lGantt), typeof(Control), "OnMouseDown",
+                new MouseEventArgs(MouseButtons.Left, 1, 2 * 14 + 4, lZeile.StartLocation.Y + 40 - lGantt.VerticalScrollValue + lZeile.Height / 2, 0));
 
             Assert.True(lFolge.StartTermin >= lRef.EndeTermin);
             Assert.Equal(ubEnumArbgangStatus.Verschoben, lFolge.ArbeitsgangStatus);

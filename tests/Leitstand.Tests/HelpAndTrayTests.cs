@@ -1,16 +1,15 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
-using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -21,27 +20,20 @@ namespace Leitstand.Tests
 
         public HelpAndTrayTests(Hauptfenster xFenster) => _Form = xFenster.Form;
 
-        static T Feld<T>(object xForm, string xName) => (T)xForm.GetType().GetField(xName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(xForm);
-
-        void Klick(string xEintrag) => Feld<ToolStripItem>(_Form, xEintrag).PerformClick();
+        void Klick(string xEintrag) => Bedienung.Klick(_Form, xEintrag);
 
         // Reads the next modal window once it is up, then closes it.
-        static void Antworten(Action<Form> xLesen)
+        static void Lesen(Action<Form> xLesen) => Antworten(xF =>
         {
-            var lTimer = new Timer { Interval = 50, Enabled = true };
-            lTimer.Tick += (xS, xE) => Application.OpenForms.Cast<Form>().Where(xF => xF.Modal && xF.Visible).Take(1).ToList().ForEach(xF =>
-            {
-                lTimer.Dispose();
-                xLesen(xF);
-                xF.Close();
-            });
-        }
+            xLesen(xF);
+            xF.Close();
+        });
 
         [Fact]
         public void LicenceInfoShowsNeitherCustomerNorExpiryWithoutLicence()
         {
             string lText = null;
-            Antworten(xF => lText = Feld<TextBox>(xF, "txtLicenseText").Text);
+            Lesen(xF => lText = Feld<TextBox>(xF, "txtLicenseText").Text);
             Klick("lizenzierungToolStripMenuItem");
             Assert.False(ubLicenseManager.IsLicensed);
             Assert.Equal(string.Empty, lText);
@@ -51,7 +43,7 @@ namespace Leitstand.Tests
         public void ManualUpdateReportsThatNoCheckIsPossibleOutsideClickOnce()
         {
             (string, string, bool, string) lStand = default;
-            Antworten(xF => lStand = (Feld<Control>(xF, "lblAktVersion").Text, Feld<Control>(xF, "lblVerfuegVersion").Text, Feld<Button>(xF, "cmdStartUpdate").Enabled, Feld<TextBox>(xF, "txtStatusInfo").Text));
+            Lesen(xF => lStand = (Feld<Control>(xF, "lblAktVersion").Text, Feld<Control>(xF, "lblVerfuegVersion").Text, Feld<Button>(xF, "cmdStartUpdate").Enabled, Feld<TextBox>(xF, "txtStatusInfo").Text));
             Klick("updateToolStripMenuItem");
             Assert.Equal(("n/a", "n/a", false), (lStand.Item1, lStand.Item2, lStand.Item3));
             Assert.EndsWith(TextRessource.UpdatepruefungKonnteNichtDurchgefuehrtWerdenBitteSpaeterErneutVersuchen, lStand.Item4);
@@ -91,13 +83,7 @@ namespace Leitstand.Tests
             Eintrag("Graf. Ressourcenplan. anzeigen").PerformClick();
             Assert.True(_Form.Visible);
 
-            using (var lBefehl = new VfpDatabaseManager().DBConnection.CreateCommand())
-            {
-                lBefehl.Connection.Open();
-                lBefehl.CommandText = "UPDATE lager SET lagbest = 7, aend_datum = DATE(), aendstamp = '999999999999' WHERE artnr = 'A-2000'";
-                lBefehl.ExecuteNonQuery();
-                lBefehl.Connection.Close();
-            }
+            Ausfuehren("UPDATE lager SET lagbest = 7, aend_datum = DATE(), aendstamp = '999999999999' WHERE artnr = 'A-2000'");
             Eintrag("MDE / BDE aktualisieren").PerformClick();
             Assert.Equal(7m, DataStoreManager.LagerList.Single(xF => xF.Artnr == "A-2000").Lagbest);
         }

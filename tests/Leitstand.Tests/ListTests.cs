@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
@@ -15,6 +14,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Excelautomationen;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -27,16 +27,14 @@ namespace Leitstand.Tests
         static ubBoArbeitsgang Ag(long xBetaufnr, int xPos) =>
             DataStoreManager.ArbeitsgangList.Single(xF => xF.BetaufItem.Betaufnr == xBetaufnr && xF.Arbposnr == xPos);
 
-        // The list window the last action opened, its rows as "BA/pos" of their operations.
-        static lanveNiaBrowse Geoeffnet() => SchedMainManager.HandleForm.OwnedForms.OfType<lanveNiaBrowse>().Last();
-
+        // The rows of a list window as "BA/pos" of their operations.
         static string[] Zeilen(lanveNiaBrowse xBrowse, Func<object, ubBoArbeitsgang> xAg) =>
             xBrowse.RefBrowseGrid.RefDataGridView.Rows.Cast<DataGridViewRow>().Select(xR => xAg(xR.DataBoundItem)).Select(xF => $"{xF.BetaufItem.Betaufnr}/{xF.Arbposnr}").ToArray();
 
         [Fact]
         public void MachineListAndBaPlanningListShowTheOperationsOfTheMachine()
         {
-            var lFraese = SchedGanttManager.ManageScheduleGantt.RessourceItems.SelectMany(xF => xF.RessourceItems).OfType<ubDbiKostst>().First(xF => xF.ItemKostst.KoststID.Trim() == "120");
+            var lFraese = Maschine("120");
             SchedGanttManager.Arbeitsvorratsliste(null, lFraese);
             var lListe = Geoeffnet();
             Assert.StartsWith("Maschinenliste 120:", lListe.Text);
@@ -83,14 +81,9 @@ namespace Leitstand.Tests
             Assert.Equal(new[] { "1001/10", "1001/20" }, Zeilen(lPlan, xF => (ubBoArbeitsgang)xF));
             lPlan.Close();
 
-            // The client program is the start's majesty.exe in the client path; this one logs its arguments.
-            var lClient = Path.Combine(SettingsHelper.MainSetting.CurrentClientPath, "majesty.exe");
-            var lLog = Path.Combine(SettingsHelper.MainSetting.CurrentClientPath, "quersprung.log");
-            File.WriteAllText(lClient, "#!/bin/sh\necho \"$@\" >> '" + lLog + "'\n");
-            System.Diagnostics.Process.Start("chmod", $"+x \"{lClient}\"").WaitForExit();
-            new ArbgangFunktionenOptionenManager { RefArbgang = Ag(1001, 20), FuncEnum = ubEnumFuncQuersprung.BAArbeitsplan }.DoArbgangFunktionenOptionenManager();
-            for (var i = 0; i < 50 && !File.Exists(lLog); i++) Thread.Sleep(100);
-            Assert.Equal("-mandant M01 -quersprung BETAPLA(1001, 20)", File.ReadAllText(lLog).Trim());
+            // The client program is the start's majesty.exe in the client path.
+            Assert.Equal("-mandant M01 -quersprung BETAPLA(1001, 20)", Quersprung("majesty.exe", "quersprung.log",
+                () => new ArbgangFunktionenOptionenManager { RefArbgang = Ag(1001, 20), FuncEnum = ubEnumFuncQuersprung.BAArbeitsplan }.DoArbgangFunktionenOptionenManager()));
         }
 
         [Fact]

@@ -18,6 +18,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -28,40 +29,7 @@ namespace Leitstand.Tests
 
         public SessionAndChartTests(Hauptfenster xFenster) => _Form = xFenster.Form;
 
-        static ubBoArbeitsgang Ag(long xBa, int xPos) => DataStoreManager.ArbeitsgangList.First(xF => xF.BetaufItem.Betaufnr == xBa && xF.Arbposnr == xPos);
-
-        static T Feld<T>(object xForm, string xName) => (T)xForm.GetType().GetField(xName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(xForm);
-
-        static RessourceItem Zeile(string xKostst) => SchedGanttManager.GetZeile(DataStoreManager.KostenstellenList.First(xF => xF.KoststID.Trim() == xKostst));
-
         static ToolStripMenuItem Eintrag(ToolStrip xMenue, string xText) => xMenue.Items.OfType<ToolStripMenuItem>().First(xF => xF.Text == xText);
-
-        static void Ausfuehren(string xSql)
-        {
-            using (var lBefehl = new VfpDatabaseManager().DBConnection.CreateCommand())
-            {
-                lBefehl.Connection.Open();
-                lBefehl.CommandText = xSql;
-                lBefehl.ExecuteNonQuery();
-                lBefehl.Connection.Close();
-            }
-        }
-
-        // Answers the next modal window (message box or dialog) once it is up.
-        static void Antworten(Action<Form> xAntwort)
-        {
-            var lTimer = new Timer { Interval = 50 };
-            lTimer.Tick += (xS, xE) =>
-            {
-                var lForm = Application.OpenForms.Cast<Form>().FirstOrDefault(xF => xF.Modal && xF.Visible);
-                if (lForm == null) return;
-                lTimer.Dispose();
-                xAntwort(lForm);
-            };
-            lTimer.Start();
-        }
-
-        static void Knopf(Form xForm, string xText) => xForm.Controls.OfType<Button>().First(xF => xF.Text == xText).PerformClick();
 
         [Fact]
         public void SetupWizardTakesTheVfpFoldersOnlyWhenClientAndDataFolderAreValid()
@@ -188,8 +156,8 @@ namespace Leitstand.Tests
             var lGantt = SchedGanttManager.ManageScheduleGantt;
             var lBalken = SchedGanttManager.GetDbiObject(Ag(1003, 10).dbiRefArbgang);
             var lBox = typeof(SchedGanttManager).GetField("_ToolTipBox", BindingFlags.NonPublic | BindingFlags.Static);
-            void Maus(int x, int y) => typeof(Control).GetMethod("OnMouseMove", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(lGantt.GanttGraph, new object[] { new MouseEventArgs(MouseButtons.None, 0, x - lGantt.HorizontalScrollValue, y - lGantt.VerticalScrollValue, 0) });
+            void Maus(int x, int y) =>
+                Rufe(lGantt.GanttGraph, typeof(Control), "OnMouseMove", new MouseEventArgs(MouseButtons.None, 0, x - lGantt.HorizontalScrollValue, y - lGantt.VerticalScrollValue, 0));
             SchedGanttManager.ExpandKostgru(true);
             lGantt.RefreshGraphs();
             Maus(lBalken.GraphStartPosition.X + 1, lBalken.GraphStartPosition.Y + 1);
@@ -249,7 +217,7 @@ namespace Leitstand.Tests
         [Fact]
         public void IstAdjustmentStartsTheMachinesPlanNoEarlierThanNow()
         {
-            SchedGanttManager.ClickedKostst = (ubDbiKostst)Zeile("120");
+            SchedGanttManager.ClickedKostst = (ubDbiKostst)GanttZeile("120");
             SchedGanttManager.ClickedKostgru = null;
             SchedGanttManager.TsMenuItemIstAnpassungClick(null, EventArgs.Empty);
             Assert.All(DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID.Trim() == "120"), xF => Assert.True(xF.StartTermin >= DateTime.Now.AddMinutes(-5)));
@@ -262,14 +230,10 @@ namespace Leitstand.Tests
             lNachfolger.StartTermin = lVorgaenger.StartTermin.AddDays(-1);
             lNachfolger.EndeTermin = lNachfolger.StartTermin.AddHours(2);
             SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurDieNachfolgenden;
-            SchedGanttManager.ClickedKostst = (ubDbiKostst)Zeile("110");
+            SchedGanttManager.ClickedKostst = (ubDbiKostst)GanttZeile("110");
             SchedGanttManager.ClickedKostgru = null;
             SchedGanttManager.TsMenuItemKonsistenzautomatikClick(null, EventArgs.Empty);
-            for (var i = 0; i < 200 && lNachfolger.StartTermin < lVorgaenger.EndeTermin; i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            Warte(() => lNachfolger.StartTermin >= lVorgaenger.EndeTermin, 200);
             SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = default;
             Assert.Equal(lVorgaenger.EndeTermin, lNachfolger.StartTermin);
         }
@@ -277,7 +241,7 @@ namespace Leitstand.Tests
         [Fact]
         public void FaultOfAMachineIsSavedAndDeletedInTheErp()
         {
-            using (var lForm = new lanveNiaWartung(DataStoreManager.KostenstellenList.First(xF => xF.KoststID.Trim() == "110")))
+            using (var lForm = new lanveNiaWartung(Kostst("110")))
             {
                 lForm.Show();
                 Feld<DateTimePicker>(lForm, "dtStoerungBis").Value = DateTime.Today.AddDays(2);
@@ -296,18 +260,14 @@ namespace Leitstand.Tests
         [Fact]
         public void GroupPlannedMachineShowsItsPoolInTheChartUntilThePoolsAreCleared()
         {
-            var lKostst = DataStoreManager.KostenstellenList.First(xF => xF.KoststID.Trim() == "120");
+            var lKostst = Kostst("120");
             var lFlaeche = SchedGanttManager.ManageScheduleGantt.GanttGraph;
             System.Collections.Generic.List<lanveNiaGanttPool> Pools() => lFlaeche.Controls.OfType<Panel>().SelectMany(xF => xF.Controls.OfType<lanveNiaGanttPool>()).ToList();
             lKostst.Gruppenplanung = true;
             try
             {
-                SchedGanttPoolManager.HandleGanttPools(new PaintPoolRessourceItemEventArgs(Zeile("120"), new System.Drawing.Point(0, 40), new System.Drawing.Size(600, 60), lFlaeche));
-                for (var i = 0; i < 100 && Pools().Count == 0; i++)
-                {
-                    Application.DoEvents();
-                    System.Threading.Thread.Sleep(20);
-                }
+                SchedGanttPoolManager.HandleGanttPools(new PaintPoolRessourceItemEventArgs(GanttZeile("120"), new System.Drawing.Point(0, 40), new System.Drawing.Size(600, 60), lFlaeche));
+                Warte(() => Pools().Count > 0, 100);
                 Assert.Contains(Pools().Single().Rows.Cast<DataGridViewRow>().SelectMany(xF => xF.Cells.Cast<DataGridViewCell>()).Select(xF => xF.Tag).OfType<ubBoPoolItem>(),
                     xF => xF.ArbeitsgangListe.Contains(Ag(1002, 10)));
             }

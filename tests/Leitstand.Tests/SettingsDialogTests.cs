@@ -1,9 +1,9 @@
-using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -12,9 +12,6 @@ namespace Leitstand.Tests
     /// </summary>
     public class SettingsDialogTests : IClassFixture<Hauptfenster>
     {
-        static T Feld<T>(object xForm, string xName) =>
-            (T) xForm.GetType().GetField(xName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(xForm);
-
         [Fact]
         public void SavingTheDialogWritesTheChangedSettingsToTheXmlTheNextStartReads()
         {

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
@@ -18,6 +17,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -216,7 +216,6 @@ namespace Leitstand.Tests
         public void SetupWizardTestsTheConnectionAndTheFirstStartSavesItsChoice()
         {
             // First start without settings (job 2), .NET ERP chosen; a failed test's message box is closed.
-            T Feld<T>(object xForm, string xName) => (T)xForm.GetType().GetField(xName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(xForm);
             var server = SettingsHelper.MainSetting.MajestyDotNetMandantenServer;
             var wizard = new lanveNiaSettingsStartupWizard { RefMainSetting = new mainSetting() };
             var guard = new Timer { Interval = 500, Enabled = true };

@@ -1,8 +1,6 @@
 using System;
-using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
@@ -17,6 +15,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -31,27 +30,10 @@ namespace Leitstand.Tests
             SettingsHelper.BerechtigungenSetting = SettingsHelper.LoadBerechtigungenSettingsFromXML();
         }
 
-        static ubBoArbeitsgang Ag(long xBa, int xPos) => DataStoreManager.ArbeitsgangList.First(xF => xF.BetaufItem.Betaufnr == xBa && xF.Arbposnr == xPos);
-
-        static T Feld<T>(Form xForm, string xName) => (T)xForm.GetType().GetField(xName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(xForm);
-
-        static DataRow Zeile(string xSql) => new QueryManager().GetDatatableByQuery(xSql).Rows.Cast<DataRow>().Single();
-
         static void Zahl(double xErwartet, object xWert) => Assert.Equal(xErwartet, double.Parse(xWert.ToString()));
 
         // Closes the next message box once it is up; the dialogs confirm with a modal box.
-        static void MeldungSchliessen()
-        {
-            var lTimer = new Timer { Interval = 50 };
-            lTimer.Tick += (xS, xE) =>
-            {
-                var lBox = Application.OpenForms.Cast<Form>().FirstOrDefault(xF => xF.Modal);
-                if (lBox == null) return;
-                lTimer.Dispose();
-                lBox.Close();
-            };
-            lTimer.Start();
-        }
+        static void MeldungSchliessen() => Sobald(() => Application.OpenForms.Cast<Form>().FirstOrDefault(xF => xF.Modal), xBox => xBox.Close());
 
         [Fact]
         public void WorkflowHandsTheOrderToWorkPreparationWhichMarksItDone()
@@ -114,7 +96,7 @@ namespace Leitstand.Tests
             var lKalender = Feld<MonthCalendar>(lAuswahl, "calendar");
             var lTag = DateTime.Today.AddDays(9);
             lKalender.SetDate(lTag);
-            typeof(MonthCalendar).GetMethod("OnDateSelected", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(lKalender, new object[] { new DateRangeEventArgs(lTag, lTag) });
+            Rufe(lKalender, typeof(MonthCalendar), "OnDateSelected", new DateRangeEventArgs(lTag, lTag));
             Assert.True(lAuswahl.IsDisposed);
             Assert.Equal(lTag, SchedGanttManager.FirstVisibleDateTime().Date);
         }
@@ -125,9 +107,8 @@ namespace Leitstand.Tests
             using (var lForm = new lanveNiaKonfliktAuswertung())
             {
                 lForm.Show();
-                var lAnzeige = typeof(lanveNiaKonfliktAuswertung).GetMethod("Anzeigemanager", BindingFlags.NonPublic | BindingFlags.Instance);
-                lAnzeige.Invoke(lForm, new object[] { ubEnumAnzeigeKonfliktauswertung.GefaehrdeteKundenauftraege });
-                lAnzeige.Invoke(lForm, new object[] { ubEnumAnzeigeKonfliktauswertung.Fehlteile });
+                Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.GefaehrdeteKundenauftraege);
+                Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.Fehlteile);
                 var lGefaehrdet = Geladen(lForm.MdiChildren[0], "lanveNiaBrowseGridKonfauswGefaehrdeteKA").Cast<GefaehrdeteKA>();
                 Assert.Contains(lGefaehrdet, xF => xF.RefAufpoItem.Aufnr == 5001 && xF.RefAufpoItem.Aufposnr == 1 && xF.RefBetaufitem.Betaufnr == 1003);
                 var lFehlteile = Geladen(lForm.MdiChildren[1], "lanveNiaBrowseGridKonfauswFehlteile").Cast<ubBoFehlteil>();
@@ -139,11 +120,7 @@ namespace Leitstand.Tests
         static System.Collections.IList Geladen(Form xForm, string xGrid)
         {
             var lGrid = Feld<lanveNiaBrowseGrid>(xForm, xGrid);
-            for (var i = 0; i < 200 && (lGrid.RefList == null || lGrid.RefList.Count == 0); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
+            Warte(() => lGrid.RefList != null && lGrid.RefList.Count > 0, 200);
             return lGrid.RefList;
         }
 

@@ -12,7 +12,7 @@ namespace Leitstand.Tests
     public class TerminierungTests
     {
         // Shifts 06:00-14:00 (8 h) Monday 4 to Friday 8 March 2024.
-        static BOTerminierungKalender Kalender() => new BOTerminierungKalender
+        internal static BOTerminierungKalender Kalender() => new BOTerminierungKalender
         {
             KalenderName = "FRUEH",
             KalenderPos = Enumerable.Range(4, 5).Select(xTag => new BOTerminierungKalenderPositionen

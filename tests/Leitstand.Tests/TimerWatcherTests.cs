@@ -15,8 +15,8 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Search;
-using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -27,19 +27,13 @@ namespace Leitstand.Tests
 
         public TimerWatcherTests(Hauptfenster xFenster) => _Form = xFenster.Form;
 
-        static T Feld<T>(object xForm, string xName) => (T)xForm.GetType().GetField(xName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(xForm);
-
         // Runs a handler of the main window as its timer or watcher does.
         void Ereignis(string xName, EventArgs xE) =>
             typeof(GrafRessource).GetMethod(xName, BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.Static).Invoke(_Form, new object[] { null, xE });
 
         static T Warte<T>(Func<T> xWert) where T : class
         {
-            for (var i = 0; i < 300 && xWert() == null; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
+            Bedienung.Warte(() => xWert() != null);
             return xWert();
         }
 
@@ -67,9 +61,9 @@ namespace Leitstand.Tests
         [Fact]
         public void LockFileOfAnotherUserOnAnOpenMachineListIsReportedOnce()
         {
-            var lFraese = SchedGanttManager.ManageScheduleGantt.RessourceItems.SelectMany(xF => xF.RessourceItems).OfType<ubDbiKostst>().First(xF => xF.ItemKostst.KoststID.Trim() == "120");
+            var lFraese = Maschine("120");
             SchedGanttManager.Arbeitsvorratsliste(null, lFraese);
-            var lListe = _Form.OwnedForms.OfType<lanveNiaBrowse>().Last();
+            var lListe = Geoeffnet();
             var lOrdner = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
             TableLockingManager.TableLockingFolder = lOrdner;
             SchedMainManager.FileWatchTableLockings = new FileSystemWatcher(lOrdner.FullName);

@@ -7,6 +7,7 @@ using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
 using BRIRITOR.Majesty.Leitstand.DataLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer.ExceptionTypes;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -17,14 +18,7 @@ namespace Leitstand.Tests
 
         public VfpTests()
         {
-            VfpOleDb.VfpOleDbFactory.Register();
-            var lSource = Path.Combine(Path.GetDirectoryName(typeof(VfpTests).Assembly.Location), "data");
-            foreach (var lFile in Directory.GetFiles(lSource, "*", SearchOption.AllDirectories).Where(xF => !xF.Contains("vfpdaten.sqlite")))
-            {
-                var lTarget = Path.Combine(_Root, lFile.Substring(lSource.Length + 1));
-                Directory.CreateDirectory(Path.GetDirectoryName(lTarget));
-                File.Copy(lFile, lTarget);
-            }
+            Beispielwerk(_Root);
             SettingsDataLayer.SettingsVfp.CurrentDataSourcePath = Path.Combine(_Root, "M01");
         }
 

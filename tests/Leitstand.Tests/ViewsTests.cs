@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
@@ -17,6 +16,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Kalenderverwaltung;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.BusinessControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -25,20 +25,12 @@ namespace Leitstand.Tests
     {
         public ViewsTests(Hauptfenster xFenster) => _ = xFenster;
 
-        static ubBoArbeitsgang Ag(long xBa, int xPos) => DataStoreManager.ArbeitsgangList.First(xF => xF.BetaufItem.Betaufnr == xBa && xF.Arbposnr == xPos);
-
-        static ubBoKostst Kostst(string xId) => DataStoreManager.KostenstellenList.First(xF => xF.KoststID.Trim() == xId);
-
         static T Oeffne<T>(ubEnumFuncUserToolstrip xFunktion) where T : Form
         {
             SchedMainManager.CallFunktion(xFunktion);
             Application.DoEvents();
             return Application.OpenForms.OfType<T>().Single();
         }
-
-        static void Klick(Form xForm, string xFeld) =>
-            ((ToolStripItem)xForm.GetType().GetField(xFeld, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(xForm)).PerformClick();
-
         [Fact]
         public void FlowShowsTheOrderRouteBelowTheChartAndInItsOwnWindow()
         {
@@ -109,7 +101,7 @@ namespace Leitstand.Tests
             using (var lForm = new lanveNiaStrategischeKapaPlanung())
             {
                 lForm.Berechnen();
-                var lTabelle = (DataGridView)typeof(lanveNiaStrategischeKapaPlanung).GetField("_Zeitraeume", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lForm);
+                var lTabelle = Feld<DataGridView>(lForm, "_Zeitraeume");
                 var lZeilen = ((System.Collections.IList)lTabelle.DataSource).Cast<object>().ToList();
                 Assert.NotEmpty(lZeilen);
                 Assert.All(lZeilen, xF => Assert.True((double)xF.GetType().GetProperty("Kapazitaet").GetValue(xF) > 0));

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
@@ -16,6 +15,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Search;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using Xunit;
+using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
@@ -26,30 +26,13 @@ namespace Leitstand.Tests
 
         public ViewsToolsAndEvaluationsTests(Hauptfenster xFenster) => _Form = xFenster.Form;
 
-        static ubBoArbeitsgang Ag(long xBa, int xPos) => DataStoreManager.ArbeitsgangList.First(xF => xF.BetaufItem.Betaufnr == xBa && xF.Arbposnr == xPos);
-
-        static T Feld<T>(object xObjekt, string xName) =>
-            (T)xObjekt.GetType().GetField(xName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(xObjekt);
-
-        static void Rufe(object xObjekt, Type xTyp, string xMethode, params object[] xArgs) =>
-            xTyp.GetMethod(xMethode, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(xObjekt, xArgs);
-
         void Klick(string xFeld)
         {
-            Feld<ToolStripItem>(_Form, xFeld).PerformClick();
+            Bedienung.Klick(_Form, xFeld);
             Application.DoEvents();
         }
 
         static T Offen<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
-
-        static void Warte(Func<bool> xBis)
-        {
-            for (var i = 0; i < 300 && !xBis(); i++)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(20);
-            }
-        }
 
         static string[] Zeilen(lanveNiaBrowseGrid xGrid, Func<object, object> xWert) => xGrid.RefList.Cast<object>().Select(xF => xWert(xF).ToString()).ToArray();
 
@@ -60,15 +43,7 @@ namespace Leitstand.Tests
         static void WaehleImBaum(Control xEditor, TextBox xFeld, string xButton)
         {
             xFeld.Text = "KoststItem.KoststID";
-            var lTimer = new Timer { Interval = 50 };
-            lTimer.Tick += (xS, xE) =>
-            {
-                var lBaum = Application.OpenForms.OfType<lanveNiaBOTreeViewHolder>().FirstOrDefault();
-                if (lBaum == null) return;
-                lTimer.Dispose();
-                Feld<ToolStripItem>(lBaum, "tsOK").PerformClick();
-            };
-            lTimer.Start();
+            Sobald(() => Application.OpenForms.OfType<lanveNiaBOTreeViewHolder>().FirstOrDefault(), xBaum => Bedienung.Klick(xBaum, "tsOK"));
             Feld<Button>(xEditor, xButton).PerformClick();
         }
 
@@ -147,7 +122,7 @@ namespace Leitstand.Tests
             Feld<ToolStripItem>(lKonfig, "tsAdd").PerformClick();
             Feld<TextBox>(lKonfig, "txtTitle").Text = "Halle Dreherei";
             var lPlan = Offen<lanveNiaMaschinenHalleConfigHolder>();
-            lPlan.currentKostst = DataStoreManager.KostenstellenList.First(xF => xF.KoststID.Trim() == "110");
+            lPlan.currentKostst = Kostst("110");
             var lOrt = lPlan.PointToScreen(new System.Drawing.Point(20, 20));
             foreach (var lSchritt in new[] { "lanveNiaMaschinenHalleHolder_DragEnter", "lanveNiaMaschinenHalleHolder_DragDrop" })
                 Rufe(lPlan, lPlan.GetType(), lSchritt, lPlan, new DragEventArgs(null, 0, lOrt.X, lOrt.Y, DragDropEffects.Copy, DragDropEffects.Copy));
@@ -278,7 +253,7 @@ namespace Leitstand.Tests
         public void OrderPlanningCentreShowsTheShippingOperationAndTheCapacityOfItsMachineGroup()
         {
             var lPos = DataStoreManager.AufpoList.First(xF => xF.Aufnr == 5001 && xF.Aufposnr == 1);
-            var lMontage = DataStoreManager.KostenstellenList.First(xF => xF.KoststID.Trim() == "210");
+            var lMontage = Kostst("210");
             lPos.BdeVersandLogListe.Add(new ubBoBdeVersandLog { ID = Guid.NewGuid(), Aufnr = 5001, AufPosnr = 1, Arbgangnr = "10", KoststItem = lMontage,
                 Sollstart = DateTime.Today.AddDays(5).AddHours(6), Sollende = DateTime.Today.AddDays(5).AddHours(10), Zustand = ubEnumArbgangZustand.Terminiert, Menge = 10 });
             try
@@ -398,16 +373,11 @@ namespace Leitstand.Tests
             Klick("toolStripMenuItemInfo");
             var lInfo = Offen<lanveNiaInfo>();
             string lLizenzen = null;
-            var lTimer = new Timer { Interval = 50 };
-            lTimer.Tick += (xS, xE) =>
+            Sobald(() => Application.OpenForms.OfType<BRIRITOR.Selbetra.Leitstand.PresentationLayer.Forms.lanveNiaLicenseInfo>().FirstOrDefault(), xForm =>
             {
-                var lForm = Application.OpenForms.OfType<BRIRITOR.Selbetra.Leitstand.PresentationLayer.Forms.lanveNiaLicenseInfo>().FirstOrDefault();
-                if (lForm == null) return;
-                lTimer.Dispose();
-                lLizenzen = string.Join("|", AlleControls(lForm).Select(xF => xF.Text));
-                lForm.Close();
-            };
-            lTimer.Start();
+                lLizenzen = string.Join("|", AlleControls(xForm).Select(xF => xF.Text));
+                xForm.Close();
+            });
             var lLink = Feld<LinkLabel>(lInfo, "linkLabel2");
             Rufe(lLink, typeof(LinkLabel), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(lLink.Links[0]));
             Assert.Contains("log4net", lLizenzen);
