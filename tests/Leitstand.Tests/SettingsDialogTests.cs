@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
@@ -31,6 +32,32 @@ namespace Leitstand.Tests
             var lGelesen = SettingsHelper.LoadExternalSettingFromXML("dialogtest", false);
             Assert.Equal(!lAlt, lGelesen.PermanenterApsLaufAktiv);
             Assert.Equal(17, lGelesen.IstanpassungBisTage);
+        }
+
+        [Fact]
+        public void ASubPageOpensFromItsNodeInThePageTreeAndItsSettingsAreSaved()
+        {
+            // The tab headers are hidden: ERP-System > MDE is reached only through its node.
+            SettingsHelper.ActualUserName = "mdetest";
+            using (var lDialog = new lanveNiaSettings())
+            {
+                lDialog.Show();
+                Application.DoEvents();
+                var lBaum = Feld<TreeView>(lDialog, "treeViewAuswahl");
+                var lErp = lBaum.Nodes.Cast<TreeNode>().Single(xF => xF.Text == "ERP-System");
+                Assert.Equal(new[] { "Majesty.VFP", "Majesty.NET", "MDE" }, lErp.Nodes.Cast<TreeNode>().Select(xF => xF.Text));
+                lBaum.SelectedNode = lErp.Nodes[2];
+                Assert.Same(Feld<TabPage>(lDialog, "tabPageMDE"), Feld<TabControl>(lDialog, "TabControl").SelectedTab);
+                Feld<CheckBox>(lDialog, "chkMDEAktiv").Checked = true;
+                Feld<TextBox>(lDialog, "txtMDEServer").Text = "127.0.0.1,14330";
+                Feld<TextBox>(lDialog, "txtMDEDatenbank").Text = "MDE";
+                Feld<ToolStripButton>(lDialog, "toolStripButtonSave").PerformClick();
+                Application.DoEvents();
+            }
+            var lGelesen = SettingsHelper.LoadExternalSettingFromXML("mdetest", false);
+            Assert.True(lGelesen.MDEAktiv);
+            Assert.Equal("127.0.0.1,14330", lGelesen.MDEServer);
+            Assert.Equal("MDE", lGelesen.MDEDatenbank);
         }
     }
 
