@@ -13,6 +13,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Poolplaner;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Kalenderverwaltung;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.BusinessControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using Xunit;
@@ -159,6 +160,28 @@ namespace Leitstand.Tests
             Klick(lForm, "tsSimulationUebernehmen");
             Assert.Equal(lVorher.AddDays(2), lAg.StartTermin);
             Assert.True(lForm.IsDisposed);
+        }
+
+        [Fact]
+        public void GapSimulationQueuesTheOperationsOfTheMachineOneAfterAnotherFromNowOn()
+        {
+            var lForm = Oeffne<lanveNiaSimulation>(ubEnumFuncUserToolstrip.Simulation);
+            var lMaschinen = Feld<lanveNiaMaschinenTreeView>(lForm, "lanveNiaMaschinenAuswahl").refTreeview.Nodes.Cast<TreeNode>();
+            lMaschinen.SelectMany(xF => xF.Nodes.Cast<TreeNode>()).Concat(lMaschinen).First(xF => (xF.Tag as ubBoKostst)?.KoststID.Trim() == "120").Checked = true;
+            var lArten = Feld<TreeView>(lForm, "tvSimulationsauswahl");
+            lArten.SelectedNode = lArten.Nodes.Cast<TreeNode>().Single(xF => (ubEnumSimulationsArten)xF.Tag == ubEnumSimulationsArten.Lückensimulation);
+            // The machine has no running operation, so its first one (1002/10) is the reference and is queued behind its own end.
+            var lSimuliert = lForm.RefSimulationsManager.SchedSimulationGanttManager.SimulationsArbeitsgangList;
+            var (lErster, lJetzt) = (lSimuliert[0], DateTime.Now.AddMinutes(-1));
+            var lAltesEnde = lErster.EndeTermin;
+            Klick(lForm, "tsStartSimulation");
+            Warte(() => lForm.RefSimulationsManager.AusgabeTextBox.Text.Contains("Beendet"));
+
+            Assert.Equal(1002, lErster.BetaufItem.Betaufnr);
+            Assert.True(lErster.StartTermin >= lAltesEnde && lErster.StartTermin >= lJetzt && lErster.EndeTermin > lErster.StartTermin);
+            var lFolge = lSimuliert.OrderBy(xF => xF.StartTermin).ToList();
+            Assert.All(lFolge.Skip(1).Zip(lFolge, (xF, xVorher) => xF.StartTermin >= xVorher.EndeTermin), Assert.True);
+            lForm.Close();
         }
 
         [Fact]

@@ -362,7 +362,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                                 tmpNachfolgerGleicheKostst.StartTermin = tmpEndezeit;
                                 var tmpTerminierungsmanager = new TerminierungsManagerLeitstand(tmpNachfolgerGleicheKostst)
                                 {
-                                    TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts,
+                                    TerminierungsArt = BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts,
                                     AnschlussVariante = {Anschluss = false}
                                 };
                                 tmpTerminierungsmanager.StartTerminierung(true,false,null);
@@ -401,7 +401,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                                         new TerminierungsManagerLeitstand(tmpNachfolgerGleicheKostst)
                                             {
                                                 TerminierungsArt =
-                                                    BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Rueckwaerts,
+                                                    BRIRITOR.Majesty.Terminierung.Enums.ubEnumTerminierungsart.Vorwaerts,
                                                 AnschlussVariante = {Anschluss = false}
                                             };
                                     tmpTerminierungsmanager.StartTerminierung(true,false,null);
