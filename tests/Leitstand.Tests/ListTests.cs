@@ -98,6 +98,27 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void ConflictAnalysisExportsTheCountsOfAllViewsOnceTheyAreKnown()
+        {
+            var lDatei = new KonfliktAuswertungExcelAutomation().Dateiname;
+            var lAlt = File.Exists(lDatei) ? File.ReadAllLines(lDatei, System.Text.Encoding.Default) : new string[0];
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Konfliktauswertung);
+            var lForm = (lanveNiaKonfliktAuswertung)SchedMainManager.RefKonfliktauswertung;
+            Klick(lForm, "tsExcelExport");
+            var lBitteWarten = Feld<Form>(lForm, "_KonfEntwicklungProgress");
+            Warte(() => lBitteWarten.IsDisposed, 500);
+
+            Assert.True(lBitteWarten.IsDisposed);
+            var lZeilen = File.ReadAllLines(lDatei, System.Text.Encoding.Default);
+            if (lAlt.Length == 0) File.Delete(lDatei); else File.WriteAllLines(lDatei, lAlt, System.Text.Encoding.Default);
+            Assert.Equal(Math.Max(lAlt.Length, 1) + 1, lZeilen.Length);
+            var lAnzahlen = new[] { lForm.AnzISTAGZuspaet, lForm.AnzGefKA, lForm.AnzGefBA, lForm.AnzFremdAFOUeberlapp, lForm.AnzEigeneAFOUeberlapp, lForm.AnzBAUeberlappungen };
+            Assert.DoesNotContain(-1, lAnzahlen);
+            Assert.EndsWith(";" + string.Join(";", lAnzahlen) + ";" + lAnzahlen.Sum(), lZeilen.Last());
+            lForm.Close();
+        }
+
+        [Fact]
         public void ConflictDevelopmentAppendsOneRowPerExport()
         {
             var lExport = new KonfliktAuswertungExcelAutomation { Dateiname = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv") };

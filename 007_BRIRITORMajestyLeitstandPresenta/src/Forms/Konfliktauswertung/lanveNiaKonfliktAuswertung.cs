@@ -264,7 +264,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung 
       if (AnzGefKA == -1) {
         var xGefKA = new lanveNiaKonfliktauswertungGefaehrdeteKA {MdiParent = this};
 
-        var xMsInfo = xGefKA.GetType().GetMethod("reload");
+        var xMsInfo = xGefKA.GetType().GetMethod("ReloadAsync");
         if (xMsInfo == null) {
           return;
         }
@@ -274,7 +274,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung 
       if (AnzGefBA == -1) {
         var xGefBA = new lanveNiaKonfliktauswertungGefaehrdeteBA {MdiParent = this};
 
-        var xMsInfo = xGefBA.GetType().GetMethod("reload");
+        var xMsInfo = xGefBA.GetType().GetMethod("ReloadAsync");
         if (xMsInfo == null) {
           return;
         }
@@ -304,8 +304,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung 
       if (AnzBAUeberlappungen == -1) {
         var xBAUeber = new lanveNiaKonfliktauswertungBAUeberlappungen {MdiParent = this};
 
-        // This view is reached through reloadasync, matched case-insensitively, unlike the others,
-        // which need an exact public "reload".
+        // This view is reached through reloadasync, matched case-insensitively.
         var xMsInfo = xBAUeber.GetType().GetMethod("reloadasync", BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
         if (xMsInfo == null) {
           return;
@@ -319,8 +318,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung 
           return;
         }
         xMsInfo.Invoke(xRessKonfl, null);
-        ExcelExportAsync();
       }
+      ExcelExportAsync();
     }
 
     private async void ExcelExportAsync() {

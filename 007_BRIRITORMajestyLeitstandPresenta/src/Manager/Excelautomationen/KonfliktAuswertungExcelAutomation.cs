@@ -36,7 +36,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Excelautomationen
             if (xOeffnen)
             {
                 try { Process.Start(new ProcessStartInfo(Dateiname) { UseShellExecute = true }); }
-                catch (Exception) { NotificationManager.ShowNotification("Die Konfliktentwicklung wurde gespeichert: " + Dateiname, BusinessLayer.ubEnumerations.ubEnumHinweisArt.AllgemeinerHinweis, false); }
+                catch (Exception) { GrafManager.SchedMainManager.HandleForm.BeginInvoke(new Action(() => NotificationManager.ShowNotification("Die Konfliktentwicklung wurde gespeichert: " + Dateiname, BusinessLayer.ubEnumerations.ubEnumHinweisArt.AllgemeinerHinweis, false))); }
             }
             return Dateiname;
         }
