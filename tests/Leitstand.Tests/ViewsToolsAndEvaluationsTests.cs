@@ -70,6 +70,29 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void CancellingTheMoveOfAnOrderInTheStructureChartPutsItsBarAndStartBack()
+        {
+            SchedMainManager.SetLayout((int)ubEnumGrafikVariante.BalkenStruktur);
+            SchedGanttManager.ArbgangClicked(Ag(1001, 20));
+            var lStruktur = SchedStrukturManager.ManageScheduleStruktur;
+            var lBalken = lStruktur.RessourceItems.SelectMany(xF => xF.GetTimebarItems()).Single(xF => (xF.Tag as ubBoBetauf)?.Betaufnr == 1001);
+            var (lStart, lEnde) = (lBalken.Start, lBalken.End);
+
+            // Grabbed (the chart notes start and end), dragged two days on and dropped.
+            lStruktur.SelectedTimebars.Add(new BRIRITOR.Gantt.SelectedTimebarItem { TimebarItem = lBalken, TimebarItemOldStart = lStart, TimebarItemOldEnd = lEnde });
+            lBalken.Start = lStart.AddDays(2);
+            lBalken.End = lEnde.AddDays(2);
+            lStruktur.FireAfterTimebarItemMoved(lBalken);
+            var lDialog = Offen<lanveNiaBetauf>();
+            Assert.Equal(lStart.AddDays(2), ((ubBoBetauf)lBalken.Tag).StartDat);
+            Rufe(lDialog, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Escape));
+
+            Assert.True(lDialog.IsDisposed);
+            Assert.Equal((lStart, lEnde, lStart), (lBalken.Start, lBalken.End, ((ubBoBetauf)lBalken.Tag).StartDat));
+            lStruktur.SelectedTimebars.Clear();
+        }
+
+        [Fact]
         public void FullscreenHidesTheMenuAndEscapeBringsItBack()
         {
             Klick("vollbildToolStripMenuItem");

@@ -78,6 +78,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 return;
             }
 
+            _RettTimebarItem = myE.TimebarItem;
+            _RettStartDatum = myE.OldStart;
+            _RettEndeDatum = myE.OldEnd;
             // Opens the order dialog at the dropped start time; the dialog is owned by the main
             // form.
             lanveNiaBetauf myBetaufLeitstand = new lanveNiaBetauf(myE.TimebarItem.Tag as ubBoBetauf, myE.TimebarItem.Start, false)
