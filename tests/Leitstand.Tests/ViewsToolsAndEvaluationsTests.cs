@@ -104,6 +104,24 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void LeavingReadOnlyFullscreenGivesEachBarItsLockBack()
+        {
+            SettingsHelper.ExtSetting.FullscreenReadonly = true;
+            try
+            {
+                Klick("vollbildToolStripMenuItem");
+                Assert.All(DataStoreManager.ArbeitsgangList, xF => Assert.True(SchedGanttManager.GetDbiObject(xF.dbiRefArbgang).Locked));
+                Rufe(_Form, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Escape));
+                Assert.All(DataStoreManager.ArbeitsgangList, xF => Assert.Equal(xF.DbiRefArbgangLocked, SchedGanttManager.GetDbiObject(xF.dbiRefArbgang).Locked));
+                Assert.True(SchedGanttManager.ManageScheduleGantt.AllowHorzMoves);
+            }
+            finally
+            {
+                SettingsHelper.ExtSetting.FullscreenReadonly = false;
+            }
+        }
+
+        [Fact]
         public void WindowMenuListsTheLegendWhichShowsTheStatesAndCascadeArrangesTheWindows()
         {
             Klick("farblegendeToolStripMenuItem");

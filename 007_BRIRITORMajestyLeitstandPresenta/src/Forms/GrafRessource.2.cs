@@ -248,6 +248,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     {
                         foreach (ubBoArbeitsgang vArbeitsgang in DataStoreManager.ArbeitsgangList)
                         {
+                            GrafManager.SchedGanttManager.GetDbiObject(vArbeitsgang.dbiRefArbgang).Locked = vArbeitsgang.DbiRefArbgangLocked;
                             GrafManager.SchedGanttManager.ManageScheduleGantt.AllowHorzMoves = true;
                             GrafManager.SchedGanttManager.ManageScheduleGantt.AllowVertMoves = true;
                         }
