@@ -426,7 +426,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 			balkenGebirgeToolStripMenuItem = M(TextRessource.BalkenUndGebirge, BalkenGebirgeToolStripMenuItemClick);
 			balkenUStrukturToolStripMenuItem = M(TextRessource.BalkenUndStruktur, BalkenUStrukturToolStripMenuItemClick);
 			balkenUGesamtansichtToolStripMenuItem = M(TextRessource.BalkenUndGesamtansicht, BalkenUGesamtansichtToolStripMenuItemClick);
-			balkenUSchichtplanerToolStripMenuItem = M("Balken & Schichtplaner");
+			balkenUSchichtplanerToolStripMenuItem = M("Balken & Schichtplaner", BalkenUSchichtplanerToolStripMenuItemClick);
 			grafikvarianteToolStripMenuItem = M("Grafikvariante");
 			grafikvarianteToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { DreierGrafikToolStripMenuItem, nurBalkeneinfachToolStripMenuItem, balkenDurchlaufToolStripMenuItem, balkenGebirgeToolStripMenuItem, balkenUStrukturToolStripMenuItem, balkenUGesamtansichtToolStripMenuItem, balkenUSchichtplanerToolStripMenuItem });
 			foreach (ToolStripMenuItem xItem in grafikvarianteToolStripMenuItem.DropDownItems) xItem.CheckOnClick = true;

@@ -559,6 +559,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             cmbGrafikvariante.SelectedIndex = 4;
         }
 
+        private void BalkenUSchichtplanerToolStripMenuItemClick(object xSender, EventArgs xE)
+        {
+            foreach (ToolStripMenuItem toolStripMenuItem in grafikvarianteToolStripMenuItem.DropDownItems)
+                if (toolStripMenuItem.Text != balkenUSchichtplanerToolStripMenuItem.Text) toolStripMenuItem.Checked = false;
+            cmbGrafikvariante.SelectedIndex = 7;
+        }
+
         /// <summary>
         /// Places every owned lanveNiaMetroForm in a cascade, 10 px right and 50 px down per
         /// window from this form's position, and restores minimised windows. Other owned forms are
