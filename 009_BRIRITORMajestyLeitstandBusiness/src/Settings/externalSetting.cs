@@ -213,16 +213,16 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
         public string KoststTextDurchlauf { get; set; } = "[KoststID] [Bezeichnung1]";
         public string KostgruTextRessourcen { get; set; } = "[KostgruID] [Bezeichnung]";
         public string KoststTextRessourcen { get; set; } = "[KoststID] [Bezeichnung1]";
-        public string StrukturText { get; set; } = string.Empty;
-        public string StrukturTextBetriebsauftrag { get; set; } = string.Empty;
+        public string StrukturText { get; set; } = "[Artnr] [Bezeichnung1]";
+        public string StrukturTextBetriebsauftrag { get; set; } = "[Betaufnr] [ArtikelItem.Artnr]";
         public string GesamtArtikelBeschriftung { get; set; } = string.Empty;
         public string GesamtBetriebsauftragBeschriftung { get; set; } = string.Empty;
         public string GesamtansichtGruppierung { get; set; } = string.Empty;
-        public string PoolItemText { get; set; } = string.Empty;
-        public string ToolTip { get; set; } = string.Empty;
+        public string PoolItemText { get; set; } = "[Betriebsauftrag.Betaufnr] [Betriebsauftrag.ArtikelItem.Artnr]";
+        public string ToolTip { get; set; } = "BA [BetaufItem.Betaufnr] / AG [Arbposnr] [ArbBezeich1]: [StartTermin] - [EndeTermin]";
         public string ToolTipAlternative { get; set; } = string.Empty;
         public string ToolTipAlternative2 { get; set; } = string.Empty;
-        public string ToolTipStruktur { get; set; } = string.Empty;
+        public string ToolTipStruktur { get; set; } = "BA [Betaufnr]: [ArtikelItem.Artnr] [ArtikelItem.Bezeichnung1]";
         public string ToolTipGesamt { get; set; } = string.Empty;
         public bool GlobaleTooltipsAktiv { get; set; }
         public bool HideFormsOnTooltip { get; set; }
