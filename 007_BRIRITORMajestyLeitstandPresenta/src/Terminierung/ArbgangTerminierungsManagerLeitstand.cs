@@ -64,7 +64,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
         public event EventHandler PermanentApsTaskCompleted;
 
         /// <summary>
-        /// Übernimmt Maschine und Start des verschobenen Balkens. Eine Kostengruppenzeile steht für die
+        /// Übernimmt Maschine und Start des verschobenen Balkens und terminiert ab ihm. Eine Kostengruppenzeile steht für die
         /// Kostenstelle der Gruppe (Gruppenplanung). False, wenn der Kostengruppenwechsel abgelehnt wurde.
         /// </summary>
         private bool ZielUebernehmen()
@@ -90,6 +90,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
             }
 
             _Arbgang.StartTermin = _TimeBarMovedEvent.Start;
+            SchedGanttManager.Balkenterminierung(_Arbgang);
             return true;
         }
 
