@@ -466,7 +466,7 @@ namespace BRIRITOR.Majesty.Leitstand.ResourcesLayer {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to CSV-csv.
+        ///   Looks up a localized string similar to CSV|*.csv.
         /// </summary>
         public static string CSVcsv {
             get {
