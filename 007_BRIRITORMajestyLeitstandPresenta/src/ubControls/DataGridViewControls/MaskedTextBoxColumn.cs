@@ -31,7 +31,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.DataGridViewCo
             DataGridViewCellStyle xCellStyle)
         {
             base.InitializeEditingControl(xRowIndex, xInitialFormattedValue, xCellStyle);
-            var xControl = (MaskedTextBoxEditingControl) DataGridView.EditingControl;
+            // Mono's grid hands its plain text box editing control instead of EditType's; the base
+            // call has given it the text, and it edits without a mask.
+            if (!(DataGridView.EditingControl is MaskedTextBoxEditingControl xControl)) return;
             xControl.Mask = (OwningColumn as MaskedTextBoxColumn)?.Mask ?? string.Empty;
             xControl.Text = xInitialFormattedValue as string ?? string.Empty;
         }
