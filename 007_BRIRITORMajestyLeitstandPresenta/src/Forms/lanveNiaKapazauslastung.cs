@@ -379,6 +379,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             lanveNiaBrowseGridAuslastungWoche.RefDataGridView.ClearSelection();
             lanveNiaBrowseGridAuslastungWoche.FirstRow();
             lanveNiaBrowseGridAuslastungWoche.RefList = _KwAuslastungList;
+            // Setting RefList reloads the table settings, which clears the colour rules, so they are
+            // set again.
+            LeitstandKapazauslastungLoad(this, EventArgs.Empty);
         }
 
         /// <summary>
