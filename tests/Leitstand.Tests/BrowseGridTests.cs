@@ -1,0 +1,127 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
+using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
+using Xunit;
+using static Leitstand.Tests.Bedienung;
+
+namespace Leitstand.Tests
+{
+    /// <summary>The list grids with the shipped default layouts: coloured and editable cells, date cells, table export.</summary>
+    public class BrowseGridTests : IClassFixture<Hauptfenster>
+    {
+        readonly GrafRessource _Form;
+
+        public BrowseGridTests(Hauptfenster xFenster) => _Form = xFenster.Form;
+
+        void Klick(string xFeld)
+        {
+            Bedienung.Klick(_Form, xFeld);
+            Application.DoEvents();
+        }
+
+        static T Offen<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
+
+        // Edits the cell of column xSpalte in the row whose bound item xZeile picks, as a user types or ticks it.
+        static void Bearbeite(lanveNiaBrowseGrid xGrid, Func<object, bool> xZeile, string xSpalte, object xWert)
+        {
+            var lGrid = xGrid.RefDataGridView;
+            Warte(() => lGrid.Rows.Cast<DataGridViewRow>().Any(xF => xZeile(xF.DataBoundItem)));
+            lGrid.CurrentCell = lGrid.Rows.Cast<DataGridViewRow>().First(xF => xZeile(xF.DataBoundItem)).Cells[xSpalte];
+            Assert.True(lGrid.BeginEdit(true));
+            if (lGrid.EditingControl != null) lGrid.EditingControl.Text = xWert.ToString();
+            else ((IDataGridViewEditingCell)lGrid.CurrentCell).EditingCellFormattedValue = xWert;
+            lGrid.EndEdit();
+        }
+
+        [Fact]
+        public void DefaultLayoutsColourTheCapacityDaysAndWriteTheEditsOfTheCentresAndTheMachineList()
+        {
+            Klick("kapazitätsauslastungToolStripMenuItem");
+            var lKapazitaet = Offen<lanveNiaKapazauslastung>();
+            var lMaschinen = Feld<lanveNiaBrowseGrid>(lKapazitaet, "lanveNiaBrowseGridMaschinen").RefDataGridView;
+            lMaschinen.CurrentCell = lMaschinen.Rows.Cast<DataGridViewRow>().First(xF => ((ubMaschine)xF.DataBoundItem).ID == "110").Cells[0];
+            var lWoche = Feld<lanveNiaBrowseGrid>(lKapazitaet, "lanveNiaBrowseGridAuslastungWoche").RefDataGridView;
+            lWoche.Refresh();
+            var lAuslastung = (ubKWAuslastung)lWoche.Rows[1].DataBoundItem;
+            Assert.Equal(lAuslastung.Monday.Kapazitaetsauslastung.ToString(), lWoche.Rows[1].Cells["Monday.Kapazitaetsauslastung"].FormattedValue);
+            // No shift on Sundays: the day has no capacity.
+            Assert.Equal(Color.LightSkyBlue.ToArgb(), lWoche.Rows[1].Cells["Sunday.NullKapazitaet"].Style.BackColor.ToArgb());
+            lKapazitaet.Close();
+
+            SettingsHelper.ExtSetting.SpeicherAutomatikAktiv = true;
+            var lVersand = DataStoreManager.AufpoList.First(xF => xF.Aufnr == 5001 && xF.Aufposnr == 1).BdeVersandLogListe;
+            lVersand.Add(new ubBoBdeVersandLog { ID = Guid.NewGuid(), Aufnr = 5001, AufPosnr = 1, Arbgangnr = "10", KoststItem = Kostst("210"), Zustand = ubEnumArbgangZustand.Terminiert });
+            try
+            {
+                SchedGanttManager.Arbeitsvorratsliste(null, Maschine("120"));
+                var lListe = Geoeffnet();
+                Bearbeite(lListe.RefBrowseGrid, xF => xF == Ag(1002, 10), "Prioritaet", 7);
+                Assert.Equal(7, Convert.ToInt32(Zeile("SELECT fertrfolge FROM betapla WHERE betaufnr = 1002 AND posnr = 10")[0]));
+                lListe.Close();
+
+                Klick("freigabeCenterToolStripMenuItem");
+                var lFreigabe = Offen<lanveNiaFreigabeCenter>();
+                Bearbeite(Feld<lanveNiaBrowseGrid>(lFreigabe, "lanveNiaBrowseGridFreigabeCenterArbeitsgaenge"),
+                    xF => ((Tuple<ubBoArbeitsgang, ubEnumFreigabeGrund, string>)xF).Item1 == Ag(1001, 20), "Item1.Freigegeben", true);
+                Assert.True(Convert.ToBoolean(Zeile("SELECT freigabe FROM betapla WHERE betaufnr = 1001 AND posnr = 20")[0]));
+                lFreigabe.Close();
+
+                Klick("versandplanungscenterToolStripMenuItem");
+                var lCenter = Offen<lanveNiaVersandplanungscenter>();
+                Bearbeite(Feld<lanveNiaBrowseGrid>(lCenter, "lanveNiaBrowseGridAuftraege"), xF => ((ubBoVersandPlanerAuftrag)xF).Aufnr == 5001, "InterneBemerkung", "Eilt");
+                Assert.Equal("Eilt", Zeile("SELECT intbemmem FROM aufko WHERE aufnr = 5001")[0].ToString().Trim());
+                lCenter.Close();
+            }
+            finally
+            {
+                SettingsHelper.ExtSetting.SpeicherAutomatikAktiv = false;
+                lVersand.Clear();
+            }
+        }
+
+        [Fact]
+        public void RequestedDateIsEditedInTheScheduleOverviewAndWrittenToTheOrder()
+        {
+            Klick("terminübersichtToolStripMenuItem");
+            var lUebersicht = Offen<lanveNiaTerminUebersicht>();
+            Bearbeite(Feld<lanveNiaBrowseGrid>(lUebersicht, "lanveNiaBrowseGridBetauf"), xF => ((ubTerminRueckstand.TermListe)xF).Betauf.Betaufnr == 1003, "Betauf.Wunschtermin", "24.12.2030");
+            Assert.Equal(new DateTime(2030, 12, 24), DataStoreManager.BetaufList.Single(xF => xF.Betaufnr == 1003).Wunschtermin);
+            Assert.Equal("24.12.2030", Zeile("SELECT wunschtermin FROM betauf WHERE betaufnr = 1003")[0].ToString().Trim());
+            lUebersicht.Close();
+        }
+
+        [Fact]
+        public void TableExportWritesTheRowsOfTheGridAsCsv()
+        {
+            var lDatei = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+            SchedGanttManager.Arbeitsvorratsliste(null, Maschine("120"));
+            var lListe = Geoeffnet();
+            // The save dialog gets the file name; the question whether to open the file is closed unanswered.
+            Antworten(xDialog =>
+            {
+                xDialog.Controls.OfType<ComboBox>().Single(xF => xF.GetType() == typeof(ComboBox) && xF.DropDownStyle == ComboBoxStyle.DropDown).Text = lDatei;
+                Sobald(() => Application.OpenForms.Cast<Form>().FirstOrDefault(xF => xF.Modal && xF.Text == TextRessource.Excelexport), xFrage => xFrage.Close());
+                xDialog.AcceptButton.PerformClick();
+            });
+            lListe.RefBrowseGrid.ubGridContextMenu.Items["tabelleExportierenToolStripMenuItem"].PerformClick();
+            lListe.Close();
+
+            var lZeilen = File.ReadAllLines(lDatei);
+            File.Delete(lDatei);
+            Assert.Equal(3, lZeilen.Length);
+            Assert.StartsWith("BA;Pos.;Maschine;", lZeilen[0]);
+            Assert.StartsWith("=\"1002\";=\"10\";=\"120\";", lZeilen[1]);
+        }
+    }
+}
