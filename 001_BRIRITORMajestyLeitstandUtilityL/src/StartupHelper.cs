@@ -39,7 +39,7 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer
             var sEachServerPfadToReports = Path.Combine(CurrentDataSourcePath.Replace(SettingsUtilityLayer.SettingsVfp.CurrentDBFSID, ""), postfix + "/");
             var ExecutablePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-            ExecutablePath = ExecutablePath + "\\lanveNiaExcel\\";
+            ExecutablePath = Path.Combine(ExecutablePath, "lanveNiaExcel");
 
             if (!Directory.Exists(sEachServerPfadToReports))
                 Directory.CreateDirectory(Path.Combine(CurrentDataSourcePath.Replace(SettingsUtilityLayer.SettingsVfp.CurrentDBFSID, ""), postfix + "/"));
@@ -51,18 +51,18 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer
             {
                 // Server copies carry the DBFS id after the file name, so each data source keeps
                 // its own Excel templates.
-                if (!File.Exists(sEachServerPfadToReports + "\\" + Path.GetFileNameWithoutExtension(sourceFile) + SettingsUtilityLayer.SettingsVfp.CurrentDBFSID + ".xlsx"))
+                if (!File.Exists(Path.Combine(sEachServerPfadToReports, Path.GetFileNameWithoutExtension(sourceFile) + SettingsUtilityLayer.SettingsVfp.CurrentDBFSID + ".xlsx")))
                 {
-                    File.Copy(ExecutablePath + sourceFile, sEachServerPfadToReports + "\\" + Path.GetFileNameWithoutExtension(sourceFile) + SettingsUtilityLayer.SettingsVfp.CurrentDBFSID + ".xlsx");
+                    File.Copy(Path.Combine(ExecutablePath, sourceFile), Path.Combine(sEachServerPfadToReports, Path.GetFileNameWithoutExtension(sourceFile) + SettingsUtilityLayer.SettingsVfp.CurrentDBFSID + ".xlsx"));
 
-                    if (File.Exists(sEachServerPfadToReports + "\\" + Path.GetFileNameWithoutExtension(sourceFile) + SettingsUtilityLayer.SettingsVfp.CurrentDBFSID + ".xlsx"))
+                    if (File.Exists(Path.Combine(sEachServerPfadToReports, Path.GetFileNameWithoutExtension(sourceFile) + SettingsUtilityLayer.SettingsVfp.CurrentDBFSID + ".xlsx")))
                     {
                         try
                         {
                             // Clears read-only and other attributes taken over from the installed
                             // file so users can save the copy; failure only leaves the attributes
                             // as they were.
-                            File.SetAttributes(sEachServerPfadToReports + "\\" + Path.GetFileNameWithoutExtension(sourceFile) + SettingsUtilityLayer.SettingsVfp.CurrentDBFSID + ".xlsx", FileAttributes.Normal);
+                            File.SetAttributes(Path.Combine(sEachServerPfadToReports, Path.GetFileNameWithoutExtension(sourceFile) + SettingsUtilityLayer.SettingsVfp.CurrentDBFSID + ".xlsx"), FileAttributes.Normal);
                         }
                         catch (Exception)
                         {
@@ -81,7 +81,7 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer
         {
             var ExecutablePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-            ExecutablePath = ExecutablePath + "\\lanveNiaReports\\";
+            ExecutablePath = Path.Combine(ExecutablePath, "lanveNiaReports");
 
             if (!Directory.Exists(ExecutablePath))
                 return;
@@ -89,15 +89,15 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer
             var sourceFiles = Directory.GetFiles(ExecutablePath, "*.rst").Select(Path.GetFileName);
             foreach (var sourceFile in sourceFiles)
             {
-                if (!File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet") + "\\" + sourceFile))
+                if (!File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet", sourceFile)))
                 {
-                    File.Copy(ExecutablePath + sourceFile, Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet") + "\\" + sourceFile);
+                    File.Copy(Path.Combine(ExecutablePath, sourceFile), Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet", sourceFile));
 
-                    if (File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet") + "\\" + sourceFile))
+                    if (File.Exists(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet", sourceFile)))
                     {
                         try
                         {
-                            File.SetAttributes(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet") + "\\" + sourceFile, FileAttributes.Normal);
+                            File.SetAttributes(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet", sourceFile), FileAttributes.Normal);
                         }
                         catch (Exception)
                         {
@@ -120,7 +120,7 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer
             var sEachServerPfadToReports = Path.Combine(CurrentDataSourcePath.Replace(SettingsUtilityLayer.SettingsVfp.CurrentDBFSID, ""), postfix + "/");
             var ExecutablePath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
-            ExecutablePath = ExecutablePath + "\\lanveNiaReports\\";
+            ExecutablePath = Path.Combine(ExecutablePath, "lanveNiaReports");
 
             if (!Directory.Exists(sEachServerPfadToReports))
                 Directory.CreateDirectory(Path.Combine(CurrentDataSourcePath.Replace(SettingsUtilityLayer.SettingsVfp.CurrentDBFSID, ""), postfix + "/"));
@@ -129,15 +129,15 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer
             var sourceFiles = Directory.GetFiles(ExecutablePath, "*.rst").Select(Path.GetFileName);
             foreach (var sourceFile in sourceFiles)
             {
-                if (!File.Exists(sEachServerPfadToReports + "\\" + sourceFile))
+                if (!File.Exists(Path.Combine(sEachServerPfadToReports, sourceFile)))
                 {
-                    File.Copy(ExecutablePath + sourceFile, sEachServerPfadToReports + "\\" + sourceFile);
+                    File.Copy(Path.Combine(ExecutablePath, sourceFile), Path.Combine(sEachServerPfadToReports, sourceFile));
 
                     if (File.Exists(sEachServerPfadToReports + sourceFile))
                     {
                         try
                         {
-                            File.SetAttributes(sEachServerPfadToReports + "\\" + sourceFile, FileAttributes.Normal);
+                            File.SetAttributes(Path.Combine(sEachServerPfadToReports, sourceFile), FileAttributes.Normal);
                         }
                         catch (Exception)
                         {

@@ -59,26 +59,40 @@ namespace Leitstand.Tests
         }
 
         [Fact]
-        public void LockFileOfAnotherUserOnAnOpenMachineListIsReportedOnce()
+        public void LockFileOfAnotherUserInTheTableLockingFolderIsReportedOnceByItsWatcher()
         {
             var lFraese = Maschine("120");
             SchedGanttManager.Arbeitsvorratsliste(null, lFraese);
             var lListe = Geoeffnet();
-            var lOrdner = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")));
+            // the folder the start hands on, watched as the main window watches it
+            var lMain = SettingsHelper.MainSetting;
+            var lOrdner = Directory.CreateDirectory(Path.Combine(lMain.CurrentDataSourcePath.Replace(lMain.CurrentDBFSID, ""), "LeitstandDotNetSettings/TableLocking" + lMain.CurrentDBFSID));
             TableLockingManager.TableLockingFolder = lOrdner;
-            SchedMainManager.FileWatchTableLockings = new FileSystemWatcher(lOrdner.FullName);
+            var lWatcher = SchedMainManager.FileWatchTableLockings = new FileSystemWatcher(lOrdner.FullName);
+            lWatcher.Created += (xS, xE) => Ereignis("FileWatchTableLockingsCreated", xE);
+            lWatcher.EnableRaisingEvents = true;
             try
             {
-                File.WriteAllText(lOrdner.FullName + "\\" + lFraese.ItemKostst.KoststID + ".ini", "kollege\r\n");
+                Func<lanveNiaNotificationForm[]> lMeldungen = () => _Form.Controls.OfType<lanveNiaNotificationForm>()
+                    .Where(xF => xF.HinweisText.StartsWith($"Die Tabelle {lListe.Text} ist seit") && xF.HinweisText.Contains("Benutzer kollege")).ToArray();
+                File.WriteAllText(Path.Combine(lOrdner.FullName, "120.ini"), "kollege\r\n");
+                Bedienung.Warte(() => lMeldungen().Length > 0);
+                Assert.Single(lMeldungen());
+                // a second look at the same lock reports it no more
                 Ereignis("FileWatchTableLockingsCreated", Erstellt(Path.Combine(lOrdner.FullName, "120.ini")));
-                Ereignis("FileWatchTableLockingsCreated", Erstellt(Path.Combine(lOrdner.FullName, "120.ini")));
-                Assert.Single(_Form.Controls.OfType<lanveNiaNotificationForm>(), xF => xF.HinweisText.StartsWith($"Die Tabelle {lListe.Text} ist seit") && xF.HinweisText.Contains("Benutzer kollege"));
+                Assert.Single(lMeldungen());
+
+                // this user's own lock on the machine lies in the folder too and goes again
+                TableLockingManager.SetTableLocking(lFraese);
+                Assert.Equal(SchedMainManager.CurrentProfile, File.ReadAllLines(Path.Combine(lOrdner.FullName, "120.ini"))[0]);
+                TableLockingManager.UnsetTableLocking(lFraese);
+                Assert.Empty(lOrdner.GetFiles());
             }
             finally
             {
                 lListe.Close();
+                lWatcher.Dispose();
                 TableLockingManager.TableLockingFolder = null;
-                lOrdner.Delete(true);
             }
         }
 

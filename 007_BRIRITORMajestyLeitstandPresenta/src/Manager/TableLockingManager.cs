@@ -37,7 +37,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 				if (TableLockingFolder == null || TableLockingFolder.Exists == false) {
 					return false;
 				}
-				string iniFileName = TableLockingFolder.FullName + "\\" + maschineId + ".ini";
+				string iniFileName = Path.Combine(TableLockingFolder.FullName, maschineId + ".ini");
 				if (File.Exists(iniFileName) == false) {
 					return false;
 				}
@@ -126,7 +126,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 					return;
 				}
 				SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = false;
-				string iniFileName = TableLockingFolder.FullName + "\\" + maschineId + ".ini";
+				string iniFileName = Path.Combine(TableLockingFolder.FullName, maschineId + ".ini");
 				// Deleting first gives a fresh creation time, which IsTableLocking reports as the
 				// lock time.
 				if (File.Exists (iniFileName)) {
@@ -160,7 +160,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 				}
 
 				SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = false;
-				string iniFileName = TableLockingFolder.FullName + "\\" + maschineId + ".ini";
+				string iniFileName = Path.Combine(TableLockingFolder.FullName, maschineId + ".ini");
 				if (File.Exists (iniFileName)) {
 					File.Delete (iniFileName);
 				}
