@@ -16,6 +16,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
+using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using Xunit;
 using static Leitstand.Tests.Bedienung;
 
@@ -23,7 +24,7 @@ namespace Leitstand.Tests
 {
     /// <summary>
     /// Starts the SQL Server stand-in through stubs/SqlServer/start.sh on a free port (fresh sample plant), points the
-    /// program's .NET ERP settings at it and runs the start steps behind the licence check up to the loaded data store.
+    /// program's .NET ERP settings at it and runs the start steps behind the licence check.
     /// </summary>
     public sealed class SqlServerFixture : IDisposable
     {
@@ -69,6 +70,10 @@ namespace Leitstand.Tests
                 SettingsHelperDotNet.LoadExternalSettingFromXML();
                 SettingsHelperDotNet.LoadUserrightsSettingFromXML();
                 DataStoreManager.LoadData2DataStore(null);
+                // the remaining steps of PreloadLeitstandDotNet
+                StartupHelper.CopyTippsTrickslocal();
+                StartupHelper.CopyReports2Local();
+                StartupHelper.CopyEnumDesc2Local();
             }
             catch
             {

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using BRIRITOR.Gantt;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
@@ -14,6 +15,7 @@ using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
+using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using Xunit;
 using static Leitstand.Tests.Bedienung;
 
@@ -42,6 +44,14 @@ namespace Leitstand.Tests
             SettingsHelper.LoadExternalSettingFromXML(Environment.UserName, false);
             SettingsHelper.LoadBerechtigungenSettingsFromXML();
             DataStoreManager.LoadData2DataStore(null);
+            // the start's remaining steps after the licence check, as PreloadLeitstandVfp runs them
+            if (string.IsNullOrEmpty(SettingsUtilityLayer.LicensedCustomername))
+                SettingsUtilityLayer.LicensedCustomername = ubLicenseManager.GetVfpKundennameFromParamet();
+            StartupHelper.CopyTippsTrickslocal();
+            StartupHelper.CopyReports2Local();
+            StartupHelper.CopyReports2Server();
+            StartupHelper.CopyEnumDesc2Local();
+            StartupHelper.CopyExcelFiles2Server();
             Form = new GrafRessource();
             Form.Show();
             Application.DoEvents();

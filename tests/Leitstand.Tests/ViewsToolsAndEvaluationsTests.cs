@@ -395,11 +395,8 @@ namespace Leitstand.Tests
         }
 
         [Fact]
-        public void DailySheetRendersTodaysOperationsWithTheTemplate()
+        public void DailySheetRendersTodaysOperationsWithTheShippedTemplate()
         {
-            var lOrdner = Path.Combine(SettingsHelper.MainSetting.CurrentDataSourcePath.Replace(SettingsHelper.MainSetting.CurrentDBFSID, ""), "LeitstandDotNetSettingsBETA");
-            Directory.CreateDirectory(lOrdner);
-            File.WriteAllText(Path.Combine(lOrdner, "Tageszettel.rst"), "<Report/>");
             Klick("tageszettelToolStripMenuItem1");
             var lDruck = Offen<lanveNiaReport>();
             Assert.Equal("Druck Tageszettel", lDruck.Text);
