@@ -1,7 +1,8 @@
 // Stand-in for PerpetuumSoft.Reporting's components (ReportManager, ReportSlot, FileReportSlot, ObjectPointerCollection,
 // ReportPrintDocument) and its document model. The real engine lays out *.rst templates; this one checks that the
-// slot's template file exists and renders every data source bound to the manager as a plain table: one column per
-// public property of simple type of the list's items, one row per item.
+// slot's template file exists and renders every data source bound to the manager as a plain table, one row per item:
+// a column per public property of simple type, an object's text where its class gives one, the values of an object
+// that holds only simple ones ("Monday.Auslastung"); items without a simple value of their own give the rows of their list.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -174,15 +175,63 @@ namespace PerpetuumSoft.Reporting.DOM
         internal static DataTable ToTable(string xName, IEnumerable xItems)
         {
             var tTable = new DataTable(xName);
-            var tItems = xItems?.Cast<object>().Where(x => x != null).ToList() ?? new List<object>();
+            var tItems = Items(xItems);
             if (tItems.Count == 0)
                 return tTable;
-            var tProperties = tItems[0].GetType().GetProperties().Where(x => x.CanRead && x.GetIndexParameters().Length == 0 && IsSimple(x.PropertyType)).ToList();
-            foreach (var tProperty in tProperties)
-                tTable.Columns.Add(tProperty.Name, Nullable.GetUnderlyingType(tProperty.PropertyType) ?? tProperty.PropertyType);
+            var tType = tItems[0].GetType();
+            var tFields = Fields(tType);
+            // A row without a value of its own (the capacity print's machine with its weeks) stands for the items of its
+            // list: one row per item, the row's columns in front of the item's.
+            var tList = Properties(tType).Any(x => IsSimple(x.PropertyType)) ? null : Properties(tType).FirstOrDefault(x => IsList(x.PropertyType));
+            var tDetail = tList == null ? new List<Field>() : Fields(tItems.SelectMany(x => Items(Read(tList, x) as IEnumerable)).FirstOrDefault()?.GetType());
+            foreach (var tField in tFields.Concat(tDetail))
+                tTable.Columns.Add(tTable.Columns.Contains(tField.Name) ? tList.Name + "." + tField.Name : tField.Name, tField.Type);
             foreach (var tItem in tItems)
-                tTable.Rows.Add(tProperties.Select(x => Read(x, tItem) ?? DBNull.Value).ToArray());
+                foreach (var tElement in tList == null ? new object[] { null } : Items(Read(tList, tItem) as IEnumerable).DefaultIfEmpty())
+                    tTable.Rows.Add(tFields.Select(x => x.Read(tItem)).Concat(tDetail.Select(x => x.Read(tElement))).Select(x => x ?? DBNull.Value).ToArray());
             return tTable;
+        }
+
+        /// <summary>A printed column: its name and type, and how a row's value is read.</summary>
+        private class Field
+        {
+            public string Name;
+            public Type Type;
+            public Func<object, object> Read;
+        }
+
+        /// <summary>
+        /// The columns of a type: its values of simple type; an object as its text where its class gives one, else, where all
+        /// its values are simple (a day of the capacity print), one column per value ("Monday.Auslastung"); lists give none.
+        /// </summary>
+        private static List<Field> Fields(Type xType)
+        {
+            var tFields = new List<Field>();
+            foreach (var tProperty in Properties(xType))
+            {
+                var tType = tProperty.PropertyType;
+                if (IsSimple(tType))
+                    tFields.Add(new Field { Name = tProperty.Name, Type = Nullable.GetUnderlyingType(tType) ?? tType, Read = x => Read(tProperty, x) });
+                else if (HasText(tType))
+                    tFields.Add(new Field { Name = tProperty.Name, Type = typeof(string), Read = x => Read(tProperty, x)?.ToString() });
+                else if (!IsList(tType) && Properties(tType).Any() && Properties(tType).All(x => IsSimple(x.PropertyType)))
+                    tFields.AddRange(Fields(tType).Select(x => new Field { Name = tProperty.Name + "." + x.Name, Type = x.Type, Read = y => x.Read(Read(tProperty, y)) }));
+            }
+            return tFields;
+        }
+
+        private static IEnumerable<System.Reflection.PropertyInfo> Properties(Type xType) =>
+            xType?.GetProperties().Where(x => x.CanRead && x.GetIndexParameters().Length == 0) ?? Enumerable.Empty<System.Reflection.PropertyInfo>();
+
+        private static List<object> Items(IEnumerable xItems) => xItems?.Cast<object>().Where(x => x != null).ToList() ?? new List<object>();
+
+        private static bool IsList(Type xType) => xType != typeof(string) && typeof(IEnumerable).IsAssignableFrom(xType);
+
+        /// <summary>Whether the class gives its values a text of their own (object's and a struct's name only the type).</summary>
+        private static bool HasText(Type xType)
+        {
+            var tClass = xType.GetMethod("ToString", Type.EmptyTypes)?.DeclaringType;
+            return tClass != null && tClass != typeof(object) && tClass != typeof(ValueType) && !IsList(xType);
         }
 
         private static bool IsSimple(Type xType)

@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -12,6 +13,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Excelautomationen;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using Xunit;
 using static Leitstand.Tests.Bedienung;
@@ -95,6 +97,46 @@ namespace Leitstand.Tests
             Assert.Equal(lDreh.KalenderItem.KalenderPos.Where(xF => xF.Beginn.Date == lTag).Sum(xF => xF.Kapazitaet), lAuslastung.VerfuegbareKapaz);
             Assert.False(lAuslastung.NullKapazitaet);
             Assert.Equal(0, KapazauslastungsManager.GetKapazauslastungByKostst(lTag, new System.Collections.Generic.List<ubBoArbeitsgang>(), lDreh).BenoetigteKapaz);
+        }
+
+        // The table a print window rendered through the reporting stand-in: what it shows and prints.
+        static DataRow[] Gedruckt(lanveNiaReport xDruck) =>
+            Assert.Single(Feld<PerpetuumSoft.Reporting.Components.FileReportSlot>(xDruck, "fileReportSlot1").Document.Tables).Rows.Cast<DataRow>().ToArray();
+
+        [Fact]
+        public void MachineListQuickPrintAndCapacityPrintShowTheirRows()
+        {
+            var lFraese = Maschine("120");
+            // the machine list's dates run to the end of next week, so both operations fall in on any day
+            SettingsHelper.ExtSetting.MaschinenListeBisKWSummand = 1;
+            try
+            {
+                // quick print from the machine's menu: no printer is stored, so the printer question comes and is cancelled
+                Antworten(xF => xF.DialogResult = DialogResult.Cancel);
+                SchedGanttManager.Arbeitsvorratsliste(null, lFraese, false, true);
+                var lSchnelldruck = Application.OpenForms.OfType<lanveNiaReport>().Last();
+                Assert.Equal(new[] { "1002/10", "1001/20" }, Gedruckt(lSchnelldruck).Select(xF => xF["BetaufItem"].ToString().Split('|')[0].Trim() + "/" + xF["Arbposnr"]));
+                lSchnelldruck.Close();
+            }
+            finally
+            {
+                SettingsHelper.ExtSetting.MaschinenListeBisKWSummand = 0;
+            }
+
+            // the capacity print of the machine for this week, as its window opens it: one row per week with each day's figures
+            var lMaske = new lanveNiaKapazauslastungDruck { Owner = SchedMainManager.HandleForm };
+            lMaske.Show();
+            Feld<lanveNiaMaschinenTreeView>(lMaske, "lanveNiaMaschinenTreeView").refTreeview.Nodes.Cast<TreeNode>().SelectMany(xF => xF.Nodes.Cast<TreeNode>())
+                .Single(xF => (xF.Tag as ubBoKostst)?.KoststID == "120").Checked = true;
+            Klick(lMaske, "tsPrint");
+            var lDruck = Application.OpenForms.OfType<lanveNiaReport>().Last();
+            var lWoche = Assert.Single(Gedruckt(lDruck));
+            Assert.Equal(lFraese.ItemKostst.ToString(), lWoche["Kostst"]);
+            foreach (var lTag in Enum.GetNames(typeof(DayOfWeek)))
+                Assert.Equal(lFraese.ItemKostst.KalenderItem.KalenderPos.Where(xF => xF.Beginn.Date == (DateTime)lWoche[lTag + ".Datum"]).Sum(xF => xF.Kapazitaet),
+                    lWoche[lTag + ".VerfugbareKapazitaet"]);
+            lDruck.Close();
+            lMaske.Close();
         }
 
         [Fact]
