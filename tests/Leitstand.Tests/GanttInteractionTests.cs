@@ -64,6 +64,27 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void MachineChangeIsWrittenToTheErpBySave()
+        {
+            var lAg = Ag(1003, 10);
+            var lBalken = SchedGanttManager.GetDbiObject(lAg.dbiRefArbgang);
+            lBalken.Ressource.RemoveTimebarItem(lBalken);
+            GanttZeile("220").AddTimebarItem(lBalken);
+            Sobald(() => Application.OpenForms.OfType<lanveNiaArbgang>().FirstOrDefault(),
+                xDialog => xDialog.Controls.OfType<ToolStrip>().Single().Items["tsOK"].PerformClick());
+            SchedGanttManager.ManageScheduleGantt.FireAfterTimebarItemMoved(lBalken);
+            Assert.Equal("220", lAg.KoststItem.KoststID.Trim());
+
+            // Datei > Speichern, answered with Ja
+            Antworten(xF => xF.DialogResult = DialogResult.Yes);
+            Feld<ToolStripMenuItem>(_Fenster.Form, "speichernToolStripMenuItem").PerformClick();
+            Warte(() => !SchedMainManager.InSaveMode);
+
+            Assert.False(SchedMainManager.InSaveMode);
+            Assert.Equal("220", Zeile("SELECT kostst FROM betapla WHERE betaufnr = 1003 AND posnr = 10")["kostst"].ToString().Trim());
+        }
+
+        [Fact]
         public void ReleaseFixAndStopFromTheBarMenuSetTheOperationsState()
         {
             var lAg = Ag(1001, 10);
