@@ -3,8 +3,12 @@ using System.Data;
 using System.Data.Common;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
 using BRIRITOR.Majesty.Leitstand.DataLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer.ExceptionTypes;
 using Xunit;
 using static Leitstand.Tests.Bedienung;
@@ -169,6 +173,28 @@ namespace Leitstand.Tests
         {
             var lMandanten = new QueryManager().GetVFPMandanten();
             Assert.Equal("M01", lMandanten.Rows.Cast<DataRow>().Single()["mandantnr"].ToString().Trim());
+        }
+
+        [Fact]
+        public void FixPasswordWrittenWithBlanksInTheCompanyParametersIsAccepted()
+        {
+            // LEITSTAND as the ERP's parameter mask writes it, "KEY = value"; the start reads it into the settings
+            Ausfuehren("UPDATE kdparam SET wert2 = wert2 + CHR(13) + CHR(10) + '[FIXIERTPASSWORT]' + CHR(13) + CHR(10) + 'PASSWORT = geheim' WHERE schluessel = 'LEITSTAND'");
+            var lDaten = Path.Combine(_Root, "M01");
+            SettingsHelper.MainSetting = new mainSetting { MajestyVFPAktiv = true, DataSourcePath = lDaten, CurrentDataSourcePath = lDaten, CurrentDBFSID = "M01", ClientPath = _Root, CurrentClientPath = _Root };
+            SettingsHelper.LoadInternalSettingFromXML(Environment.UserName, false);
+            SettingsHelper.LoadExternalSettingFromXML(Environment.UserName, false);
+            DataStoreManager.LoadData2DataStore(null);
+
+            using (var lDialog = new lanveNiaPasswort(SettingsHelper.ExtSetting.FixiertPasswort))
+            {
+                Sobald(() => lDialog.Visible ? lDialog : null, xF =>
+                {
+                    xF.Controls["txtPasswort"].Text = "geheim";
+                    ((Button)xF.Controls["cmdOk"]).PerformClick();
+                });
+                Assert.Equal(DialogResult.OK, lDialog.ShowDialog());
+            }
         }
 
         [Fact]

@@ -32,12 +32,13 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
 
         /// <summary>
         /// Liest einen Eintrag aus dem INI-Text in Wert2, z.B. Schlüssel LEITSTAND mit
-        /// "[FIXIERTPASSWORT]\nPASSWORT=geheim". Eintrag und Sektion werden wie übergeben gesucht.
+        /// "[FIXIERTPASSWORT]\nPASSWORT = geheim". Eintrag und Sektion werden wie übergeben gesucht;
+        /// der Wert kommt ohne die Leerzeichen um ihn ("geheim").
         /// </summary>
         public static string GetFirmParaWert2Ini(string xSchluessel, string xEintrag, string xSektion, string xDefault = "")
         {
             var lWert2 = HoleFirmPara(xSchluessel)?.Wert2;
-            return string.IsNullOrEmpty(lWert2) ? xDefault : new IniReader(lWert2).GetValue(xEintrag, xSektion, xDefault);
+            return string.IsNullOrEmpty(lWert2) ? xDefault : new IniReader(lWert2).GetValue(xEintrag, xSektion, xDefault).Trim();
         }
     }
 }
