@@ -101,9 +101,10 @@ INSERT INTO aufpo (aufnr, posnr, kdnr, artnr, menge, restmenge, meinheit, liefer
 INSERT INTO aufpo (aufnr, posnr, kdnr, artnr, menge, restmenge, meinheit, lieferdat, lieferkw, aendstamp, aend_datum) VALUES (5001, 2, 10001, 'A-1000', 5, 5, 'Stk', DATE() + 21, '', '0', DATE() - 7);
 
 * Betriebsauftraege: 1003 montiert die Baugruppe aus 1001 (Welle) und 1002 (Gehaeuse)
+* (der Hauptauftrag steht vor seinen Unterauftraegen: der Lader gibt ihnen seine Kommissionen nur, wenn er ihn schon gelesen hat)
+INSERT INTO betauf (betaufnr, artnr, betaufart, status, gesmenge, restmenge, startdat, endedat, hauptaufnr, kdnr, aufnr, aufposnr, aufnr01, aufposnr01, kdnr01, kdsuch01, wunschtermin, aendstamp, neu_datum, aend_datum) VALUES (1003, 'A-3000', '1', 10, 10, 10, DATE() + 3, DATE() + 4, 0, 10001, 5001, 1, 5001, 1, 10001, 'MUSTER AG', '', '0', DATE() - 7, DATE() - 7);
 INSERT INTO betauf (betaufnr, artnr, betaufart, status, gesmenge, restmenge, startdat, endedat, hauptaufnr, parentauf, vaterbanr, kdnr, aufnr, aufposnr, wunschtermin, aendstamp, neu_datum, aend_datum) VALUES (1001, 'A-1000', '1', 20, 10, 10, DATE() - 1, DATE() + 2, 1003, 1003, 1003, 10001, 0, 0, '', '0', DATE() - 7, DATE() - 1);
 INSERT INTO betauf (betaufnr, artnr, betaufart, status, gesmenge, restmenge, startdat, endedat, hauptaufnr, parentauf, vaterbanr, kdnr, aufnr, aufposnr, wunschtermin, aendstamp, neu_datum, aend_datum) VALUES (1002, 'A-2000', '1', 10, 10, 10, DATE(), DATE() + 1, 1003, 1003, 1003, 10001, 0, 0, '', '0', DATE() - 7, DATE() - 7);
-INSERT INTO betauf (betaufnr, artnr, betaufart, status, gesmenge, restmenge, startdat, endedat, hauptaufnr, kdnr, aufnr, aufposnr, aufnr01, aufposnr01, kdnr01, kdsuch01, wunschtermin, aendstamp, neu_datum, aend_datum) VALUES (1003, 'A-3000', '1', 10, 10, 10, DATE() + 3, DATE() + 4, 0, 10001, 5001, 1, 5001, 1, 10001, 'MUSTER AG', '', '0', DATE() - 7, DATE() - 7);
 INSERT INTO betaufar VALUES ('1', 'Fertigung', 16777215, 0, 0);
 INSERT INTO betstuli (betaufnr, posnr, artnr, menge, einheit) VALUES (1003, 10, 'A-1000', 10, 1);
 INSERT INTO betstuli (betaufnr, posnr, artnr, menge, einheit) VALUES (1003, 20, 'A-2000', 10, 1);
