@@ -140,17 +140,17 @@ namespace Leitstand.Tests
             {
                 lCommand.CommandText = "UPDATE BDEVERSLOG SET kostst = ?, aend_datum=DATE() WHERE STR(AUFNR,8,0)+STR(AUFPOSNR,4,0)+ARBGANGNR = ?";
                 Parameter(lCommand, "220");
-                Parameter(lCommand, "    5001   1" + "VERSAND".PadRight(10));
+                Parameter(lCommand, "    5001   2" + "VERSAND".PadRight(10));
                 Assert.Equal(0, lCommand.ExecuteNonQuery());
                 lCommand.Parameters.Clear();
-                lCommand.CommandText = "INSERT INTO BDEVERSLOG (aufnr, aufposnr, arbgangnr, sollstart, kostst, freigabe, neu_Datum) VALUES (5001, 1, ?, Date(2026,1,5), ?, .T., DATE())";
+                lCommand.CommandText = "INSERT INTO BDEVERSLOG (aufnr, aufposnr, arbgangnr, sollstart, kostst, freigabe, neu_Datum) VALUES (5001, 2, ?, Date(2026,1,5), ?, .T., DATE())";
                 Parameter(lCommand, "VERSAND");
                 Parameter(lCommand, "220");
                 lCommand.ExecuteNonQuery();
                 lCommand.Parameters.Clear();
                 lCommand.CommandText = "UPDATE BDEVERSLOG SET kostst = ?, aend_datum=DATE() WHERE STR(AUFNR,8,0)+STR(AUFPOSNR,4,0)+ARBGANGNR = ?";
                 Parameter(lCommand, "210");
-                Parameter(lCommand, "    5001   1" + "VERSAND".PadRight(10));
+                Parameter(lCommand, "    5001   2" + "VERSAND".PadRight(10));
                 Assert.Equal(1, lCommand.ExecuteNonQuery());
                 lCommand.Connection.Close();
             }

@@ -293,23 +293,13 @@ namespace Leitstand.Tests
         [Fact]
         public void OrderPlanningCentreShowsTheShippingOperationAndTheCapacityOfItsMachineGroup()
         {
-            var lPos = DataStoreManager.AufpoList.First(xF => xF.Aufnr == 5001 && xF.Aufposnr == 1);
-            var lMontage = Kostst("210");
-            lPos.BdeVersandLogListe.Add(new ubBoBdeVersandLog { ID = Guid.NewGuid(), Aufnr = 5001, AufPosnr = 1, Arbgangnr = "10", KoststItem = lMontage,
-                Sollstart = DateTime.Today.AddDays(5).AddHours(6), Sollende = DateTime.Today.AddDays(5).AddHours(10), Zustand = ubEnumArbgangZustand.Terminiert, Menge = 10 });
-            try
-            {
-                Klick("versandplanungscenterToolStripMenuItem");
-                var lCenter = Offen<lanveNiaVersandplanungscenter>();
-                Assert.Equal(new[] { "5001" }, Zeilen(Feld<lanveNiaBrowseGrid>(lCenter, "lanveNiaBrowseGridAuftraege"), xF => Wert(xF, "Aufnr")));
-                Assert.Equal(new[] { "210" }, Zeilen(Feld<lanveNiaBrowseGrid>(lCenter, "lanveNiaBrowseGridKostst"), xF => Wert(xF, "Kostst.KoststID").ToString().Trim()));
-                Assert.Equal(2, Feld<DataGridView>(lCenter, "lanveNiaBrowseGridKoststKapazitaet").RowCount);
-                lCenter.Close();
-            }
-            finally
-            {
-                lPos.BdeVersandLogListe.Clear();
-            }
+            // the sample's shipping log (BDEVERSLOG, read with AUFTRAG68 AKTIV = J): 5001/1 and 5002/1 on 210
+            Klick("versandplanungscenterToolStripMenuItem");
+            var lCenter = Offen<lanveNiaVersandplanungscenter>();
+            Assert.Equal(new[] { "5001", "5002" }, Zeilen(Feld<lanveNiaBrowseGrid>(lCenter, "lanveNiaBrowseGridAuftraege"), xF => Wert(xF, "Aufnr")).OrderBy(xF => xF));
+            Assert.Equal(new[] { "210" }, Zeilen(Feld<lanveNiaBrowseGrid>(lCenter, "lanveNiaBrowseGridKostst"), xF => Wert(xF, "Kostst.KoststID").ToString().Trim()));
+            Assert.Equal(2, Feld<DataGridView>(lCenter, "lanveNiaBrowseGridKoststKapazitaet").RowCount);
+            lCenter.Close();
         }
 
         [Fact]

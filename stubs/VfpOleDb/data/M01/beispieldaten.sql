@@ -1,5 +1,5 @@
 * Musterbetrieb: Kostengruppen 100 Zerspanung / 200 Montage, vier Maschinen im Zweischichtbetrieb
-* (Mo-Fr 06:00-14:00 und 14:00-22:00), drei Artikel, ein Kundenauftrag, drei Betriebsauftraege.
+* (Mo-Fr 06:00-14:00 und 14:00-22:00), drei Artikel, zwei Kundenauftraege, drei Betriebsauftraege.
 * Termine relativ zum Tag, an dem der Bestand gebaut wird (DATE()).
 INSERT INTO kdparam VALUES ('TABLEVALID', .F., 0, '');
 INSERT INTO kdparam VALUES ('LEITSTAND', .T., 0, '[KALENDER]'+CHR(13)+CHR(10)+'DEFAULT = STANDARD'+CHR(13)+CHR(10)+'[TERMINIERUNG]'+CHR(13)+CHR(10)+'WARTEZEITEINHEIT = TAGE'+CHR(13)+CHR(10)+'LIEGEZEITEINHEIT = TAGE');
@@ -7,6 +7,8 @@ INSERT INTO kdparam VALUES ('LEITSTAND2', .F., 0, '');
 INSERT INTO kdparam VALUES ('BDEBUCH13', .F., 0, '');
 INSERT INTO kdparam VALUES ('BETAPLA06', .F., 0, '');
 INSERT INTO kdparam VALUES ('BDEUGRUND', .F., 0, '1: Material fehlt,2: Werkzeug defekt');
+* Versandplanung (BDEVERSLOG) im Auftragsplanungscenter
+INSERT INTO kdparam VALUES ('AUFTRAG68', .T., 0, '[EINSTELLUNGEN]'+CHR(13)+CHR(10)+'AKTIV = J');
 
 INSERT INTO kostgru VALUES (100, 'Zerspanung');
 INSERT INTO kostgru VALUES (200, 'Montage');
@@ -99,6 +101,11 @@ INSERT INTO arbplapo (arbplanr, posnr, arbgangnr, bezeich1, kostst, ruestzeit, s
 INSERT INTO aufko (aufnr, auf_art, aufdat, thema) VALUES (5001, 0, DATE() - 7, 'Baugruppen für Muster AG');
 INSERT INTO aufpo (aufnr, posnr, kdnr, artnr, menge, restmenge, meinheit, lieferdat, lieferkw, aendstamp, aend_datum) VALUES (5001, 1, 10001, 'A-3000', 10, 10, 'Stk', DATE() + 14, '', '0', DATE() - 7);
 INSERT INTO aufpo (aufnr, posnr, kdnr, artnr, menge, restmenge, meinheit, lieferdat, lieferkw, aendstamp, aend_datum) VALUES (5001, 2, 10001, 'A-1000', 5, 5, 'Stk', DATE() + 21, '', '0', DATE() - 7);
+INSERT INTO aufko (aufnr, auf_art, aufdat, thema) VALUES (5002, 0, DATE() - 2, 'Gehäuse für Muster AG');
+INSERT INTO aufpo (aufnr, posnr, kdnr, artnr, menge, restmenge, meinheit, lieferdat, lieferkw, aendstamp, aend_datum) VALUES (5002, 1, 10001, 'A-2000', 2, 2, 'Stk', DATE() + 10, '', '0', DATE() - 2);
+* Versandarbeitsgaenge der Positionen 5001/1 und 5002/1 auf dem Montageplatz 210
+INSERT INTO bdeverslog (aufnr, aufposnr, arbgangnr, kostst, sollstart, sollstuhr, sollende, sollenduhr, prioritaet, freigabe, timestamp, neu_datum, aend_datum) VALUES (5001, 1, 'VERSAND', '210', DATE() + 5, '06:00', DATE() + 5, '10:00', 0, .F., '0', DATE() - 7, DATE() - 7);
+INSERT INTO bdeverslog (aufnr, aufposnr, arbgangnr, kostst, sollstart, sollstuhr, sollende, sollenduhr, prioritaet, freigabe, timestamp, neu_datum, aend_datum) VALUES (5002, 1, 'VERSAND', '210', DATE() + 9, '06:00', DATE() + 9, '08:00', 0, .F., '0', DATE() - 2, DATE() - 2);
 
 * Betriebsauftraege: 1003 montiert die Baugruppe aus 1001 (Welle) und 1002 (Gehaeuse)
 * (der Hauptauftrag steht vor seinen Unterauftraegen: der Lader gibt ihnen seine Kommissionen nur, wenn er ihn schon gelesen hat)
