@@ -16,7 +16,7 @@ using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
-    /// <summary>Bars of the sample plant in the main window: move with successors and undo, release, fix and stop.</summary>
+    /// <summary>Bars of the sample plant in the main window: move with successors and undo, a machine change saved, release, fix and stop.</summary>
     public class GanttInteractionTests : IClassFixture<Hauptfenster>
     {
         readonly Hauptfenster _Fenster;
