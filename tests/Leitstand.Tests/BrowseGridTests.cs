@@ -30,8 +30,6 @@ namespace Leitstand.Tests
             Application.DoEvents();
         }
 
-        static T Offen<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
-
         // Edits the cell of column xSpalte in the row whose bound item xZeile picks, as a user types or ticks it.
         static void Bearbeite(lanveNiaBrowseGrid xGrid, Func<object, bool> xZeile, string xSpalte, object xWert)
         {

@@ -85,6 +85,9 @@ namespace Leitstand.Tests
         public static ubDbiKostst Maschine(string xKostst) =>
             SchedGanttManager.ManageScheduleGantt.RessourceItems.SelectMany(xF => xF.RessourceItems).OfType<ubDbiKostst>().First(xF => xF.ItemKostst.KoststID.Trim() == xKostst);
 
+        // The last window of type T that is open.
+        public static T Offen<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
+
         // The list window the last action opened.
         public static lanveNiaBrowse Geoeffnet() => SchedMainManager.HandleForm.OwnedForms.OfType<lanveNiaBrowse>().Last();
 

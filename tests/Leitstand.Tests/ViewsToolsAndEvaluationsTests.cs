@@ -32,8 +32,6 @@ namespace Leitstand.Tests
             Application.DoEvents();
         }
 
-        static T Offen<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
-
         static string[] Zeilen(lanveNiaBrowseGrid xGrid, Func<object, object> xWert) => xGrid.RefList.Cast<object>().Select(xF => xWert(xF).ToString()).ToArray();
 
         static object Wert(object xObjekt, string xPfad) =>
