@@ -64,7 +64,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
         public event EventHandler PermanentApsTaskCompleted;
 
         /// <summary>
-        /// Übernimmt Maschine und Start des verschobenen Balkens und terminiert ab ihm. Eine Kostengruppenzeile steht für die
+        /// Übernimmt Maschine und Start des verschobenen Balkens. Eine Kostengruppenzeile steht für die
         /// Kostenstelle der Gruppe (Gruppenplanung). False, wenn der Kostengruppenwechsel abgelehnt wurde.
         /// </summary>
         private bool ZielUebernehmen()
@@ -90,16 +90,18 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
             }
 
             _Arbgang.StartTermin = _TimeBarMovedEvent.Start;
-            SchedGanttManager.Balkenterminierung(_Arbgang);
             return true;
         }
 
         /// <summary>
         /// Schiebemodus mit Balkenverschiebung, sonst Detailanzeige. Ohne OK wird der alte Stand wiederhergestellt.
+        /// Im Schiebemodus wird der Arbeitsgang zuvor ab seinem neuen Start terminiert, so zeigt der Dialog das Ende,
+        /// das die Verschiebung ergibt.
         /// </summary>
         private void DialogZeigen()
         {
             var xModus = _TimeBarMovedEvent == null ? ubEnumArbgangDetail.DetailAnzeigeModus : ubEnumArbgangDetail.SchiebeModus;
+            if (xModus == ubEnumArbgangDetail.SchiebeModus) SchedGanttManager.Balkenterminierung(_Arbgang);
             using (var xForm = new lanveNiaArbgang(_Arbgang, _TimeBarMovedEvent, this, xModus))
             {
                 xForm.ShowDialog(SchedMainManager.HandleForm);
