@@ -58,8 +58,6 @@ namespace Leitstand.Tests
             lKapazitaet.Close();
 
             SettingsHelper.ExtSetting.SpeicherAutomatikAktiv = true;
-            var lVersand = DataStoreManager.AufpoList.First(xF => xF.Aufnr == 5001 && xF.Aufposnr == 1).BdeVersandLogListe;
-            lVersand.Add(new ubBoBdeVersandLog { ID = Guid.NewGuid(), Aufnr = 5001, AufPosnr = 1, Arbgangnr = "10", KoststItem = Kostst("210"), Zustand = ubEnumArbgangZustand.Terminiert });
             try
             {
                 SchedGanttManager.Arbeitsvorratsliste(null, Maschine("120"));
@@ -84,7 +82,6 @@ namespace Leitstand.Tests
             finally
             {
                 SettingsHelper.ExtSetting.SpeicherAutomatikAktiv = false;
-                lVersand.Clear();
             }
         }
 
