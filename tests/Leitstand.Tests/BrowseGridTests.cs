@@ -20,15 +20,7 @@ namespace Leitstand.Tests
     /// <summary>The list grids with the shipped default layouts: coloured and editable cells, date cells, table export.</summary>
     public class BrowseGridTests : IClassFixture<Hauptfenster>
     {
-        readonly GrafRessource _Form;
-
-        public BrowseGridTests(Hauptfenster xFenster) => _Form = xFenster.Form;
-
-        void Klick(string xFeld)
-        {
-            Bedienung.Klick(_Form, xFeld);
-            Application.DoEvents();
-        }
+        public BrowseGridTests(Hauptfenster xFenster) => _ = xFenster;
 
         // Edits the cell of column xSpalte in the row whose bound item xZeile picks, as a user types or ticks it.
         static void Bearbeite(lanveNiaBrowseGrid xGrid, Func<object, bool> xZeile, string xSpalte, object xWert)

@@ -72,6 +72,13 @@ namespace Leitstand.Tests
 
         public static void Klick(object xForm, string xFeld) => Feld<ToolStripItem>(xForm, xFeld).PerformClick();
 
+        // Clicks a menu or tool item of the main window and lets the window it opens come up.
+        public static void Klick(string xFeld)
+        {
+            Klick(SchedMainManager.HandleForm, xFeld);
+            Application.DoEvents();
+        }
+
         public static void Rufe(object xObjekt, Type xTyp, string xMethode, params object[] xArgs) =>
             xTyp.GetMethod(xMethode, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(xObjekt, xArgs);
 

@@ -26,12 +26,6 @@ namespace Leitstand.Tests
 
         public ViewsToolsAndEvaluationsTests(Hauptfenster xFenster) => _Form = xFenster.Form;
 
-        void Klick(string xFeld)
-        {
-            Bedienung.Klick(_Form, xFeld);
-            Application.DoEvents();
-        }
-
         static string[] Zeilen(lanveNiaBrowseGrid xGrid, Func<object, object> xWert) => xGrid.RefList.Cast<object>().Select(xF => xWert(xF).ToString()).ToArray();
 
         static object Wert(object xObjekt, string xPfad) =>
