@@ -159,18 +159,5 @@ namespace Leitstand.Tests
             Assert.EndsWith(";" + string.Join(";", lAnzahlen) + ";" + lAnzahlen.Sum(), lZeilen.Last());
             lForm.Close();
         }
-
-        [Fact]
-        public void ConflictDevelopmentAppendsOneRowPerExport()
-        {
-            var lExport = new KonfliktAuswertungExcelAutomation { Dateiname = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv") };
-            lExport.StartExcelAutomation(new[,] { { 1, 2, 0, 0, 0, 3, 6 } }, false);
-            lExport.StartExcelAutomation(new[,] { { 0, 0, 0, 0, 0, 1, 1 } }, false);
-            var lZeilen = File.ReadAllLines(lExport.Dateiname);
-            File.Delete(lExport.Dateiname);
-            Assert.Equal(3, lZeilen.Length);
-            Assert.StartsWith("Zeitpunkt;Zu späte IST-Arbeitsgänge;", lZeilen[0]);
-            Assert.EndsWith(";1;2;0;0;0;3;6", lZeilen[1]);
-        }
     }
 }

@@ -19,7 +19,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Excelautomationen
     /// </summary>
     public class KapazitaetsauslastungsmatrixExcelAutomation
     {
-        public string StartExcelAutomation(List<ubKWAuslastungsListItem> xAuslastung, bool xOeffnen = true)
+        public string StartExcelAutomation(List<ubKWAuslastungsListItem> xAuslastung)
         {
             var xMappe = new ExcelWorkbook();
             var xBlatt = xMappe.AddWorksheet("Auslastungsmatrix");
@@ -41,11 +41,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Excelautomationen
 
             var xDatei = Path.Combine(Path.GetTempPath(), $"Auslastungsmatrix_{DateTime.Now:yyyyMMdd_HHmmss}.xml");
             xMappe.Save(xDatei);
-            if (xOeffnen)
-            {
-                try { Process.Start(new ProcessStartInfo(xDatei) { UseShellExecute = true }); }
-                catch (Exception) { NotificationManager.ShowNotification("Die Auslastungsmatrix wurde gespeichert: " + xDatei, BusinessLayer.ubEnumerations.ubEnumHinweisArt.AllgemeinerHinweis, false); }
-            }
+            try { Process.Start(new ProcessStartInfo(xDatei) { UseShellExecute = true }); }
+            catch (Exception) { NotificationManager.ShowNotification("Die Auslastungsmatrix wurde gespeichert: " + xDatei, BusinessLayer.ubEnumerations.ubEnumHinweisArt.AllgemeinerHinweis, false); }
             return xDatei;
         }
 

@@ -23,7 +23,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Excelautomationen
             $"Konfliktentwicklung{SettingsHelper.MainSetting?.CurrentDBFSID}.csv");
 
         /// <summary>Hängt jede Zeile von xAnzahlen an und öffnet die Datei; liefert ihren Namen.</summary>
-        public string StartExcelAutomation(int[,] xAnzahlen, bool xOeffnen = true)
+        public string StartExcelAutomation(int[,] xAnzahlen)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(Dateiname));
             var xText = new StringBuilder();
@@ -33,11 +33,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Excelautomationen
                 xText.AppendLine(DateTime.Now.ToString("g") + ";" + string.Join(";", Enumerable.Range(0, xAnzahlen.GetLength(1)).Select(j => xAnzahlen[i, j])));
             File.AppendAllText(Dateiname, xText.ToString(), Encoding.Default);
 
-            if (xOeffnen)
-            {
-                try { Process.Start(new ProcessStartInfo(Dateiname) { UseShellExecute = true }); }
-                catch (Exception) { GrafManager.SchedMainManager.HandleForm.BeginInvoke(new Action(() => NotificationManager.ShowNotification("Die Konfliktentwicklung wurde gespeichert: " + Dateiname, BusinessLayer.ubEnumerations.ubEnumHinweisArt.AllgemeinerHinweis, false))); }
-            }
+            try { Process.Start(new ProcessStartInfo(Dateiname) { UseShellExecute = true }); }
+            catch (Exception) { GrafManager.SchedMainManager.HandleForm.BeginInvoke(new Action(() => NotificationManager.ShowNotification("Die Konfliktentwicklung wurde gespeichert: " + Dateiname, BusinessLayer.ubEnumerations.ubEnumHinweisArt.AllgemeinerHinweis, false))); }
             return Dateiname;
         }
     }
