@@ -59,10 +59,7 @@ namespace Leitstand.Tests
             Assert.Equal("127.0.0.1,14330", lGelesen.MDEServer);
             Assert.Equal("MDE", lGelesen.MDEDatenbank);
         }
-    }
 
-    public class SettingsCheckboxTests
-    {
         [Fact]
         public void CheckboxReadsAndWritesItsPropertyAndOnlyEditsOnAVisibleSettingsFormCountAsChanges()
         {

@@ -70,7 +70,8 @@ namespace Leitstand.Tests
                 SettingsHelperDotNet.LoadExternalSettingFromXML();
                 SettingsHelperDotNet.LoadUserrightsSettingFromXML();
                 DataStoreManager.LoadData2DataStore(null);
-                // the remaining steps of PreloadLeitstandDotNet
+                // the remaining steps of PreloadLeitstandDotNet, into the user's settings folder (there, as in the Hauptfenster fixture)
+                Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet"));
                 StartupHelper.CopyTippsTrickslocal();
                 StartupHelper.CopyReports2Local();
                 StartupHelper.CopyEnumDesc2Local();

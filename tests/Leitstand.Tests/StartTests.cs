@@ -44,7 +44,9 @@ namespace Leitstand.Tests
             SettingsHelper.LoadExternalSettingFromXML(Environment.UserName, false);
             SettingsHelper.LoadBerechtigungenSettingsFromXML();
             DataStoreManager.LoadData2DataStore(null);
-            // the start's remaining steps after the licence check, as PreloadLeitstandVfp runs them
+            // the start's remaining steps after the licence check, as PreloadLeitstandVfp runs them; the user's settings
+            // folder they copy into is there, as the start reads its main settings from it before the check
+            Directory.CreateDirectory(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet"));
             if (string.IsNullOrEmpty(SettingsUtilityLayer.LicensedCustomername))
                 SettingsUtilityLayer.LicensedCustomername = ubLicenseManager.GetVfpKundennameFromParamet();
             StartupHelper.CopyTippsTrickslocal();
