@@ -221,6 +221,37 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void AndConditionOfASavedMarkingIsEditedOnItsPageWhenTheMarkingIsOpenedAgain()
+        {
+            var lRot = new ubColor { Alpha = 255, Red = 255 };
+            var lWeiss = new ubColor { Alpha = 255, Red = 255, Green = 255, Blue = 255 };
+            SettingsHelper.ExtSetting.MarkierungsFarbenListe.Add(new BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.LogicalColorMarkierung
+            {
+                ID = Guid.NewGuid(), Bezeichnung = "Fräse AG", CompareFrom = "KoststItem.KoststID", CompareType = "System.String", CompareTo = "120", LogicalOperator = "=",
+                BackcolorMatch = lRot, BackcolorNotMatch = lWeiss,
+                AndCondition = new BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.LogicalColorMarkierung
+                    { ID = Guid.NewGuid(), CompareFrom = "Arbposnr", CompareType = "System.Int32", CompareTo = "10", LogicalOperator = "=" }
+            });
+            SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.GrafischeHervorhebungenKonfiguration);
+            var lEditor = Offen<lanveNiaForm>().Controls.OfType<lanveNiaLogischeFarbwerte>().Single();
+            var lGrid = Feld<lanveNiaBrowseGrid>(lEditor, "lanveNiaBrowseGridFarbenHervorhebungen").RefDataGridView;
+            lGrid.CurrentCell = lGrid.Rows.Cast<DataGridViewRow>().Single(xF => ((BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.LogicalColorMarkierung)xF.DataBoundItem).Bezeichnung == "Fräse AG")
+                .Cells.Cast<DataGridViewCell>().First(xF => xF.Visible);
+            var lSeiten = Feld<TabControl>(lEditor, "tabControlFarbe");
+            lSeiten.SelectedIndex = 1;
+            Application.DoEvents();
+            lSeiten.TabPages[1].Controls.OfType<TextBox>().Single(xF => xF.Name == "txtFarbenReferenzwertAdd").Text = "20";
+            Speichern(lEditor);
+
+            Feld<ToolStripMenuItem>(_Form, "benutzerdefinierteToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(xF => xF.Text == "Fräse AG").PerformClick();
+            var lAg20 = SchedGanttManager.GetDbiObject(Ag(1001, 20).dbiRefArbgang);
+            Warte(() => lAg20.BackgroundColor.ToArgb() == System.Drawing.Color.Red.ToArgb());
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), lAg20.BackgroundColor.ToArgb());
+            Assert.Equal(System.Drawing.Color.White.ToArgb(), SchedGanttManager.GetDbiObject(Ag(1002, 10).dbiRefArbgang).BackgroundColor.ToArgb());
+            Feld<ToolStripMenuItem>(_Form, "benutzerdefinierteToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Last().PerformClick();
+        }
+
+        [Fact]
         public void UserDefinedQueryFromItsConfigurationListsTheMatchingOperations()
         {
             SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Abfragen);

@@ -209,7 +209,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             };
             addTabPage.Enter += new EventHandler(this.AddConditionalPageEnter);
 
-            this.Tag = xParentLogicalColor.AndCondition;
+            addTabPage.Tag = xParentLogicalColor.AndCondition;
             this.tabControlFarbe.TabPages.Add(addTabPage);
 
             this.CreateControls(xParentLogicalColor.AndCondition, addTabPage);
