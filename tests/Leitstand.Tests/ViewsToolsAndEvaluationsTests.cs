@@ -87,9 +87,12 @@ namespace Leitstand.Tests
         [Fact]
         public void FullscreenHidesTheMenuAndEscapeBringsItBack()
         {
+            SchedMainManager.SetLayout((int)ubEnumGrafikVariante.BalkenRessource);
             Klick("vollbildToolStripMenuItem");
             Assert.True(SchedMainManager.InFullScreenMode);
             Assert.False(_Form.MainMenuStrip.Visible);
+            // with no list width stored yet, the chart below keeps its list beside the main chart's
+            Assert.Equal(SchedGanttManager.ManageScheduleGantt.RessourceListWidth, schedRessourcenManager.ManageScheduleRessourcen.RessourceListWidth);
             Rufe(_Form, typeof(Control), "OnKeyDown", new KeyEventArgs(Keys.Escape));
             Assert.False(SchedMainManager.InFullScreenMode);
             Assert.True(_Form.MainMenuStrip.Visible);

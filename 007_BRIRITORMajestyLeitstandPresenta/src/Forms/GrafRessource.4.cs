@@ -34,7 +34,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private void GrafRessource_Resize(object sender, EventArgs e)
         {
             // The Gantt list width comes from the settings, so each resize restores it for all
-            // four charts.
+            // four charts; until the list was dragged (0) they keep the width they were built with.
+            if (SettingsHelper.IntSetting.GanttListWidth <= 0) return;
             GrafManager.schedGebirgeManager.SetListWidth(SettingsHelper.IntSetting.GanttListWidth);
             GrafManager.SchedDurchlaufManager.SetListWidth(SettingsHelper.IntSetting.GanttListWidth);
             GrafManager.SchedStrukturManager.SetListWidth(SettingsHelper.IntSetting.GanttListWidth);
