@@ -102,7 +102,6 @@ namespace Leitstand.Tests
         [Fact]
         public void AutosaveFromTheSaveMenuWritesAMachineListEditAtOnce()
         {
-            SettingsHelper.DefaultintSetting = SettingsHelper.DefaultintSetting ?? new internalSetting();
             var lSchalter = Feld<ToolStripMenuItem>(_Fenster.Form, "speicherautomatikAktivToolStripMenuItem");
             lSchalter.PerformClick();
             Assert.True(SettingsHelper.ExtSetting.SpeicherAutomatikAktiv);

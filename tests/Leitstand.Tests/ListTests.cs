@@ -23,9 +23,6 @@ namespace Leitstand.Tests
     /// <summary>Lists, evaluations and operation functions on the sample plant behind the main window.</summary>
     public class ListTests : IClassFixture<Hauptfenster>
     {
-        // The grids and windows fall back to the shipped default settings, which the fixture does not load.
-        public ListTests(Hauptfenster xFenster) => SettingsHelper.DefaultintSetting = SettingsHelper.DefaultintSetting ?? new internalSetting();
-
         static ubBoArbeitsgang Ag(long xBetaufnr, int xPos) =>
             DataStoreManager.ArbeitsgangList.Single(xF => xF.BetaufItem.Betaufnr == xBetaufnr && xF.Arbposnr == xPos);
 
