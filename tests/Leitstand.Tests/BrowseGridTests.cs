@@ -47,6 +47,12 @@ namespace Leitstand.Tests
             Assert.Equal(lAuslastung.Monday.Kapazitaetsauslastung.ToString(), lWoche.Rows[1].Cells["Monday.Kapazitaetsauslastung"].FormattedValue);
             // No shift on Sundays: the day has no capacity.
             Assert.Equal(Color.LightSkyBlue.ToArgb(), lWoche.Rows[1].Cells["Sunday.NullKapazitaet"].Style.BackColor.ToArgb());
+            // 35 % green, 90 % yellow, over 100 % red
+            foreach (var (lTag, lBenoetigt) in new[] { (lAuslastung.Monday, 35), (lAuslastung.Tuesday, 90), (lAuslastung.Wednesday, 120) })
+                (lTag.VerfugbareKapazitaet, lTag.BenoetigteKapazitaet) = (100, lBenoetigt);
+            lWoche.Refresh();
+            Assert.Equal(new[] { Color.LightGreen, Color.LightYellow, Color.Red }.Select(xF => xF.ToArgb()),
+                new[] { "Monday", "Tuesday", "Wednesday" }.Select(xF => lWoche.Rows[1].Cells[xF + ".Kapazitaetsauslastung"].Style.BackColor.ToArgb()));
             lKapazitaet.Close();
 
             SettingsHelper.ExtSetting.SpeicherAutomatikAktiv = true;
@@ -75,6 +81,23 @@ namespace Leitstand.Tests
             {
                 SettingsHelper.ExtSetting.SpeicherAutomatikAktiv = false;
             }
+        }
+
+        [Fact]
+        public void ShippingOperationsAreBuiltFromTheLogAndTheOrderPlanningCentreSavesTheirPriorityAndRelease()
+        {
+            // the step template VERSAND gives the shipping logs of 5001/1 and 5002/1 their operations on 210
+            Assert.Equal(new[] { "50010001 210", "50020001 210" },
+                DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Versandarbeitsgang).Select(xF => $"{xF.BetaufItem.Betaufnr} {xF.KoststItem.KoststID.Trim()}").OrderBy(xF => xF));
+            Klick("versandplanungscenterToolStripMenuItem");
+            var lCenter = Offen<lanveNiaVersandplanungscenter>();
+            // the first order (5002, delivered first) is selected; a priority on its unreleased operation releases it too
+            Bearbeite(Feld<lanveNiaBrowseGrid>(lCenter, "lanveNiaBrowseGridArbeitsgaenge"), xF => ((ubBoBdeVersandLog)xF).Aufnr == 5002, "Prioritaet", 3);
+            Klick(lCenter, "tsSpeichern");
+            Warte(() => !SchedMainManager.InSaveMode);
+            var lLog = Zeile("SELECT prioritaet, freigabe FROM bdeverslog WHERE aufnr = 5002");
+            Assert.Equal((3, true), (Convert.ToInt32(lLog[0]), Convert.ToBoolean(lLog[1])));
+            lCenter.Close();
         }
 
         [Fact]

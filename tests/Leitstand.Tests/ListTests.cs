@@ -137,6 +137,28 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void MachineListPrintKeepsTheOperationsOfItsLastDay()
+        {
+            // the print runs to the Sunday of this week; an operation starting that afternoon is printed
+            var lAg = Ag(1001, 20);
+            var (lStart, lEnde) = (lAg.StartTermin, lAg.EndeTermin);
+            var lSonntag = DateTime.Today.AddDays((7 - (int)DateTime.Today.DayOfWeek) % 7);
+            (lAg.StartTermin, lAg.EndeTermin) = (lSonntag.AddHours(14), lSonntag.AddHours(16));
+            try
+            {
+                Antworten(xF => xF.DialogResult = DialogResult.Cancel);
+                SchedGanttManager.Arbeitsvorratsliste(null, Maschine("120"), false, true);
+                var lSchnelldruck = Application.OpenForms.OfType<lanveNiaReport>().Last();
+                Assert.Contains("1001/20", Gedruckt(lSchnelldruck).Select(xF => xF["BetaufItem"].ToString().Split('|')[0].Trim() + "/" + xF["Arbposnr"]));
+                lSchnelldruck.Close();
+            }
+            finally
+            {
+                (lAg.StartTermin, lAg.EndeTermin) = (lStart, lEnde);
+            }
+        }
+
+        [Fact]
         public void ConflictAnalysisExportsTheCountsOfAllViewsOnceTheyAreKnown()
         {
             var lDatei = new KonfliktAuswertungExcelAutomation().Dateiname;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
@@ -335,6 +336,28 @@ namespace Leitstand.Tests
             var lUebersicht = Offen<lanveNiaTerminUebersicht>();
             Assert.Contains("1003", Zeilen(Feld<lanveNiaBrowseGrid>(lUebersicht, "lanveNiaBrowseGridBetauf"), xF => Wert(xF, "Betauf.Betaufnr")));
             lUebersicht.Close();
+        }
+
+        [Fact]
+        public void ScheduleOverviewRefreshShowsTheNewDelay()
+        {
+            Klick("terminübersichtToolStripMenuItem");
+            var lUebersicht = Offen<lanveNiaTerminUebersicht>();
+            // 1003 is judged by the delivery date of its commission 5001/1: ten days before its last end makes it ten days late
+            var lBa = DataStoreManager.BetaufList.Single(xF => xF.Betaufnr == 1003);
+            var lAuftrag = lBa.BetaufKommListe.Single().Auftrag;
+            var lLieferDatum = lAuftrag.LieferDatum;
+            lAuftrag.LieferDatum = lBa.ArbgangListe.Max(xF => xF.EndeTermin).Date.AddDays(-10);
+            try
+            {
+                Klick(lUebersicht, "tsRefresh");
+                Assert.Contains(Feld<lanveNiaBrowseGrid>(lUebersicht, "lanveNiaBrowseGridBetauf").RefList.Cast<ubTerminRueckstand.TermRueckstand>(), xF => xF.Betauf == lBa && xF.Verzug == 10);
+            }
+            finally
+            {
+                lAuftrag.LieferDatum = lLieferDatum;
+                lUebersicht.Close();
+            }
         }
 
         [Fact]

@@ -90,8 +90,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 // Each weekday gets four colour rules on its own cell. The property path is built
                 // from the DayOfWeek name, so it must match the Monday..Sunday properties of
                 // ubKWAuslastung. Sky blue marks zero capacity, red marks a load over 100, green
-                // 80 or less, yellow 100 or less. A value of 80 or less also meets the yellow
-                // rule, so which colour shows depends on how the grid applies overlapping rules.
+                // 80 or less, yellow 100 or less. The grid paints matching rules in list order, so
+                // green is added after yellow and shows over it.
                 LogicalColor vCompareColor = new LogicalColor
                 {
                     ID = Guid.NewGuid(),
@@ -126,7 +126,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     CompareType = typeof(double).ToString(),
                     OnlyCell = true
                 };
-                vLogicalColors.Add(vCompareColor3);
 
                 LogicalColor vCompareColor4 = new LogicalColor
                 {
@@ -139,6 +138,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     OnlyCell = true
                 };
                 vLogicalColors.Add(vCompareColor4);
+                vLogicalColors.Add(vCompareColor3);
             }
 
             lanveNiaBrowseGridAuslastungWoche.Adaptor.LogicalColorList = vLogicalColors;

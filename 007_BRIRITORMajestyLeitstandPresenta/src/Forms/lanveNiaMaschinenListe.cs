@@ -132,8 +132,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             if ((SettingsHelper.ExtSetting.UseMaschlistAsReportDatasource && SettingsHelper.ExtSetting.TakeMouseCursorMaschinenliste)
               || (!(txtVonDatum.Checked && txtVonDatum.Text!= String.Empty && xA.StartTermin < DateTime.Parse(txtVonDatum.Text))
               && !(txtVonDatum.Checked && txtVonDatum.Text== String.Empty && (txtVonDatum.Value != DateTime.MinValue) && xA.StartTermin < txtVonDatum.Value)
-              && !(txtBisDatum.Text != String.Empty && xA.StartTermin > DateTime.Parse(txtBisDatum.Text))
-              && !(txtBisDatum.Text == String.Empty && (txtBisDatum.Value != DateTime.MinValue) && xA.StartTermin > txtBisDatum.Value)))
+              && !(txtBisDatum.Text != String.Empty && xA.StartTermin.Date > DateTime.Parse(txtBisDatum.Text))
+              && !(txtBisDatum.Text == String.Empty && (txtBisDatum.Value != DateTime.MinValue) && xA.StartTermin.Date > txtBisDatum.Value)))
             {
               if (!chkJustFreigegeben.Checked || xA.Freigegeben)
               {

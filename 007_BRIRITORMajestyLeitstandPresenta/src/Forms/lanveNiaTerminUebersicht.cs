@@ -111,6 +111,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 this.RefDataGridViewArbgangSelectionChanged;
 
             this.CreateTerminListe();
+            this.ReloadList();
             this.lanveNiaBrowseGridBetauf.FirstRow();
             this.RefDataGridViewSelectionChanged();
 

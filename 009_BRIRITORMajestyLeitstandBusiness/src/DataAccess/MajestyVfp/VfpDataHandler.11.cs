@@ -95,7 +95,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                     ubBoArbeitsgang arbgang = new ubBoArbeitsgang
                     {
                         ID = Guid.Empty,
-                        ArbgangNr = reader["bdeverag"].ToString(),
+                        ArbgangNr = reader["bdeverag"].ToString().Trim(),
                         ArbBezeich1 = reader["bezeich"].ToString(),
                         Stueckzeit = double.Parse(reader["stueckzeit"].ToString()),
                         Ruestzeit = double.Parse(reader["ruestzeit"].ToString()),

@@ -103,6 +103,8 @@ INSERT INTO aufpo (aufnr, posnr, kdnr, artnr, menge, restmenge, meinheit, liefer
 INSERT INTO aufpo (aufnr, posnr, kdnr, artnr, menge, restmenge, meinheit, lieferdat, lieferkw, aendstamp, aend_datum) VALUES (5001, 2, 10001, 'A-1000', 5, 5, 'Stk', DATE() + 21, '', '0', DATE() - 7);
 INSERT INTO aufko (aufnr, auf_art, aufdat, thema) VALUES (5002, 0, DATE() - 2, 'Gehäuse für Muster AG');
 INSERT INTO aufpo (aufnr, posnr, kdnr, artnr, menge, restmenge, meinheit, lieferdat, lieferkw, aendstamp, aend_datum) VALUES (5002, 1, 10001, 'A-2000', 2, 2, 'Stk', DATE() + 10, '', '0', DATE() - 2);
+* Versandarbeitsgang VERSAND (Vorlage der Versandarbeitsgaenge) auf dem Montageplatz 210
+INSERT INTO bdeverag (bdeverag, bezeich, kostst, maschplan, ruestzeit, stueckzeit, stzeitpro) VALUES ('VERSAND', 'Versenden', '210', .T., 0, 0, 1);
 * Versandarbeitsgaenge der Positionen 5001/1 und 5002/1 auf dem Montageplatz 210
 INSERT INTO bdeverslog (aufnr, aufposnr, arbgangnr, kostst, sollstart, sollstuhr, sollende, sollenduhr, prioritaet, freigabe, timestamp, neu_datum, aend_datum) VALUES (5001, 1, 'VERSAND', '210', DATE() + 5, '06:00', DATE() + 5, '10:00', 0, .F., '0', DATE() - 7, DATE() - 7);
 INSERT INTO bdeverslog (aufnr, aufposnr, arbgangnr, kostst, sollstart, sollstuhr, sollende, sollenduhr, prioritaet, freigabe, timestamp, neu_datum, aend_datum) VALUES (5002, 1, 'VERSAND', '210', DATE() + 9, '06:00', DATE() + 9, '08:00', 0, .F., '0', DATE() - 2, DATE() - 2);
