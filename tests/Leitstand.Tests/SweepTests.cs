@@ -84,7 +84,8 @@ namespace Leitstand.Tests
                 var lBaum = Feld<lanveNiaStrukturTreeView>(lForm, "lanveNiaStrukturTreeView").RefStrukturTreeView;
                 Assert.Equal(new[] { "A-1000 Welle", "A-2000 Gehäuse" }, lBaum.Nodes[0].Nodes.Cast<TreeNode>().Select(xF => xF.Text));
                 var lKonto = Feld<lanveNiaBrowseGrid>(lForm, "lanveNiaBrowseGridSachkontoDatum").RefList.Cast<ubBoSachkontoItemAnzeige>().ToList();
-                Assert.Equal(new[] { "Zugang 1003", "Abgang 5001" }, lKonto.Select(xF => $"{xF.KontoArt} {Math.Max(xF.BelegnummerZugang, xF.BelegnummerAbgang)}"));
+                // the shipping order of 5001/1 counts as a receipt of the article too
+                Assert.Equal(new[] { "Zugang 1003", "Zugang 50010001", "Abgang 5001" }, lKonto.Select(xF => $"{xF.KontoArt} {Math.Max(xF.BelegnummerZugang, xF.BelegnummerAbgang)}"));
             }
         }
 
@@ -110,7 +111,8 @@ namespace Leitstand.Tests
                 Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.GefaehrdeteKundenauftraege);
                 Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.Fehlteile);
                 var lGefaehrdet = Geladen(lForm.MdiChildren[0], "lanveNiaBrowseGridKonfauswGefaehrdeteKA").Cast<GefaehrdeteKA>();
-                Assert.Contains(lGefaehrdet, xF => xF.RefAufpoItem.Aufnr == 5001 && xF.RefAufpoItem.Aufposnr == 1 && xF.RefBetaufitem.Betaufnr == 1003);
+                // 5001/2 (5 shafts) has no order that produces for it
+                Assert.Contains(lGefaehrdet, xF => xF.RefAufpoItem.Aufnr == 5001 && xF.RefAufpoItem.Aufposnr == 2 && xF.RefBetaufitem == null);
                 var lFehlteile = Geladen(lForm.MdiChildren[1], "lanveNiaBrowseGridKonfauswFehlteile").Cast<ubBoFehlteil>();
                 Assert.Contains(lFehlteile, xF => xF.RefArtikeIitem.Artnr == "A-2000" && xF.RefBetaufItem.Betaufnr == 1003);
             }

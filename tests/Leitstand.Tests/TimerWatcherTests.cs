@@ -142,7 +142,11 @@ namespace Leitstand.Tests
             Assert.NotEmpty(lVerschoben);
             Assert.All(lVerschoben, xF =>
             {
-                var lZeile = new QueryManager().GetDatatableByQuery($"SELECT sollstart, sollstuhr FROM betapla WHERE betaufnr = {xF.BetaufItem.Betaufnr} AND posnr = {xF.Arbposnr}").Rows[0];
+                // a shipping operation is saved to its order item's shipping log
+                var lAufpo = xF.BetaufItem.BetaufKommListe.FirstOrDefault()?.Auftrag;
+                var lZeile = new QueryManager().GetDatatableByQuery(xF.Versandarbeitsgang
+                    ? $"SELECT sollstart, sollstuhr FROM bdeverslog WHERE aufnr = {lAufpo.Aufnr} AND aufposnr = {lAufpo.Aufposnr}"
+                    : $"SELECT sollstart, sollstuhr FROM betapla WHERE betaufnr = {xF.BetaufItem.Betaufnr} AND posnr = {xF.Arbposnr}").Rows[0];
                 Assert.Equal(xF.StartTermin, ((DateTime)lZeile["sollstart"]).Add(TimeSpan.Parse(lZeile["sollstuhr"].ToString())));
             });
         }

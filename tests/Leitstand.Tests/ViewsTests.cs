@@ -78,7 +78,8 @@ namespace Leitstand.Tests
             SchedMainManager.SetLayout((int)ubEnumGrafikVariante.BalkenGesamtansicht);
             var lZeilen = schedGesamtansichtManager.ManageScheduleGesamtansicht.Items.Cast<ubDbiRessourceItem>().ToList();
             var lBalken = lZeilen.SelectMany(xF => xF.TimeBars.Cast<Dbi.WinControl.Schedule.dbiTimeBarItem>()).ToList();
-            Assert.Equal(new long[] { 1001, 1002, 1003 }, lBalken.Select(xF => ((ubBoBetauf)xF.Tag).Betaufnr).OrderBy(xF => xF));
+            // the production orders and the shipping orders of 5001/1 and 5002/1
+            Assert.Equal(new long[] { 1001, 1002, 1003, 50010001, 50020001 }, lBalken.Select(xF => ((ubBoBetauf)xF.Tag).Betaufnr).OrderBy(xF => xF));
             Assert.Equal(lBalken.Count, lZeilen.Sum(xF => (int)xF[1]));
             var lBa1001 = lBalken.Single(xF => ((ubBoBetauf)xF.Tag).Betaufnr == 1001);
             Assert.Equal(Ag(1001, 10).StartTermin, lBa1001.Start);
