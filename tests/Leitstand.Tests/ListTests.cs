@@ -100,6 +100,17 @@ namespace Leitstand.Tests
         static DataRow[] Gedruckt(lanveNiaReport xDruck) =>
             Assert.Single(Feld<PerpetuumSoft.Reporting.Components.FileReportSlot>(xDruck, "fileReportSlot1").Document.Tables).Rows.Cast<DataRow>().ToArray();
 
+        // The machine list's quick print from the machine's menu as "BA/pos": no printer is stored, so the printer question comes and is cancelled.
+        static string[] Schnelldruck(string xKostst)
+        {
+            Antworten(xF => xF.DialogResult = DialogResult.Cancel);
+            SchedGanttManager.Arbeitsvorratsliste(null, Maschine(xKostst), false, true);
+            var lSchnelldruck = Application.OpenForms.OfType<lanveNiaReport>().Last();
+            var lZeilen = Gedruckt(lSchnelldruck).Select(xF => xF["BetaufItem"].ToString().Split('|')[0].Trim() + "/" + xF["Arbposnr"]).ToArray();
+            lSchnelldruck.Close();
+            return lZeilen;
+        }
+
         [Fact]
         public void MachineListQuickPrintAndCapacityPrintShowTheirRows()
         {
@@ -108,12 +119,7 @@ namespace Leitstand.Tests
             SettingsHelper.ExtSetting.MaschinenListeBisKWSummand = 1;
             try
             {
-                // quick print from the machine's menu: no printer is stored, so the printer question comes and is cancelled
-                Antworten(xF => xF.DialogResult = DialogResult.Cancel);
-                SchedGanttManager.Arbeitsvorratsliste(null, lFraese, false, true);
-                var lSchnelldruck = Application.OpenForms.OfType<lanveNiaReport>().Last();
-                Assert.Equal(new[] { "1002/10", "1001/20" }, Gedruckt(lSchnelldruck).Select(xF => xF["BetaufItem"].ToString().Split('|')[0].Trim() + "/" + xF["Arbposnr"]));
-                lSchnelldruck.Close();
+                Assert.Equal(new[] { "1002/10", "1001/20" }, Schnelldruck("120"));
             }
             finally
             {
@@ -146,11 +152,7 @@ namespace Leitstand.Tests
             (lAg.StartTermin, lAg.EndeTermin) = (lSonntag.AddHours(14), lSonntag.AddHours(16));
             try
             {
-                Antworten(xF => xF.DialogResult = DialogResult.Cancel);
-                SchedGanttManager.Arbeitsvorratsliste(null, Maschine("120"), false, true);
-                var lSchnelldruck = Application.OpenForms.OfType<lanveNiaReport>().Last();
-                Assert.Contains("1001/20", Gedruckt(lSchnelldruck).Select(xF => xF["BetaufItem"].ToString().Split('|')[0].Trim() + "/" + xF["Arbposnr"]));
-                lSchnelldruck.Close();
+                Assert.Contains("1001/20", Schnelldruck("120"));
             }
             finally
             {
