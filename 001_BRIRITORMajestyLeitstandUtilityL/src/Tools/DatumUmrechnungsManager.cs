@@ -54,9 +54,8 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools
                 
                 if (xAnfang)
                 {
-                    // Minus 3 gives Monday, plus 6 gives Sunday 23:59:59. This branch and the
-                    // Sunday branch produce the same value.
-                    return result.AddDays(-3).AddDays(6).AddHours(23).AddMinutes(59).AddSeconds(59);
+                    // Minus 3 gives Monday 00:00, the start of the week.
+                    return result.AddDays(-3);
                 }
                 else if (xSundayAsEnd)
                 {
