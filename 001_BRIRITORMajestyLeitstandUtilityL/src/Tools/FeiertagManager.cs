@@ -27,6 +27,9 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools
                 case "1/1":
                     sTest = "Neujahr";
                     break;
+                case "3/10":
+                    sTest = "Tag der Deutschen Einheit";
+                    break;
                 default:
                     sTest =  GetMovFeierTag(xDatum);
                     break;
@@ -38,7 +41,8 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools
         {
             var sonntag = GetOstersonntag(xDatum.Year);
 
-            // Exact comparison, so a date with a time of day never matches a moving holiday.
+            // Only the date part is compared, so the time of day is ignored.
+            xDatum = xDatum.Date;
             if (xDatum == sonntag.AddDays(0))
             {
                 return "OsterSonntag";
@@ -50,6 +54,10 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools
             if (xDatum == sonntag.AddDays(1))
             {
                 return "Ostermontag";
+            }
+            if (xDatum == sonntag.AddDays(39))
+            {
+                return "Christi Himmelfahrt";
             }
             // Whit Sunday is 49 days after Easter Sunday and Whit Monday 50.
             if (xDatum == sonntag.AddDays(49))
