@@ -22,7 +22,7 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools
 
             //Achtung! nur Zeilen mit Inhalt. Außerdem von leeren Zeichen (Leerzeichen etc.) befreien
 
-            foreach (var pLine in sContent.Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).Where(xT => !string.IsNullOrEmpty(xT)).Select(xT => xT.Trim()))
+            foreach (var pLine in sContent.Split(new[] { "\n" }, StringSplitOptions.RemoveEmptyEntries).Select(xT => xT.Trim()).Where(xT => !string.IsNullOrEmpty(xT)))
             {
                 //comments
                 if (pLine.StartsWith(";")) continue;
