@@ -118,7 +118,7 @@ namespace BRIRITOR.Utilities.Export
 			writer.WriteEndElement();
 			writer.WriteElementString("Borders", null);
 			writer.WriteElementString("Font", null);
-			writer.WriteElementString("Interios", null);
+			writer.WriteElementString("Interior", null);
 			writer.WriteElementString("NumberFormat", null);
 			writer.WriteElementString("Protection", null);
 			writer.WriteEndElement();
@@ -183,7 +183,7 @@ namespace BRIRITOR.Utilities.Export
 								case EExcelCellFormatNumberFormat.Zahl:     v_NumberFormat = "Fixed"; break;
 								case EExcelCellFormatNumberFormat.Waehrung: v_NumberFormat = "#,##0.00\\ \"€\""; break;
 								case EExcelCellFormatNumberFormat.Waehrung_Details:
-									v_NumberFormat = "_-* #,##0.00\\ \"€&quot;_-;\\-* #,##0.00\\ \"€\"_-;_-* \"-\"??\\ \"€&\"_-;_-@_-"; break;
+									v_NumberFormat = "_-* #,##0.00\\ \"€\"_-;\\-* #,##0.00\\ \"€\"_-;_-* \"-\"??\\ \"€\"_-;_-@_-"; break;
 								case EExcelCellFormatNumberFormat.Datum_kurz: v_NumberFormat = "Short Date"; break;
 								case EExcelCellFormatNumberFormat.Datum_lang: v_NumberFormat = "[$-F800]dddd\\,\\ mmmm\\ dd\\,\\ yyyy"; break;
 								case EExcelCellFormatNumberFormat.Zeit:       v_NumberFormat = "[$-F400]h:mm:ss\\ AM/PM"; break;
