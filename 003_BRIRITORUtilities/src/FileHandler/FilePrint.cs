@@ -160,8 +160,7 @@ namespace BRIRITOR.Utilities.FileHandler
         printDoc.PrintPage += new PrintPageEventHandler((xSender, xArgs) =>
         {
           // The image is loaded on every PrintPage call, which happens once because HasMorePages
-          // is never set; the Image is not disposed, so the file can stay locked until it is
-          // collected.
+          // is never set; the Image is disposed after drawing, which releases the file.
           Image printImage = Image.FromFile(xFile);
           System.Drawing.Rectangle marginBounds = xArgs.MarginBounds;
 
@@ -182,6 +181,7 @@ namespace BRIRITOR.Utilities.FileHandler
               (double)printImage.Height * marginBounds.Height);
           }
           xArgs.Graphics.DrawImage(printImage, marginBounds);
+          printImage.Dispose();
         });
         // Print returns when the job is spooled; true means it was queued, not that paper came
         // out. Any exception, including from the PrintPage handler, is caught below and gives
@@ -227,9 +227,9 @@ namespace BRIRITOR.Utilities.FileHandler
           printDoc.PrinterSettings.PrinterName = xPrinter;
         }
 
-        // FileMode.Open with the default access opens read/write, so a read-only file throws and
-        // the method returns false.
-        FileStream fileStream = new FileStream(xFile, FileMode.Open);
+        // The file is opened for reading only and shared, so read-only files and files open in
+        // other programs can be printed.
+        FileStream fileStream = new FileStream(xFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
         BinaryReader binaryReader = new BinaryReader(fileStream);
 
         IntPtr pUnmanagedBytes = new IntPtr(0);
