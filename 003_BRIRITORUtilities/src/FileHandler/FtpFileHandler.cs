@@ -42,9 +42,10 @@ namespace BRIRITOR.Utilities.FileHandler
       // not needed to send the data.
       Stream remoteStream = request.GetRequestStream();
 
-      // Buffers the whole content, so it needs a seekable stream with a Length; Read starts at the
-      // current Position and its return count is ignored, so a short read uploads trailing zeros.
+      // Buffers the whole content from its start, so it needs a seekable stream with a Length;
+      // the Read count is ignored, so a short read uploads trailing zeros.
       byte[] buffer = new byte[xFileContent.Length];
+      xFileContent.Position = 0;
       xFileContent.Read(buffer, 0, buffer.Length);
       request.ContentLength = buffer.Length;
 
@@ -52,10 +53,10 @@ namespace BRIRITOR.Utilities.FileHandler
       remoteStream.Close();
 
       // Non-success FTP replies make GetResponse throw WebException, which is not caught here; the
-      // false branch only covers success codes other than FileActionOK.
+      // false branch only covers success codes other than FileActionOK and ClosingData.
       FtpWebResponse response = (FtpWebResponse)request.GetResponse();
       
-      if (response.StatusCode == FtpStatusCode.FileActionOK)
+      if (response.StatusCode == FtpStatusCode.FileActionOK || response.StatusCode == FtpStatusCode.ClosingData)
       {
         result = true;
       }
@@ -90,7 +91,7 @@ namespace BRIRITOR.Utilities.FileHandler
         FtpWebResponse response = (FtpWebResponse)request.GetResponse();
 
         // The response is not closed on this path.
-        if (response.StatusCode == FtpStatusCode.CommandOK)
+        if (response.StatusCode == FtpStatusCode.PathnameCreated)
         {
           result = targetUri;
         }
@@ -166,7 +167,7 @@ namespace BRIRITOR.Utilities.FileHandler
 
       Stream result = new MemoryStream();
       // Copies the download into memory so the connection can be closed before returning; the
-      // returned stream is positioned at its end, so callers must reset Position before reading.
+      // returned stream is positioned at its start.
       byte[] buffer = new byte[1024];
       bool stop = false;
       while (!stop)
@@ -182,6 +183,7 @@ namespace BRIRITOR.Utilities.FileHandler
         }
       }
       
+      result.Position = 0;
       responseStream.Close();
       response.Close();
 
@@ -256,17 +258,9 @@ namespace BRIRITOR.Utilities.FileHandler
         // A missing file makes GetResponse throw instead of returning MaxValue.
         FtpWebResponse response = (FtpWebResponse)request.GetResponse();
 
-        StreamReader reader = new StreamReader(response.GetResponseStream());
-        // The parsed time is local-kind unless the server text says otherwise; it is returned
-        // without a UTC conversion.
-        string time = reader.ReadToEnd();
-        reader.Close();
+        // The timestamp is carried in LastModified as local time and is converted to UTC.
+        result = response.LastModified.ToUniversalTime();
         response.Close();
-
-        if (!DateTime.TryParse(time, out result))
-        {
-          result = DateTime.MaxValue;
-        }
       }
 
       return result;
@@ -321,10 +315,9 @@ namespace BRIRITOR.Utilities.FileHandler
       }
       catch (WebException e)
       {
-        // e.Response is null for connection-level failures, so this line throws
-        // NullReferenceException instead of rethrowing.
+        // e.Response is null for connection-level failures; those are rethrown below.
         FtpWebResponse response = e.Response as FtpWebResponse;
-        if (response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
+        if (response != null && response.StatusCode == FtpStatusCode.ActionNotTakenFileUnavailable)
         {
           return false;
         }
