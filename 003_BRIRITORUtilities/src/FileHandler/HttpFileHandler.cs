@@ -25,22 +25,24 @@ namespace BRIRITOR.Utilities.FileHandler
       bool result = false;
 
       Uri targetUri = null;
-      // The scheme test admits only ftp URIs, which WebRequest.Create does not turn into an
-      // HttpWebRequest, so request is null on that path and GetRequestStream throws
-      // NullReferenceException; for http URIs the method returns false.
-      if (Uri.TryCreate(xTargetUri, xFilename, out targetUri) && targetUri.Scheme == Uri.UriSchemeFtp)
+      // The scheme test admits only http URIs, which WebRequest.Create turns into an
+      // HttpWebRequest; for other URIs the method returns false.
+      if (Uri.TryCreate(xTargetUri, xFilename, out targetUri) && targetUri.Scheme == Uri.UriSchemeHttp)
       {
         HttpWebRequest request = WebRequest.Create(targetUri) as HttpWebRequest;
-        Stream remoteStream = request.GetRequestStream();
+        request.Method = WebRequestMethods.Http.Put;
 
         byte[] buffer = new byte[xFileContent.Length];
+        xFileContent.Position = 0;
         xFileContent.Read(buffer, 0, buffer.Length);
         request.ContentLength = buffer.Length;
+        Stream remoteStream = request.GetRequestStream();
         remoteStream.Write(buffer, 0, buffer.Length);
         remoteStream.Close();
 
         HttpWebResponse response = request.GetResponse() as HttpWebResponse;
-        if (response.StatusCode == HttpStatusCode.OK)
+        // A PUT answers 201 for a new file and 204 for an overwritten one.
+        if (response.StatusCode == HttpStatusCode.OK || response.StatusCode == HttpStatusCode.Created || response.StatusCode == HttpStatusCode.NoContent)
         {
           result = true;
         }
@@ -93,8 +95,7 @@ namespace BRIRITOR.Utilities.FileHandler
         HttpWebResponse response = request.GetResponse() as HttpWebResponse;
         Stream responseStream = response.GetResponseStream();
 
-        // The stream is left positioned at its end after copying; callers must rewind before
-        // reading.
+        // The stream is rewound after copying, so callers can read it from its start.
         result = new MemoryStream();
         byte[] buffer = new byte[1024];
         bool stop = false;
@@ -111,6 +112,7 @@ namespace BRIRITOR.Utilities.FileHandler
           }
         }
 
+        result.Position = 0;
         responseStream.Close();
         response.Close();
       }
@@ -163,7 +165,7 @@ namespace BRIRITOR.Utilities.FileHandler
       catch (WebException e)
       {
         HttpWebResponse response = e.Response as HttpWebResponse;
-        if (response.StatusCode == HttpStatusCode.NotFound)
+        if (response != null && response.StatusCode == HttpStatusCode.NotFound)
         {
           return false;
         }
