@@ -37,8 +37,12 @@ namespace BRIRITOR.Utilities.FileHandler
           byte[] buffer = new byte[1024];
           bool stop = true;
           int read = 0;
-          // Unlike the local handler, Position is not reset, so copying starts wherever the caller
-          // left the stream.
+          // Position is reset to the start when the stream supports seeking, so the whole content
+          // is copied.
+          if (xFileContent.CanSeek)
+          {
+            xFileContent.Position = 0;
+          }
           while (stop)
           {
             read = xFileContent.Read(buffer, 0, buffer.Length);
@@ -137,7 +141,7 @@ namespace BRIRITOR.Utilities.FileHandler
       Uri targetUri = null;
       // The result is not checked; if the name cannot be resolved, targetUri is null and LocalPath
       // throws after a successful connect.
-      Uri.TryCreate(xTargetUri, xFilename, out targetUri);
+      Uri.TryCreate(Path.Combine(xTargetUri.LocalPath, xFilename), UriKind.RelativeOrAbsolute, out targetUri);
 
       // Connect to share - this will take <username> and <password> from the alias for the share selected
       if (WinApiHelper.ConnectToUncShare(Path.GetPathRoot(xTargetUri.LocalPath), "", "", ""))
