@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
 
 namespace BRIRITOR.Utilities.HTML
 {
@@ -24,7 +25,7 @@ namespace BRIRITOR.Utilities.HTML
         {
             // A tab becomes eight non-breaking spaces. Only Environment.NewLine becomes a line
             // break, so a lone "\n" is kept.
-            return xText.Replace("\t", "&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;")
+            return WebUtility.HtmlEncode(xText).Replace("\t", "&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;")
                         .Replace(Environment.NewLine, "<br />");
         }
     }
