@@ -47,8 +47,8 @@ namespace BRIRITOR.Utilities.Import
                     tConn.ConnectionString += "Extended Properties=\"Excel 8.0;IMEX=1;HDR=No\"";
                 }
             }
-            // Errors from opening or reading are not rethrown. The caller gets whatever tables
-            // were filled before the failure, possibly none.
+            // Errors from opening or reading are rethrown to the caller after the connection is
+            // closed.
             try
             {
                 tConn.Open();
@@ -68,6 +68,7 @@ namespace BRIRITOR.Utilities.Import
                 {
                     string tHug = tOleEx.InnerException.Message;
                 }
+                throw;
             }
             catch (Exception tEx)
             {
@@ -75,6 +76,7 @@ namespace BRIRITOR.Utilities.Import
                 {
                     string tHug = tEx.InnerException.Message;
                 }
+                throw;
             }
             finally
             {
