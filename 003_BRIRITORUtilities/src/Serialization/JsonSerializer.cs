@@ -82,6 +82,18 @@ namespace BRIRITOR.Utilities.Serialization
 			this.ExistingObject = null;
 			Type xType = ((object) xObject).GetType();
 
+			// A record written a second time is its bare ID: a loaded list item with that ID is
+			// reused, otherwise the instance gets only the ID.
+			if (xReader.TokenType == JsonToken.String)
+			{
+				Guid xID = xSerializer.Deserialize<Guid>(xReader);
+				IBusinessObjectBase xLoaded;
+				if (this.ExistingObjects != null && this.ExistingObjects.TryGetValue(xID, out xLoaded))
+					return xLoaded;
+				xObject.ObjectDataStore["ID"] = new ObjectDataStoreEntry(xID);
+				return xObject;
+			}
+
 			bool xIsFirstProperty = true;
 
 			// The loop ends at the first token that is not a property name, which is normally the
@@ -97,9 +109,11 @@ namespace BRIRITOR.Utilities.Serialization
 					// This must run before the value is deserialized. It hands the loaded child,
 					// or the loaded list items keyed by ID, to the nested ReadJson calls so that
 					// they are reused rather than recreated.
+					Dictionary<Guid, IBusinessObjectBase> xPreviousObjects = this.ExistingObjects;
 					this.RememberExistingObjects(xProperty, xObject);
 
 					object xValue = xSerializer.Deserialize(xReader, xProperty.PropertyInfo.PropertyType);
+					this.ExistingObjects = xPreviousObjects;
 
 					// Only the first property is checked against the loaded objects. This works
 					// because WriteJson always writes ID first.
