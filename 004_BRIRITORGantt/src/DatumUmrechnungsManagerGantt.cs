@@ -33,10 +33,11 @@ namespace BRIRITOR.Gantt
                 iWeek = int.Parse(xKW.Substring(0, 2));
 
                 dFirst = new DateTime(int.Parse(xKW.Substring(3)), 1, 1);
-                // This moves back (or forward) from 1 January to the culture's first day of week.
+                // This moves back from 1 January to the culture's first day of week on or before it.
                 // For example, with Monday as the first day and 1 January a Thursday, 1 - 4 = -3,
                 // so the week starts on 29 December.
                 iDaysFrom = (int)CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek - (int)dFirst.DayOfWeek;
+                if (iDaysFrom > 0) iDaysFrom -= 7;
                 dWeekStart = dFirst.AddDays(iDaysFrom);
 
                 // If 1 January already lies in week 1 under the culture's rule, dWeekStart is week
@@ -161,7 +162,7 @@ namespace BRIRITOR.Gantt
                             xDateTime, 
                             CalendarWeekRule.FirstFourDayWeek, 
                             DayOfWeek.Monday).ToString("D2"),
-                        xDateTime.Year.ToString("D4"));
+                        KWJahr(xDateTime, myDFI).ToString("D4"));
             else
                 return
                     string.Format("{0}",
@@ -169,6 +170,14 @@ namespace BRIRITOR.Gantt
                             xDateTime,
                             CalendarWeekRule.FirstFourDayWeek,
                             DayOfWeek.Monday).ToString("D2"));
+        }
+
+        private static int KWJahr(DateTime xDateTime, CultureInfo xCulture)
+        {
+            int iWeek = xCulture.Calendar.GetWeekOfYear(xDateTime, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+            if (iWeek == 1 && xDateTime.Month == 12) return xDateTime.Year + 1;
+            if (iWeek >= 52 && xDateTime.Month == 1) return xDateTime.Year - 1;
+            return xDateTime.Year;
         }
 
         /// <summary>
