@@ -317,12 +317,12 @@ namespace BRIRITOR.DataGrid
 
 		protected override bool ProcessCmdKey(ref Message xMessage, Keys xKeyData)
 		{
-			// Escape while editing only cancels the edit; returning false keeps the key from
+			// Escape while editing only cancels the edit; returning true keeps the key from
 			// reaching the form, for example a cancel button.
 			if ((xKeyData == Keys.Escape) && IsCurrentCellInEditMode)
 			{
 				CancelEdit();
-				return false;
+				return true;
 			}
 			return base.ProcessCmdKey(ref xMessage, xKeyData);
 		}
