@@ -63,6 +63,9 @@ namespace BRIRITOR.Definitions.Reflection {
                 if (!vWasItemBefore || vPropName != "Item") {
                     vCur = vProp?.GetValue(vCur, null);
                 } else {
+                    if (vRet.Property == null) {
+                        break;
+                    }
                     Type vTypeOfItem = vRet.Property.PropertyType;
                     // Example: for "Orders.Item.Name", once Item is reached, Name is looked up on
                     // Item's property type, including interfaces.
