@@ -19,9 +19,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Kalenderverwaltung
 
             f12Schicht.RefObject = xKalenderposition.Schicht;
             f12Schicht.Wert = xKalenderposition.Schicht.Schichtnr;
-            // The cast drops any fraction: a capacity of 7.5 shows as 7, and OK then writes back
-            // 7.0.
-            numKapazitaet.Value = (int) xKalenderposition.Kapazitaet;
+            // The cast keeps any fraction, so OK writes back the same capacity.
+            numKapazitaet.Value = (decimal) xKalenderposition.Kapazitaet;
         }
 
         /// <param name="xSender"></param>
