@@ -25,6 +25,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 
         private System.ComponentModel.BackgroundWorker _BackgroundWorkerErmittleInkonsistenteBa = new System.ComponentModel.BackgroundWorker();
 
+        private bool _ReloadAusstehend;
+
         #endregion
 
         #region Constructor
@@ -76,10 +78,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
         /// </summary>
         public void reload()
         {
+            // A reload requested while the previous one is still running is started when that one
+            // has finished.
+            if (_BackgroundWorkerErmittleInkonsistenteBa.IsBusy)
+            {
+                _ReloadAusstehend = true;
+                return;
+            }
+
             tsRefresh.Image = ResourcesLayer.Properties.Resources.loaderGif;
-            // Cleared on the UI thread before the worker starts. The worker then fills this same
-            // list, and the grid is bound to it only on completion.
-            _ListInkonsistenteAg.Clear();
+            // The worker fills its own list. It is copied into the bound list on the UI thread on
+            // completion.
 
             // The progress bar is shown only on the first load, before the grid has a list. Later
             // reloads signal activity through the loader image on the refresh button instead.
@@ -107,6 +116,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
         private void backgroundWorkerErmittleInkonsistenteBA_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             int bapCounter = 0;
+            List<InkonsistenzBA> listErgebnis = new List<InkonsistenzBA>();
 
             foreach (ubBoBetauf bap in BusinessLayer.DataAccess.DataStoreManager.BetaufList)
             {
@@ -169,7 +179,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                             InkonsistenzBA refInkonsistenzBA = new InkonsistenzBA();
                             refInkonsistenzBA.RefAG = ag;
 
-                            _ListInkonsistenteAg.Add(refInkonsistenzBA);
+                            listErgebnis.Add(refInkonsistenzBA);
                         }
                     }
                 }
@@ -182,7 +192,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             // 0. Rows 0-1 are green, 2-3 red, 4-5 green again. The pairing follows list order, not
             // order numbers.
             int FaerbungType = 0;
-            foreach (InkonsistenzBA refInkonsistenzBA in _ListInkonsistenteAg)
+            foreach (InkonsistenzBA refInkonsistenzBA in listErgebnis)
             {
                 ubColor refColor = new ubColor();
 
@@ -212,6 +222,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                 FaerbungType++;
             }
             #endregion
+
+            e.Result = listErgebnis;
         }
 
         private void backgroundWorkerErmittleInkonsistenteBA_ProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e)
@@ -225,6 +237,24 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
         /// </summary>
         private void backgroundWorkerErmittleInkonsistenteBA_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            // A reload was requested during this run, so its result is outdated; the new run starts.
+            if (_ReloadAusstehend)
+            {
+                _ReloadAusstehend = false;
+                reload();
+                return;
+            }
+
+            if (e.Error != null)
+            {
+                tsRefresh.Image = ResourcesLayer.Properties.Resources.Refresh;
+                progressBar.Visible = false;
+                MessageBox.Show(e.Error.Message, "Leitstand.Net", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+
+            _ListInkonsistenteAg.Clear();
+            _ListInkonsistenteAg.AddRange((List<InkonsistenzBA>)e.Result);
             lanveNiaBrowseGridKonfauswInkonsistenzInnerhalbBA.RefList = _ListInkonsistenteAg;
 
             lanveNiaKonfliktAuswertung refMainForm = MdiParent as lanveNiaKonfliktAuswertung;
