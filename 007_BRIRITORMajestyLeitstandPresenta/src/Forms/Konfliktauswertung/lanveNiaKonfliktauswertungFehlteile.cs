@@ -85,7 +85,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 			// running.
 			SchedMainManager.ListSachkontoCheckFunctions.Add("lanveNiaKonfliktauswertungFehlteile");
 			var fehlteileWorkerProgress = new Progress<int>(FehlteileWorkerProgressChanged);
-			var result = await Task.Run(() => DoReloadData(fehlteileWorkerProgress));
+			List<ubBoFehlteil> result = null;
+			try
+			{
+				result = await Task.Run(() => DoReloadData(fehlteileWorkerProgress));
+			}
+			catch (Exception xEx)
+			{
+				// The failed load is reported; the previous rows stay.
+				result = null;
+				MessageBox.Show(xEx.Message, "Leitstand.Net", MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
 			SchedMainManager.ListSachkontoCheckFunctions.Remove("lanveNiaKonfliktauswertungFehlteile");
 
 			// Rows are sorted by article number. A null result keeps the previous list.
@@ -133,6 +143,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 					// acceptance handler and can never be accepted.
 					foreach (var sachkontoItem in betaufItem.ArtikelItem.Sachkonto.SachkontoListe.FindAll(xF => xF.Saldo < decimal.Zero))
 					{
+						if (articleFehlteilListList.Any(xF => xF.RefSachkontoItem == sachkontoItem)) continue;
 						// A filter date of DateTime.MinValue means the range has no bound on that
 						// side.
 						if (MdiParent is lanveNiaKonfliktAuswertung filterFromMdi1)
@@ -366,6 +377,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 
 		private void TsQuersprungArtstClick(object xSender, EventArgs xE)
 		{
+			if (lanveNiaBrowseGridKonfauswFehlteile.RefDataGridView.SelectedCells.Count <= 0) return;
 			if (!(lanveNiaBrowseGridKonfauswFehlteile.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswFehlteile.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem is ubBoFehlteil fehlteilItem) || fehlteilItem.RefArtikeIitem == null) return;
 			var quersprungManager = new ArbgangFunktionenOptionenManager
 			{
