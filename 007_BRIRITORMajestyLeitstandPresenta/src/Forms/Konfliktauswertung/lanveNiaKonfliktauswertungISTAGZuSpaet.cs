@@ -34,6 +34,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
         private ToolStripDropDownButton tsAnzeige;
 
         readonly private List<ISTAGZuSpaetItem> _ListAfosZuSpaet = new List<ISTAGZuSpaetItem>();
+        private bool _ReloadAusstehend;
 
         public lanveNiaKonfliktauswertungISTAGZuSpaet()
         {
@@ -65,6 +66,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 
         public void reload()
         {
+            // A reload requested while a load is still running waits for it, since both workers
+            // would fill the same list; it is started when that load has finished.
+            if (_BackgroundWorkerLoadZuspaeteIstag != null && _BackgroundWorkerLoadZuspaeteIstag.IsBusy)
+            {
+                _ReloadAusstehend = true;
+                return;
+            }
+
             tsRefresh.Image = Resources.loaderGif;
 
             // The list is filled by DoWork and read by RunWorkerCompleted, so it must be emptied
@@ -180,6 +189,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 
         void backgroundWorkerLoadZuspaeteISTAG_RunWorkerCompleted(Object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
+            // A reload was requested during this load, so its result is outdated; the new load starts.
+            if (_ReloadAusstehend)
+            {
+                _ReloadAusstehend = false;
+                reload();
+                return;
+            }
+
             List<ISTAGZuSpaetColorItem> xList = new List<ISTAGZuSpaetColorItem>();
             int r = -1;
 
