@@ -343,7 +343,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
 
         private void rtText_DragDrop(object xSender, DragEventArgs xE)
         {
-            TreeNode item = _ConfigBOAuswahl.RefTreeView.RefTreeView.SelectedNode;
+            TreeNode item = xE.Data.GetData(typeof(TreeNode)) as TreeNode;
             if (item == null)
             { return; }
 
@@ -432,6 +432,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
 
         private void tsSave_Click(object xSender, EventArgs e)
         {
+            if (_CurrentMaschinenHallenHolder == null)
+            { return; }
+
             // The name is the key for save and delete, so it must not be empty.
             if (txtTitle.Text == string.Empty)
             {
