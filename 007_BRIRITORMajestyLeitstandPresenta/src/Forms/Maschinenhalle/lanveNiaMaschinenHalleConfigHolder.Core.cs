@@ -252,6 +252,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
                 (currentObjectCopy as ubSizeablePanel).BorderStyle = (currentObject as ubSizeablePanel).BorderStyle;
                 (currentObjectCopy as ubSizeablePanel).Tag = (currentObject as ubSizeablePanel).Tag;
                 (currentObjectCopy as ubSizeablePanel).Location = new Point((currentObject as ubSizeablePanel).Location.X + 40, (currentObject as ubSizeablePanel).Location.Y + 40);
+                (currentObjectCopy as ubSizeablePanel).Click += new EventHandler(object_Click);
                 foreach (Control control in (currentObject as ubSizeablePanel).Controls)
                 {
                     if (control.GetType() == typeof(ubSizeableRTF))
@@ -260,6 +261,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
                         cct.Rtf = (control as ubSizeableRTF).Rtf;
                         cct.Size = (control as ubSizeableRTF).Size;
                         cct.Location = (control as ubSizeableRTF).Location;
+                        cct.Click += new EventHandler(object_Click);
                         (currentObjectCopy as ubSizeablePanel).Controls.Add(cct);
                     }
                     if (control.GetType() == typeof(ubSizeablePictureBox))
@@ -268,6 +270,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
                         cct.Size = (control as ubSizeablePictureBox).Size;
                         cct.Location = (control as ubSizeablePictureBox).Location;
                         cct.ImageLocation = (control as ubSizeablePictureBox).ImageLocation;
+                        cct.Click += new EventHandler(object_Click);
                         (currentObjectCopy as ubSizeablePanel).Controls.Add(cct);
                     }
                 }
