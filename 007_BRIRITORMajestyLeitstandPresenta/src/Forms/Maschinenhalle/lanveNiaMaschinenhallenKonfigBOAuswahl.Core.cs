@@ -35,9 +35,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Maschinenhalle
 
         private void RefTreeViewItemDrag(object xSender, System.Windows.Forms.ItemDragEventArgs xE)
         {
-            // The payload is the tree's SelectedNode; the item carried in the event arguments is
-            // not used.
-            this.RefTreeView.RefTreeView.DoDragDrop(this.RefTreeView.RefTreeView.SelectedNode, System.Windows.Forms.DragDropEffects.Move);
+            // The payload is the node carried in the event arguments. Copy is allowed because the
+            // text editor target accepts only Copy.
+            this.RefTreeView.RefTreeView.DoDragDrop(xE.Item, System.Windows.Forms.DragDropEffects.Copy | System.Windows.Forms.DragDropEffects.Move);
         }
         #endregion // CONSTRUCTOR   
     }
