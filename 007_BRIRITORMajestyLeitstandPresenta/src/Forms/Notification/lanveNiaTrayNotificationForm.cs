@@ -31,6 +31,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
         /// fade-out stops at its next tick.
         /// </summary>
         private bool _MouseHoverEvent;
+        private bool _Pinned;
 
         public ubBoMeldung RefMeldung;
         public ubBoReminder RefReminder;
@@ -116,6 +117,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
         private void Button2Click(object xSender,
                                   EventArgs xE)
         {
+            _WaitWindowTimer.Stop();
+            _TmrFadeIn.Enabled = false;
+            _TmrFadeOut.Enabled = false;
             Close();
         }
 
@@ -130,6 +134,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
         private void CmdPinClick(object xSender,
                                  EventArgs xE)
         {
+            _Pinned = true;
             _MouseHoverEvent = true;
             _WaitWindowTimer.Stop();
             _TmrFadeIn.Enabled = true;
@@ -196,6 +201,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
         private void Panel2MouseLeave(object xSender,
                                       EventArgs xE)
         {
+            if (_Pinned) return;
             _MouseHoverEvent = false;
             _TmrFadeIn.Enabled = false;
             _WaitWindowTimer.Start();
@@ -260,6 +266,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
             this.txtBeschreibung.ForeColor = Color.Black;
             this.txtBeschreibung.Font = new Font(this.txtBeschreibung.Font, FontStyle.Regular);
 
+            if (_Pinned) return;
             _MouseHoverEvent = false;
             _TmrFadeIn.Enabled = false;
             _WaitWindowTimer.Start();
