@@ -38,6 +38,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
         /// </summary>
         private bool _MouseHoverEvent;
 
+        /// <summary>
+        ///     Flag, welches gesetzt wird wenn die Erinnerungsmeldung angeheftet wurde.
+        /// </summary>
+        private bool _Pinned;
+
         /// <param name="xBetreff"></param>
         /// <param name="xText"></param>
         /// <param name="xRefMeldung"></param>
@@ -123,7 +128,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
         /// </summary>
         /// <param name="xSender"></param>
         /// <param name="xE"></param>
-        private void Button2Click(object xSender, EventArgs xE) { Close(); }
+        private void Button2Click(object xSender, EventArgs xE)
+        {
+            _WaitWindowTimer.Stop();
+            _TmrFadeIn.Enabled = false;
+            _TmrFadeOut.Enabled = false;
+            Close();
+        }
 
         /// <summary>
         ///     Meldung als wichtig markieren
@@ -139,6 +150,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
 
         private void CmdPinClick(object xSender, EventArgs xE)
         {
+            _Pinned = true;
             _MouseHoverEvent = true;
             _WaitWindowTimer.Stop();
             _TmrFadeIn.Enabled = true;
@@ -203,6 +215,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
         /// </summary>
         private void Panel2MouseLeave(object xSender, EventArgs xE)
         {
+            if (_Pinned) return;
             _MouseHoverEvent = false;
             _TmrFadeIn.Enabled = false;
             _WaitWindowTimer.Start();
