@@ -35,6 +35,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         /// </summary>
         private string _ApsErrors;
         private CancellationTokenSource _ApsWorkerCancellationTokenSource;
+        private bool _ApsRunActive;
 
         private readonly lanveNiaAdvancedPlanningSystemBaVergleich _BaVergleichsPanel =
             new lanveNiaAdvancedPlanningSystemBaVergleich();
@@ -359,8 +360,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             {
                 _ProgressPanel.SetText("Speicherautomatik wird durchgeführt...", 2);
                 var svMgr = new SaveManager();
-                svMgr.SaveArbgaenge(true, true, false);
                 svMgr.SaveFinished += SvMgr_SaveFinished;
+                svMgr.SaveArbgaenge(true, true, false);
             }
             else
             {
@@ -468,14 +469,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             // Setting Checked here raises that box's CheckedChanged handler, which runs its own
             // logic against the other boxes.
-            if (this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio2.Checked)
+            if (this.chkBaWunschterminGleichberechtigtZuKDLiefertermin.Checked
+                && this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio2.Checked)
             {
                 this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio2.Checked = false;
                 SettingsHelper.ExtSetting.ApsSettings.BaWunschterminGleichberechtigtZuKDLieferterminPrio2
                     = false;
             }
 
-            if (this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio3.Checked)
+            if (this.chkBaWunschterminGleichberechtigtZuKDLiefertermin.Checked
+                && this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio3.Checked)
             {
                 this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio3.Checked = false;
                 SettingsHelper.ExtSetting.ApsSettings.BaWunschterminGleichberechtigtZuKDLieferterminPrio3
@@ -493,13 +496,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             SettingsHelper.ExtSetting.ApsSettings.BaWunschterminGleichberechtigtZuKDLieferterminPrio2 =
                 this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio2.Checked;
 
-            if (this.chkBaWunschterminGleichberechtigtZuKDLiefertermin.Checked)
+            if (this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio2.Checked
+                && this.chkBaWunschterminGleichberechtigtZuKDLiefertermin.Checked)
             {
                 this.chkBaWunschterminGleichberechtigtZuKDLiefertermin.Checked = false;
                 SettingsHelper.ExtSetting.ApsSettings.BaWunschterminGleichberechtigtZuKDLiefertermin = false;
             }
 
-            if (this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio3.Checked)
+            if (this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio2.Checked
+                && this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio3.Checked)
             {
                 this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio3.Checked = false;
                 SettingsHelper.ExtSetting.ApsSettings.BaWunschterminGleichberechtigtZuKDLieferterminPrio3 = false;
@@ -809,6 +814,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private async void StartApsLaufAsync()
         {
+            if (_ApsRunActive)
+            {
+                return;
+            }
             // No run can start while a save is in progress with the save automation on. The user
             // gets an error notification instead.
             if (SchedMainManager.InSaveMode && SettingsHelper.ExtSetting.SpeicherAutomatikAktiv)
@@ -849,7 +858,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // The await resumes on the UI thread, so everything after it may touch controls
             // directly. RunApsTask catches every exception, so this await does not throw from the
             // run itself, and ApsLaufCompleted is reached in both the success and the error case.
+            _ApsRunActive = true;
             await Task.Run(() => RunApsTask(apsProgressIndicator));
+            _ApsRunActive = false;
 
             // The form can be closed while the run is still working. Once it is disposed, none of
             // the completion steps that update the panel or the grids may run.
@@ -973,13 +984,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             SettingsHelper.ExtSetting.ApsSettings.BaWunschterminGleichberechtigtZuKDLieferterminPrio3 =
                 this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio3.Checked;
 
-            if (chkBaWunschterminGleichberechtigtZuKDLiefertermin.Checked)
+            if (this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio3.Checked
+                && chkBaWunschterminGleichberechtigtZuKDLiefertermin.Checked)
             {
                 chkBaWunschterminGleichberechtigtZuKDLiefertermin.Checked = false;
                 SettingsHelper.ExtSetting.ApsSettings.BaWunschterminGleichberechtigtZuKDLiefertermin = false;
             }
 
-            if (chkBaWunschterminGleichberechtigtZuKDLieferterminPrio2.Checked)
+            if (this.chkBaWunschterminGleichberechtigtZuKDLieferterminPrio3.Checked
+                && chkBaWunschterminGleichberechtigtZuKDLieferterminPrio2.Checked)
             {
                 chkBaWunschterminGleichberechtigtZuKDLieferterminPrio2.Checked = false;
                 SettingsHelper.ExtSetting.ApsSettings.BaWunschterminGleichberechtigtZuKDLieferterminPrio2 = false;
