@@ -911,7 +911,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // 
             // txtMenge
             // 
-            txtMenge.ControlBOProperty = "BetaufItem.Restmenge";
+            txtMenge.ControlBOProperty = "BetaufItem.Menge";
             resources.ApplyResources(txtMenge, "txtMenge");
             txtMenge.Name = "txtMenge";
             txtMenge.ReadOnly = true;
