@@ -100,8 +100,11 @@ public partial class lanveNiaBetauf : lanveNiaMetroForm
         }
 
         SchiebenDurchfuehren();
-        DialogResult = DialogResult.OK;
-        Close();
+        if (DialogResult != DialogResult.Cancel)
+        {
+            DialogResult = DialogResult.OK;
+            Close();
+        }
     }
 
     private void LeitstandBetaufShown(object xSender, EventArgs xE)
