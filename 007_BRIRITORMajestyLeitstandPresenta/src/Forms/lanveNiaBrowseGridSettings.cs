@@ -378,8 +378,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             lanveNiaBrowseGridFilter.RefList = filterItems;
 
             //Farben
+            lanveNiaBrowseGridFilter.RefDataGridView.SelectionChanged -= RefDataGridViewSelectionChanged;
             lanveNiaBrowseGridFilter.RefDataGridView.SelectionChanged += RefDataGridViewSelectionChanged;
             lanveNiaBOTreeViewFarben.LoadTreeView(_Type, true);
+            lanveNiaBOTreeViewFarben.TreeViewAfterChecked -= LeitstandBOTreeViewFarbenUbTreeViewAfterChecked;
             lanveNiaBOTreeViewFarben.TreeViewAfterChecked += LeitstandBOTreeViewFarbenUbTreeViewAfterChecked;
 
             List<LogicalColor> logicalColors = new List<LogicalColor>();
@@ -402,10 +404,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // Rows are shown in Prioritaet order, which SaveSettings rewrites from row order.
             lanveNiaBrowseGridFarben.RefList = new List<LogicalColor>(logicalColors.OrderBy(xF => xF.Prioritaet).ToList());
 
+            lanveNiaBrowseGridFarben.RefDataGridView.SelectionChanged -= RefFarbenDataGridViewSelectionChanged;
             lanveNiaBrowseGridFarben.RefDataGridView.SelectionChanged += RefFarbenDataGridViewSelectionChanged;
 
             //Sortierung
             lanveNiaBOTreeViewSortierung.LoadTreeView(_Type, true);
+            lanveNiaBOTreeViewSortierung.TreeViewAfterChecked -= LanveNiaBOTreeViewSortierungUbTreeViewAfterChecked;
             lanveNiaBOTreeViewSortierung.TreeViewAfterChecked += LanveNiaBOTreeViewSortierungUbTreeViewAfterChecked;
 
             List<ubSortListItem> sortierungsListe = new List<ubSortListItem>();
@@ -421,10 +425,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             lanveNiaBrowseGridSortierung.DragDropReorderAllowed = true;
             lanveNiaBrowseGridSortierung.RefList = sortierungsListe;
 
+            lanveNiaBrowseGridSortierung.RefDataGridView.SelectionChanged -= RefSortierungDataGridViewSelectionChanged;
             lanveNiaBrowseGridSortierung.RefDataGridView.SelectionChanged += RefSortierungDataGridViewSelectionChanged;
 
             // These texts are parsed with Enum.Parse into SortOrder, so they must equal the enum
             // member names.
+            cmbOperatorSortierung.Items.Clear();
             cmbOperatorSortierung.Items.Add("Ascending");
             cmbOperatorSortierung.Items.Add("Descending");
         }
@@ -584,6 +590,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         /// </summary>
         private void TxtFarbenReferenzwertTextChanged(object xSender, EventArgs xE)
         {
+            if (_CurrentLogicalColorItem == null) return;
             _CurrentLogicalColorItem.CompareTo = txtFarbenReferenzwert.Text;
             lanveNiaBrowseGridFarben.Refresh();
         }
@@ -928,6 +935,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void ChkNurTempFilterCheckedChanged(object xSender, EventArgs xE)
         {
+            if (_CurrentFilterItem == null) return;
             _CurrentFilterItem.JustTemporary = chkNurTempFilter.Checked;
             lanveNiaBrowseGridFilter.Refresh();
         }
@@ -1212,6 +1220,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             if (xE.KeyCode != Keys.Return || treeViewBO.SelectedNode == null) return;
 
             TableSettingColumn tscNew = new TableSettingColumn { ColumnName = treeViewBO.SelectedNode.Text, ID = Guid.NewGuid() };
+            string propertyPath = treeViewBO.SelectedNode.Name;
 
             // Prüfen ob der Pfad auf später verwendete Items verweist, wenn ja wird versucht das Item als Pfad zu verwenden
             if (treeViewBO.SelectedNode.Name.IndexOf(".Item.", StringComparison.Ordinal) > 0)
@@ -1220,13 +1229,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 if (wndw.ShowDialog() == DialogResult.OK)
                 {
                     // Den angegebenen Wert übertragen
-                    treeViewBO.SelectedNode.Name = treeViewBO.SelectedNode.Name.Replace(".Item.", $".{wndw.ElementNum}");
+                    propertyPath = propertyPath.Replace(".Item.", $".{wndw.ElementNum}");
                 }
             }
 
             // The node Name is the dotted property path used for binding. The node Text is used as
             // the caption.
-            tscNew.ColumnDataPropertyName = treeViewBO.SelectedNode.Name;
+            tscNew.ColumnDataPropertyName = propertyPath;
             tscNew.ColumnFrozen = false;
 
             PropertyInfo propertyInfo = treeViewBO.SelectedNode.Tag as PropertyInfo;
