@@ -74,7 +74,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 VfpDataHandler.CreateProdmeldEntry(
                     new ubBoReminder()
                     {
-                        ID = new Guid(),
+                        ID = Guid.NewGuid(),
                         BetaufItem = lanveNiaF12TextboxBetauf.RefObject as ubBoBetauf,
                         ArtikelItem = (lanveNiaF12TextboxBetauf.RefObject as ubBoBetauf)?.ArtikelItem,
                         Bemerkung = lanveNiaTextboxBemerkung.Text,
