@@ -45,7 +45,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             if (chkSendfehler.Checked)
             {
-                if (!ApplicationDeployment.IsNetworkDeployed && !MSI.IsValidInstallation())
+                if (ApplicationDeployment.IsNetworkDeployed || MSI.IsValidInstallation())
                 {
                     ErrorUploader.UploadError(_Exception, "");
                 }
