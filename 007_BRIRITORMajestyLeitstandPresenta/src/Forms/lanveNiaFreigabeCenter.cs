@@ -313,6 +313,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         /// </summary>
         private void LoadArbeitsgangListe2Node(ubBoKostgru xKostgru, ubBoKostst xKostst)
         {
+            // Until the first load has finished there is nothing to show; that load refills the
+            // grid for the current selection.
+            if (_ArbeitsgangListe == null)
+                return;
 
             // Same representative lookup as on selection, because reloads pass the node Tag
             // directly.
