@@ -428,7 +428,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         static void setValueNested(object xObject2Get, object xObjHolder)
         {
             // Wenn geerbte Objekte null sind erst gar nicht weiter gehen...
-            if(xObject2Get == null)
+            if(xObject2Get == null || xObjHolder == null)
             {
                 return;
             }
