@@ -235,11 +235,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 if (VONKW.getYear() != BISKW.getYear())
                 {
                     // Across a year change, the weeks left in the old year are added to BIS. The
-                    // week count comes from the first two characters of the week string for Dec 31
-                    // of the current year. Example: VON 50, BIS 2, 52 weeks gives 2 + (52 - 50) =
+                    // week count comes from the first two characters of the week string for Dec 28
+                    // of VON's year. Example: VON 50, BIS 2, 52 weeks gives 2 + (52 - 50) =
                     // 4, so weeks 50, 51, 52, 1, 2.
                     rkw = BISKW.getKW() + (decimal.Parse(DatumUmrechnungsManager.getKWFromDateTime(
-                        new DateTime(DateTime.Now.Year, 12, 31)).Substring(0, 2)) - VONKW.getKW());
+                        new DateTime(int.Parse(VONKW.getYear()), 12, 28)).Substring(0, 2)) - VONKW.getKW());
                 }
             }
 
@@ -254,7 +254,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 // Week numbers beyond the last week of VON's year wrap to the next year. Example:
                 // with 52 weeks, 53 becomes 1 and 54 becomes 2.
                 int anzahld = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(
-                    new DateTime(int.Parse(VONKW.getYear()), 12, 31), CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+                    new DateTime(int.Parse(VONKW.getYear()), 12, 28), CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
                 if (auslastung.KW > anzahld)
                 {
                     auslastung.KW = auslastung.KW - anzahld;
@@ -278,6 +278,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 if (!maschinenItem.IsRessource)
                 {
                     auftraegeForDateMaschine = DataStoreManager.ArbeitsgangList.FindAll(xF =>
+                            xF.KoststItem != null &&
                             xF.KoststItem.KoststID == maschinenItem.ID &&
                             xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin)
                         .ToList();
