@@ -147,7 +147,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     if (lMaschine.Type == typeof(ubBoKostst))
                     {
                         lArbeitsgangList = DataStoreManager.ArbeitsgangList.FindAll(xF =>
-                            xF.KoststItem.KoststID == lMaschine.ID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ToList();
+                            xF.KoststItem != null && xF.KoststItem.KoststID == lMaschine.ID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ToList();
                     }
                 }
                 else
@@ -171,7 +171,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                             if (lKostst.KoststID != lKostst.KostgruItem.KostgruID.ToString())
                             {
                                 lArbeitsgangList.AddRange(DataStoreManager.ArbeitsgangList.FindAll(xF =>
-                                 xF.KoststItem.KoststID == lKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ToList());
+                                 xF.KoststItem != null && xF.KoststItem.KoststID == lKostst.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.StartTermin).ToList());
                             }
                         }
                     }
@@ -184,9 +184,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 var lKW = lanveNiaKWSpinner2.getKW() - lanveNiaKWSpinner1.getKW();
                 if (lKW < 0 && lanveNiaKWSpinner1.getYear() != lanveNiaKWSpinner2.getYear())
                 {
-                    // The leading two characters of the week string for 31 December are parsed as
-                    // the year's last week number.
-                    lKW = lanveNiaKWSpinner2.getKW() + (decimal.Parse(DatumUmrechnungsManager.getKWFromDateTime(new DateTime(DateTime.Now.Year, 12, 31)).Substring(0, 2)) - lanveNiaKWSpinner1.getKW());
+                    // The leading two characters of the week string for 28 December of the start
+                    // year are parsed as that year's last week number.
+                    lKW = lanveNiaKWSpinner2.getKW() + (decimal.Parse(DatumUmrechnungsManager.getKWFromDateTime(new DateTime(int.Parse(lanveNiaKWSpinner1.getYear()), 12, 28)).Substring(0, 2)) - lanveNiaKWSpinner1.getKW());
                 }
                 // If the end week is before the start week within the same year, lKW is negative.
                 // The item then gets an empty week list.
@@ -199,7 +199,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
                     // Week numbers past the start year's last week wrap into the end year. Week 53
                     // with activeKW 52 becomes week 1, dated with the end year.
-                    int activeKW = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(new DateTime(int.Parse(lanveNiaKWSpinner1.getYear()), 12, 31), CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+                    int activeKW = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(new DateTime(int.Parse(lanveNiaKWSpinner1.getYear()), 12, 28), CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
                     if (lKWAuslastung.KW > activeKW)
                     {
                         lKWAuslastung.KW -= activeKW;
