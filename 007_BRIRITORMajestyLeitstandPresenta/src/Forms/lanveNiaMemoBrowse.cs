@@ -92,7 +92,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             { clickedColumnSetting = null; }
 
             if (clickedColumnSetting == null)
+            {
+                this.txtMemo.TextChanged += TxtMemoTextChanged;
                 return;
+            }
 
             // Read-only now follows the column setting's Writable flag, not the cell's ReadOnly as
             // in the constructor.
