@@ -67,7 +67,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             if (_NotificationForms.Count > 1)
             {
-                Point _Previous = PointToScreen(_NotificationForms[_NotificationForms.Count - 2].Location);
+                Point _Previous = _NotificationForms[_NotificationForms.Count - 2].Location;
                 // A 3 px gap separates stacked notices.
                 _P.Y = _Previous.Y + _NotificationForms[_NotificationForms.Count - 2].Height + 3;
             }
@@ -76,7 +76,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 _P.Y = SchedMainManager.HandleForm.Location.Y + Height;
             }
 
-            return PointToClient(_P);
+            return _P;
         }
 
         private void LanveNiaNotificationFormClick(object xSender, EventArgs xE)
