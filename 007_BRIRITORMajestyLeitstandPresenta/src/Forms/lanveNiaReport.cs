@@ -33,7 +33,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         /// <summary>
         /// In quick-print mode, Load prints right after rendering and Shown hides the window. The
         /// waiting form is shown and pumped with DoEvents so it paints before setup and rendering
-        /// block the UI thread. It is disposed when a render completes.
+        /// block the UI thread. It is disposed when a render completes or Load ends without one.
         /// </summary>
         public lanveNiaReport(bool xSchnelldruck)
         {
@@ -76,7 +76,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             this.Text = "Druck " + ReportName;
 
             if (this.ReportName == string.Empty)
+            {
+                this._Waiting.Dispose();
                 return;
+            }
 
             // Copies that are neither network-deployed nor MSI-installed use the BETA settings
             // folder.
@@ -121,7 +124,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             
             // Without any template, nothing is rendered or printed.
             if (lUsedReportTemplate == string.Empty)
+            {
+                this._Waiting.Dispose();
                 return;
+            }
 
             this.reportManager.DataSources.Add(this.ReportName, this.RefBusinessList);
             this.fileReportSlot1.FilePath = lUsedReportTemplate;
@@ -130,8 +136,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             {
                 this.reportManager.Reports[0].RenderDocument();
             }
-            catch (Exception)
+            catch (Exception lEx)
             {
+                this._Waiting.Dispose();
+                MessageBox.Show(lEx.Message, this.Text);
+                return;
             }
             
             if (!this._Schnelldruck)
