@@ -579,6 +579,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                         var arbgangItem = sammelArbgangItem.RefArbeitsgang;
                         UndoRedoManager.DoUndoArbgang(ref arbgangItem,
                             sammelArbgangItem.Manager.UndoItem.HistArbgangItem);
+                        count++;
                     }
                     else
                     {
