@@ -37,6 +37,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         private string _Kunde;
         private string _Liefsuch;
         private string _Zeichnr;
+        private int _LoadVersion;
         private IContainer components;
         private TreeView treeView;
         private ToolStrip toolStrip1;
@@ -162,12 +163,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // The old results are cleared before the load starts, so they never show next to a new
             // filter state.
             this.treeView.Nodes.Clear();
+            int xLoadVersion = ++this._LoadVersion;
 
             // The form can be closed while the worker runs. The check below keeps the result from
             // being added to a disposed TreeView.
             var treeNodes = await LoadTreeViewWorker();
 
-            if (this.Disposing || this.IsDisposed)
+            if (this.Disposing || this.IsDisposed || xLoadVersion != this._LoadVersion)
             {
                 return;
             }
@@ -501,12 +503,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void TxtBetaufnrLeave(object aSender, EventArgs aE)
         {
-            // When the typed value equals the current one, the order number is reset to 0 without
-            // reloading.
+            // When the typed value equals the current one, nothing changed and the tree is not
+            // reloaded.
             if (this._Betaufnr.ToString() == this.txtF12Betaufnr.Wert)
             {
-                this._Betaufnr = 0;
-
                 return;
             }
 
