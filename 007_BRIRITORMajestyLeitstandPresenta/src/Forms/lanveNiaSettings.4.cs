@@ -54,7 +54,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 ConnectTimeout = 30
             };
             SqlConnection xSqlc = new SqlConnection(xBuilder.ConnectionString);
-            pictureMDETest.Image = Leitstand.ResourcesLayer.Properties.Resources.loaderGif;
+            pictureMDETest.Invoke((MethodInvoker)(() => pictureMDETest.Image = Leitstand.ResourcesLayer.Properties.Resources.loaderGif));
             try {
                 xSqlc.Open();
             }
