@@ -393,7 +393,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             this.cmbQuelluser.SelectedIndex = 0;
             this.cmbQuelluser.Enabled = false;
 
-            var currDB = this.txtVFPDBFSPath.Text;
+            var currDB = this.txtVFPDBFSPath.Text.TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar);
 
             if (string.IsNullOrEmpty(this.txtVFPDBFSPath.Text)
                 || !System.IO.File.Exists(System.IO.Path.Combine(this.txtVFPDBFSPath.Text, "MAJESTY.DBC")))
@@ -404,10 +404,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             var settingsPath = ApplicationDeployment.IsNetworkDeployed || MSI.IsValidInstallation()
                                    ? "LeitstandDotNetSettings"
                                    : "LeitstandDotNetSettingsBETA";
-            var currDBName = System.IO.Path.GetFileName(this.txtVFPDBFSPath.Text).ToUpper();
+            var currDBName = System.IO.Path.GetFileName(currDB).ToUpper();
             // Removes the DBFS folder name from the path to get its parent folder, which holds the
             // settings folder.
-            var mainFolder = currDB.Replace(System.IO.Path.GetFileName(this.txtVFPDBFSPath.Text), "");
+            var mainFolder = currDB.Replace(System.IO.Path.GetFileName(currDB), "");
             if (!System.IO.Directory.Exists(System.IO.Path.Combine(mainFolder, settingsPath)))
             {
                 return;
