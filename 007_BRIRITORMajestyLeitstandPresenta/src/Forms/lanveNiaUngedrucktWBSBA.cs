@@ -210,6 +210,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             labelLoading.Visible = false;
             System.Windows.Forms.Application.DoEvents();
             lanveNiaBrowseGridUngedruckteWBSBA.RefDataGridView.SelectionChanged += refDataGridView_SelectionChanged;
+            lanveNiaBrowseGridUngedruckteWBSBAArbeitsgaenge.RefList = null;
+            refDataGridView_SelectionChanged(lanveNiaBrowseGridUngedruckteWBSBA.RefDataGridView, EventArgs.Empty);
         }
 
         /// <summary>
