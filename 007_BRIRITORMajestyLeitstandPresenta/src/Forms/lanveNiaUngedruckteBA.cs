@@ -127,7 +127,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 {
                     foreach (ubBoBetauf xMatBetauf in DataStoreManager.BetaufList.FindAll(xF => xF.ArtikelItem.Artnr == xBetaufItem.ArtikelItem.Artnr))
                     {
-                        xUngedruckterBaItem.MeldungText = $"{xMatBetauf.Restmenge} / {xMatBetauf.EndeDat}, ";
+                        xUngedruckterBaItem.MeldungText += $"{xMatBetauf.Restmenge} / {xMatBetauf.EndeDat}, ";
                     }
 
                     xUngedruckterBaItem.Materialstand = ubEnumMaterialStand.Bestellt;
@@ -145,6 +145,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // so they do not trigger a reload of the operations grid.
             Application.DoEvents();
             lanveNiaBrowseGridUngedruckteBA.RefDataGridView.SelectionChanged += RefDataGridViewSelectionChanged;
+            lanveNiaBrowseGridUngedruckteBAArbeitsgaenge.RefList = null;
+            RefDataGridViewSelectionChanged(lanveNiaBrowseGridUngedruckteBA.RefDataGridView, EventArgs.Empty);
         }
 
         /// <summary>
