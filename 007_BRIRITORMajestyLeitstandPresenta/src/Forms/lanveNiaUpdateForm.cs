@@ -127,6 +127,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
         private void CurrentDeploymentUpdateCompleted(object xSender, System.ComponentModel.AsyncCompletedEventArgs xE)
         {
+            if (xE.Error != null || xE.Cancelled)
+            {
+                txtStatusInfo.Text += "Fehler." + Environment.NewLine + "Das Update konnte nicht installiert werden.";
+                return;
+            }
           
             txtStatusInfo.Text += "OK." + Environment.NewLine + "Bitte starten Sie den Leitstand neu.";
             
