@@ -208,7 +208,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     // Arbeitsgang is already released.
                     if ((xPropertyName == "PRIORITAET") && chkPrioNurFuerFreigegebene.GetCheckedValue())
                     {
-                        if (!item.Freigegeben)
+                        if (item == null || !item.Freigegeben)
                         {
                             continue;
                         }
@@ -479,7 +479,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     var item = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.VersandarbeitsgangID == bdeversandlogItem.ID);
                     if ((xPropertyName == "PRIORITAET") && chkPrioNurFuerFreigegebene.GetCheckedValue())
                     {
-                        if (!item.Freigegeben)
+                        if (item == null || !item.Freigegeben)
                         {
                             continue;
                         }
@@ -878,6 +878,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 SaveManager saveManager = new SaveManager();
                 _PermanentApsWaitingForm.ReflblAktion.Text = "Speicherautomatik wird durchgeführt...bitte warten";
                 _PermanentApsWaitingForm.RefProgressBar.Update();
+                saveManager.SaveFinished += SvMgr_SaveFinished;
                 saveManager.SaveArbgaenge(true, true, false);
                 foreach (ubBoAufpo auftrag in DataStoreManager.AufpoList)
                 {
@@ -888,7 +889,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     }
                 }
                 lanveNiaBrowseGridAuftraege.RefDataGridView.Refresh();
-                saveManager.SaveFinished += SvMgr_SaveFinished;
                 return;
             }
 
