@@ -46,7 +46,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             vNewPointOnScreen.X = _handleForm.Location.X + _handleForm.Width - Width - 40;
             vNewPointOnScreen.Y = _handleForm.Location.Y + _handleForm.Height - Height - 40;
 
-            Location = PointToClient(vNewPointOnScreen);
+            Location = vNewPointOnScreen;
         }
 
         #endregion Private Methoden
