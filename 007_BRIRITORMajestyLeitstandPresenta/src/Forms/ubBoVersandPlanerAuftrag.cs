@@ -97,16 +97,21 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             get
             {
                 string status = "Ungedruckt";
+                bool ungedruckteGefunden = false;
                 foreach (ubBoAufpo item in DataStoreManager.AufpoList
                    .FindAll(xF => xF.Aufnr == this.Aufnr))
                 {
                     foreach (ubBoBdeVersandLog item2 in item.BdeVersandLogListe)
                     {
-                        // An unprinted entry after a printed one returns "Teilw. gedruckt" at
-                        // once; an unprinted entry before the first printed one does not, so the
-                        // result depends on list order.
-                        if (item2.EtikettGedruckt) status = "Gedruckt"; 
+                        // As soon as both a printed and an unprinted entry have been seen,
+                        // "Teilw. gedruckt" is returned, whatever their order in the list.
+                        if (item2.EtikettGedruckt)
+                        {
+                            if (ungedruckteGefunden) return "Teilw. gedruckt";
+                            status = "Gedruckt";
+                        }
                         else if (status == "Gedruckt") return "Teilw. gedruckt";
+                        else ungedruckteGefunden = true;
                     }
                 }
 
@@ -132,13 +137,19 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             get
             {
                 string status = "Ungedruckt";
+                bool ungedruckteGefunden = false;
                 foreach (ubBoAufpo item in DataStoreManager.AufpoList
                    .FindAll(xF => xF.Aufnr == this.Aufnr && xF.Ablager > 0))
                 {
                     foreach (ubBoBdeVersandLog item2 in item.BdeVersandLogListe)
                     {
-                        if (item2.EtikettGedruckt) status = "Gedruckt";
+                        if (item2.EtikettGedruckt)
+                        {
+                            if (ungedruckteGefunden) return "Teilw. gedruckt";
+                            status = "Gedruckt";
+                        }
                         else if (status == "Gedruckt") return "Teilw. gedruckt";
+                        else ungedruckteGefunden = true;
                     }
                 }
 
