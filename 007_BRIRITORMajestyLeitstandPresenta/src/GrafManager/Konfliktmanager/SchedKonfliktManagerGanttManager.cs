@@ -72,6 +72,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Konfliktmanag
             // is static and would otherwise keep bars of a previous load.
             DbiKonflitmanagerArbgangDict.Clear();
             _PossibleDates = new Dictionary<ubBoKostst, List<DateTime>>();
+            _LastPrevDate = DateTime.MinValue;
             _ScheduleApsKonfliktmanagerGantt.RessourceItems.Clear();
             _ScheduleApsKonfliktmanagerGantt.RessourceListWidth = SchedGanttManager.ManageScheduleGantt.RessourceListWidth - 70;
             _ScheduleApsKonfliktmanagerGantt.GuideLines.Clear();
