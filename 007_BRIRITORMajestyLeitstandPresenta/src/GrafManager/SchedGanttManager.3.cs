@@ -77,8 +77,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 			if (MehrfachauswahlModus)
 			{
 				// The selection rectangle is in scrolled content coordinates, like
-				// _PtOriginalForDate. A drag up or left gives a negative width or height.
-				var selectedArea = new Rectangle(_PtOriginalForDate.X, _PtOriginalForDate.Y, @event.X + ManageScheduleGantt.HorizontalScrollValue - _PtOriginalForDate.X, @event.Y + ManageScheduleGantt.VerticalScrollValue - _PtOriginalForDate.Y);
+				// _PtOriginalForDate. It is built from the corners, so a drag in any direction works.
+				var ptEnd = new Point(@event.X + ManageScheduleGantt.HorizontalScrollValue, @event.Y + ManageScheduleGantt.VerticalScrollValue);
+				var selectedArea = Rectangle.FromLTRB(Math.Min(_PtOriginalForDate.X, ptEnd.X), Math.Min(_PtOriginalForDate.Y, ptEnd.Y), Math.Max(_PtOriginalForDate.X, ptEnd.X), Math.Max(_PtOriginalForDate.Y, ptEnd.Y));
 
 				foreach (var g in ManageScheduleGantt.RessourceItems)
 				{
@@ -108,9 +109,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 						}
 					}
 
-					// Stops at the first group whose bottom lies below the release point, because
+					// Stops at the first group whose bottom lies below the selection, because
 					// later groups start further down.
-					if (g.EndLocation.Y > @event.Y + ManageScheduleGantt.VerticalScrollValue)
+					if (g.EndLocation.Y > selectedArea.Bottom)
 						break;
 				}
 
@@ -279,8 +280,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 					arb.ArbeitsgangStatus = ubEnumArbgangStatus.Verschoben;
 					if (SettingsHelper.ExtSetting.SpeicherAutomatikAktiv && SchedMainManager.InTableCellEditMode && arb.KoststItem != null && !SettingsHelper.MainSetting.MajestyVFPAktiv)
 					{
-						// The end date sync passes StartTermin as its value.
-						MajestyDotNetDataHandler.SyncPlanungsstellvertretermitglied(arb, "endetermin", arb.StartTermin, (SqlConnection)null);
+						// The end date sync passes EndeTermin as its value.
+						MajestyDotNetDataHandler.SyncPlanungsstellvertretermitglied(arb, "endetermin", arb.EndeTermin, (SqlConnection)null);
 						arb.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 					}
 				}
