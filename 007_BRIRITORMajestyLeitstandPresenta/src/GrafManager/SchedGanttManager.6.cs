@@ -110,15 +110,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     ubBoArbeitsgang tmpLastUnfixedArbgang = myListForKostst.FirstOrDefault(xF => (xF.Fixiert == false));
 
                     // Everything in this group is fixed, so nothing can move: undo the temporary
-                    // pins and leave the whole method, which also skips the remaining machine
-                    // groups and the chart refresh.
+                    // pins and move on to the next machine group.
                     if (tmpLastUnfixedArbgang == null)
                     {
                         foreach (ubBoArbeitsgang item in myArbgangFixiertKundentermin)
                         {
                             item.Fixiert = false;
                         }
-                        return;
+                        continue;
                     }
 
                     tmpUndo = UndoRedoManager.UndoRedoItemErzeugen(tmpLastUnfixedArbgang);
