@@ -185,6 +185,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             // the new cost centre stands for its group or has the same ID. The break leaves only
             // the inner loop, so the outer loop keeps going and a later group can still replace
             // the match.
+            if (ManageScheduleGantt != null)
             foreach (RessourceItem ressourceItemKostgru in ManageScheduleGantt.RessourceItems)
             {
                 if (koststChangedEvent.NewKostst.IstKostengruppenStellvertreter && ressourceItemKostgru.ID == koststChangedEvent.NewKostst.KostgruItem.ID)
