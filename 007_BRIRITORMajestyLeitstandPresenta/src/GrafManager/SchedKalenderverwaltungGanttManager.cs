@@ -207,6 +207,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 		                    xKostgruItem.Items.Add(xNode);
 		                    xKostgruItem.Expand();
 
+		                    if (xKoststItem.KalenderItem == null)
+		                    {
+			                    continue;
+		                    }
+
                             // Only positions not flagged as deleted get bars; each bar carries its
                             // position in Tag so later edits reach the data.
                             foreach (var x in xKoststItem.KalenderItem.KalenderPos.Where(x => !x.IsDeleted))
@@ -395,6 +400,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                             IsNew = true
                         };
 
+                        xTimeBar.Tag = xKalpos;
                         xNewKalpos.Add(xKalpos);
                         xScheduleItem.TimeBars.Add(xTimeBar);
                     }
@@ -440,7 +446,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     }
 
                     // Bars whose tag is not a calendar position (e.g. ones tagged with a shift)
-                    // are skipped, so the shift bars added above in this same drag are not marked.
+                    // are skipped.
                     var xKalpos = xTimeBar.Tag as BOTerminierungKalenderPositionen;
 
                     if (xKalpos == null)
