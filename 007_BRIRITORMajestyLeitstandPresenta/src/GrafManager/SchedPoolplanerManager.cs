@@ -165,7 +165,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             // their configured index order.
             foreach (ubBoKostst vKostst in DataStoreManager.KostenstellenList.FindAll(xF => xKoststList.Contains(xF) && !xF.IstKostengruppenStellvertreter).OrderBy(xF => xF.KoststIndex))
             {
-                if (SettingsHelper.ExtSetting.HiddenKostst != null && SettingsHelper.ExtSetting.HiddenKostgru.IndexOf(vKostst.KostgruItem.KostgruID) > -1) continue;
+                if (SettingsHelper.ExtSetting.HiddenKostgru != null && SettingsHelper.ExtSetting.HiddenKostgru.IndexOf(vKostst.KostgruItem.KostgruID) > -1) continue;
                 if (SettingsHelper.ExtSetting.HiddenKostst != null && SettingsHelper.ExtSetting.HiddenKostst.IndexOf(vKostst.KoststID) > -1) continue;
 
                 // A row that represents its own cost group shows the cost group text, other rows
