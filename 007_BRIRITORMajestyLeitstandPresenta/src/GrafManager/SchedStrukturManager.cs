@@ -459,7 +459,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 
                         myChildBetaufKoststItem.Tag = childBetauf.ArtikelItem;
                         myChildBetaufKoststItem.Cargo = string.Format("{0}{1}", stufe, childBetauf.Betaufnr);
-                        myChildBetaufKoststItem.Text = string.Format("[{0}] " + ToolTipHelper.GetLogicalExpression(childBetauf.ArtikelItem, SettingsHelper.ExtSetting.StrukturText), stufe);
+                        myChildBetaufKoststItem.Text = string.Format("[{0}] {1}", stufe, ToolTipHelper.GetLogicalExpression(childBetauf.ArtikelItem, SettingsHelper.ExtSetting.StrukturText));
                         GetChildrenBaItemsRecursive(childBetauf, stufe + 1, myKoststList);
                     }
                 }
@@ -1211,7 +1211,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 Height = 40,//Standard Höhe
                 Tag = xArtikel,
                 Cargo = string.Format("{0}{1}", xStufe, xBetriebsauftrag.Betaufnr),
-                Text = string.Format("[{0}] " + ToolTipHelper.GetLogicalExpression(xArtikel, SettingsHelper.ExtSetting.StrukturText), xStufe)
+                Text = string.Format("[{0}] {1}", xStufe, ToolTipHelper.GetLogicalExpression(xArtikel, SettingsHelper.ExtSetting.StrukturText))
             };
             // When the cost centre stands in for a cost group, the row takes the group's ID
             // instead of a new one.
@@ -1282,7 +1282,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     if (childBetauf != null)
                     {
                         myKostst.Cargo = string.Format("{0}{1}", xStufe, childBetauf.Betaufnr);
-                        myKostst.Text = string.Format("[{0}] " + ToolTipHelper.GetLogicalExpression(childArtikel, SettingsHelper.ExtSetting.StrukturText), xStufe);
+                        myKostst.Text = string.Format("[{0}] {1}", xStufe, ToolTipHelper.GetLogicalExpression(childArtikel, SettingsHelper.ExtSetting.StrukturText));
                     }
                     xKoststList.Add(myKostst);
                 }
@@ -1327,7 +1327,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 {
                     myChildBaKoststItem.Tag = childBa.ArtikelItem;
                     myChildBaKoststItem.Cargo = string.Format("{0}{1}", xStufe, childBa.Betaufnr);
-                    myChildBaKoststItem.Text = string.Format("[{0}] " + ToolTipHelper.GetLogicalExpression(childBa.ArtikelItem, SettingsHelper.ExtSetting.StrukturText), xStufe);
+                    myChildBaKoststItem.Text = string.Format("[{0}] {1}", xStufe, ToolTipHelper.GetLogicalExpression(childBa.ArtikelItem, SettingsHelper.ExtSetting.StrukturText));
                     if (childBa.StrukturItemConnected.ChildrenBetaufs.Count > 0)
                     {
                         GetChildrenBaItemsRecursive(childBa, xStufe + 1, xKoststList);
