@@ -292,6 +292,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation
                 return null;
             }
 
+            // Infinity from zero available capacity is drawn as a 200 % bar, as in the main chart.
+            var lWert = Double.IsInfinity(xProzentWert) ? 200 : xProzentWert;
+
             
 
             // Bar geometry maps the rounded load onto the row grid: at 200 % the offset is 67 and
@@ -301,8 +304,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation
             // grows taller than the 200 % row.
             var lTimeBarStyle = new dbiTimeBarStyle
                                     {
-                                            VerticalOffset = Convert.ToInt32(Math.Floor(67 + ((200 - Math.Round(xProzentWert, 0)) * lF11))),
-                                            BarHeight = Convert.ToInt32(Math.Ceiling(152 - ((200 - Math.Round(xProzentWert, 0)) * lF21)))
+                                            VerticalOffset = Convert.ToInt32(Math.Floor(67 + ((200 - Math.Round(lWert, 0)) * lF11))),
+                                            BarHeight = Convert.ToInt32(Math.Ceiling(152 - ((200 - Math.Round(lWert, 0)) * lF21)))
                                     };
 
             // Each bar gets its own style, inserted at the running index; the item's Style below
@@ -338,6 +341,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation
             // The shown range runs from the earliest start to the latest end of the remaining
             // operations.
             var lFirstElement = lArbeitsgangList.Min(xF => xF.StartTermin);
+            // An operation without a start date would make the day loop run from year 1, so the
+            // earliest real start is taken, or today when no operation has one.
+            if (lFirstElement == DateTime.MinValue)
+                lFirstElement = lArbeitsgangList.Where(xF => xF.StartTermin != DateTime.MinValue).Select(xF => xF.StartTermin).DefaultIfEmpty(DateTime.Now).Min();
             var lLastElement = lArbeitsgangList.Max(xF => xF.EndeTermin);
 
             foreach (var lDate in EachDay(lFirstElement, lLastElement))
@@ -345,7 +352,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation
                 var lKapazAus            = KapazauslastungsManager.GetKapazauslastungByKostgru(lDate, this.RefKostgru);
                 // Load in percent of available capacity. Example: 8 h required of 10 h available
                 // gives 80. Zero available capacity with a nonzero requirement gives infinity,
-                // which passes the check in GetGebirgeItem.
+                // which GetGebirgeItem draws as a 200 % bar.
                 var lGebirgealsProzentWert = (100.0 / lKapazAus.VerfuegbareKapaz) * lKapazAus.BenoetigteKapaz;
                 var lTimeBarItem = GetGebirgeItem(lGebirgealsProzentWert, lDate);
 
@@ -370,6 +377,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation
             if (lArbeitsgangList.Count == 0) return;
 
             var lFirstElement = lArbeitsgangList.Min(xF => xF.StartTermin);
+            if (lFirstElement == DateTime.MinValue)
+                lFirstElement = lArbeitsgangList.Where(xF => xF.StartTermin != DateTime.MinValue).Select(xF => xF.StartTermin).DefaultIfEmpty(DateTime.Now).Min();
             var lLastElement  = lArbeitsgangList.Max(xF => xF.EndeTermin);
 
             foreach (var lDate in EachDay(lFirstElement, lLastElement))
