@@ -252,7 +252,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     End = DateTime.Parse($"{xDate.ToShortDateString()} 23:59:59"),
                     Font = new Font("Verdana", 6),
                     VerticalOffsetPercentage = 100,
-                    Height = (int)xProzentWert,
+                    Height = double.IsInfinity(xProzentWert) ? 200 : (int)xProzentWert,
                     Text = $"{(Math.Round(xProzentWert, 2))} %"
                 };
         }
@@ -280,9 +280,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             var lStart = lList.Min(xF => xF.StartTermin);
 
             // An operation without a start date would make the day loop run from year 1, so the
-            // start is moved to today.
+            // earliest real start is taken, or today when no operation has one.
             if (lStart == DateTime.MinValue)
-                lStart = DateTime.Now;
+                lStart = lList.Where(xF => xF.StartTermin != DateTime.MinValue).Select(xF => xF.StartTermin).DefaultIfEmpty(DateTime.Now).Min();
 
             var lEnd = lList.Max(xF => xF.EndeTermin);
 
@@ -327,6 +327,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 return;
 
             var lStart = lList.Min(xF => xF.StartTermin);
+
+            if (lStart == DateTime.MinValue)
+                lStart = lList.Where(xF => xF.StartTermin != DateTime.MinValue).Select(xF => xF.StartTermin).DefaultIfEmpty(DateTime.Now).Min();
+
             var lEnd = lList.Max(xF => xF.EndeTermin);
 
             foreach (var lTag in EachDay(lStart, lEnd))
