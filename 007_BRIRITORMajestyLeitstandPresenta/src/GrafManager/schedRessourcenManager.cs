@@ -126,9 +126,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 			}
 			List<ubBoKostst> list = new List<ubBoKostst>();
 			// In this mode the rows come from the clicked operation's resources. A group found by
-			// a resource adds its group row and all its members, so two resources from the same
-			// group add that group twice; a single resource is added only if no row with its ID
-			// exists yet.
+			// a resource adds its group row and all its members once, even when several resources
+			// belong to it; a single resource is added only if no row with its ID exists yet.
 			if (SettingsHelper.ExtSetting.RessourcenGrafikNurBetroffeneRessourcenAnzeigen)
 			{
 				if (xArbgangClicked != null)
@@ -141,7 +140,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 							// group's KostgruID as a string. The list order is the group row
 							// first, then its members.
 							ubBoKostst refKoststKostgru = DataStoreManager.KostenstellenList.FirstOrDefault((ubBoKostst xF) => xF.KoststID == ressourcenItem.RessourcenItem.KostgruItem.KostgruID.ToString());
-							if (refKoststKostgru != null)
+							if (refKoststKostgru != null && !list.Contains(refKoststKostgru))
 							{
 								list.Add(refKoststKostgru);
 								foreach (ubBoKostst item in DataStoreManager.KostenstellenList.FindAll((ubBoKostst xF) => xF.KostgruItem.KostgruID == refKoststKostgru.KostgruItem.KostgruID))
@@ -185,9 +184,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 			foreach (ubBoKostst kostst in list)
 			{
 				ubDbiKostst kostst2Schedule = null;
-				// The first test checks HiddenKostst for null but then reads HiddenKostgru, so it
-				// depends on both lists being null or non-null together.
-				if ((SettingsHelper.ExtSetting.HiddenKostst == null || SettingsHelper.ExtSetting.HiddenKostgru.IndexOf(kostst.KostgruItem.KostgruID) <= -1) && (SettingsHelper.ExtSetting.HiddenKostst == null || SettingsHelper.ExtSetting.HiddenKostst.IndexOf(kostst.KoststID) <= -1))
+				// Each hidden list is checked for null before it is read.
+				if ((SettingsHelper.ExtSetting.HiddenKostgru == null || SettingsHelper.ExtSetting.HiddenKostgru.IndexOf(kostst.KostgruItem.KostgruID) <= -1) && (SettingsHelper.ExtSetting.HiddenKostst == null || SettingsHelper.ExtSetting.HiddenKostst.IndexOf(kostst.KoststID) <= -1))
 				{
 					kostst2Schedule = new ubDbiKostst();
 					kostst2Schedule.ID = kostst.ID;
@@ -322,7 +320,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 			foreach (ubBoKostst kostst in list)
 			{
 				ubDbiKostst kostst2Schedule = null;
-				if ((SettingsHelper.ExtSetting.HiddenKostst == null || SettingsHelper.ExtSetting.HiddenKostgru.IndexOf(kostst.KostgruItem.KostgruID) <= -1) && (SettingsHelper.ExtSetting.HiddenKostst == null || SettingsHelper.ExtSetting.HiddenKostst.IndexOf(kostst.KoststID) <= -1))
+				if ((SettingsHelper.ExtSetting.HiddenKostgru == null || SettingsHelper.ExtSetting.HiddenKostgru.IndexOf(kostst.KostgruItem.KostgruID) <= -1) && (SettingsHelper.ExtSetting.HiddenKostst == null || SettingsHelper.ExtSetting.HiddenKostst.IndexOf(kostst.KoststID) <= -1))
 				{
 					kostst2Schedule = new ubDbiKostst();
 					if (kostst.KoststID == kostst.KostgruItem.KostgruID.ToString())
@@ -785,6 +783,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 				return;
 			}
 			ubBoArbeitsgang timeBarItem = GetTimeBarItemManager.GetTimeBarItem(dbiArbgang.ID);
+			if (timeBarItem == null)
+			{
+				return;
+			}
 			// All operations are deselected under the list lock before the clicked one is
 			// selected, so only one stays selected.
 			lock (DataStoreManager.ArbeitsgangList)
