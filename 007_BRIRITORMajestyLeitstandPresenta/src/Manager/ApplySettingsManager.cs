@@ -95,15 +95,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
 
             SchedMainManager.SetLayout((int)SettingsHelper.ExtSetting.GrafikVariante);
 
-            // Month distance is the fallback when no time-type button is checked; with several
-            // checked, the last matching check wins (year over month over week over day).
+            // Month distance is the fallback when the configured time type matches none of the
+            // checks below.
             var xTimeDistances = SettingsHelper.IntSetting.TimeDistanceMonat;
-            // The distance is taken from the buttons as they were before the switch below updates
-            // them from the settings.
-            if (SchedMainManager.TsDayTimeType.Checked) xTimeDistances = SettingsHelper.IntSetting.TimeDistanceTag;
-            if (SchedMainManager.TsWeekTimeType.Checked) xTimeDistances = SettingsHelper.IntSetting.TimeDistanceWoche;
-            if (SchedMainManager.TsMonthTimeType.Checked) xTimeDistances = SettingsHelper.IntSetting.TimeDistanceMonat;
-            if (SchedMainManager.TsYearTimeType.Checked) xTimeDistances = SettingsHelper.IntSetting.TimeDistanceJahr;
+            // The distance is taken from the time type in the settings, which the switch below
+            // also applies to the buttons.
+            if (SettingsHelper.ExtSetting.TimeType == EnumTimeType.Days || SettingsHelper.ExtSetting.TimeType == EnumTimeType.DayUhrzeit2U || SettingsHelper.ExtSetting.TimeType == EnumTimeType.DayOfWeek) xTimeDistances = SettingsHelper.IntSetting.TimeDistanceTag;
+            if (SettingsHelper.ExtSetting.TimeType == EnumTimeType.Weeks || SettingsHelper.ExtSetting.TimeType == EnumTimeType.WeekOfYear) xTimeDistances = SettingsHelper.IntSetting.TimeDistanceWoche;
+            if (SettingsHelper.ExtSetting.TimeType == EnumTimeType.Months) xTimeDistances = SettingsHelper.IntSetting.TimeDistanceMonat;
+            if (SettingsHelper.ExtSetting.TimeType == EnumTimeType.Years || SettingsHelper.ExtSetting.TimeType == EnumTimeType.MonthDayYear) xTimeDistances = SettingsHelper.IntSetting.TimeDistanceJahr;
 
             SchedMainManager.SetTimeDistances(xTimeDistances);
 
@@ -124,8 +124,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 default:break;
             }
                             
-            // Called after the buttons are synced, with the distance chosen from the earlier
-            // button state.
+            // Called after the buttons are synced, with the distance chosen from the configured
+            // time type.
             SchedMainManager.SetTimeType(SettingsHelper.ExtSetting.TimeType, xTimeDistances, true);
             SchedGanttManager.ManageScheduleGantt.Refresh();
 
