@@ -86,6 +86,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
               else
               {
                 // Any later commission that conflicts still gets JA, even once the flag is set.
+                bool xKonfliktBisher = xKonflikt;
                 if (!xKonflikt)
                 {
                   xKonflikt = true;
@@ -96,7 +97,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 // Only the first conflicting commission hatches the bars by default. After a later
                 // commission conflicts, the loop stops unless the setting asks for all
                 // commissions.
-                if (xCount > 1 
+                if (xKonfliktBisher 
                   && !SettingsHelper.ExtSetting.LieferkonfliktAuftragsmengeVerwendenAlleKommissionen)
                 {
                   break;
