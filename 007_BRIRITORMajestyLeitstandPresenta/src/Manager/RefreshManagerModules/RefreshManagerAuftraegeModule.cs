@@ -77,9 +77,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
                     // Dann wird auf der neuen BDE die Info übertragen
                     if (memBdeVersandLog != null)
                     {
-                        // The saved log is written onto newAufpo, the incoming object, not onto
-                        // the refreshed existing entry.
-                        newAufpo.BdeVersandLogListe = memBdeVersandLog;
+                        // The saved log is written back onto the refreshed existing entry.
+                        vorhandenerAufpo.BdeVersandLogListe = memBdeVersandLog;
                     }
                 }
                 else
