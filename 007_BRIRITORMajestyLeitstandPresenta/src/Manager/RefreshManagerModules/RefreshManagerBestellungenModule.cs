@@ -49,8 +49,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
 
                 ubBoBestpo dsBestpo = DataStoreManager.BestpoList.FirstOrDefault(xF => xF.Bestnr == newBestpo.Bestnr && xF.Bestposnr == newBestpo.Bestposnr);
 
-                // A line changed locally (Veraendert) is not overwritten; it falls to the else
-                // branch and a second copy with the same order and position numbers is added.
+                // A line changed locally (Veraendert) is neither overwritten nor added a second
+                // time with the same order and position numbers.
                 if (dsBestpo != null && !dsBestpo.Veraendert)
                 {
                     LoggingManager.ProgressLoggingRefresh("B1");
@@ -72,7 +72,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
                         xList2CheckSachkontoUndLiefertermin.Add(newBestpo.ArtikelItem.Artnr);
                     }
                 }
-                else
+                else if (dsBestpo == null)
                 {
                     LoggingManager.ProgressLoggingRefresh("B2");
                     lock (DataStoreManager.BestpoList)
