@@ -24,8 +24,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
         private static int _AnzahlItems;
         private static lanveNiaWaiting _WaitingForm;
         /// <summary>
-        /// This is async void, so callers cannot await it and any exception from the worker is
-        /// raised on the UI context rather than returned to the caller.
+        /// This is async void, so callers cannot await it; an exception from the worker is
+        /// shown on the UI context rather than returned to the caller.
         /// </summary>
         public static async void DoUserdefinedMarkierungenAsync(LogicalColorMarkierung xLogColorHervorhebungItem)
         {
@@ -44,7 +44,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // Progress<int> is created on the UI thread, so the reports from the worker are posted
             // back to it and can update the dialog.
             var loadUserDefinedMarkierungProgress = new Progress<int>(UserdefinedMarkierungWorkerProgressChanged);
-            await Task.Run(() => UserdefinedMarkierungWorkerDoWork(xLogColorHervorhebungItem, loadUserDefinedMarkierungProgress));
+            try
+            {
+                await Task.Run(() => UserdefinedMarkierungWorkerDoWork(xLogColorHervorhebungItem, loadUserDefinedMarkierungProgress));
+            }
+            catch (Exception ex)
+            {
+                Cursor.Current = Cursors.Default;
+                _WaitingForm?.Dispose();
+                MessageBox.Show(ex.Message);
+                return;
+            }
             Cursor.Current = Cursors.Default;
             // If the wait dialog was closed during the run, the method returns without the chart
             // refresh and without the notification.
@@ -84,11 +94,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             if (sourceValue == null || xAndConditionItem.CompareType != typeof(string).ToString() && sourceValue.ToString() == string.Empty)
                 return false;
 
-            // String and enum values are lower-cased with all spaces removed, but CompareTo is
-            // only lower-cased, so a filter value that contains spaces cannot equal a source
-            // value.
+            // String and enum values and CompareTo are both lower-cased with all spaces removed.
             if (xAndConditionItem.CompareType.In(typeof(string).ToString(), typeof(Enum).ToString()))
-                ret = Compare(xAndConditionItem.LogicalOperator, sourceValue.ToString().ToLower().Replace(" ", ""), xAndConditionItem.CompareTo.ToLower());
+                ret = Compare(xAndConditionItem.LogicalOperator, sourceValue.ToString().ToLower().Replace(" ", ""), xAndConditionItem.CompareTo.ToLower().Replace(" ", ""));
             if (xAndConditionItem.CompareType == typeof(int).ToString() && !string.IsNullOrEmpty(sourceValue.ToString()))
                 ret = Compare(xAndConditionItem.LogicalOperator, int.Parse(sourceValue.ToString()), int.Parse(xAndConditionItem.CompareTo));
             if (xAndConditionItem.CompareType == typeof(decimal).ToString() && !string.IsNullOrEmpty(sourceValue.ToString()))
@@ -103,6 +111,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 ret = Compare(xAndConditionItem.LogicalOperator, bool.Parse(sourceValue.ToString()), bool.Parse(xAndConditionItem.CompareTo));
             if (xAndConditionItem.CompareType == typeof(TimeSpan).ToString())
                 ret = Compare(xAndConditionItem.LogicalOperator, TimeSpan.Parse(sourceValue.ToString()), TimeSpan.Parse(xAndConditionItem.CompareTo));
+            if (xAndConditionItem.CompareType == typeof(DateTime).ToString())
+            {
+                try
+                {
+                    ret = Compare(xAndConditionItem.LogicalOperator, DateTime.Parse(sourceValue.ToString()), DateTime.Parse(xAndConditionItem.CompareTo));
+                }
+                catch (Exception)
+                {
+                    ret = false;
+                }
+            }
             // Conditions chain recursively through AndCondition and are evaluated only while the
             // current result is true; the first false stops the chain.
             if (ret && xAndConditionItem.AndCondition != null && xAndConditionItem.AndCondition != null)
@@ -116,12 +135,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             switch (xOp)
             {
                 case "==":
-                    // With "==", a '*' in the filter value treats the whole value as a raw regular
-                    // expression, so "A*" matches any text that contains "", not just text that
-                    // starts with "A".
+                    // With "==", a '*' in the filter value stands for any run of characters and
+                    // the whole text must match, so "A*" matches text that starts with "A".
                     if (xY.ToString().IndexOf('*') > -1)
                     {
-                        var rexCompare = new Regex(xY.ToString());
+                        var rexCompare = new Regex("^" + Regex.Escape(xY.ToString()).Replace("\\*", ".*") + "$");
                         return rexCompare.IsMatch(x.ToString());
                     }
                     else
@@ -143,14 +161,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     return x.CompareTo(xY) < 0;
                 case "<=":
                     return x.CompareTo(xY) <= 0;
-                // These three operators all use the filter value as an unanchored regular
-                // expression, so start, end and contains matching behave alike unless the value
-                // carries its own anchors.
+                // These three operators use the filter value as a regular expression, anchored at
+                // the end, at the start, or not at all for contains matching.
                 case "*Filterwert":
-                    var rexStrEndsWith = new Regex(xY.ToString());
+                    var rexStrEndsWith = new Regex("(?:" + xY.ToString() + ")$");
                     return rexStrEndsWith.IsMatch(x.ToString());
                 case "Filterwert*":
-                    var rexStrStartsWith = new Regex(xY.ToString());
+                    var rexStrStartsWith = new Regex("^(?:" + xY.ToString() + ")");
                     return rexStrStartsWith.IsMatch(x.ToString());
                 case "*Filterwert*":
                     var rexStrContains = new Regex(xY.ToString());
@@ -161,14 +178,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
         }
         private static bool IsLike(string xPattern, string xText, bool xCaseSensitive = false)
         {
-            // The order matters: backslashes are escaped first so the escapes added for '.' are
-            // not doubled. '?' becomes one character, '*' a lazy run, and a space any whitespace.
-            // The result is unanchored, so "a*b" also matches "xaby".
-            xPattern = xPattern.Replace("\\", "\\\\");
-            xPattern = xPattern.Replace(".", "\\.");
-            xPattern = xPattern.Replace("?", ".");
-            xPattern = xPattern.Replace("*", ".*?");
-            xPattern = xPattern.Replace(" ", "\\s");
+            // All regex characters are escaped first; then '?' becomes one character, '*' a lazy
+            // run, and a space any whitespace. The result is unanchored, so "a*b" also matches
+            // "xaby".
+            xPattern = Regex.Escape(xPattern);
+            xPattern = xPattern.Replace("\\?", ".");
+            xPattern = xPattern.Replace("\\*", ".*?");
+            xPattern = xPattern.Replace("\\ ", "\\s");
             return new Regex(xPattern, xCaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase).IsMatch(xText);
         }
 
@@ -189,20 +205,19 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 fortschrittItems++;
                 var sourceValue = NestedPropertyValueManager.GetNestedPropertyValue(arbItem, dataSource.CompareFrom);
                 bool ret = false;
-                // Unlike the AND condition, this level does not check sourceValue for null before
-                // the string, enum, number and bool branches, so ToString() there requires a
-                // value.
-                if (dataSource.CompareType == typeof(string).ToString())
-                    ret = Compare(dataSource.LogicalOperator, sourceValue.ToString().ToLower().Replace(" ", ""), dataSource.CompareTo.ToLower());
-                if (dataSource.CompareType == typeof(Enum).ToString())
-                    ret = Compare(dataSource.LogicalOperator, sourceValue.ToString().ToLower().Replace(" ", ""), dataSource.CompareTo.ToLower());
-                if (dataSource.CompareType == typeof(int).ToString() && !string.IsNullOrEmpty(sourceValue.ToString()))
+                // Like the AND condition, a null sourceValue leaves the result false, so
+                // ToString() below is only called on a value.
+                if (dataSource.CompareType == typeof(string).ToString() && sourceValue != null)
+                    ret = Compare(dataSource.LogicalOperator, sourceValue.ToString().ToLower().Replace(" ", ""), dataSource.CompareTo.ToLower().Replace(" ", ""));
+                if (dataSource.CompareType == typeof(Enum).ToString() && sourceValue != null)
+                    ret = Compare(dataSource.LogicalOperator, sourceValue.ToString().ToLower().Replace(" ", ""), dataSource.CompareTo.ToLower().Replace(" ", ""));
+                if (dataSource.CompareType == typeof(int).ToString() && sourceValue != null && !string.IsNullOrEmpty(sourceValue.ToString()))
                     ret = Compare(dataSource.LogicalOperator, int.Parse(sourceValue.ToString()), int.Parse(dataSource.CompareTo));
-                if (dataSource.CompareType == typeof(decimal).ToString() && !string.IsNullOrEmpty(sourceValue.ToString()))
+                if (dataSource.CompareType == typeof(decimal).ToString() && sourceValue != null && !string.IsNullOrEmpty(sourceValue.ToString()))
                     ret = Compare(dataSource.LogicalOperator, decimal.Parse(sourceValue.ToString()), decimal.Parse(dataSource.CompareTo));
-                if (dataSource.CompareType == typeof(double).ToString() && !string.IsNullOrEmpty(sourceValue.ToString()))
+                if (dataSource.CompareType == typeof(double).ToString() && sourceValue != null && !string.IsNullOrEmpty(sourceValue.ToString()))
                     ret = Compare(dataSource.LogicalOperator, double.Parse(sourceValue.ToString()), double.Parse(dataSource.CompareTo));
-                if (dataSource.CompareType == typeof(bool).ToString())
+                if (dataSource.CompareType == typeof(bool).ToString() && sourceValue != null)
                     ret = Compare(dataSource.LogicalOperator, bool.Parse(sourceValue.ToString()), bool.Parse(dataSource.CompareTo));
                 if (dataSource.CompareType == "System.Nullable`1[System.Boolean]" && sourceValue != null)
                     ret = Compare(dataSource.LogicalOperator, bool.Parse(sourceValue.ToString()), bool.Parse(dataSource.CompareTo));
