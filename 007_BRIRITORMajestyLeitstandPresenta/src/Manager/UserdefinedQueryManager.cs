@@ -43,7 +43,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 			// Progress<int> created on the UI thread posts its reports back to that thread, so the
 			// label update is safe.
 			var progressIndicator = new Progress<int>(UserdefinedMarkierungWorkerProgressChanged);
-			await Task.Run(() => { UserdefinedMarkierungWorkerDoWork(xLogQuery, progressIndicator); });
+			try {
+				await Task.Run(() => { UserdefinedMarkierungWorkerDoWork(xLogQuery, progressIndicator); });
+			} catch (Exception ex) {
+				Cursor.Current = Cursors.Default;
+				_WaitingForm?.Dispose();
+				MessageBox.Show (ex.Message, xLogQuery.Bezeichnung);
+				return;
+			}
 
 			Cursor.Current = Cursors.Default;
 			if (_WaitingForm != null && _WaitingForm.IsDisposed == false) {
@@ -71,15 +78,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 			}
 
 			// Strings and enums are compared lowercased, with spaces removed from the item value
-			// only, so "A 1" matches "a1". CURRENTKW is replaced by the current German calendar
-			// week number.
+			// and the filter value, so "A 1" matches "a1". CURRENTKW is replaced by the current
+			// German calendar week number.
 			if (xAndConditionItem.CompareType.In (new[] { typeof(string).ToString(), typeof(Enum).ToString() })) {
 				if (xAndConditionItem.CompareTo.ToUpper() == "CURRENTKW") {
 					// Die Abfrage muss mit der aktuellen Kalenderwoche erfolgen.
 					string akKwString = DateTimeHelper.GetGermanCalendarWeek (DateTime.Now).ToString();
 					retVal				 = Compare<string> (xAndConditionItem.LogicalOperator, andCondVal.ToString().ToLower().Replace (" ", ""), akKwString.ToLower());
 				} else {
-					retVal = Compare<string> (xAndConditionItem.LogicalOperator, andCondVal.ToString().ToLower().Replace (" ", ""), xAndConditionItem.CompareTo.ToLower());
+					retVal = Compare<string> (xAndConditionItem.LogicalOperator, andCondVal.ToString().ToLower().Replace (" ", ""), xAndConditionItem.CompareTo.ToLower().Replace (" ", ""));
 				}
 			}
 			if (xAndConditionItem.CompareType == typeof(int).ToString() && andCondVal.ToString() != string.Empty) {
@@ -122,19 +129,19 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 		}
 
 		/// <summary>
-		/// "==" with a '*' treats the filter as a raw regex; "=" with a '*' uses wildcard matching
-		/// via IsLike. Unknown operators give false.
+		/// "==" with a '*' matches the whole text, '*' standing for any run; "=" with a '*' uses
+		/// wildcard matching via IsLike. Unknown operators give false.
 		/// </summary>
 		private static bool Compare<T> (string xOp, T x, T xY) where T : IComparable => xOp switch {
-			"==" => xY.ToString().IndexOf('*') > -1 ? new Regex (xY.ToString()).IsMatch (x.ToString()) : x.CompareTo (xY) == 0,
+			"==" => xY.ToString().IndexOf('*') > -1 ? new Regex ("^" + Regex.Escape (xY.ToString()).Replace ("\\*", ".*") + "$").IsMatch (x.ToString()) : x.CompareTo (xY) == 0,
 			"=" => xY.ToString().IndexOf('*') > -1 ? IsLike (xY.ToString(), x.ToString()) : x.CompareTo (xY) == 0,
 			"!=" => x.CompareTo (xY) != 0,
 			">" => x.CompareTo (xY) > 0,
 			">=" => x.CompareTo (xY) >= 0,
 			"<" => x.CompareTo (xY) < 0,
 			"<=" => x.CompareTo (xY) <= 0,
-			"*Filterwert" => new Regex (xY.ToString()).IsMatch (x.ToString()),
-			"Filterwert*" => new Regex (xY.ToString()).IsMatch (x.ToString()),
+			"*Filterwert" => new Regex ("(?:" + xY.ToString() + ")$").IsMatch (x.ToString()),
+			"Filterwert*" => new Regex ("^(?:" + xY.ToString() + ")").IsMatch (x.ToString()),
 			"*Filterwert*" => new Regex (xY.ToString()).IsMatch (x.ToString()),
 			_ => false
 		};
@@ -144,11 +151,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 		/// a space matches any whitespace. The match is unanchored, so "ab*" also matches "xaby".
 		/// </summary>
 		private static bool IsLike (string xPattern, string xText, bool xCaseSensitive = false) {
-			xPattern = xPattern.Replace ("\\", "\\\\");
-			xPattern = xPattern.Replace (".", "\\.");
-			xPattern = xPattern.Replace ("?", ".");
-			xPattern = xPattern.Replace ("*", ".*?");
-			xPattern = xPattern.Replace (" ", "\\s");
+			xPattern = Regex.Escape (xPattern);
+			xPattern = xPattern.Replace ("\\?", ".");
+			xPattern = xPattern.Replace ("\\*", ".*?");
+			xPattern = xPattern.Replace ("\\ ", "\\s");
 			return new Regex (xPattern, xCaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase).IsMatch (xText);
 		}
 
@@ -192,13 +198,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 						string akKwString = DateTimeHelper.GetGermanCalendarWeek (DateTime.Now).ToString();
 						logicalQueryResult = Compare<string> (xLogicalQueryItem.LogicalOperator, akPropertyValue.ToString().ToLower().Replace (" ", ""), akKwString.ToLower());
 					} else {
-						logicalQueryResult = Compare (xLogicalQueryItem.LogicalOperator, akPropertyValue.ToString().ToLower().Replace (" ", ""), xLogicalQueryItem.CompareTo.ToLower());
+						logicalQueryResult = Compare (xLogicalQueryItem.LogicalOperator, akPropertyValue.ToString().ToLower().Replace (" ", ""), xLogicalQueryItem.CompareTo.ToLower().Replace (" ", ""));
 					}
 				}
 				// Unlike the AND path, the main condition does not reject empty values for bool,
 				// TimeSpan or DateTime, so an empty value throws on parse.
 				if (xLogicalQueryItem.CompareType == typeof(Enum).ToString()) {
-					logicalQueryResult = Compare (xLogicalQueryItem.LogicalOperator, akPropertyValue.ToString().ToLower().Replace (" ", ""), xLogicalQueryItem.CompareTo.ToLower());
+					logicalQueryResult = Compare (xLogicalQueryItem.LogicalOperator, akPropertyValue.ToString().ToLower().Replace (" ", ""), xLogicalQueryItem.CompareTo.ToLower().Replace (" ", ""));
 				}
 				if (xLogicalQueryItem.CompareType == typeof(int).ToString() && akPropertyValue.ToString() != string.Empty) {
 					logicalQueryResult = Compare<int> (xLogicalQueryItem.LogicalOperator, int.Parse (akPropertyValue.ToString()), int.Parse (xLogicalQueryItem.CompareTo));
