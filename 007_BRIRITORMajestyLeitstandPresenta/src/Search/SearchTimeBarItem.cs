@@ -56,10 +56,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Search
         /// </summary>
         public static void QuitSearchModus(ubBoArbeitsgang xSearchedArbgang)
         {
-            if (ArbgangLightUpTimer == null || xSearchedArbgang == null)
+            if (xSearchedArbgang == null)
                 return;
 
-            ArbgangLightUpTimer.Stop();
+            ArbgangLightUpTimer?.Stop();
 
             _SearchedColor = false;
 
@@ -341,9 +341,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Search
                 _SearchedColor = false;
                 // Unlike QuitSearchModus, these colour rules ignore the settings that switch fixed
                 // and released colours off and do not check the order type.
-                if (ZustandsUndAktionsFarbenManager.GetZustandsFarbe(SearchedArbgang.Zustand, false).Farbe != _RettBackColor)
+                ubBoKapfarb zustandsFarbe = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(SearchedArbgang.Zustand, false);
+                if (zustandsFarbe != null && zustandsFarbe.Farbe != _RettBackColor)
                 {
-                    _RettBackColor = ZustandsUndAktionsFarbenManager.GetZustandsFarbe(SearchedArbgang.Zustand, false).Farbe;
+                    _RettBackColor = zustandsFarbe.Farbe;
                 }
 
                 if (!SearchedArbgang.istIstArbgang())
