@@ -32,6 +32,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
         public event EventHandler StartupFinished;
         private bool _IsFirstLoad;
         private ubLoadingStartSplashscreen _StartupScreen;
+        private bool _PreloadAborted;
 
         /// <summary>
         /// Replaces the whole MainSetting with a fresh object set to the database-backed mode, so
@@ -65,12 +66,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
         public async void DoStartUpAsync(ubLoadingStartSplashscreen xRefStartupscreen, bool xIsFirstLoad, bool xLoadAsInternal = false, bool xAutoAps = false)
         {
             _IsFirstLoad = xIsFirstLoad;
+            _PreloadAborted = false;
 
             SchedMainManager.IsInternalStartup = xLoadAsInternal;
 
             // When no splash screen is passed in, an already open one is reused. Its exit button
             // is hidden in that case. If none is open, _StartupScreen stays null, and every later
-            // use of it is guarded except the client choice dialog in the file-based path.
+            // use of it is guarded.
             if (xRefStartupscreen == null)
             {
                 foreach (var f in Application.OpenForms)
@@ -125,6 +127,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                 {
                     PreloadLeitstandVfp(startupProgressIndicator);
                 });
+            }
+
+            if (_PreloadAborted)
+            {
+                return;
             }
 
             //grafischen Scheduler starten wenn erster Versuch
@@ -187,6 +194,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                 if (!mandExists)
                 {
                     MessageBox.Show(@"Zur Datenbanknummer " + SettingsHelper.MainSetting.MajestyDotNetMandantenNummer + @" wurden kein passender Eintrag in der TAB_MANDANT gefunden!");
+                    _PreloadAborted = true;
                     Application.Exit();
                     return;
                 }
@@ -197,6 +205,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                 {
                     MessageBox.Show(@"Der User '" + SettingsHelper.MainSetting.MajestyDotNetBenutzer + @"' konnte in Majesty.NET nicht gefunden werden!", TextRessource.FehlerhafteAnmeldung,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _PreloadAborted = true;
                     Application.Exit();
                     return;
                 }
@@ -246,6 +255,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                     ExceptionLogger.LogException(ex);
                     MessageBox.Show($@"{TextRessource.BeiDerVerarbeitungDerDatenIstEinFehlerAufgetreten},{ex}", TextRessource.Verarbeitungsfehler,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _PreloadAborted = true;
                     Application.Exit();
                     return;
                 }
@@ -334,6 +344,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                 {
                     MessageBox.Show(string.Format(TextRessource.AchtungDerPfadIstKeinGueltigerMajestyDatenpfadDerLeitstandKannDaherNichtGestartetWerdenUeberpruefenSieBitteDieKonfigurationOderWendenSieSichBeiBedarfAnDenMelvaRixSupport, SettingsHelper.MainSetting.DataSourcePath), TextRessource.FehlerhafteKonfiguration, 
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _PreloadAborted = true;
                     Application.Exit();
                     return;
                 }
@@ -346,13 +357,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                     if (File.Exists(Path.Combine(updPath, "SPERRE.INI")) || File.Exists(Path.Combine(updPath, "ZWANGENDE.INI")))
                     {
                         MessageBox.Show(TextRessource.MajestyIstAktuellWegenWartungsarbeitenGesperrtBitteProbierenSieEsSpäterNochEinmal, TextRessource.MajestyGesperrt, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        _PreloadAborted = true;
                         Application.Exit();
                         return;
                     }
                 }
 
                 // The client choice is shown only when a client list exists. Its dialog is placed
-                // relative to _StartupScreen, so a splash screen must exist at this point.
+                // relative to _StartupScreen when a splash screen exists.
                 if (SettingsHelper.MainSetting.MandantenListe.Count > 0)
                 {
                     if (xProgressIndicator != null)
@@ -362,7 +374,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
 
 
                     var mandWahl = new lanveNiaMandwahl();
-                    mandWahl.Location = new Point(_StartupScreen.Location.X + 20, _StartupScreen.Location.Y + 80);
+                    if (_StartupScreen != null)
+                    {
+                        mandWahl.Location = new Point(_StartupScreen.Location.X + 20, _StartupScreen.Location.Y + 80);
+                    }
                     mandWahl.TopMost = true;
                     mandWahl.ShowDialog();
                     // The comparison ignores case. Picking the current data path keeps the values
@@ -446,6 +461,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                                     @"
                         Bitte üerprüfen Sie die Konfiguration!", TextRessource.Verarbeitungsfehler, MessageBoxButtons.OK,
                         MessageBoxIcon.Error);
+                    _PreloadAborted = true;
                     Application.Exit();
                     return;
                 }
@@ -570,6 +586,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                 {
                     MessageBox.Show(TextRessource.DieEinstellungsdateiKonnteNichtGeladenWerdenBittewendenSieSichAnDieMelvaRixHotlineFehlerBeiLoadInternalSettingFromXML + " " + ex.Message, TextRessource.FehlerBeimLadenDerEinstellungen,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _PreloadAborted = true;
                     Application.Exit();
                     return;
                 }
@@ -582,6 +599,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                 {
                     MessageBox.Show(TextRessource.DieEinstellungsdateiKonnteNichtGeladenWerdenBittewendenSieSichAnDieMelvaRixHotlineFehlerBeiLoadExternalSettingFromXML + " " + ex.Message, TextRessource.FehlerBeimLadenDerEinstellungen,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    _PreloadAborted = true;
                     Application.Exit();
                     return;
                 }
@@ -762,6 +780,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer
                         //egal!!
                     }
 
+                    _PreloadAborted = true;
                     Application.Exit();
                     return;
                 }
