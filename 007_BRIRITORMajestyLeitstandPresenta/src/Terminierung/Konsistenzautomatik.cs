@@ -40,6 +40,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
         // ReSharper disable once CognitiveComplexity
         private void DoWork(List<ubBoArbeitsgang> xKandidatenListe)
         {
+            _UndoItem = null;
+
             // Only the background path returns early on a null list, reporting 100% so the waiting
             // form finishes; a foreground call with null reaches the foreach and throws.
             if (_KonistenzWorker != null && xKandidatenListe == null)
@@ -75,9 +77,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                     && arbgangItem.Zustand != ubEnumArbgangZustand.FertigenBeendet
                     && arbgangItem.EndeTermin <= arbgangItem.VorAfoItem.StartTermin)
                 {
-                    // Start = predecessor end + predecessor waiting time + own idle time;
+                    // Start = predecessor end + predecessor idle time + own waiting time;
                     // rescheduling backward from there keeps the operation after its predecessor.
-                    arbgangItem.StartTermin = arbgangItem.VorAfoItem.EndeTermin.AddTicks(arbgangItem.VorAfoItem.Wartezeit.Ticks).AddTicks(arbgangItem.Liegezeit.Ticks);
+                    arbgangItem.StartTermin = arbgangItem.VorAfoItem.EndeTermin.AddTicks(arbgangItem.VorAfoItem.Liegezeit.Ticks).AddTicks(arbgangItem.Wartezeit.Ticks);
 
                     var vAgSchieber = new TerminierungsManagerLeitstand(arbgangItem)
                     {
@@ -167,6 +169,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
         private void KonistenzWorkerRunWorkerCompleted(object xSender, RunWorkerCompletedEventArgs xE)
         {
+            if (xE.Error != null)
+            {
+                _WaitingForm?.Dispose();
+                MessageBox.Show(xE.Error.Message);
+                return;
+            }
+
             RunworkerCompleted();
         }
 
@@ -229,7 +238,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
             // The whole run becomes one undo step because all candidates were grouped under
             // _UndoItem.
-            GrafManager.SchedGanttManager.UndoList.Add(_UndoItem);
+            if (_UndoItem != null)
+            {
+                GrafManager.SchedGanttManager.UndoList.Add(_UndoItem);
+            }
 
             GrafManager.schedGebirgeManager.ubRefresh();
 
