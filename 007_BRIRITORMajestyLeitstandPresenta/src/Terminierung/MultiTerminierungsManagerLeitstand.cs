@@ -203,17 +203,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                     if (nachfolgerGleicheKostst.VorAfoItem != null)
                     {
                         // The predecessor in the routing ends later than the operation currently
-                        // ahead on the machine, once its wait time and this operation's transit
+                        // ahead on the machine, once its transit time and this operation's wait
                         // time are added, so the routing takes precedence over the machine
                         // sequence.
-                        if (nachfolgerGleicheKostst.VorAfoItem.EndeTermin.AddTicks(nachfolgerGleicheKostst.VorAfoItem.Wartezeit.Ticks).AddTicks(nachfolgerGleicheKostst.Liegezeit.Ticks) > _IstArbgang.EndeTermin)
+                        if (nachfolgerGleicheKostst.VorAfoItem.EndeTermin.AddTicks(nachfolgerGleicheKostst.VorAfoItem.Liegezeit.Ticks).AddTicks(nachfolgerGleicheKostst.Wartezeit.Ticks) > _IstArbgang.EndeTermin)
                         {
                             startTermin = nachfolgerGleicheKostst.VorAfoItem.EndeTermin;
 
-                            // With this option the start is the operation's own current start plus
-                            // the wait and transit times, not the predecessor's end.
+                            // With this option the start is the predecessor's end plus its transit
+                            // time and this operation's wait time.
                             if(SettingsHelper.ExtSetting.WarteLiegezeitInnerhalbSelbenMaschineBeruecksichtigen)
-                                startTermin = nachfolgerGleicheKostst.StartTermin.AddTicks(nachfolgerGleicheKostst.VorAfoItem.Wartezeit.Ticks).AddTicks(nachfolgerGleicheKostst.Liegezeit.Ticks);
+                                startTermin = nachfolgerGleicheKostst.VorAfoItem.EndeTermin.AddTicks(nachfolgerGleicheKostst.VorAfoItem.Liegezeit.Ticks).AddTicks(nachfolgerGleicheKostst.Wartezeit.Ticks);
                         }
                         else
                         {
