@@ -250,7 +250,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                     // A passed reference list is taken in its given order, while the simulation
                     // list is sorted by start time. Either way the current operation itself is
                     // excluded.
-                    var tmpFremdeArbgangListe = _ParamRefArbgangListe != null ? _ParamRefArbgangListe.FindAll(xF => (xF.KoststItem.KoststID == _IstArbgang.KoststItem.KoststID) && (xF.istIstArbgang() == false)).ToList() : _SimulationManager.SchedSimulationGanttManager.SimulationsArbeitsgangList.FindAll(xF => (xF.KoststItem.KoststID == _IstArbgang.KoststItem.KoststID) && (xF.istIstArbgang() == false)).OrderBy(xF => xF.StartTermin).ToList();
+                    var tmpFremdeArbgangListe = _ParamRefArbgangListe != null ? _ParamRefArbgangListe.FindAll(xF => (xF.KoststItem.KoststID == _IstArbgang.KoststItem.KoststID) && (xF.istIstArbgang() == false) && xF != _IstArbgang).ToList() : _SimulationManager.SchedSimulationGanttManager.SimulationsArbeitsgangList.FindAll(xF => (xF.KoststItem.KoststID == _IstArbgang.KoststItem.KoststID) && (xF.istIstArbgang() == false) && xF != _IstArbgang).OrderBy(xF => xF.StartTermin).ToList();
 
                     // Bei Freigabesimulation bevorzugtes Abarbeiten nach Freigegebenenstatus
                     if (tmpFremdeArbgangListe != null && _SimulationManager.CurrentSimulationsControl.GetType() == typeof(lanveNiaFreigabesimulation))
@@ -305,17 +305,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                                 if (tmpNachfolgerGleicheKostst.VorAfoItem != null)
                                 {
                                     var tmpTermin = tmpNachfolgerGleicheKostst.VorAfoItem.EndeTermin;
-                                    tmpTermin = tmpTermin.AddTicks(tmpNachfolgerGleicheKostst.VorAfoItem.Wartezeit.Ticks);
+                                    tmpTermin = tmpTermin.AddTicks(tmpNachfolgerGleicheKostst.VorAfoItem.Liegezeit.Ticks);
                                     // Wenn die Vorgangsende größer ist als der neue Start des Arbeitsgangs generell
                                     if (
-                                        tmpTermin.AddTicks(tmpNachfolgerGleicheKostst.Liegezeit.Ticks) > _IstArbgang.EndeTermin)
+                                        tmpTermin.AddTicks(tmpNachfolgerGleicheKostst.Wartezeit.Ticks) > _IstArbgang.EndeTermin)
                                     {
                                         tmpEndezeit = tmpNachfolgerGleicheKostst.VorAfoItem.EndeTermin;
                                         if (SettingsHelper.ExtSetting.WarteLiegezeitInnerhalbSelbenMaschineBeruecksichtigen)
                                         {
                                             // + Wz/Lz
-                                            tmpTermin = tmpEndezeit.AddTicks(tmpNachfolgerGleicheKostst.VorAfoItem.Wartezeit.Ticks);
-                                            tmpEndezeit = tmpTermin.AddTicks(tmpNachfolgerGleicheKostst.Liegezeit.Ticks);
+                                            tmpTermin = tmpEndezeit.AddTicks(tmpNachfolgerGleicheKostst.VorAfoItem.Liegezeit.Ticks);
+                                            tmpEndezeit = tmpTermin.AddTicks(tmpNachfolgerGleicheKostst.Wartezeit.Ticks);
                                         }
                                     }
                                     else
