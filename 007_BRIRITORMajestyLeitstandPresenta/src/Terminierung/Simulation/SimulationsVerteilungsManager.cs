@@ -199,7 +199,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                         // operation on that cost centre in turn, until no conflict remains. When
                         // every attempt conflicts, the next member cost centre is tried.
                         foreach (ubBoArbeitsgang tmpOtherUsingArbgang in
-                            xSimulationManager.SchedSimulationGanttManager.SimulationsArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == tmpArbgangZurZuteilung.KoststItem.KoststID && xF.KoststItem.KoststID != xF.KostgruItem.KostgruID.ToString() && xF.EndeTermin > tmpArbgangZurZuteilung.StartTermin).OrderBy(xF => xF.StartTermin))
+                            xSimulationManager.SchedSimulationGanttManager.SimulationsArbeitsgangList.FindAll(xF => xF != tmpArbgangZurZuteilung && xF.KoststItem.KoststID == tmpArbgangZurZuteilung.KoststItem.KoststID && xF.KoststItem.KoststID != xF.KostgruItem.KostgruID.ToString() && xF.EndeTermin > tmpArbgangZurZuteilung.StartTermin).OrderBy(xF => xF.StartTermin))
                         {
                             tmpArbgangZurZuteilung.StartTermin = tmpOtherUsingArbgang.EndeTermin;
 
@@ -211,6 +211,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Simulation
                             if (xSimulationManager.SchedSimulationGanttManager.ManageScheduleSimulation.TimeBarConflicts(tmpArbgangItem, tmpKostengruppe2).Count == 0) break;
 
                         }
+
+                        if (xSimulationManager.SchedSimulationGanttManager.ManageScheduleSimulation.TimeBarConflicts(tmpArbgangItem, tmpKostengruppe2).Count == 0) break;
                     }
                 }
             }
