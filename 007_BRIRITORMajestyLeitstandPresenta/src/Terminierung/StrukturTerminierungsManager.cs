@@ -68,10 +68,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
                     if (xSchiebeVarianteStruktur.LueckenErstFuellen && ChildArbgaengeToMove.Count > 0)
                     {
-                        // After the descending sort, the last list element is the lowest position.
+                        // After the descending sort, the first list element is the highest position.
                         // If it already ends before the reference starts, the child order fits and
                         // stays untouched.
-                        if (ChildArbgaengeToMove[ChildArbgaengeToMove.Count - 1].EndeTermin < RefAfo.StartTermin)
+                        if (ChildArbgaengeToMove[0].EndeTermin < RefAfo.StartTermin)
                         {
                             continue;
                         }
@@ -338,13 +338,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         var ueberlappungsfaktorBeruecksichtigen = SettingsHelper.ExtSetting.UeberlappungsfaktorBeruecksichtigen && (parentArbgang.Ueberlappungsfaktor > 0);
 
                         // A passive operation without its own factor, whose next operation is
-                        // active and has a factor, is placed after the reference with waiting and
-                        // transit time only. The factor is then applied at the active successor.
+                        // active and has a factor, is placed after the reference with transit and
+                        // waiting time only. The factor is then applied at the active successor.
                         if (!ueberlappungsfaktorBeruecksichtigen && SettingsHelper.ExtSetting.UeberlappungsfaktorBeruecksichtigen && SettingsHelper.ExtSetting.UeberlappungsfaktorBeiPassivenAufNaechstenAktivenBeziehen && parentArbgang.KoststItem.Passiv && parentArbgang.NachAfoItemOhneBedingung != null && !parentArbgang.NachAfoItemOhneBedingung.KoststItem.Passiv && parentArbgang.NachAfoItemOhneBedingung.Ueberlappungsfaktor > 0)
                         {
-                            // Example: the reference ends at 12:00 with 15 min waiting time and
-                            // this operation has 45 min transit, so it starts at 13:00.
-                            parentArbgang.StartTermin = RefAfo.EndeTermin.AddTicks(RefAfo.Wartezeit.Ticks).AddTicks(parentArbgang.Liegezeit.Ticks);
+                            // Example: the reference ends at 12:00 with 15 min transit time and
+                            // this operation has 45 min waiting time, so it starts at 13:00.
+                            parentArbgang.StartTermin = RefAfo.EndeTermin.AddTicks(RefAfo.Liegezeit.Ticks).AddTicks(parentArbgang.Wartezeit.Ticks);
                             new TerminierungsManagerLeitstand(parentArbgang) { TerminierungsArt = ubEnumTerminierungsart.Vorwaerts }.StartTerminierung(true, false);
                             xUndoItem.GruppenItems.Add(ccUndoRedoItem);
                             continue;
@@ -352,7 +352,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
                         parentArbgang.StartTermin = ueberlappungsfaktorBeruecksichtigen ? 
                             RefAfo.EndeTerminInklusiveUeberlappungsfaktor(parentArbgang.Ueberlappungsfaktor) : 
-                            RefAfo.EndeTermin.AddTicks(RefAfo.Wartezeit.Ticks).AddTicks(parentArbgang.Liegezeit.Ticks);
+                            RefAfo.EndeTermin.AddTicks(RefAfo.Liegezeit.Ticks).AddTicks(parentArbgang.Wartezeit.Ticks);
                         new TerminierungsManagerLeitstand(parentArbgang) { TerminierungsArt = ubEnumTerminierungsart.Vorwaerts }.StartTerminierung(true, false);
 
                         if (!_ContinueWithoutKonfliktmanager && _EinzelApsLaufAktiv && SettingsHelper.ExtSetting.PermanenterApsLaufKonfliktmanagerAktiv && parentArbgang.KonfliktArbeitsgang != null && !parentArbgang.KoststItem.Gruppenplanung)
@@ -420,7 +420,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
                         if (!ueberlappungsfaktorBeruecksichtigen && SettingsHelper.ExtSetting.UeberlappungsfaktorBeruecksichtigen && SettingsHelper.ExtSetting.UeberlappungsfaktorBeiPassivenAufNaechstenAktivenBeziehen && parentArbgang.KoststItem.Passiv && parentArbgang.NachAfoItemOhneBedingung != null && !parentArbgang.NachAfoItemOhneBedingung.KoststItem.Passiv && parentArbgang.NachAfoItemOhneBedingung.Ueberlappungsfaktor > 0)
                         {
-                            parentArbgang.StartTermin = RefAfo.EndeTermin.AddTicks(RefAfo.Wartezeit.Ticks).AddTicks(parentArbgang.Liegezeit.Ticks);
+                            parentArbgang.StartTermin = RefAfo.EndeTermin.AddTicks(RefAfo.Liegezeit.Ticks).AddTicks(parentArbgang.Wartezeit.Ticks);
                             new TerminierungsManagerLeitstand(parentArbgang) { TerminierungsArt = ubEnumTerminierungsart.Vorwaerts }.StartTerminierung(true, false);
                             xUndoItem.GruppenItems.Add(ccUndoRedoItem);
                             continue;
@@ -428,7 +428,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
 
                         parentArbgang.StartTermin = ueberlappungsfaktorBeruecksichtigen ?
                             RefAfo.EndeTerminInklusiveUeberlappungsfaktor(parentArbgang.Ueberlappungsfaktor) :
-                            RefAfo.EndeTermin.AddTicks(RefAfo.Wartezeit.Ticks).AddTicks(parentArbgang.Liegezeit.Ticks);
+                            RefAfo.EndeTermin.AddTicks(RefAfo.Liegezeit.Ticks).AddTicks(parentArbgang.Wartezeit.Ticks);
                         new TerminierungsManagerLeitstand(parentArbgang) { TerminierungsArt = ubEnumTerminierungsart.Vorwaerts }.StartTerminierung(true, false);
                         if (!_ContinueWithoutKonfliktmanager && _EinzelApsLaufAktiv && SettingsHelper.ExtSetting.PermanenterApsLaufKonfliktmanagerAktiv && parentArbgang.KonfliktArbeitsgang != null && !parentArbgang.KoststItem.Gruppenplanung)
                         {
