@@ -141,7 +141,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         // A passive operation is placed directly behind the predecessor: for
                         // example, end 10:00 plus 30 min wait time plus 15 min idle time gives a
                         // start of 10:45. The vorgaenger variable is not updated in this branch.
-                        ag.StartTermin = vorgaenger.EndeTermin.AddTicks(vorgaenger.Wartezeit.Ticks).AddTicks(ag.Liegezeit.Ticks);
+                        ag.StartTermin = vorgaenger.EndeTermin.AddTicks(vorgaenger.Liegezeit.Ticks).AddTicks(ag.Wartezeit.Ticks);
 
                         // Terminiere den Arbeitsgang daraufhin neu.
                         var terminiereNeu = new TerminierungsManagerLeitstand(ag)
