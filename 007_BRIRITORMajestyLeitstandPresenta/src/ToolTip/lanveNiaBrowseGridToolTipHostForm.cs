@@ -82,7 +82,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ToolTip
 
         private void lanveNiaBrowseGridToolTipHostForm_ControlAdded(object xSender, ControlEventArgs xE)
         {
-            Timer.Interval = _Delay;
+            Timer.Interval = Math.Max(1, _Delay);
             Timer.Tick += TimerTick;
             Timer.Start();
         }
