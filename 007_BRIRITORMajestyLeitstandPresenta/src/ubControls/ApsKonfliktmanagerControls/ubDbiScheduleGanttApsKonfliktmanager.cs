@@ -43,9 +43,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.ApsKonfliktman
                 TimeDistance = 60,
             };
 
-            // Without a configured font name the chart keeps its default bar font.
+            // Without a configured font name or with a size of zero or less the chart keeps its
+            // default bar font.
             if (SettingsHelper.IntSetting.BalkenFont != null &&
-                !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName))
+                !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName) &&
+                SettingsHelper.IntSetting.BalkenFont.FontSize > 0)
             {
                 var fontStyleNeu = FontStyle.Regular;
 
@@ -68,7 +70,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.ApsKonfliktman
 
                 retVal.TimebarItemFont = new Font(SettingsHelper.IntSetting.BalkenFont.FontName, SettingsHelper.IntSetting.BalkenFont.FontSize, fontStyleNeu);
             }
-            var zeitLeisteInMonaten = new GanttControl();
+            var zeitLeisteInMonaten = retVal;
 
             if ( SettingsHelper.ExtSetting.ZeitHorizontInTage )
             {
