@@ -62,10 +62,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Kalenderverwal
                 HeaderFont = new Font(SettingsHelper.IntSetting.DurchlaufItemHeaderFont.FontName,
                     SettingsHelper.IntSetting.DurchlaufItemHeaderFont.FontSize, fontSTyle);
             }
-            // Unlike the header font, the size is not checked here, so a size of zero or less
-            // reaches the Font constructor.
+            // As with the header font, a size of zero or less is treated as the default value.
             if (SettingsHelper.IntSetting.BalkenFont != null &&
-                 !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName))
+                 !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName) &&
+                 SettingsHelper.IntSetting.BalkenFont.FontSize > 0)
             {
                 FontStyle fontSTyle = FontStyle.Regular;
                 if (SettingsHelper.IntSetting.BalkenFont.FontItalic)
