@@ -571,7 +571,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
         private void treeViewSource_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
         {
-            setNode2Target(e.Node, sender as RichTextBox);
+            setNode2Target(e.Node, tabControlTexts.SelectedTab == tabPagePool ? rtPooltext.ContainedRichTextBox : rtSchnellsuche.ContainedRichTextBox);
         }
 
         /// <summary>
@@ -820,7 +820,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             // DoDragDrop, which blocks until the drag ends.
             selectedTreeNode = e.Item as TreeNode;
 
-            DoDragDrop(e.Item, DragDropEffects.Move);
+            DoDragDrop(e.Item, DragDropEffects.Copy);
         }
     }
 }
