@@ -276,7 +276,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 		{
 			// Remembered here because the drop handler reads this field instead of the drag data.
 			_SelectedTreeNode = xE.Item as TreeNode;
-			DoDragDrop(xE.Item, DragDropEffects.Move);
+			DoDragDrop(xE.Item, DragDropEffects.Copy | DragDropEffects.Move);
 		}
 
 		protected override void Dispose(bool disposing)
