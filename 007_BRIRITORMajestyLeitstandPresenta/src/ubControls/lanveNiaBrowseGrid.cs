@@ -845,10 +845,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                                     // in quotes, with inner quotes doubled.
                                     strToOutput = "\"" + strToOutput.Replace("\"", "\"\"") + "\"";
                                 }
-
-                                if(dr.Cells[i].ValueType.In(typeof(string), typeof(object)))
+                                else if(dr.Cells[i].ValueType.In(typeof(string), typeof(object)))
                                 {
-                                    // String and object cells are written as ="value", so
+                                    // String and object cells not quoted above are written as ="value", so
                                     // spreadsheet programs read them as text and keep leading
                                     // zeros. Example: 007 stays 007.
                                     strToOutput = "=\"" + strToOutput + "\"";
@@ -1017,7 +1016,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
                     // The search text is used as a regular expression. Pattern and cell text are
                     // both upper-cased, so letters match regardless of case.
-                    var ex = new Regex(xSearchValue.ToUpper());
+                    Regex ex;
+                    try
+                    {
+                        ex = new Regex(xSearchValue.ToUpper());
+                    }
+                    catch (ArgumentException)
+                    {
+                        ex = new Regex(Regex.Escape(xSearchValue.ToUpper()));
+                    }
                     var formattedValue = dataGridViewBrowse.Rows[i].Cells[j].FormattedValue;
                     if (formattedValue != null)
                     {
@@ -1414,7 +1421,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                     }
 
                     var objValue = NestedPropertyValueManager.GetNestedPropertyValue(dataGridViewBrowse.Rows[xE.RowIndex].DataBoundItem, prop);
-                    if (objValue.GetType().BaseType == typeof(ubBoBase))
+                    if (objValue != null && objValue.GetType().BaseType == typeof(ubBoBase))
                     {
                         value = objValue;
                         boName = prop;
@@ -2046,7 +2053,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 foreach (var sortierungsItem in Adaptor.SortierungsListe)
                 {
                     nullItems.AddRange(rList.Cast<object>()
-                        .Where(xItem => NestedPropertyValueManager.GetNestedPropertyValue(xItem, sortierungsItem.Spalte).ToString() == string.Empty));
+                        .Where(xItem => !nullItems.Contains(xItem) && NestedPropertyValueManager.GetNestedPropertyValue(xItem, sortierungsItem.Spalte).ToString() == string.Empty));
                 }
 
                 foreach (var nullItem in nullItems)
@@ -2061,7 +2068,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 {
                     foreach (var listItem in rList)
                     {
-                        if (NestedPropertyValueManager.GetNestedPropertyValue(listItem, sortierungsItem.Spalte).ToString() == string.Empty)
+                        if (!nullItems.Contains(listItem) && NestedPropertyValueManager.GetNestedPropertyValue(listItem, sortierungsItem.Spalte).ToString() == string.Empty)
                         {
                             nullItems.Add(listItem);
                         }
@@ -2490,6 +2497,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                                 else
                                 {
                                     //Von unten nach oben
+                                    var insertedBelow = 0;
                                     foreach (var ag in agList.FindAll(xF => xF.Arbposnr != arbeitsgang.Arbposnr).OrderByDescending(xF => xF.Arbposnr))
                                     {
                                         var index = RefList.IndexOf(arbeitsgang);
@@ -2499,7 +2507,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                                         }
                                         else
                                         {
-                                            RefList.Insert(index, ag);
+                                            RefList.Insert(index - insertedBelow++, ag);
                                         }
                                     }
                                 }
