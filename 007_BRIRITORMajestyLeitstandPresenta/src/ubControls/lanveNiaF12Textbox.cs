@@ -252,12 +252,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
       private void CmdF12MouseDown(Object xSender, MouseEventArgs xE)
       {
-         // A left click opens the search. A right click jumps to ZielMaske with the current Wert,
+         // A left click opens the search. A right click jumps to ZielMaske with the current text,
          // but only when QuersprungAktiv is set.
          if (xE.Button == MouseButtons.Left)
             ShowBrowse();
          if (xE.Button == MouseButtons.Right && QuersprungAktiv && !string.IsNullOrEmpty(ZielMaske))
-            QuersprungManager.DoQuersprung(ZielMaske, Wert);
+            QuersprungManager.DoQuersprung(ZielMaske, txtWert.Text);
       }
 
       private AutoCompleteStringCollection GetAutoCompleteSource()
@@ -479,8 +479,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
          if (tRefForm.GetType().BaseType == typeof(lanveNiaForm))
             tOwnFormRefBO = (tRefForm as lanveNiaForm).RefBusinessObject;
 
+         if (!(_RefList is System.Collections.IList tRefList))
+            return;
+
          // The first record whose property text equals the input exactly, case-sensitive, wins.
-         foreach (var tCont in _RefList as System.Collections.IList)
+         foreach (var tCont in tRefList)
          {
             var tInfo = tCont.GetType().GetProperties().FirstOrDefault(xF => xF.Name == ControlBOProperty.ToString().Split('.').Last());
             // If the record type lacks the property, the raw text is written along the full path
@@ -569,8 +572,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             tWert = NestedPropertyValueManager.GetNestedPropertyValue((xRefList as DataGridViewRow).DataBoundItem, ControlBOProperty.Substring(ControlBOProperty.LastIndexOf(".") + 1));
          else
             tWert = NestedPropertyValueManager.GetNestedPropertyValue(xRefList, ControlBOProperty.Substring(ControlBOProperty.LastIndexOf(".") + 1));
-         // The path as a pattern matches itself whole, so Wert becomes tWert's text, e.g. "4711".
-         Wert = Regex.Replace(ControlBOProperty, ControlBOProperty, tWert.ToString());
+         // Wert becomes tWert's text, e.g. "4711".
+         Wert = tWert.ToString();
       }
 
       public void ubReadonly(bool xReadonly)
