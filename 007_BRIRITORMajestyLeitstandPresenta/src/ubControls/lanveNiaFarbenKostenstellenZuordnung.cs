@@ -104,8 +104,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
         /// <summary>
         /// Rebuilds the list from every node's state, not only the changed one. Checked IDs are
-        /// added once. Unchecked IDs are removed, so the list always matches the tree after any
-        /// click.
+        /// added once. Unchecked IDs are removed unless another checked node carries the same ID,
+        /// so the list always matches the tree after any click.
         /// </summary>
         private void treeViewItems_AfterCheck(object xSender, TreeViewEventArgs xE)
         {
@@ -122,7 +122,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 }
                 else
                 {
-                    _RefLogicalColor.SpecifiedKostList.Remove((kostgruNode.Tag as ubBoKostgru).KostgruID.ToString());
+                    if (!IsCheckedAnywhere((kostgruNode.Tag as ubBoKostgru).KostgruID.ToString()))
+                        _RefLogicalColor.SpecifiedKostList.Remove((kostgruNode.Tag as ubBoKostgru).KostgruID.ToString());
                 }
 
                 #endregion
@@ -138,7 +139,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                     }
                     else
                     {
-                        _RefLogicalColor.SpecifiedKostList.Remove((koststNode.Tag as ubBoKostst).KoststID);
+                        if (!IsCheckedAnywhere((koststNode.Tag as ubBoKostst).KoststID))
+                            _RefLogicalColor.SpecifiedKostList.Remove((koststNode.Tag as ubBoKostst).KoststID);
                     }
 
                     #endregion
@@ -149,6 +151,21 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
         }
 
         #endregion
+
+        private bool IsCheckedAnywhere(string xID)
+        {
+            foreach (TreeNode kostgruNode in this.treeViewItems.Nodes)
+            {
+                if (kostgruNode.Checked && (kostgruNode.Tag as ubBoKostgru).KostgruID.ToString() == xID)
+                    return true;
+                foreach (TreeNode koststNode in kostgruNode.Nodes)
+                {
+                    if (koststNode.Checked && (koststNode.Tag as ubBoKostst).KoststID == xID)
+                        return true;
+                }
+            }
+            return false;
+        }
 
         #region "Component Designer generierter Code"
 
