@@ -132,7 +132,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             if (this.ActiveControl != null && this.Name != "lanveNiaDurchlaufHolderForm" &&
                 this.Name != "lanveNiaStrukturHolderForm" && this.Name != "lanveNiaRessourcenHolderForm")
             {
-                using (var xCtr = this.ActiveControl)
+                var xCtr = this.ActiveControl;
                 {
                     var xGrd = xCtr as lanveNiaBrowseGrid;
                     if (xGrd?.RefDataGridView.CurrentCell != null && xGrd.RefDataGridView.CurrentCell.IsInEditMode)
