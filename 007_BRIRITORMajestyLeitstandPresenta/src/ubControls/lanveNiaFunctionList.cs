@@ -86,7 +86,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 return;
             }
 
-            ListViewItem xSelectedItem = listViewFunctions.SelectedItems[0];
+            ListViewItem xSelectedItem = listViewFunctions.SelectedItems.OfType<ListViewItem>().FirstOrDefault();
             if (xSelectedItem == null)
             {
                 return;
