@@ -248,6 +248,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             };
 
             // The previous text box is removed first, so the host always holds exactly one.
+            foreach (var oldControl in _TooltipHostForm.Controls.Cast<Control>().ToList())
+            {
+                oldControl.Dispose();
+            }
             _TooltipHostForm.Controls.Clear();
             _TooltipHostForm.Controls.Add(tooltipRtb);
             tooltipRtb.Rtf = tooltip;
@@ -305,6 +309,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
         private void LanveNiaGanttPoolCellMouseLeave(object xSender, DataGridViewCellEventArgs xE)
         {
             if (_TooltipHostForm == null) return;
+            foreach (var oldControl in _TooltipHostForm.Controls.Cast<Control>().ToList())
+            {
+                oldControl.Dispose();
+            }
             _TooltipHostForm.Controls.Clear();
             // Leaving a cell empties and hides the tooltip host and stops its timer.
             _TooltipHostForm.Timer.Enabled = false;
@@ -384,6 +392,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             {
                 _DragDropLine.Dispose();
                 Refresh();
+            }
+            if (hit.RowIndex < 0)
+            {
+                _DragDropLine = null;
+                return;
             }
             _DragDropLine = CreateGraphics();
             if (_RowSourceHitTest != null)
