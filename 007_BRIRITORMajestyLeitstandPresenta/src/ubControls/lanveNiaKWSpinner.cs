@@ -104,7 +104,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
         {
             // A week beyond the highest week is carried into the next year, e.g. week 54 with 53
             // weeks becomes week 1 of xYear + 1. Only one year is carried.
-            int xMaxKW = GetWeekNumber(new DateTime(DateTime.Now.Year, 12, 31));
+            int xMaxKW = GetWeekNumber(new DateTime(int.Parse(xYear), 12, 28));
 
             if (xKW > xMaxKW)
             {
