@@ -97,8 +97,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                         break;
                 }
 
-                // Only the shift mode and the pull-forward flag come from the settings in this
-                // branch. The structure buttons and the gap checkbox keep their current state.
+                // The shift mode, the structure buttons, the gap checkbox and the pull-forward flag
+                // come from the settings in this branch.
+                this.KonistenzOptionenSchiebeVarianteStrukturNurDiesenBA.Checked = SettingsHelper.ExtSetting.KonsistenzautomatikOptionenStruktur.NurDiesen;
+                this.KonistenzOptionenSchiebeVarianteStrukturAlleAnderenBA.Checked = SettingsHelper.ExtSetting.KonsistenzautomatikOptionenStruktur.AlleAnderen;
+                this.KonistenzOptionenSchiebeVarianteStrukturUeberGeordnetenBA.Checked = SettingsHelper.ExtSetting.KonsistenzautomatikOptionenStruktur.NurDieUeberGeordneten;
+                this.KonistenzOptionenSchiebeVarianteStrukturUnterGeordnetenBA.Checked = SettingsHelper.ExtSetting.KonsistenzautomatikOptionenStruktur.NurDieUnterGeordneten;
+                this.chkKonistenzOptionenStrukturLueckenFuellen.Checked = SettingsHelper.ExtSetting.KonsistenzautomatikOptionenStruktur.LueckenErstFuellen;
                 chkKonsistenzEigeneArbeitsgaengeVorziehen.Checked = SettingsHelper.ExtSetting.KonsistenzautomatikEigeneArbeitsgaengeVorziehen;
             }
             else
