@@ -130,6 +130,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             {
                 txtReferenzobjekt.Text = _Query.CompareFrom;
             }
+            else
+            {
+                txtReferenzobjekt.Text = string.Empty;
+            }
 
             // FindString is a case-insensitive prefix match and returns -1 when nothing matches.
             // The selection raises CmbBasisListeSelectedValueChanged, which stores the combo's own
@@ -613,9 +617,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
             // Only the edited list changes here. The stored query list changes on Save, while the
             // table setting and the markings menu are updated right away.
-            lanveNiaBrowseGridLogicalQueries.RefList.Remove(_CurrentLogicalQuery);
+            var _MainQuery = tabControlQuery.TabPages[0].Tag as LogicalQuery ?? _CurrentLogicalQuery;
+            lanveNiaBrowseGridLogicalQueries.RefList.Remove(_MainQuery);
 
-            var _tableSetting = SettingsHelper.IntSetting.TableSettings.FirstOrDefault(xF => xF.Name == _CurrentLogicalQuery.Bezeichnung);
+            var _tableSetting = SettingsHelper.IntSetting.TableSettings.FirstOrDefault(xF => xF.Name == _MainQuery.Bezeichnung);
             if (_tableSetting != null)
             {
                 SettingsHelper.IntSetting.TableSettings.Remove(_tableSetting);
