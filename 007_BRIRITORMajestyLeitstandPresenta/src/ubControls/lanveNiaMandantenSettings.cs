@@ -55,9 +55,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             fThread.Start();
             fThread.Join();
 
-            // On Cancel selectedPath stays empty, so the field is cleared. Its TextChanged handler
-            // then writes the empty string into the selected client.
-            this.txtVFPInstallVerz.Text = selectedPath;
+            // On Cancel selectedPath stays empty and the field keeps its value. Otherwise its
+            // TextChanged handler writes the chosen path into the selected client.
+            if (!String.IsNullOrEmpty(selectedPath))
+                this.txtVFPInstallVerz.Text = selectedPath;
 
         }
 
@@ -82,7 +83,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             fThread.Start();
             fThread.Join();
 
-            this.txtVFPQuellDBFS.Text = selectedPath;
+            if (!String.IsNullOrEmpty(selectedPath))
+                this.txtVFPQuellDBFS.Text = selectedPath;
 
         }
 
