@@ -26,7 +26,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             LoadMaschinenSettings();
         }
         /// <summary>
-        /// Rebuilds both hidden lists from the check boxes. It then appends one sort entry per
+        /// Rebuilds both hidden lists from the check boxes and the sort list with one entry per
         /// group, in the order the groups appear in the tree.
         /// </summary>
         public void SaveSettings()
@@ -34,6 +34,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             int i = 0;
             SettingsHelper.ExtSetting.HiddenKostgru.Clear();
             SettingsHelper.ExtSetting.HiddenKostst.Clear();
+            SettingsHelper.ExtSetting.SortMaschinen.Clear();
             foreach (TreeNode node in treeViewItems.Nodes)
             {
                 ubBoMaschinenSort test = new ubBoMaschinenSort();
