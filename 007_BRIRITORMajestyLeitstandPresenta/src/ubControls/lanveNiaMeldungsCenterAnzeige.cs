@@ -77,7 +77,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             // the editor. Both must be set up before this line. At least one message type other
             // than AllgemeineMeldung must exist, or index 0 is out of range.
             this.cmbMeldungsCenterBereich.SelectedIndex = 0;
-            this.loadToolTipFields2TreeNode(typeof(ubBoArbeitsgang));
+            if (treeViewSource.Nodes.Count == 0)
+                this.loadToolTipFields2TreeNode(typeof(ubBoArbeitsgang));
 
             rtToolTipText.ContainedRichTextBox.DragEnter += new DragEventHandler(this.rtToolTipText_DragEnter);
             rtToolTipText.ContainedRichTextBox.DragDrop += new DragEventHandler(this.rtToolTipText_DragDrop);
@@ -200,7 +201,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
         private void treeViewSource_ItemDrag(object sender, ItemDragEventArgs e)
         {
             selectedTreeNode = e.Item as TreeNode;
-            DoDragDrop(e.Item, DragDropEffects.Move);
+            DoDragDrop(e.Item, DragDropEffects.Copy);
         }
 
         /// <summary>
