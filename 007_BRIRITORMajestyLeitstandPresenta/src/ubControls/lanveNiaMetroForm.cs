@@ -206,7 +206,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                         }
                     }
                     if (this is lanveNiaBrowse && (this as lanveNiaBrowse).RefMaschine is ubDbiKostgru) {
-                        var xEntry = "Maschinenliste;1;" + ((ubDbiKostgru)((lanveNiaBrowse) this).RefMaschine).ItemKostgru.KostgruID + ";0";
+                        var xEntry = "Maschinenliste;1;" + ((ubDbiKostgru)((lanveNiaBrowse) this).RefMaschine).ItemKostgru.KostgruID + (((lanveNiaBrowse) this).GesamtListe ? ";1" : ";0");
                         if (SettingsHelper.ExtSetting.FormSettingsSave && AutostartForm 
                             && SettingsHelper.ExtSetting.AutostartForms.IndexOf(xEntry) == -1) {
                             SettingsHelper.ExtSetting.AutostartForms.Add(xEntry);
@@ -236,7 +236,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             // Editiermode beenden
             if (ActiveControl != null && Name != "lanveNiaDurchlaufHolderForm"
                 && Name != "lanveNiaStrukturHolderForm" && Name != "lanveNiaRessourcenHolderForm") {
-                using (var xC = ActiveControl) {
+                {
+                    var xC = ActiveControl;
                     var xG = xC as lanveNiaBrowseGrid;
                     if (xG?.RefDataGridView.CurrentCell != null && xG.RefDataGridView.CurrentCell.IsInEditMode) {
                         xG.RefDataGridView.EndEdit();
