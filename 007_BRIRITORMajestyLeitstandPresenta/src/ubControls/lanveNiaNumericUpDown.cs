@@ -69,10 +69,20 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             }
 
             if (string.IsNullOrEmpty(ControlBOProperty)) return;
+            object ZielObjekt = null;
+            if (x is lanveNiaForm)
+            {
+                ZielObjekt = (x as lanveNiaForm).RefBusinessObject;
+            }
+            if (x is lanveNiaFormSettings && ZielObjekt == null)
+            {
+                ZielObjekt = (x as lanveNiaFormSettings).RefBusinessObject;
+            }
+            if (ZielObjekt == null) return;
             // Every change is written back, including changes made by setValue.
             NestedPropertyValueManager
                 .SetNestedPropertyValue(
-                    (this.FindForm() as lanveNiaFormSettings).RefBusinessObject,
+                    ZielObjekt,
                     (xSender as lanveNiaNumericUpDown).ControlBOProperty,
                     this.Value
                 );
