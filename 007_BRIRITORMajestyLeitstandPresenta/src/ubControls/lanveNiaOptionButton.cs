@@ -61,11 +61,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 (this.FindForm() as lanveNiaFormSettings).SettingsChanged = true;
             }
             if (string.IsNullOrEmpty(ControlBOProperty)) return;
-            // The value is written to the metro form's business object, including when setValue
-            // changes Checked.
+            // The value is written to the business object of the metro form or settings form,
+            // including when setValue changes Checked.
+            object ZielObjekt = (this.FindForm() as lanveNiaMetroForm)?.RefBusinessObject;
+            if (ZielObjekt == null) ZielObjekt = (this.FindForm() as lanveNiaFormSettings)?.RefBusinessObject;
             NestedPropertyValueManager
                 .SetNestedPropertyValue(
-                    (this.FindForm() as lanveNiaMetroForm).RefBusinessObject, 
+                    ZielObjekt, 
                     (sender as lanveNiaOptionButton).ControlBOProperty, 
                     this.Checked);
         }
