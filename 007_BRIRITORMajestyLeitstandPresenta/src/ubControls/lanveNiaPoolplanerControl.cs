@@ -366,7 +366,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 						newPoolItemList = GetPoolItemListe(newDateTime);
 						break;
 					case ubEnumZeitart.Woche:
-						newDateTime = DateTimeHelper.FirstDateOfWeekISO8601(GetWeeknumberByScrollValue(xScrollValue + dayNumber));
+						var weekNumber = GetWeeknumberByScrollValue(xScrollValue + dayNumber);
+						if (weekNumber == null)
+							break;
+						newDateTime = DateTimeHelper.FirstDateOfWeekISO8601(weekNumber);
 						// Week mode merges the per-day lists of six days. The same operation spans
 						// several days, so each day yields its own item for it; the merge adds up
 						// hours instead of listing it again.
@@ -435,15 +438,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 			switch (SettingsHelper.ExtSetting.PoolplanerSettings.Zeitart)
 			{
 				case ubEnumZeitart.Tag:
-					// A date outside the scroll range makes setting Value throw
-					// ArgumentOutOfRangeException.
-					hScrollBar1.Value = Convert.ToInt32((xDate.Date - StartDate.Date).TotalDays);
+					// A date outside the scroll range is limited to the nearest end of the
+					// range.
+					hScrollBar1.Value = Math.Max(hScrollBar1.Minimum, Math.Min(hScrollBar1.Maximum, Convert.ToInt32((xDate.Date - StartDate.Date).TotalDays)));
 					break;
 				case ubEnumZeitart.Woche:
 					var calWeek = DateTimeHelper.GetGermanCalendarWeek(xDate);
-					// An unknown week leaves value at 0, which jumps to the first week.
+					// An unknown week leaves value at 0, which jumps to the first week. A week
+					// past the scroll maximum is limited to it.
 					WeekDayDict.TryGetValue(calWeek, out var value);
-					hScrollBar1.Value = value;
+					hScrollBar1.Value = Math.Min(hScrollBar1.Maximum, value);
 					break;
 			}
 
