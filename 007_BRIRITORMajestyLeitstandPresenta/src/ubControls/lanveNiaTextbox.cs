@@ -68,7 +68,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls {
          if(x == null) {
             return;
          }
-         this.Text = Regex.Replace(ControlBOProperty, ControlBOProperty, x.ToString());
+         this.Text = x.ToString();
          // Numeric values are right-aligned.
          if(x is decimal || x is double || x is int) {
             this.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
