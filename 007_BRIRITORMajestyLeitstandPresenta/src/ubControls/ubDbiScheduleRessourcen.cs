@@ -72,7 +72,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             }
 
             if (SettingsHelper.IntSetting.BalkenFont != null &&
-                !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName))
+                !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName) &&
+                SettingsHelper.IntSetting.BalkenFont.FontSize > 0)
             {
                 FontStyle wFontStyle = FontStyle.Regular;
                 if (SettingsHelper.IntSetting.BalkenFont.FontItalic)
@@ -163,7 +164,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
         private void DbiScheduleRessourcen_MouseWheel(object sender, MouseEventArgs e)
         {
-            schedRessourcenManager.ManageScheduleRessourcen.HandleMouseWheel(sender, e);
+            ((ubDbiScheduleRessourcen)sender).HandleMouseWheel(sender, e);
         }
 
         private void DbiScheduleGanttUserDrawnRulerTitle(object xSender, EventArgs xE)
