@@ -251,9 +251,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 _dbiScheduleStruktur.ScrollToDateTime(selectedStartTime, -1);
 
             var blOk = true;
-            var refAktuelleEndTime =
-                _dbiScheduleStruktur.GetDateTimeByLocation(_dbiScheduleStruktur.Width +
-                                                           _dbiScheduleStruktur.RessourceListWidth + 5);
+            var refAktuelleEndTime = _dbiScheduleStruktur.LastVisibleDate();
             var refDiff = refAktuelleEndTime - selectedEndTime;
             var blNewIsBigger = refDiff.Ticks < 0;
             // Steps TimeDistance one unit at a time until the visible right edge crosses the
@@ -264,9 +262,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             {
                 if (refAktuelleEndTime > selectedEndTime) _dbiScheduleStruktur.TimeDistance++;
                 else _dbiScheduleStruktur.TimeDistance--;
-                refAktuelleEndTime =
-                    _dbiScheduleStruktur.GetDateTimeByLocation(_dbiScheduleStruktur.Width +
-                                                               _dbiScheduleStruktur.RessourceListWidth + 5);
+                refAktuelleEndTime = _dbiScheduleStruktur.LastVisibleDate();
                 refDiff = refAktuelleEndTime - selectedEndTime;
                 if (blNewIsBigger)
                 {
@@ -302,8 +298,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
         /// </summary>
         private void ResettView(bool xWithCursorPosition, EventArgs xE, GanttControl xRefSchedule)
         {
-            // refStart is only set for a moved-bar event. Otherwise it stays DateTime.MinValue, so
-            // the interval is measured from that value.
+            // refStart is only set for a moved or clicked bar. Otherwise it stays DateTime.MinValue,
+            // and the view is not moved.
             var refStart = new DateTime();
             if (!xWithCursorPosition)
             {
@@ -323,14 +319,19 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             {
                 refStart = (xE as AfterTimebarItemMovedEventArgs).TimebarItem.Start;
             }
+            else if (xE is TimebarClickedEventArgs)
+            {
+                refStart = (xE as TimebarClickedEventArgs).TimebarItem.Start;
+            }
 
             // The scale has to be restored and refreshed before the cursor date is read, because
             // GetDateTimeByLocation depends on the current scale.
             xRefSchedule.TimeType = SchedStrukturManager.RettTimeType;
             xRefSchedule.TimeDistance = SchedStrukturManager.RettTimeDistance;
             xRefSchedule.Refresh();
-            var refIntervall =
-                xRefSchedule.GetDateTimeByLocation(xRefSchedule.PointToClient(Cursor.Position).X) - refStart;
+            var refIntervall = refStart == DateTime.MinValue
+                ? TimeSpan.Zero
+                : xRefSchedule.GetDateTimeByLocation(xRefSchedule.PointToClient(Cursor.Position).X) - refStart;
             if (!((xRefSchedule as ubDbiScheduleStruktur) as ubDbiScheduleStruktur).OwnForm)
                 SchedMainManager.UbScrollToDateTime(
                     xRefSchedule.GetDateTimeByLocation(xRefSchedule.RessourceListWidth + 5)
