@@ -235,7 +235,13 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 {
                                     // Nachfolger hat bereits begonnen
                                     if (arbgang.NachAfoItemNurOffene != null && arbgang.NachAfoItemNurOffene.istIstArbgang())
+                                    {
+                                        arbgang.ResetDatumChangedEventHandler();
+                                        arbgang.StartTermin = oldStarttermin;
+                                        arbgang.EndeTermin = oldendeaterMin;
+                                        arbgang.ArbeitsgangStatus = oldArbgStatus;
                                         return false;
+                                    }
 
                                     verwerfen = true;
                                 }
@@ -282,9 +288,9 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                         arbgang.EndeTermin = oldendeaterMin;
                                         arbgang.ArbeitsgangStatus = oldArbgStatus;
 
-                                        // This dereferences xApsSortItem, which the earlier check
-                                        // allows to be null.
-                                        xApsSortItem.FruehesterStart = arbgang.BetaufItem.BetriebsauftragApsSollEndeTermin.AddDays(1);
+                                        // xApsSortItem may be null, as the earlier check allows.
+                                        if (xApsSortItem != null)
+                                            xApsSortItem.FruehesterStart = arbgang.BetaufItem.BetriebsauftragApsSollEndeTermin.AddDays(1);
                                         
                                         return false;
                                     }
@@ -489,7 +495,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                     if (SettingsHelper.ExtSetting.ApsSettings.Mindestabstand > 0)
                     {
                         if (!xArbeitsgang.KoststItem.Extern && !xArbeitsgang.KoststItem.ParalleleAbarbeitung && !xArbeitsgang.KoststItem.IstKostengruppenStellvertreter)
-                            naechsterArbBeginn = arbgangNaehestesEnde.EndeTermin.AddMinutes((Convert.ToDouble(SettingsHelper.ExtSetting.ApsSettings.Mindestabstand) * -1));
+                            naechsterArbBeginn = arbgangNaehestesEnde.EndeTermin.AddMinutes(Convert.ToDouble(SettingsHelper.ExtSetting.ApsSettings.Mindestabstand));
                     }
 
                     xArbeitsgang.StartTermin = naechsterArbBeginn;
@@ -779,10 +785,12 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                                         nextArbgangItem.ubFixerBeginntermin = nextArbgangItem.ubFixerBeginntermin.AddDays(1);
 
                                                     // Reinitialisieren
+                                                    DateTime fixerBeginntermin = nextArbgangItem.ubFixerBeginntermin;
                                                     i = -1;
                                                     // i = -1 plus the loop's ++ restarts at index 0
                                                     // after the order's operations have been freed.
                                                     ReleaseBaFromDictTerminierteArbeitsgaenge(arbgang.BetaufItem);
+                                                    nextArbgangItem.ubFixerBeginntermin = fixerBeginntermin;
                                                     arbgang.ResetDatumChangedEventHandler();
                                                     continue;
                                                 }
