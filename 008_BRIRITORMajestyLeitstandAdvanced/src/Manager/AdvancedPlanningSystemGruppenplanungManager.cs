@@ -26,9 +26,8 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
     private void RevertDictGruppenAuslastung(ubBoArbeitsgang xArbeitsgang)
     {
-      // EachWeek is called with StartTermin as both start and end, so only the weeks this call
-      // yields are refunded.
-      foreach (var week in xArbeitsgang.StartTermin.EachWeek(xArbeitsgang.StartTermin))
+      // Every week from StartTermin to EndeTermin is refunded.
+      foreach (var week in xArbeitsgang.StartTermin.EachWeek(xArbeitsgang.EndeTermin))
       {
         var arbeitsgang = xArbeitsgang;
         var start = week.FirstDateOfWeekISO8601();
@@ -270,11 +269,11 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         if (!dict1.TryGetValue(week, out var Item1))
           return true;
         var num = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
-        // A week fits if its remaining free capacity, scaled by the work center's maximum
-        // utilisation percent, covers this step's demand in that week, or if nothing has been
-        // booked in it yet (Item2 still equals Item1). Example: 40 h free at 90 % gives 36 h, so a
-        // demand of 36 h fits and 37 h does not.
-        if (Item1.Item2 * Convert.ToDouble(xArbeitsgang.KoststItem.MaximaleKapazitaetsauslastung / 100M) >=
+        // A week fits if its remaining free capacity, already scaled by the work center's maximum
+        // utilisation percent in the table, covers this step's demand in that week, or if nothing
+        // has been booked in it yet (Item2 still equals Item1). Example: with 36 h free, a demand
+        // of 36 h fits and 37 h does not.
+        if (Item1.Item2 >=
             num || Item1.Item2 == Item1.Item1)
         {
           if (xDictTerminierteArbeitsgaenge != null)
@@ -308,6 +307,12 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                       AnschlussVariante = {Anschluss = false}
                     }
                     .StartTerminierung(false);
+                  week = (xRueckwaerts ? xArbeitsgang.EndeTermin : xArbeitsgang.StartTermin).GetGermanCalendarWeek();
+                  start = week.FirstDateOfWeekISO8601();
+                  end = start.AddDays(6.0).AddHours(23.0).AddMinutes(59.0).AddSeconds(59.0);
+                  if (!dict1.TryGetValue(week, out Item1))
+                    return true;
+                  num = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
                 }
               }
             }
