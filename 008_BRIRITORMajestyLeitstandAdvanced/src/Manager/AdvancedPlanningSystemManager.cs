@@ -22,7 +22,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         public AdvancedPlanningSystemManager()
         {
             _ApsCore = new AdvancedPlanningSystemCore();
-            _ApsCore.OnApsKalenderProblem += OnApsKalenderProblem;
+            _ApsCore.OnApsKalenderProblem += (xSender, xArgs) => OnApsKalenderProblem?.Invoke(xSender, xArgs);
             ApsAutomaticTaskManager = new AdvancedPlanningSystemManagerApsAutomaticTask(_ApsCore);
             _ApsSemiAutomaticTaskManager = new AdvancedPlanningSystemManagerApsSemiAutomaticTask(_ApsCore);
         }
