@@ -365,9 +365,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess
             var arbgangList = ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == koststItem.KoststID &&
                                                             xF.Zustand != ubEnumArbgangZustand.FertigenBeendet &&
                                                             xF.istIstArbgang());
-            // A pallet-change cost centre with fewer than two unfinished running steps has nothing
-            // to chain.
-            if (arbgangList.Count < 2)
+            // A pallet-change cost centre without unfinished running steps has nothing
+            // to schedule.
+            if (arbgangList.Count < 1)
                continue;
             DateTime poolTerminierung = DateTime.MinValue;
             // Steps that are producing are scheduled first, then interrupted ones, then the rest.
