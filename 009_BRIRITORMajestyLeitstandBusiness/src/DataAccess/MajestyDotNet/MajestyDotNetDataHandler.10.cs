@@ -289,18 +289,19 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                 }
                 else
                 {
-                    xID = Guid.NewGuid();
+                    var cNewID = Guid.NewGuid();
                     SqlCommand cSqlCommand = new SqlCommand("INSERT INTO " + xTablename + " (ID, " + xProperty + ") VALUES (@idcustom, @wert)", cConnection);
-                    cSqlCommand.Parameters.AddWithValue("@idcustom", xID);
+                    cSqlCommand.Parameters.AddWithValue("@idcustom", cNewID);
                     cSqlCommand.Parameters.AddWithValue("@wert", xValue);
                     cSqlCommand.ExecuteNonQuery();
                     cSqlCommand.Dispose();
 
                     SqlCommand cUpdateCommand = new SqlCommand("UPDATE " + cParentTablename + " SET IDCUSTOM = @idcustom,  DATUMEDIT = GETDATE() WHERE ID = @refID ", cConnection);
-                    cUpdateCommand.Parameters.AddWithValue("@idcustom", xID);
+                    cUpdateCommand.Parameters.AddWithValue("@idcustom", cNewID);
                     cUpdateCommand.Parameters.AddWithValue("@refID", xParentID);
                     cUpdateCommand.ExecuteNonQuery();
                     cUpdateCommand.Dispose();
+                    xID = cNewID;
                 }
                 // Logged for insert and update alike, with the value as text. A null value throws
                 // here, after the writes, so no log entry is made.
