@@ -89,8 +89,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                                 ", tLatest.[IDMITARBEITER] AS 'BDE_ID_MITARBEITER' " +
                                 ", [tab_ArbeitsplanBA].[MDEZAEHLERSTAND] AS 'MDEZAEHLERSTAND' ");
                                 // Both latest-date columns are selected only when both exist.
-                                // Reading them back is checked one flag at a time, and that is
-                                // safe only because they are always added together.
+                                // Reading them back therefore checks both flags as well.
                                 if (spaetesterStartExists && spaetesterEndeExists)
                                 {
                                     objMso.CommandText += ", [tab_ArbeitsplanBA].[SPAETESTERSTARTTERMINDATE] "
@@ -138,6 +137,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
             #endregion
 
             QueryManagerDotNet poQueryManager = new QueryManagerDotNet();
+            DateTime loadStartTime = DateTime.Now;
 
             DataTable objMswSatz = poQueryManager.GetDatatableByDbCommand(objMso);
 
@@ -425,7 +425,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                                 arbeitsplanBaSatz.DivisorMengen.Divisor = divisor;
 
 
-                            if (spaetesterStartExists)
+                            if (spaetesterStartExists && spaetesterEndeExists)
                             {
                                 DateTime spatestesBeginnDate;
                                 if (DateTime.TryParse(reader["SPAETESTERSTARTTERMINDATE"].ToString(), out spatestesBeginnDate))
@@ -433,7 +433,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                                     arbeitsplanBaSatz.SpatesterBeginn = spatestesBeginnDate;
                                 }
                             }
-                            if (spaetesterEndeExists)
+                            if (spaetesterStartExists && spaetesterEndeExists)
                             {
                                 DateTime spatestesEndDate;
                                 if (DateTime.TryParse(reader["SPAETESTERENDTERMINDATE"].ToString(), out spatestesEndDate))
@@ -531,9 +531,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                 DataStoreManager.InitialArbeitsgangDict = initialArbeitsgangDict;
             }
             
-            // The timestamp is taken after the load. Edits saved while the query was running get a
-            // DATUMEDIT before this time and will not be picked up by the next refresh.
-            if (xUpdateTimestampLastRefresh) _TimeLastRefresh = DateTime.Now;
+            // The timestamp is taken before the query runs, so edits saved while it was running
+            // are picked up by the next refresh.
+            if (xUpdateTimestampLastRefresh) _TimeLastRefresh = loadStartTime;
 
             #region Löschen
             objMso.Dispose();
