@@ -297,7 +297,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
 
                         #endregion
 
-                        if (bdeItems.Any())
+                        if (bdeItems.Any(xF => xF.Vorgang == ubEnumBDEVorgang.BDEAnmeldung))
                         {
                             newAphItem.InitialeBdeAnmeldung = bdeItems.FindAll(xF => xF.Vorgang == ubEnumBDEVorgang.BDEAnmeldung).Min(xF => xF.Datum);
                         }
