@@ -47,7 +47,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                 "LEFT JOIN [tab_Kategorie] ON ([tab_Kategorie].[ID] = [tab_Programmaenderung].[IDKATEGORIE]) " +
                 "LEFT JOIN [tab_Projekt] ON ([tab_Projekt].[ID] = [tab_Programmaenderung].[IDPROJEKT]) " +
                 "LEFT JOIN [tab_Status] ON ([tab_Status].[ID] = [tab_Programmaenderung].[IDSTATUS]) " +
-                "WHERE [tab_Mitarbeiter].[SUCHBEGRIFF]!='REPORTE' AND [tab_Programmaenderung].[VERSIONKUNDE]!='REPORT'");
+                "WHERE ISNULL([tab_Mitarbeiter].[SUCHBEGRIFF], '')!='REPORTE' AND ISNULL([tab_Programmaenderung].[VERSIONKUNDE], '')!='REPORT'");
 
             // On refresh, only change requests edited after the previous load are read.
             // _TimeLastRefresh is set only after all rows are processed.
@@ -58,6 +58,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
             }
 
             cmd.CommandText += " ORDER BY [tab_Programmaenderung].[LIEFERDATUMDATE]";
+            DateTime ladeZeitpunkt = DateTime.Now;
 
             foreach (DataRow reader in new QueryManagerDotNet().GetDatatableByDbCommand(cmd).Rows)
             {
@@ -251,8 +252,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                             }
 
                             // Example: an offered duration of 10 becomes a test duration of 4.
-                            // This step is not rescheduled after the change.
+                            // This step is rescheduled after the change.
                             aktArbeitsgang.Stueckzeit *= 0.4; //Testzeit entspricht in etwa 40% der Entwicklungszeit
+                            new Terminierung.TerminierungsManagerLeitstand(aktArbeitsgang) { TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts, AnschlussVariante = { Anschluss = false } }.StartTerminierung(true, false);
                             aktArbeitsgang.Variante += " / TEST";
                             break;
 
@@ -335,7 +337,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
             // line.
             cmd.Dispose();
             // This timestamp is the lower bound for the next refresh query.
-            _TimeLastRefresh = DateTime.Now;
+            _TimeLastRefresh = ladeZeitpunkt;
 
             return _BaArbeitsplanListe;
         }
