@@ -241,12 +241,12 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
 
                             vList.Add(vBetaufBo);
 
-                            // The first entry for an order number wins; a later row with the same
+                            // The first entry for an order number in this load wins; a later row with the same
                             // number is still returned in the list but does not replace the
-                            // dictionary entry.
-                            if (!_BetaufDict.ContainsKey(vBetaufBo.Betaufnr))
+                            // dictionary entry. An entry kept from an earlier load is replaced.
+                            if (!_BetaufDict.ContainsKey(vBetaufBo.Betaufnr) || !vList.Contains(_BetaufDict[vBetaufBo.Betaufnr]))
                             {
-                                _BetaufDict.Add(vBetaufBo.Betaufnr, vBetaufBo);
+                                _BetaufDict[vBetaufBo.Betaufnr] = vBetaufBo;
                             }
                         }
                     }
