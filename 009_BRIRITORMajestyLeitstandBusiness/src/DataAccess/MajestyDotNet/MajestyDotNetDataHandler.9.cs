@@ -83,8 +83,12 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
 				foreach (ubBoBetauf betaufItem in DataStoreManager.BetaufList.Where((ubBoBetauf x) => x.Hautpaufnr > 0))
 				{
 					ubBoBetauf hbaBetauf = DataStoreManager.BetaufList.FirstOrDefault((ubBoBetauf xF) => xF.Betaufnr == betaufItem.Hautpaufnr);
-					if (hbaBetauf != null)
+					if (hbaBetauf != null && hbaBetauf.BetaufKommListe != null)
 					{
+						if (betaufItem.BetaufKommListe == null)
+						{
+							betaufItem.BetaufKommListe = new List<ubBoBetaufKomm>();
+						}
 						foreach (ubBoBetaufKomm hauptBaKomm in hbaBetauf.BetaufKommListe)
 						{
 							// With the setting on, positions whose Ablager already covers the
@@ -95,10 +99,14 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
 							}
 							if (betaufItem.BetaufKommListe.FirstOrDefault((ubBoBetaufKomm xF) => xF.Auftrag.Aufnr == hauptBaKomm.Auftrag.Aufnr && xF.Auftrag.Aufposnr == hauptBaKomm.Auftrag.Aufposnr) == null)
 							{
-								// The same commission object is added to the sub order. The flag
-								// therefore also shows on it in the main order's list.
-								hauptBaKomm.isHauptBAKomm = true;
-								betaufItem.BetaufKommListe.Add(hauptBaKomm);
+								// A copy is added to the sub order, so the flag does not show on
+								// the main order's own commission.
+								betaufItem.BetaufKommListe.Add(new ubBoBetaufKomm(betaufItem.Betaufnr)
+								{
+									ID = hauptBaKomm.ID,
+									Auftrag = hauptBaKomm.Auftrag,
+									isHauptBAKomm = true
+								});
 							}
 						}
 						if (betaufItem.BetaufKommListe.Any<ubBoBetaufKomm>())
@@ -169,7 +177,12 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
 				{
 					hiddenListe.Add(hiddenTreffer.KostgruID);
 				}
+				else
+				{
+					hiddenListe.Add(hiddenKostgru);
+				}
 			}
+			SettingsHelper.ExtSetting.HiddenKostgru = hiddenListe;
 			List<string> passivListe = new List<string>();
 			foreach (string passivKostgru in SettingsHelper.ExtSetting.PassivKostgru)
 			{
@@ -197,7 +210,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
 			{
 				// A matched sort entry gets the loaded group object itself, whose KostgruID is the
 				// short code. An unmatched entry keeps its old Kostgru.
-				ubBoKostgru sortTreffer = kostgruListe.FirstOrDefault((ubBoKostgru xF) => xF.ID.GetHashCode().ToString() == maschinenSort.Kostgru.KostgruID);
+				ubBoKostgru sortTreffer = maschinenSort.Kostgru == null ? null : kostgruListe.FirstOrDefault((ubBoKostgru xF) => xF.ID.GetHashCode().ToString() == maschinenSort.Kostgru.KostgruID);
 				if (sortTreffer != null)
 				{
 					maschinenSort.Kostgru = sortTreffer;
