@@ -313,7 +313,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
                                         wArbeitsgang.EndeTermin = wAufpo.Versanddatum.AddHours(23);
                                         wArbeitsgang.StartTermin = wArbeitsgang.EndeTermin.AddHours(-1);
                                     }
-                                    if (wArbeitsgang.StartTermin == DateTime.MinValue)
+                                    if (wArbeitsgang.StartTermin == DateTime.MinValue || wArbeitsgang.EndeTermin == DateTime.MinValue)
                                     {
                                         wArbeitsgang.StartTermin = DateTime.Now;
                                         wArbeitsgang.EndeTermin = wArbeitsgang.StartTermin.AddHours(1);
