@@ -58,6 +58,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                 xAdditionalFields += ", betapla.mde_menge, cast(betapla.ist_stueck as numeric(12,2)) as 'ist_stueck'";
             }
 
+            var xNewTimeStampMde = ((double.Parse(Math.Round(DateTime.Now.ToOADate() + 2415018.5, 0).ToString()) * 100000.0) + double.Parse(Math.Round((DateTime.Now - DateTime.Today).TotalSeconds).ToString())).ToString();
+
             var xSqlStr = $"SELECT betapla.betaufnr, betapla.posnr, betauf.gesmenge, betapla.gutmenge, betapla.ausschuss, betapla.afomenge, betapla.vsplittme, betapla.zustand, betapla.splparent {xAdditionalFields} FROM BETAPLA, BETAUF " +
                           $"WHERE MDE_STAMP > '{_TimeStampLastRefreshMde.Clone()}' AND betauf.betaufnr = betapla.betaufnr";
             var xConnection = new BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP.QueryManager();
@@ -137,10 +139,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
             if (xConnection.QueryException == null)
             {
                 // The stamp only moves forward when the query raised no exception, so a failed
-                // read is retried from the same point on the next call. Rows changed while this
-                // method was running can carry a stamp below the new value and are then not picked
-                // up again.
-                _TimeStampLastRefreshMde = ((double.Parse(Math.Round(DateTime.Now.ToOADate() + 2415018.5, 0).ToString()) * 100000.0) + double.Parse(Math.Round((DateTime.Now - DateTime.Today).TotalSeconds).ToString())).ToString();
+                // read is retried from the same point on the next call. The new stamp is taken
+                // before the query runs, so rows changed while this method was running are picked
+                // up by the next call.
+                _TimeStampLastRefreshMde = xNewTimeStampMde;
             }
             
 
