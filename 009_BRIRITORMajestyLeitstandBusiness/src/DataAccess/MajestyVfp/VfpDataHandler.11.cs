@@ -246,7 +246,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                                     }
                                     else
                                     {
-                                        DateTime BegBDEVERM = DateTime.Parse(reader["bdevers_datum"].ToString().Trim().Substring(0, 10) + " 00:00:00");
+                                        DateTime BegBDEVERM = DateTime.MinValue;
                                     }
                                 }
                                 if (status == 3)
