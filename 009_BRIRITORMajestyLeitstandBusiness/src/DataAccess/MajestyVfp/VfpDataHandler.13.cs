@@ -122,13 +122,13 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                     {
                         if (row.Table.Columns.Contains("planstart") && row.Table.Columns.Contains("planende"))
                         {
-                            if (DateTime.TryParse(row["planstart"].ToString().Trim().Substring(0, 10) + " 00:00:00", out DateTime planStart))
+                            if (DateTime.TryParse(row["planstart"].ToString().Trim().Substring(0, 10) + " 00:00:00", out DateTime planStart) && planStart.Year != 1899)
                             {
                                 xstartDat = planStart;
                             }
 
                             if (DateTime.TryParse(row["planende"].ToString().Trim().Substring(0, 10) + " 00:00:00",
-                                out DateTime planEnde))
+                                out DateTime planEnde) && planEnde.Year != 1899)
                             {
                                 xendeDat = planEnde;
                             }
@@ -275,8 +275,12 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                                 if (xKommList.FirstOrDefault(xF =>
                                 xF.Auftrag.Aufnr == hauptBaKomm.Auftrag.Aufnr && xF.Auftrag.Aufposnr == hauptBaKomm.Auftrag.Aufposnr) == null)
                                 {
-                                    hauptBaKomm.isHauptBAKomm = true;
-                                    xKommList.Add(hauptBaKomm);
+                                    xKommList.Add(new ubBoBetaufKomm(mit)
+                                    {
+                                        ID = Guid.NewGuid(),
+                                        Auftrag = hauptBaKomm.Auftrag,
+                                        isHauptBAKomm = true
+                                    });
                                 }
                             }
                         }
