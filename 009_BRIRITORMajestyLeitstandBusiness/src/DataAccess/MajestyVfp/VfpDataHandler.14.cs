@@ -285,8 +285,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp {
                     var wFehlendeBa = new ubBoFehlendeAG();
 
                     // Only an empty string counts as a missing cost centre. Blank-padded values
-                    // are not trimmed here.
-                    if (wFehlendeBaRow["kostst"].ToString() == string.Empty) {
+                    // are trimmed first.
+                    if (wFehlendeBaRow["kostst"].ToString().Trim() == string.Empty) {
                         wFehlendeBa.Gruende.Add(new ubGrund() {
                             Bezeichnung = Manager.EnumDescriptionManager.GetEnumDescription(ubEnumerations.ubEnumFehlendeAGGruende.KostenstelleFehlt),
                             Grund = ubEnumerations.ubEnumFehlendeAGGruende.KostenstelleFehlt
