@@ -456,7 +456,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 
                     // An empty start time means midnight. An empty end time, or just the separator
                     // ":", also means midnight, so that DateTime.Parse does not throw.
-                    if (string.IsNullOrEmpty(strBeginn))
+                    if (string.IsNullOrEmpty(strBeginn) || strBeginn == ":")
                     {
                         strBeginn = "00:00";
                     }
