@@ -104,7 +104,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                         {
                             Wareneingangsnummer = int.Parse(dr["eingangnr"].ToString()),
                             Menge = decimal.Parse(dr["menge"].ToString()),
-                            WEPruefungGebucht = int.Parse(dr["eingangnr"].ToString()) == 0,
+                            WEPruefungGebucht = int.Parse(dr["status"].ToString()) == 0,
                             ArtikelItem = GetArtikel(dr["artnr"].ToString().Trim())
                         };
 
@@ -245,6 +245,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
             if (nrFrei == -1)
                 return -1;
 
+            if (!xMitUpdate)
+                return nrFrei;
+
             var queryManager = new QueryManager();
             queryManager.ExecuteNonQuery(string.Format("UPDATE lfdnr3 SET nrvon = {0} WHERE schluessel='{1}'", (nrFrei + 1), EscapeVfpString(xKuerzel)));
             return nrFrei;
@@ -350,7 +353,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                         if (kalPosHinzugefuegt.IsDirty)
                         {
                             string queryUpdate = "UPDATE KALEND2 SET ";
-                            queryUpdate += string.Format("kapazitaet = {0}, ", kalPosHinzugefuegt.Kapazitaet);
+                            queryUpdate += string.Format(CultureInfo.InvariantCulture, "kapazitaet = {0}, ", kalPosHinzugefuegt.Kapazitaet);
                             queryUpdate += "schicht = '" + EscapeVfpString(Convert.ToString(kalPosHinzugefuegt.Schicht.Schichtnr)) + "', ";
                             queryUpdate += string.Format("aend_datum = Date({0},{1},{2}), ", DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
                             queryUpdate += "aend_user = " + userNameMajestyFormated + " ";
