@@ -178,6 +178,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                         commandText += $"sollende=Date({neuerEndeJahr},{neuerEndeMonat_vorher},{neuerEndeTag_vorher}), ";
                         commandText += $"sollstuhr='{pNeueSuh}', ";
                         commandText += $"sollenduhr='{pNeueEuh}', ";
+                        commandText += $"{(thisArbgang.IstPlankostenstelle ? "plankostst" : "kostst")}=?, ";
+                        AddParameter(oCmd, "xKostst", pNeueKoststId ?? string.Empty);
                         commandText += $"aend_datum=Date({DateTime.Now.Year},{DateTime.Now.Month},{DateTime.Now.Day}), ";
                         commandText += $"aend_user=?, ";
                         AddParameter(oCmd, "xAendUser", pAend_user);
@@ -202,6 +204,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                         catch (Exception ex)
                         {
                             LoggingManager.SQLLogging(ex, oCmd.CommandText);
+                            oCmd.Parameters.Clear();
+                            continue;
                         }
                         oCmd.Parameters.Clear();
 
@@ -438,6 +442,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                             catch (Exception ex)
                             {
                                 LoggingManager.SQLLogging(ex, oCmd.CommandText);
+                                oCmd.Parameters.Clear();
+                                continue;
                             }
                             thisArbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                             oCmd.Parameters.Clear();
