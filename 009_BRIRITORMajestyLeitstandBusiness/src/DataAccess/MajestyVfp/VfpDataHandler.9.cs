@@ -82,7 +82,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                     // Variants are collected once each, empty values skipped, as a comma list; the
                     // check includes the trailing comma so one variant that is the prefix of
                     // another is not mistaken for it.
-                    if (lvRow["variante"].ToString().Trim() != string.Empty && !_Variante.Contains(lvRow["variante"].ToString().Trim() + ","))
+                    if (lvRow["variante"].ToString().Trim() != string.Empty && !("," + _Variante).Contains("," + lvRow["variante"].ToString().Trim() + ","))
                         _Variante = _Variante + lvRow["variante"].ToString().Trim() + ",";
                 }
             }
@@ -153,8 +153,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
         {
             ubBoZeichindexItem lvBusinessObject = new ubBoZeichindexItem();
 
-            // xZeichindex is compared to artnr and xArtnr to zeichindex.
-            string lvQuery = "SELECT freigabe, status FROM ZEICHST WHERE artnr = '" + EntferneHochkomma(xZeichindex) + "' AND zeichindex = '" + EntferneHochkomma(xArtnr) + "'";
+            // xZeichindex is compared to zeichindex and xArtnr to artnr.
+            string lvQuery = "SELECT freigabe, status FROM ZEICHST WHERE artnr = '" + EntferneHochkomma(xArtnr) + "' AND zeichindex = '" + EntferneHochkomma(xZeichindex) + "'";
             using (var lvDatatable = new QueryManager().GetDatatableByQuery(lvQuery))
             {
 
