@@ -132,7 +132,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 
 			// Operations without a cost center (ten spaces) or marked as having no bar are never
 			// loaded.
-			sql += @"AND betapla.kostst!=SPACE(10) AND !betapla.keinbalken";
+			sql += @" AND betapla.kostst!=SPACE(10) AND !betapla.keinbalken";
 
 			#region Termin Restriction
 
@@ -238,7 +238,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 						// Dates arrive as strings: the first 10 characters are the date, and the
 						// "HH:mm" time gets ":00" appended. An empty time gives midnight for
 						// starts.
-						DateTime sollBegin = row["sollstuhr"].ToString().Trim() == string.Empty ? DateTime.Parse(row["sollstart"].ToString().Trim().Substring(0, 10) + " 00:00:00") : DateTime.Parse(row["sollstart"].ToString().Trim().Substring(0, 10) + " " + row["sollstuhr"].ToString().Trim() + ":00");
+						DateTime sollBegin = row["sollstuhr"].ToString().Trim() == string.Empty || row["sollstuhr"].ToString() == "  :  " ? DateTime.Parse(row["sollstart"].ToString().Trim().Substring(0, 10) + " 00:00:00") : DateTime.Parse(row["sollstart"].ToString().Trim().Substring(0, 10) + " " + row["sollstuhr"].ToString().Trim() + ":00");
 
 						DateTime sollEnde;
 						if (row["sollenduhr"].ToString().Trim() == string.Empty || row["sollenduhr"].ToString() == "  :  " || row["sollenduhr"].ToString() == "    ")
