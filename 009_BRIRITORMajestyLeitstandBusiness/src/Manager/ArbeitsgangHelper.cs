@@ -94,7 +94,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                 // scope; one hit is enough, hence the break.
                 if ((lF.StartTermin - xArbeitsgang.EndeTermin).TotalDays > SettingsHelper.ExtSetting.ArbeitsgangSchiebeArtAutomatikVorbelegungTageNachfolger)
                 {
-                    lSchiebeArtReturn = lSchiebeArtReturn == ubEnumSchiebeArt.NurDieVorherigen ?
+                    lSchiebeArtReturn = lSchiebeArtReturn == ubEnumSchiebeArt.NurDieVorherigen || lSchiebeArtReturn == ubEnumSchiebeArt.AlleAnderenArbeitsgaenge ?
                         ubEnumSchiebeArt.AlleAnderenArbeitsgaenge : ubEnumSchiebeArt.NurDieNachfolgenden;
                     break;
                 }
