@@ -136,7 +136,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
 
         /// <summary>
         /// Group sums need the list sorted by the key; a row is emitted when the key changes, and
-        /// the last element also triggers an emit.
+        /// the last group is emitted after the loop.
         /// </summary>
         static void GetArtikelVerbraeucheProJahr(List<ubBoArtikelVerbrauchszahlen> xListVerbrauchszahlen, ref List<ubBoArtikelVerbauchszahlenAnzeige> xListVerbrauchszahlenAnzeige)
         {
@@ -152,9 +152,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                     lJahrAlt = lVerbrauchszahlen.Jahr;
                 }
 
-                // On the last element the row is emitted before that element's quantity is added,
-                // and it is then not emitted again.
-                if (lVerbrauchszahlen.Jahr != lJahrAlt || lCounter == (lCount - 1))
+                // The last group's row is emitted after all its quantities have been added.
+                if (lVerbrauchszahlen.Jahr != lJahrAlt)
                 {
                     ubBoArtikelVerbauchszahlenAnzeige lVerbrauchszahlenAnzeige = new ubBoArtikelVerbauchszahlenAnzeige()
                     {
@@ -174,6 +173,14 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                     lCounter += 1;
                 }
             }
+            if (lJahrAlt != 0)
+            {
+                xListVerbrauchszahlenAnzeige.Add(new ubBoArtikelVerbauchszahlenAnzeige()
+                {
+                    Zeitraum = $"Gesamt {lJahrAlt}",
+                    Menge = lMenge.ToString("0.00")
+                });
+            }
             ubBoArtikelVerbauchszahlenAnzeige lTest = new ubBoArtikelVerbauchszahlenAnzeige()
             {
                 Zeitraum = TRENNZEICHEN
@@ -183,7 +190,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
 
         /// <summary>
         /// Monthly sums, restricted to dates from January 1 of last year; earlier rows are skipped
-        /// but still counted so the last-element check stays aligned.
+        /// but still counted.
         /// </summary>
         static void GetArtikelVerbraeucheProMonat(List<ubBoArtikelVerbrauchszahlen> xListVerbrauchszahlen, ref List<ubBoArtikelVerbauchszahlenAnzeige> xListVerbrauchszahlenAnzeige)
         {
@@ -210,7 +217,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                     lMonat = lVerbrauchszahlen.Monat;
                 }
 
-                if (lVerbrauchszahlen.JahrMonat != lJahrMonatAlt || lCounter == (lCount - 1))
+                if (lVerbrauchszahlen.JahrMonat != lJahrMonatAlt)
                 {
                     ubBoArtikelVerbauchszahlenAnzeige lVerbrauchszahlenAnzeige = new ubBoArtikelVerbauchszahlenAnzeige()
                     {
@@ -231,6 +238,14 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                     lMenge += lVerbrauchszahlen.Menge;
                     lCounter++;
                 }
+            }
+            if (lJahrMonatAlt != 0)
+            {
+                xListVerbrauchszahlenAnzeige.Add(new ubBoArtikelVerbauchszahlenAnzeige()
+                {
+                    Zeitraum = $"Monat {lMonat} / {lJahr}",
+                    Menge = lMenge.ToString("0.00")
+                });
             }
             ubBoArtikelVerbauchszahlenAnzeige lTest = new ubBoArtikelVerbauchszahlenAnzeige()
             {
@@ -266,7 +281,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                     lQuartal = lVerbrauchszahlen.Quartal;
                 }
 
-                if (lVerbrauchszahlen.JahrQuartal != lJahrQuartalAlt || lCounter == (lCount - 1))
+                if (lVerbrauchszahlen.JahrQuartal != lJahrQuartalAlt)
                 {
                     ubBoArtikelVerbauchszahlenAnzeige lVerbrauchszahlenAnzeige = new ubBoArtikelVerbauchszahlenAnzeige()
                     {
@@ -287,6 +302,14 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                     lMenge += lVerbrauchszahlen.Menge;
                     lCounter++;
                 }
+            }
+            if (lJahrQuartalAlt != 0)
+            {
+                xListVerbrauchszahlenAnzeige.Add(new ubBoArtikelVerbauchszahlenAnzeige()
+                {
+                    Zeitraum = $"Quartal {lQuartal} / {lJahr}",
+                    Menge = lMenge.ToString("0.00")
+                });
             }
             ubBoArtikelVerbauchszahlenAnzeige lTest = new ubBoArtikelVerbauchszahlenAnzeige()
             {
