@@ -105,7 +105,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                     foreach (var subKoststitem in DataStoreManager.KostenstellenList.FindAll(xF => xF.KostgruItem.KostgruID == koststItem.KostgruItem.KostgruID && xF.KoststID != koststItem.KoststID))
                     {
                         // Finished operations are excluded from the load.
-                        var xGangItemList = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == subKoststitem.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet);
+                        var xGangItemList = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem?.KoststID == subKoststitem.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet);
 
                         foreach (var arbgangItem in xGangItemList)
                         {
@@ -131,7 +131,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
 
                 // The cost centre's own unfinished operations are booked the same way as the group
                 // members' operations.
-                var xKoststArbgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == koststItem.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet);
+                var xKoststArbgangList = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem?.KoststID == koststItem.KoststID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet);
 
                 foreach (var arbgangItem in xKoststArbgangList)
                 {
