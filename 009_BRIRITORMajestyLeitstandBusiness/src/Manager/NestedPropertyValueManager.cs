@@ -400,7 +400,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                     
                     // Nullable types convert to their underlying type; any conversion failure
                     // leaves the property unchanged without an error.
-                    lValue = Convert.ChangeType(xValue.ToString(), Nullable.GetUnderlyingType(fProperty.PropertyType) ?? fProperty.PropertyType);
+                    lValue = xValue == null && Nullable.GetUnderlyingType(fProperty.PropertyType) != null
+                        ? null
+                        : Convert.ChangeType(xValue.ToString(), Nullable.GetUnderlyingType(fProperty.PropertyType) ?? fProperty.PropertyType);
                 }
             }
             catch (Exception)
@@ -437,9 +439,12 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                     {
                         var lProperty = lBoType.GetProperties().FirstOrDefault(xF => xF.Name == lstrBoName);
 
-                        // Returns the type of the PropertyInfo object, not the property's value
-                        // type.
-                        return lProperty?.GetType();
+                        // String has no parameterless constructor, so an empty string is used;
+                        // other reference types give null.
+                        if (lProperty.PropertyType == typeof(string))
+                            return string.Empty;
+
+                        return lProperty.PropertyType.IsValueType ? Activator.CreateInstance(lProperty.PropertyType) : null;
                     }
                 }
             }
@@ -473,7 +478,14 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                         if (property.PropertyType == typeof(string))
                             return string.Empty;
 
-                        return Activator.CreateInstance(property.PropertyType);
+                        try
+                        {
+                            return Activator.CreateInstance(property.PropertyType);
+                        }
+                        catch (Exception)
+                        {
+                            return null;
+                        }
                     }
                 }
             }
