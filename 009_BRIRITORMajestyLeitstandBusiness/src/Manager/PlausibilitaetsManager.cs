@@ -63,8 +63,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
             //Wenn der abhängige Nachfolger vor dem Arbeitsgang beginnt
             if (xArbgangToCheck.NachAfoItem != null && xArbgangToCheck.NachAfoItem.Zustand != ubEnumArbgangZustand.FertigenBeendet)
             {
-                if ((xArbgangToCheck.Ueberlappungsfaktor > 0 && xArbgangToCheck.NachAfoItem.StartTermin < xArbgangToCheck.StartTermin) ||
-                (xArbgangToCheck.Ueberlappungsfaktor <= 0 && xArbgangToCheck.NachAfoItem.StartTermin < xArbgangToCheck.EndeTermin))
+                if ((xArbgangToCheck.NachAfoItem.Ueberlappungsfaktor > 0 && xArbgangToCheck.NachAfoItem.StartTermin < xArbgangToCheck.StartTermin) ||
+                (xArbgangToCheck.NachAfoItem.Ueberlappungsfaktor <= 0 && xArbgangToCheck.NachAfoItem.StartTermin < xArbgangToCheck.EndeTermin))
                     throw new LeitstandPlausibilitaetsException(
                         $"Arbeitsgang {xArbgangToCheck.BetaufItem.Betaufnr} / {xArbgangToCheck.Arbposnr} beginnt, nachdem sein Nachfolger {xArbgangToCheck.NachAfoItem.BetaufItem.Betaufnr} / {xArbgangToCheck.NachAfoItem.Arbposnr} bereits begonnen hat {Environment.NewLine} Schiebeoperation wird rückgängig gemacht.");
             }
