@@ -71,9 +71,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
                         // Each supplying order keeps only the last structure node assigned, so an
                         // order found twice points to its latest node.
                         Btf.StrukturItem = newStruktur;
-                        // The counter counts every linked order across the whole tree, not depth;
-                        // after 20 links, resolution stops, and the false result ends every level
-                        // above.
+                        // The counter holds the current depth; beyond 20 levels, resolution stops,
+                        // and the false result ends every level above.
                         _StufeChilds++;
                         if (_StufeChilds > 20)
                         {
@@ -84,6 +83,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
                         {
                             return false;
                         }
+                        _StufeChilds--;
                     }
                 }
             }
@@ -95,10 +95,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
         /// </summary>
         private bool AufloesungParents(ubBoBetauf xRefBetauf, ubBoStrukturBA xRefChildStruktur)
         {
-            // Requires ArtikelItem on every list entry and on each position's order; a null here
-            // throws.
-            foreach (ubBoBetstuli betstuliItem in DataStoreManager.BetstuliList.FindAll(xF => xF.ArtikelItem.Artnr == xRefBetauf.ArtikelItem.Artnr &&
-             xF.BetaufItem != null && xF.BetaufItem.ArtikelItem.Artnr != xRefBetauf.ArtikelItem.Artnr && xF.EinsatzGewicht > 0))
+            // Entries without ArtikelItem, on the order, the position or the position's order,
+            // are skipped.
+            foreach (ubBoBetstuli betstuliItem in DataStoreManager.BetstuliList.FindAll(xF => xRefBetauf.ArtikelItem != null && xF.ArtikelItem != null && xF.ArtikelItem.Artnr == xRefBetauf.ArtikelItem.Artnr &&
+             xF.BetaufItem != null && xF.BetaufItem.ArtikelItem != null && xF.BetaufItem.ArtikelItem.Artnr != xRefBetauf.ArtikelItem.Artnr && xF.EinsatzGewicht > 0))
             {
 
                 ubBoStrukturBA newStruktur = new ubBoStrukturBA(false)
@@ -109,8 +109,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
                 newStruktur.ChildrenBetaufs.Add(xRefBetauf);
                 xRefChildStruktur.ParentBetaufs.Add(betstuliItem.BetaufItem);
 
-                // Same shared limit as for children: at most 20 parent links in total, then all
-                // recursion stops.
+                // Same depth limit as for children: beyond 20 levels, resolution stops, and the
+                // false result ends every level above.
                 _StufeParents++;
                 if (_StufeParents > 20)
                 {
@@ -121,6 +121,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
                 {
                     return false;
                 }
+                _StufeParents--;
 
 
 
