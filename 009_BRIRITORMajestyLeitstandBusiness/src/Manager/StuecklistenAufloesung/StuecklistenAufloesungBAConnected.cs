@@ -136,15 +136,15 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
 
                         _StufeChilds++;
 
-                        // _StufeChilds counts every child created in this run, not the depth of
-                        // the current path, and is never reset. Past 30 created children the whole
-                        // downward resolution stops, even if the tree is wide and shallow.
+                        // _StufeChilds holds the depth of the current path. Beyond 30 levels the
+                        // whole downward resolution stops.
                         if (_StufeChilds > 30)
                         {
                             return new Tuple<bool, bool>(false, false);
                         }
 
                         var tResult = AufloesungChilds(child);
+                        _StufeChilds--;
 
                         // Only (false, false) stops the search. (false, true), meaning "already
                         // handled", lets the siblings continue.
@@ -186,6 +186,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
                 }
 
                 var tResult = AufloesungChilds(child);
+                _StufeChilds--;
 
                 if (!tResult.Item1 && !tResult.Item2)
                 {
@@ -223,6 +224,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
                     }
 
                     var tResult = AufloesungChilds(child);
+                    _StufeChilds--;
 
                     if (!tResult.Item1 && !tResult.Item2)
                     {
@@ -239,9 +241,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
             if (DataStoreManager.BetaufKoList == null || _HandledParentBetaufnr.Contains(xRefBetauf.Betaufnr))
             {
                 // Unlike AufloesungChilds, there is no counter for repeated hits here. An order
-                // that was already handled, or a missing BetaufKoList, just returns false, and the
-                // calling loop then stops.
-                return false;
+                // that was already handled returns true, so the calling loop goes on; a missing
+                // BetaufKoList returns false, and the calling loop then stops.
+                return DataStoreManager.BetaufKoList != null;
             }
 
             _HandledParentBetaufnr.Add(xRefBetauf.Betaufnr);
@@ -280,8 +282,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
 
                         _StufeParents++;
 
-                        // _StufeParents counts all parents created in this run, not the path
-                        // depth, and is never reset. After 30 the whole upward resolution stops.
+                        // _StufeParents holds the depth of the current path. Beyond 30 levels the
+                        // whole upward resolution stops.
                         if (_StufeParents > 30)
                         {
                             return false;
@@ -291,6 +293,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
                         {
                             return false;
                         }
+                        _StufeParents--;
                     }
                 }
             }
@@ -333,6 +336,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
                 {
                     return false;
                 }
+                _StufeParents--;
             }
 
             //Suchen nach Sammelbetriebsaufträge
@@ -367,6 +371,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
                     {
                         return false;
                     }
+                    _StufeParents--;
                 }
             }
 
