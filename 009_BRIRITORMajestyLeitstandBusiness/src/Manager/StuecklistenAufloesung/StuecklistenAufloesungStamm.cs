@@ -89,7 +89,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.StuecklistenAufloesun
                             return false;
                         }
                         // rekursiv suchen
-                        if (!this.AufloesungChilds(stulipo.ArtikelItem, newStrukturChild))
+                        bool childOk = this.AufloesungChilds(stulipo.ArtikelItem, newStrukturChild);
+                        _StufeChilds--;
+                        if (!childOk)
                         {
                             return false;
                         }
