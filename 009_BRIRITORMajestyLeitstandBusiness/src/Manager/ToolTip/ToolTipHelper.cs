@@ -101,7 +101,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip
             }
 
             //Convert math.calc Expression
-            var vMatchMathCol = Regex.Matches(vToolTipText, @"#Math.Calc#(.*)#Math.Calc#");
+            var vMatchMathCol = Regex.Matches(vToolTipText, @"#Math.Calc#(.*?)#Math.Calc#");
 
             // Calculations run after the placeholders are filled, so a formula can use substituted
             // values.
@@ -109,7 +109,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip
                 ConvertMathExpression(vMatchMathCol, ref vToolTipText);
 
             // Rounding runs after the calculations, so it can round a calculated result.
-            var vMatchRoundCol = Regex.Matches(vToolTipText, @"#Math.Round#(.*)#Math.Round#", RegexOptions.IgnoreCase);
+            var vMatchRoundCol = Regex.Matches(vToolTipText, @"#Math.Round#(.*?)#Math.Round#", RegexOptions.IgnoreCase);
 
             if (vMatchRoundCol.Count > 0)
                 ConvertRoundExpression(vMatchRoundCol, ref vToolTipText);
@@ -152,7 +152,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip
                         string vRettMatchbeding = vMatchbeding;
 
                         //Convert math.calc Expression
-                        var vFormatMathList = Regex.Matches(vRettMatchbeding, @"#Math.Calc#(.*)#Math.Calc#", RegexOptions.IgnoreCase);
+                        var vFormatMathList = Regex.Matches(vRettMatchbeding, @"#Math.Calc#(.*?)#Math.Calc#", RegexOptions.IgnoreCase);
 
                         if (vFormatMathList.Count > 0)
                             ConvertMathExpressionList(vFormatMathList, ref vRettMatchbeding, ((IList)vReturnMatchbeding)[i]);
@@ -332,7 +332,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip
                             #region 
                             //hideemptydate
                             DateTime vParseDate;
-                            if (vHideEmptyDate && DateTime.TryParse(NestedPropertyValueManager.GetNestedPropertyValue(((IList)vReturnMatchbeding)[i], vFormatMatchbeding[vIndex].Value).ToString(), out vParseDate))
+                            if (vHideEmptyDate && DateTime.TryParse(NestedPropertyValueManager.GetNestedPropertyValue(((IList)vReturnMatchbeding)[i], vFormatMatchbeding[vIndex].Value)?.ToString(), out vParseDate))
                             {
                                 // Dates in the year 1899 and DateTime.MinValue count as empty.
                                 // Nothing is appended, and the hit flag stops the raw value from
@@ -417,10 +417,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip
 
                 if (vConvertIsSucc)
                 {
-                    Regex vRegex = new Regex("#Math.Calc#(.*)#Math.Calc#");
-                    // Only the first remaining marker is replaced, one for each match. Invariant
-                    // culture always writes a dot as the decimal separator.
-                    xToolTipText = vRegex.Replace(xToolTipText, vMathFormularResult.ToString(CultureInfo.InvariantCulture), 1);
+                    // Only the first occurrence of this formula is replaced. Invariant culture
+                    // always writes a dot as the decimal separator.
+                    xToolTipText = ReplaceFirst(xToolTipText, vMathCalcBeding.Value, vMathFormularResult.ToString(CultureInfo.InvariantCulture));
                 }
             }
         }
@@ -444,10 +443,11 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip
 
                     string lText = xFormatMath[i].Value.Replace("*" + matches.Value.Replace("*", "") + "*", vValue);
 
-                    // Always index 0, because the matches are taken again after every replacement.
-                    xRettMatchbeding = xRettMatchbeding.Replace(xFormatMath[0].Value, lText);
+                    // Index i stays valid, because the matches are taken again after every
+                    // replacement.
+                    xRettMatchbeding = xRettMatchbeding.Replace(xFormatMath[i].Value, lText);
 
-                    xFormatMath = Regex.Matches(xRettMatchbeding, @"#Math.Calc#(.*)#Math.Calc#");
+                    xFormatMath = Regex.Matches(xRettMatchbeding, @"#Math.Calc#(.*?)#Math.Calc#");
 
                 }
             }
@@ -458,7 +458,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip
             //Hard converte Tooltip
             if (vIsMathCalc)
             {
-                foreach (Match vFormatMathList in Regex.Matches(xRettMatchbeding, @"#Math.Calc#(.*)#Math.Calc#"))
+                foreach (Match vFormatMathList in Regex.Matches(xRettMatchbeding, @"#Math.Calc#(.*?)#Math.Calc#"))
                 {
                     var vMathView = vFormatMathList.Value.Replace("#Math.Calc#", "");
                     MathParser vConvert = new MathParser();
@@ -503,7 +503,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip
                 // Math.Round on a decimal rounds halves to even by default, so 2.5 gives 2 and 3.5
                 // gives 4.
                 decimal result = Math.Round(vDecimalValue, 0);
-                Regex vRegex = new Regex("#Math.Round#(.*)#Math.Round#");
+                Regex vRegex = new Regex("#Math.Round#(.*?)#Math.Round#");
                 xToolTipText = vRegex.Replace(xToolTipText, result.ToString(CultureInfo.InvariantCulture), 1);
 
             }
