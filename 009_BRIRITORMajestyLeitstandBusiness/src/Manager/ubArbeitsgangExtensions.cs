@@ -320,9 +320,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                 FertigungsZeit = xArbeitsgang.Liegezeit.TotalSeconds;
             }
 
-            // This also catches infinity. NaN fails both comparisons and passes through to
-            // FromSeconds.
-            if (FertigungsZeit > TimeSpan.MaxValue.TotalSeconds || FertigungsZeit < TimeSpan.MinValue.TotalSeconds)
+            // This also catches infinity and NaN.
+            if (double.IsNaN(FertigungsZeit) || FertigungsZeit > TimeSpan.MaxValue.TotalSeconds || FertigungsZeit < TimeSpan.MinValue.TotalSeconds)
             {
                 FertigungsZeit = 1;
             }
