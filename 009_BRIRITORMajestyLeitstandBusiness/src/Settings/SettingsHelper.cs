@@ -170,7 +170,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
 
             // Distribute files are used once: after they are read, both the file and its .bak are
             // deleted. File.Delete does not throw for a path that does not exist.
-            if (xIsDistribute == false) return ExtSetting;
+            if (xIsDistribute == false || !lFile.EndsWith(".distribute")) return ExtSetting;
             File.Delete(lFile);
             File.Delete(lBakFile);
             return ExtSetting;
@@ -316,7 +316,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings
             }
 
             // As with the external settings, distribute files are deleted after they are read.
-            if (xIsDistribute == false) return IntSetting;
+            if (xIsDistribute == false || !lFile.EndsWith(".distribute")) return IntSetting;
             File.Delete(lFile);
             File.Delete(lBakFile);
             return IntSetting;
