@@ -15,8 +15,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung
     public class AnschlussTerminierungsManagerLeitstand
     {
         /// <summary>
-        /// Static and shared by all calls. It keeps the last result, so a call where no option is
-        /// active returns the previous call's date.
+        /// Static and shared by all calls. Each call first sets it to the reference start, so a
+        /// call where no option is active returns that start.
         /// </summary>
         private static DateTime _AnschlussDatum;
 
@@ -30,6 +30,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung
         /// <returns>das Anschlussdatum</returns>
         public static DateTime AnschlussManager(ubBoAnschlussvariante xAnschlussArt, ubBoArbeitsgang xRefArbgang)
         {
+            _AnschlussDatum = xRefArbgang.StartTermin;
+
             // The three blocks run in order and each can overwrite the result. The own successor
             // wins over the own predecessor, which wins over the standard connection.
             if (xAnschlussArt.StandardAnschluss.StandardAnschlussAktiv)
