@@ -21,10 +21,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects {
 
         public List<ubBoAlternativeKostenstelle> AlternativeExterneKostenstellenList {
             get {
-                // The lazily created field is not what is returned; each read fetches a new list
-                // from DataHandler, so values assigned through the setter are never read back.
-                if (_AlternativeExterneKostenstelleList == null) {
-                    _AlternativeExterneKostenstelleList = new List<ubBoAlternativeKostenstelle>();
+                // A list set explicitly takes precedence; otherwise each read fetches a new list
+                // from DataHandler.
+                if (_AlternativeExterneKostenstelleList != null) {
+                    return _AlternativeExterneKostenstelleList;
                 }
 
                 return DataHandler.GetAlternativeExterneKostenstellen(_RefArbgang);
@@ -37,12 +37,12 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects {
 
         public List<ubBoAlternativeKostenstelle> AlternativeInterneKostenstellenList {
             get {
-                if (_AlternativeKostenstelleList == null) {
-                    _AlternativeKostenstelleList = new List<ubBoAlternativeKostenstelle>();
+                if (_AlternativeKostenstelleList != null) {
+                    return _AlternativeKostenstelleList;
                 }
 
-                // Same as the external list: the getter always queries DataHandler and ignores the
-                // stored field.
+                // Same as the external list: without a stored list the getter queries
+                // DataHandler.
                 return DataHandler.GetAlternativeInterneKostenstellen(_RefArbgang);
             }
 
