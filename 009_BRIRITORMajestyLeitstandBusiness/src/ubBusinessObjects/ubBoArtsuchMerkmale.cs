@@ -5,8 +5,9 @@ using System.Linq;
 namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 {
    /// <summary>
-   /// One search attribute with its position, label and value; not marked Serializable.
+   /// One search attribute with its position, label and value; marked Serializable.
    /// </summary>
+   [Serializable]
    public  class ubBoArtsuchMerkmal
     {
         public int  Positionsnummer { get; set; }
