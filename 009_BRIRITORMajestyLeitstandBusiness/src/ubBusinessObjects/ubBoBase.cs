@@ -301,7 +301,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
         /// </summary>
         private static void SetValueNested(object xObject2Get, object xObjHolder)
         {
-            if (xObject2Get == null)
+            if (xObject2Get == null || xObjHolder == null)
             {
                 return;
             }
