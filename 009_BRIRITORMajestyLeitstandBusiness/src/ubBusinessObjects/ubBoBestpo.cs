@@ -85,11 +85,14 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
             set
             {
                 // The change mark is set after the new value is in place, so a save triggered by
-                // Veraendert already sees it. Setting the same value gives false and causes no
-                // save.
+                // Veraendert already sees it. Setting the same value leaves the mark as it is and
+                // causes no save.
                 bool wert = _Bemmem != value;
                 _Bemmem = value;
-                Veraendert = wert;
+                if (wert)
+                {
+                    Veraendert = true;
+                }
             }
         }
         private bool _Bestaetigt;
@@ -108,7 +111,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 // As with Bemmem, only a real change marks the position as changed.
                 bool wert = _Bestaetigt != value;
                 _Bestaetigt = value;
-                Veraendert = wert;
+                if (wert)
+                {
+                    Veraendert = true;
+                }
             }
         }
         private ubEnumBestart _Bestart;
@@ -288,7 +294,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 }
 
                 _LieferDatum = value;
-                Veraendert = wert;
+                if (wert)
+                {
+                    Veraendert = true;
+                }
 
                 // Prüft ob neue Lieferwoche dem LieferDatum entspricht
                 if (_LieferKw != null && DatumUmrechnungsManager.getKWFromDateTime(value) != _LieferKw)
@@ -359,7 +368,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 // count as the same value.
                 bool wert = _LieferKw != value;
                 _LieferKw = value;
-                Veraendert = wert;
+                if (wert)
+                {
+                    Veraendert = true;
+                }
 
                 // Wenn geänderte Lieferwoche dem LieferDatum nicht entspricht
                 if (DatumUmrechnungsManager.getDateTimeFromKW(false, value, false) != _LieferDatum)
@@ -402,7 +414,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 // may save it.
                 bool wert = _Restmenge != value;
                 _Restmenge = value;
-                Veraendert = wert;
+                if (wert)
+                {
+                    Veraendert = true;
+                }
             }
         }
         private decimal _Umrechfakt;
