@@ -204,7 +204,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                         // Ordered by Arbposnr, not by time, so the last position is used even if
                         // it is scheduled earlier than another operation.
                         liegezeitLetzterArbgang = ArbgangListe.OrderBy(xF => xF.Arbposnr).Last().Liegezeit;
-                        return result.AddTicks(liegezeitLetzterArbgang.Ticks * -1);
+                        if (result != DateTime.MinValue) return result.AddTicks(liegezeitLetzterArbgang.Ticks * -1);
                     }
                 }
 
