@@ -149,9 +149,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                         neuerArbgangItem.RemoveDatumChangedEventHandler();
                         neuerArbgangItem.dbiRefArbgang = Guid.NewGuid();
                         neuerArbgangItem.DbiRefArbgangAddedToGraphic = false;
-                        // Here the lay time is added to the end date, whereas the wish-date
-                        // variant subtracts it.
-                        neuerArbgangItem.EndeTermin = kundenwunschtermin.AddTicks(neuerArbgangItem.Liegezeit.Ticks);
+                        // The lay time is subtracted from the end date, as in the wish-date
+                        // variant.
+                        neuerArbgangItem.EndeTermin = kundenwunschtermin.AddTicks(neuerArbgangItem.Liegezeit.Ticks*-1);
 
                         var terminierung =
                             new Terminierung.TerminierungsManagerLeitstand(neuerArbgangItem)
@@ -174,7 +174,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 foreach (var refUnterBa in dr.StrukturItemConnected.ChildrenBetaufs)
                 {
                     DateTime resultUnterBaDate = SpaetesterBaStartterminUnterBa(refUnterBa, resultDate);
-                    if (resultUnterBaDate < resultDate)
+                    if (resultUnterBaDate != DateTime.MinValue && resultUnterBaDate < resultDate)
                     {
                         resultDate = resultUnterBaDate;
                     }
@@ -194,9 +194,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 // which serve as open-ended placeholder years here.
                 if (_SpaetesterBAStartWunschtermin != DateTime.MinValue && !_SpaetesterBAStartWunschtermin.Year.In(2099,9999))
                 {
-                    // This condition returns the cache when the stored wish date differs from the
-                    // current one, and recalculates when they are equal.
-                    if (_SpaetesterBAStartWunschterminDate == DateTime.MinValue || _SpaetesterBAStartWunschterminDate !=  _RefBetauf.Wunschtermin)
+                    // This condition returns the cache when the stored wish date equals the
+                    // current one, and recalculates when they differ.
+                    if (_SpaetesterBAStartWunschterminDate != DateTime.MinValue && _SpaetesterBAStartWunschterminDate ==  _RefBetauf.Wunschtermin)
                     {
                         return _SpaetesterBAStartWunschtermin;
                     }
@@ -243,7 +243,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 foreach (var refUnterBa in dr.StrukturItemConnected.ChildrenBetaufs)
                 {
                     DateTime resultUnterBaDate = SpaetesterBaStartterminUnterBa(refUnterBa, resultDate);
-                    if (resultUnterBaDate < resultDate)
+                    if (resultUnterBaDate != DateTime.MinValue && resultUnterBaDate < resultDate)
                     {
                         resultDate = resultUnterBaDate;
                     }
@@ -296,7 +296,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 // Children are anchored to this order's computed start, not to the parent's end
                 // date.
                 DateTime resultUnterBaDate = SpaetesterBaStartterminUnterBa(refUnterBa, resultDate);
-                if (resultUnterBaDate < resultDate)
+                if (resultUnterBaDate != DateTime.MinValue && resultUnterBaDate < resultDate)
                 {
                     resultDate = resultUnterBaDate;
                 }
