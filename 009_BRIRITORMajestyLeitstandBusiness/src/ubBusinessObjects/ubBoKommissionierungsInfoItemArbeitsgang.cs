@@ -425,9 +425,11 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 
                         if (DataStoreManager.FirmParaDict.TryGetValue("SAM_SON_KEINLIEFERDATUM", out xOptValue2) && bool.TryParse(xOptValue2, out xSamSonKeineLieferdatum) && xSamSonKeineLieferdatum)
                         {
-                            _SpaetesterStartterminPrio2 = DateTimeHelper.WochenendTageBeiSubtraktionBeruecksichtigen(_SpaetesterStartterminPrio2);
+                            xStart = DateTimeHelper.WochenendTageBeiSubtraktionBeruecksichtigen(xStart);
                         }
                     }
+
+                    _SpaetesterStartterminPrio2 = xStart;
 
                     return xStart;
 
@@ -564,9 +566,11 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 
                         if (DataStoreManager.FirmParaDict.TryGetValue("SAM_SON_KEINLIEFERDATUM", out xOptValue2) && bool.TryParse(xOptValue2, out xSamSonKeineLieferdatum) && xSamSonKeineLieferdatum)
                         {
-                            _SpaetesterStartterminPrio3 = DateTimeHelper.WochenendTageBeiSubtraktionBeruecksichtigen(_SpaetesterStartterminPrio3);
+                            xStart = DateTimeHelper.WochenendTageBeiSubtraktionBeruecksichtigen(xStart);
                         }
                     }
+
+                    _SpaetesterStartterminPrio3 = xStart;
 
                     return xStart;
 
@@ -650,7 +654,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 {
                     var xStart = SpaetesterStartterminUnterBa(xBetaufItemChild, xSpaetesterStarttermin);
 
-                    if (xStart < xSpaetesterStarttermin)
+                    if (xStart != DateTime.MinValue && xStart < xSpaetesterStarttermin)
                         xSpaetesterStarttermin = xStart;
 
 
