@@ -58,7 +58,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 // one wins, so sibling order in BetaufList decides the result.
                 var xItems = DataStoreManager.BetaufList.FindAll(xF => xF.Parentauf == _DeepestChildBetauf.Parentauf);
 
-                if (xItems.Count > 1)
+                if ((_DeepestChildBetauf.Parentauf > 0) && (xItems.Count > 1))
                 {
                     _DeepestChildBetauf = xItems[xItems.Count - 1];
                 }
