@@ -153,9 +153,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 
                 if (xParentItem.StrukturItem.ParentArtikel.Count > 0)
                 {
-                    xStufe = ParentsRecursive(xParentItem.StrukturItem.ParentArtikel, 1);
-                    break;
+                    xStufe = ParentsRecursive(xParentItem.StrukturItem.ParentArtikel, xStufe);
                 }
+
+                break;
             }
 
             return xStufe;
