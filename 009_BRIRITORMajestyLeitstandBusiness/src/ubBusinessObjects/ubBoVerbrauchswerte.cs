@@ -107,9 +107,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 xVerbrauchsWerteListe.Add(xBoItem);
             }
 
-            // Filters by calendar year: with xJahre 1 in 2024, all of 2023 and 2024 so far are
-            // included, up to about two years of data.
-            var xBesondereVerbrauchswerte = xVerbrauchsWerteListe.FindAll(xF => xF.Jahr >= DateTime.Now.AddYears(xJahre * -1).Year);
+            // Filters by calendar year: with xJahre 1 in 2024, only all of 2023 is included; the
+            // current partial year is left out.
+            var xBesondereVerbrauchswerte = xVerbrauchsWerteListe.FindAll(xF => xF.Jahr >= DateTime.Now.AddYears(xJahre * -1).Year && xF.Jahr < DateTime.Now.Year);
             // Divides by 365 for per-day, ignoring leap years. Example: 7300 over 2 years gives 10
             // per day or 3650 per year.
             var xRetVal = xBesondereVerbrauchswerte.Sum(xF => xF.Menge) / (xProJahr ? 1 : 365) / xJahre;
