@@ -196,8 +196,9 @@ namespace BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP
 
                   cmd.CommandText = xCommandText;
 
-                  // Collects the one error to throw after the fallback. It stays null when the
-                  // fallback fails after startup, in which case the empty table is returned.
+                  // Collects the one error to throw after the fallback. After startup it stays null
+                  // unless the fallback names a bad value, so the caller gets the empty table and
+                  // QueryException; during startup the original error is thrown if nothing else is.
                   Exception lException = null;
 
                   try
@@ -308,6 +309,11 @@ namespace BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP
                                 "Bitte probieren Sie es später erneut oder wenden Sie sich an die Nordwind-Hotline." +
                                 Environment.NewLine + cmd.CommandText );
                         }
+                     }
+
+                     if ( lException == null && !SettingsDataLayer.StartFinished )
+                     {
+                        lException = e;
                      }
                   }
 
