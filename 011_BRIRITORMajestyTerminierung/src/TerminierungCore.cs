@@ -655,11 +655,11 @@ namespace BRIRITOR.Majesty.Terminierung
                 {
                     var terminierungsdetailFertigen = new BOTerminierungsDetailListItem();
 
-                    if (xKalenderPos.AnzahlRessourcen > 1)
+                    if (xKalenderPos.AnzahlRessourcen > 1 && !_anzahlRessourcenAusKalenderBeachtet)
                     {
-                        // Each time this runs for a shift with several resources, the remaining
-                        // production time is divided again by AnzahlRessourcen. Two such shifts in
-                        // a row therefore divide it twice. Setup time is never divided.
+                        // The first shift with several resources divides the remaining production
+                        // time by AnzahlRessourcen; later shifts do not divide it again. Setup time
+                        // is never divided.
                         restfertigungszeit = new TimeSpan((long) (restfertigungszeit.Ticks / xKalenderPos.AnzahlRessourcen));
                         _anzahlRessourcenAusKalenderBeachtet = true;
                     }
@@ -730,7 +730,7 @@ namespace BRIRITOR.Majesty.Terminierung
                         TerminierungsDetail.FertigenStart = xKalenderPos.Beginn;
                     }
 
-                    ruestenAnfang = xKalenderPos.Beginn + terminierungsdetailRuesten;
+                    ruestenAnfang = xKalenderPos.Beginn;
                     terminierungsdetailRuesten2.Ende = xKalenderPos.Beginn + terminierungsdetailRuesten;
                     aufsetzDatum = xKalenderPos.Beginn + terminierungsdetailRuesten;
                 }
@@ -867,10 +867,10 @@ namespace BRIRITOR.Majesty.Terminierung
                 }
 
                 var terminierungsdetailFertigen2 = new BOTerminierungsDetailListItem();
-                if (xKalenderPos.AnzahlRessourcen > 1)
+                if (xKalenderPos.AnzahlRessourcen > 1 && !_anzahlRessourcenAusKalenderBeachtet)
                 {
-                    // The same repeated division as in backward scheduling: each shift with
-                    // several resources divides the remaining production time again.
+                    // As in backward scheduling, only the first shift with several resources
+                    // divides the remaining production time.
                     restfertigungszeit = new TimeSpan((long) (restfertigungszeit.Ticks / xKalenderPos.AnzahlRessourcen));
                     _anzahlRessourcenAusKalenderBeachtet = true;
                 }
@@ -1001,9 +1001,9 @@ namespace BRIRITOR.Majesty.Terminierung
             }
 
             // The work is split across Anzres resources only when the calendar has not already
-            // divided it by AnzahlRessourcen. This keeps the time from being divided twice. The
-            // flag is set only by the duration loops, which run after this method has been called.
-            if (_anzRessourcenBeachten && _anzahlRessourcenAusKalenderBeachtet == false)
+            // divided it by AnzahlRessourcen. This keeps the time from being divided twice. When a
+            // calendar shift lists more than one resource, the duration loops divide it instead.
+            if (_anzRessourcenBeachten && _anzahlRessourcenAusKalenderBeachtet == false && _kalender?.KalenderPos?.Any(xF => xF.AnzahlRessourcen > 1) != true)
             {
                 if (_arbgang.Anzres > 0)
                 {
