@@ -81,6 +81,13 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void CalendarWeekTextGivesMondayStartAndFridayEnd()
+        {
+            Assert.Equal(new DateTime(2024, 12, 30), BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools.DatumUmrechnungsManager.getDateTimeFromKW(true, "01/2025"));
+            Assert.Equal(new DateTime(2025, 1, 3, 23, 59, 59), BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools.DatumUmrechnungsManager.getDateTimeFromKW(false, "01/2025"));
+        }
+
+        [Fact]
         public void LicenceWithoutOrWithForeignSignatureIsRefused()
         {
             const string lLizenz = "[Lizenz]\nKunde=Muster GmbH\nAblaufdatum=2099-12-31\nArbeitsplaetze=3\nSchichtplanung=J\n";
