@@ -53,6 +53,14 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void KalenderwocheUndJahrPassenZusammen()
+        {
+            // 1.1.2023 ist ein Sonntag und liegt in KW 52/2022
+            Assert.Equal(new DateTime(2023, 1, 9), DatumUmrechnungsManagerGantt.getDateTimeFromKW(true, "02/2023"));
+            Assert.Equal("52/2022", DatumUmrechnungsManagerGantt.getKWFromDateTime(new DateTime(2023, 1, 1)));
+        }
+
+        [Fact]
         public void KlickAufDasSchnellleistenbildMeldetSpalteEins()
         {
             var g = new GanttControl { Size = new Size(900, 400), ImageListe = new ImageList() };
