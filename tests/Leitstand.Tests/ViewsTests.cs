@@ -148,6 +148,18 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void CalendarEntryDialogKeepsAFractionalCapacity()
+        {
+            var lPosition = new BRIRITOR.Majesty.Terminierung.BusinessObjects.BOTerminierungKalenderPositionen { Schicht = DataStoreManager.SchichtList.First(), Kapazitaet = 7.5 };
+            using (var lForm = new lanveNiaKalenderverwaltungEigenschaften(lPosition))
+            {
+                lForm.Show();
+                Klick(lForm, "tsOK");
+            }
+            Assert.Equal(7.5, lPosition.Kapazitaet);
+        }
+
+        [Fact]
         public void SimulationCopiesMovedBarsIntoThePlanOnlyWhenAdopted()
         {
             var lForm = Oeffne<lanveNiaSimulation>(ubEnumFuncUserToolstrip.Simulation);
