@@ -160,6 +160,27 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void ApsDesiredDateOptionChosenLastStaysOnAndSwitchesTheOtherOff()
+        {
+            var lAps = SettingsHelper.ExtSetting.ApsSettings;
+            var lVorher = (lAps.BaWunschterminGleichberechtigtZuKDLiefertermin, lAps.BaWunschterminGleichberechtigtZuKDLieferterminPrio2, lAps.BaWunschterminGleichberechtigtZuKDLieferterminPrio3);
+            (lAps.BaWunschterminGleichberechtigtZuKDLiefertermin, lAps.BaWunschterminGleichberechtigtZuKDLieferterminPrio2, lAps.BaWunschterminGleichberechtigtZuKDLieferterminPrio3) = (false, true, false);
+            try
+            {
+                using (var lForm = new lanveNiaAdvancedPlanningSystem())
+                {
+                    Feld<CheckBox>(lForm, "chkBaWunschterminGleichberechtigtZuKDLiefertermin").Checked = true;
+                    Assert.Equal((true, false), (Feld<CheckBox>(lForm, "chkBaWunschterminGleichberechtigtZuKDLiefertermin").Checked, Feld<CheckBox>(lForm, "chkBaWunschterminGleichberechtigtZuKDLieferterminPrio2").Checked));
+                    Assert.Equal((true, false), (lAps.BaWunschterminGleichberechtigtZuKDLiefertermin, lAps.BaWunschterminGleichberechtigtZuKDLieferterminPrio2));
+                }
+            }
+            finally
+            {
+                (lAps.BaWunschterminGleichberechtigtZuKDLiefertermin, lAps.BaWunschterminGleichberechtigtZuKDLieferterminPrio2, lAps.BaWunschterminGleichberechtigtZuKDLieferterminPrio3) = lVorher;
+            }
+        }
+
+        [Fact]
         public void SimulationCopiesMovedBarsIntoThePlanOnlyWhenAdopted()
         {
             var lForm = Oeffne<lanveNiaSimulation>(ubEnumFuncUserToolstrip.Simulation);
