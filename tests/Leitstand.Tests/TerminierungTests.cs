@@ -50,6 +50,20 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void ShiftsWithTwoResourcesHalveTheProductionTimeOnce()
+        {
+            // One op: 60 min setup + 100 x 12 min = 20 h, which two resources per shift do in 10 h.
+            var lKalender = Kalender();
+            lKalender.KalenderPos.ForEach(xF => xF.AnzahlRessourcen = 2);
+            var lBa = new BOTerminierungBetriebsauftrag { Betaufnr = 4712, StartTermin = new DateTime(2024, 3, 4, 6, 0, 0), EndeTermin = new DateTime(2024, 3, 8, 14, 0, 0) };
+            lBa.ArbgangList = new List<BOTerminierungArbeitsgang>
+                { new BOTerminierungArbeitsgang { ID = Guid.NewGuid(), Arbposnr = 10, Betauf = lBa, Kalender = lKalender, Ruestzeit = 60, Stueckzeit = 12, Restmenge = 100 } };
+            Assert.True(new TerminierungsManager().StartTerminierung(lBa, ubEnumTerminierungsart.Vorwaerts));
+            // Setup and 7 h of production on Monday, the remaining 3 h on Tuesday.
+            Assert.Equal("04 06:00-05 09:00", Termine(lBa));
+        }
+
+        [Fact]
         public void OperationInProductionHasNoSetupLeft()
         {
             var lBa = Auftrag(13);
