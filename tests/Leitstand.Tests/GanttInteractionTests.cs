@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Gantt;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
@@ -82,6 +85,22 @@ namespace Leitstand.Tests
 
             Assert.False(SchedMainManager.InSaveMode);
             Assert.Equal("220", Zeile("SELECT kostst FROM betapla WHERE betaufnr = 1003 AND posnr = 10")["kostst"].ToString().Trim());
+        }
+
+        [Fact]
+        public void OperationMovedByApsToAnotherMachineIsSavedThere()
+        {
+            // An APS pass moved op 1002/10 from 120 to 110 of the same group; the save writes the machine too.
+            var lAg = Ag(1002, 10);
+            var (lKostst, lStatus) = (lAg.KoststItem, lAg.ArbeitsgangStatus);
+            lAg.KoststItem = Kostst("110");
+            lAg.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
+            VfpDataHandler.SetArbgangToVFPList(new List<ubBoArbeitsgang> { lAg });
+            var lGespeichert = lAg.ArbeitsgangStatus;
+            (lAg.KoststItem, lAg.ArbeitsgangStatus) = (lKostst, lStatus);
+
+            Assert.Equal(ubEnumArbgangStatus.Standard, lGespeichert);
+            Assert.Equal("110", Zeile("SELECT kostst FROM betapla WHERE betaufnr = 1002 AND posnr = 10")["kostst"].ToString().Trim());
         }
 
         [Fact]
