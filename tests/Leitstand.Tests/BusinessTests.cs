@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Xml.Serialization;
 using BRIRITOR.Gantt.enums;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
@@ -144,6 +145,25 @@ namespace Leitstand.Tests
 
             // Another profile has no file of its own and starts from the defaults.
             Assert.Equal(12, SettingsHelper.LoadExternalSettingFromXML("schulz", false).ZeitHorizontMonateZukunft);
+        }
+
+        [Fact]
+        public void DistributeLoadKeepsTheLocalSettingsOfAProfileWithoutSharedFile()
+        {
+            var lMandant = "T" + Guid.NewGuid().ToString("N");
+            SettingsHelper.MainSetting.CurrentDBFSID = lMandant;
+            SettingsHelper.MainSetting.CurrentDataSourcePath = Path.Combine(Path.GetTempPath(), lMandant, lMandant);
+            var lLokal = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "LeitstandDotNet", "lanveNia{0}" + lMandant + ".xml");
+            Directory.CreateDirectory(Path.GetDirectoryName(lLokal));
+            using (var lWriter = new StreamWriter(string.Format(lLokal, "Extsettings")))
+                new XmlSerializer(typeof(externalSetting)).Serialize(lWriter, new externalSetting { ZeitHorizontMonateZukunft = 7 });
+            using (var lWriter = new StreamWriter(string.Format(lLokal, "Intsettings")))
+                new XmlSerializer(typeof(internalSetting)).Serialize(lWriter, new internalSetting());
+
+            Assert.Equal(7, SettingsHelper.LoadExternalSettingFromXML("lokal", true).ZeitHorizontMonateZukunft);
+            SettingsHelper.LoadInternalSettingFromXML("lokal", true);
+            Assert.True(File.Exists(string.Format(lLokal, "Extsettings")));
+            Assert.True(File.Exists(string.Format(lLokal, "Intsettings")));
         }
     }
 }
