@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Xml.Serialization;
@@ -164,6 +165,24 @@ namespace Leitstand.Tests
             SettingsHelper.LoadInternalSettingFromXML("lokal", true);
             Assert.True(File.Exists(string.Format(lLokal, "Extsettings")));
             Assert.True(File.Exists(string.Format(lLokal, "Intsettings")));
+        }
+
+        [Fact]
+        public void ConsumptionOfTheCurrentMonthIsSummedCompletely()
+        {
+            var lHeute = DateTime.Today;
+            int lQuartal = (lHeute.Month - 1) / 3 + 1;
+            var lTabelle = new DataTable();
+            foreach (var lSpalte in new[] { "menge", "Jahr", "Monat", "Quartal", "JahrMonat", "JahrQuartal", "datum" })
+                lTabelle.Columns.Add(lSpalte);
+            foreach (var lMenge in new[] { 2, 3 })
+                lTabelle.Rows.Add(lMenge, lHeute.Year, lHeute.Month, lQuartal, lHeute.Year * 100 + lHeute.Month, lHeute.Year * 10 + lQuartal, lHeute);
+
+            var lZeilen = new ArtikelVerbrauchszahlenManager(new ubBoArtikel { Artnr = "A1" }) { DtArtikelVerbrauchszahlen = lTabelle }
+                .GetArtikelVerbrauchszahlen().Select(xF => (xF.Zeitraum, xF.Menge)).ToList();
+            Assert.Contains(($"Gesamt {lHeute.Year}", $"{5:0.00}"), lZeilen);
+            Assert.Contains(($"Quartal {lQuartal} / {lHeute.Year}", $"{5:0.00}"), lZeilen);
+            Assert.Contains(($"Monat {lHeute.Month} / {lHeute.Year}", $"{5:0.00}"), lZeilen);
         }
     }
 }
