@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 using BRIRITOR.Gantt.enums;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
@@ -183,6 +184,12 @@ namespace Leitstand.Tests
             Assert.Contains(($"Gesamt {lHeute.Year}", $"{5:0.00}"), lZeilen);
             Assert.Contains(($"Quartal {lQuartal} / {lHeute.Year}", $"{5:0.00}"), lZeilen);
             Assert.Contains(($"Monat {lHeute.Month} / {lHeute.Year}", $"{5:0.00}"), lZeilen);
+        }
+
+        [Fact]
+        public void EveryFormulaOfATooltipIsCalculated()
+        {
+            Assert.Equal("10: 200 / 25", ToolTipHelper.GetLogicalExpression(Arbeitsgang(), "[Arbposnr]: #Math.Calc#[Restmenge]*2#Math.Calc# / #Math.Calc#[Restmenge]/4#Math.Calc#"));
         }
     }
 }
