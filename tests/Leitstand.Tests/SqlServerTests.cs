@@ -16,6 +16,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyDotNet;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using Xunit;
 using static Leitstand.Tests.Bedienung;
@@ -135,6 +136,29 @@ namespace Leitstand.Tests
             var auftrag = MajestyDotNetDataHandler.LoadBetauf(false).Single(xF => xF.Betaufnr == 1002);
             Assert.Equal((start - moved.Wartezeit).Date, auftrag.StartDat);
             Assert.Equal(start.Date.AddDays(5), auftrag.Wunschtermin);
+        }
+
+        [Fact]
+        public void EndDateOfAPlanningRepresentativeIsSavedAsTheEndDateOfItsMembers()
+        {
+            // Autosave while a table cell is edited: the members take over the representative's end at once.
+            var fresh = MajestyDotNetDataHandler.LoadArbeitsplanBa(false, false, false);
+            var (vertreter, mitglied) = (Arbeitsgang(fresh, 1001, 10), Arbeitsgang(fresh, 1001, 20));
+            var ende = mitglied.EndeTermin;
+            vertreter.Planungstellvertreter = true;
+            DataStoreManager.Planungstellvertretermitglieder.Add(mitglied);
+            SettingsHelper.ExtSetting.SpeicherAutomatikAktiv = SchedMainManager.InTableCellEditMode = true;
+            try
+            {
+                SchedGanttManager.ArbeitsgangEndDatumChangedEvent(vertreter, new ubBoArbeitsgang.EndeDatumChangedEventArgs(vertreter.EndeTermin, vertreter.EndeTermin));
+                Assert.Equal(vertreter.EndeTermin, Arbeitsgang(MajestyDotNetDataHandler.LoadArbeitsplanBa(false, false, false), 1001, 20).EndeTermin);
+            }
+            finally
+            {
+                SettingsHelper.ExtSetting.SpeicherAutomatikAktiv = SchedMainManager.InTableCellEditMode = false;
+                DataStoreManager.Planungstellvertretermitglieder.Remove(mitglied);
+                MajestyDotNetDataHandler.SyncPlanungsstellvertretermitglied(mitglied, "endetermin", ende);
+            }
         }
 
         [Fact]
