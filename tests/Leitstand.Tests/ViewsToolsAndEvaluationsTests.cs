@@ -86,6 +86,31 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void StructureChartShowsAnArticleNameWithBraces()
+        {
+            var lAg = Ag(1001, 20);
+            var lArtikel = lAg.BetaufItem.ArtikelItem;
+            var (lName, lOption, lNachUnten) = (lArtikel.Bezeichnung1, SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen, SettingsHelper.ExtSetting.StrukturdarstellungBetstuliNurNachUnten);
+            lArtikel.Bezeichnung1 = "Flansch {DN50}";
+            try
+            {
+                // the article structure, then the order structure downwards from the operation's order
+                SchedStrukturManager.LoadBalken(lAg);
+                Assert.Contains(SchedStrukturManager.ManageScheduleStruktur.RessourceItems, xF => xF.Text.EndsWith("Flansch {DN50}"));
+                SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen = ubEnumStrukturdarstellungAufloesungsOptionen.Betstuli;
+                SettingsHelper.ExtSetting.StrukturdarstellungBetstuliNurNachUnten = true;
+                SchedStrukturManager.LoadBalken(lAg);
+                Assert.Contains(SchedStrukturManager.ManageScheduleStruktur.RessourceItems, xF => xF.Text.EndsWith("Flansch {DN50}"));
+            }
+            finally
+            {
+                lArtikel.Bezeichnung1 = lName;
+                SettingsHelper.ExtSetting.StrukturdarstellungAuflosungsOptionen = lOption;
+                SettingsHelper.ExtSetting.StrukturdarstellungBetstuliNurNachUnten = lNachUnten;
+            }
+        }
+
+        [Fact]
         public void FullscreenHidesTheMenuAndEscapeBringsItBack()
         {
             SchedMainManager.SetLayout((int)ubEnumGrafikVariante.BalkenRessource);
