@@ -51,7 +51,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 SettingsHelper.IntSetting.WeekendColor.Green,
                 SettingsHelper.IntSetting.WeekendColor.Blue);
 
-            if (SettingsHelper.IntSetting.BalkenFont != null && !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName))
+            if (SettingsHelper.IntSetting.BalkenFont != null && !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName) && SettingsHelper.IntSetting.BalkenFont.FontSize > 0)
             {
                 // Bold overrides italic, and the combined check sets both when both flags are on.
                 FontStyle eFontStyle = FontStyle.Regular;
