@@ -39,10 +39,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                     SettingsHelper.ExtSetting.AktiverAGMarkierungColor.Blue)
             };
 
-            // Without a font name the chart keeps its default bar font; a null font setting is
-            // skipped the same way.
+            // Without a font name or with a size of zero or less the chart keeps its default bar
+            // font; a null font setting is skipped the same way.
             if (SettingsHelper.IntSetting.BalkenFont != null
-                && !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName))
+                && !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName)
+                && SettingsHelper.IntSetting.BalkenFont.FontSize > 0)
             {
                 // Bold overrides italic here, and the last check restores both when both flags are
                 // set.
