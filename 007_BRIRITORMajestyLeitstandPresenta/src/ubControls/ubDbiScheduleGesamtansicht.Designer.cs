@@ -58,7 +58,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
                 }
                 xSchedule.HeaderFont = new Font(SettingsHelper.IntSetting.GesamtansichtItemHeaderFont.FontName, SettingsHelper.IntSetting.GesamtansichtItemHeaderFont.FontSize, xStyle);
             }
-            if (SettingsHelper.IntSetting.BalkenFont != null && !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName))
+            if (SettingsHelper.IntSetting.BalkenFont != null && !string.IsNullOrEmpty(SettingsHelper.IntSetting.BalkenFont.FontName) && SettingsHelper.IntSetting.BalkenFont.FontSize > 0)
             {
                 var xStyle = FontStyle.Regular;
                 if (SettingsHelper.IntSetting.BalkenFont.FontItalic)
