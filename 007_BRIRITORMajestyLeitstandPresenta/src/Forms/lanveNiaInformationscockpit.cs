@@ -150,7 +150,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 return;
             }
             
-            var item = listViewArtikel.SelectedItems[0];
+            var item = listViewArtikel.SelectedItems.OfType<ListViewItem>().FirstOrDefault();
 
             if (item == null) { return; }
 
