@@ -15,6 +15,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.KalenderverwaltungsControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using Xunit;
@@ -212,6 +213,25 @@ namespace Leitstand.Tests
             lStil.DropDownItems.OfType<ToolStripMenuItem>().First(xF => xF.Text == TextRessource.Balkenhoehe).DropDownItems.OfType<ToolStripItem>().First(xF => xF.Text == "35").PerformClick();
             Assert.Equal(35, SettingsHelper.IntSetting.BalkenHeight);
             Assert.Equal(35, SchedGanttManager.GetDbiObject(lAg.dbiRefArbgang).Height);
+        }
+
+        [Fact]
+        public void ChartsKeepTheirDefaultBarFontWhenTheStoredBarFontHasNoSize()
+        {
+            var lAlt = SettingsHelper.IntSetting.BalkenFont;
+            SettingsHelper.IntSetting.BalkenFont = new FontSetting { FontName = "Tahoma", FontSize = 0 };
+            try
+            {
+                using (var lKalender = new ubDbiScheduleGanttKalenderverwaltungDetailansicht())
+                    Assert.Equal(lKalender.Font, lKalender.TimeBarFont);
+                using (var lPanel = new SplitContainer())
+                using (var lGantt = new ubDbiScheduleGantt().GetScheduleGantt(lPanel.Panel1))
+                    Assert.Null(lGantt.TimebarItemFont);
+            }
+            finally
+            {
+                SettingsHelper.IntSetting.BalkenFont = lAlt;
+            }
         }
 
         [Fact]
