@@ -133,5 +133,23 @@ namespace Leitstand.Tests
             Assert.StartsWith("BA;Pos.;Maschine;", lZeilen[0]);
             Assert.StartsWith("=\"1002\";=\"10\";=\"120\";", lZeilen[1]);
         }
+
+        [Fact]
+        public void FullTextSearchTakesAnInvalidPatternAsPlainText()
+        {
+            SchedGanttManager.Arbeitsvorratsliste(null, Maschine("120"));
+            var lListe = Geoeffnet();
+            try
+            {
+                Assert.True(lListe.RefBrowseGrid.FullSearch("1001"));
+                // "1001(" is no valid pattern: it is searched as text, which no cell holds, and the not-found message is closed.
+                Sobald(() => Application.OpenForms.Cast<Form>().FirstOrDefault(xF => xF.Modal && xF.Text == TextRessource.Volltextsuche), xFrage => xFrage.Close());
+                Assert.False(lListe.RefBrowseGrid.FullSearch("1001("));
+            }
+            finally
+            {
+                lListe.Close();
+            }
+        }
     }
 }
