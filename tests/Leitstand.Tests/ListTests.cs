@@ -49,6 +49,21 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void OverallListOfAGroupStaysInTheAutostartOnlyWhenOpenAtExit()
+        {
+            var lGruppe = SchedGanttManager.ManageScheduleGantt.RessourceItems.OfType<ubDbiKostgru>().First();
+            var lEintrag = $"Maschinenliste;1;{lGruppe.ItemKostgru.KostgruID};1";
+            SchedGanttManager.Arbeitsvorratsliste(lGruppe, null, true);
+            var lListe = Geoeffnet();
+            // Closed with the main window, it is listed to reopen as the overall list.
+            Rufe(lListe, typeof(lanveNiaMetroForm), "LeitstandFormFormClosing", lListe, new FormClosingEventArgs(CloseReason.FormOwnerClosing, false));
+            Assert.Contains(lEintrag, SettingsHelper.ExtSetting.AutostartForms);
+            // Closed by hand, it is taken off the list.
+            lListe.Close();
+            Assert.DoesNotContain(SettingsHelper.ExtSetting.AutostartForms, xF => xF.StartsWith($"Maschinenliste;1;{lGruppe.ItemKostgru.KostgruID};"));
+        }
+
+        [Fact]
         public void AhOrderListAndLateOrderConflictsShowTheOrderItemsOfAnOperation()
         {
             var lAg = Ag(1002, 10);
