@@ -113,10 +113,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             _PermanentApsWaitingForm.RefProgressBar.Update();
 
 
-            // The handler is attached only after SaveArbgaenge returns; if the save raises
-            // SaveFinished synchronously, the completion, close and exit below never run.
-            xSaveManager.SaveArbgaenge(true, true, false);
+            // The handler is attached before SaveArbgaenge starts, so the completion, close and
+            // exit below also run when the save raises SaveFinished synchronously.
             xSaveManager.SaveFinished += SvMgr_SaveFinished;
+            xSaveManager.SaveArbgaenge(true, true, false);
         }
 
 
