@@ -158,6 +158,25 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void CapacityPrintAcrossTheYearListsEachWeekOnce()
+        {
+            // 2025 has 52 weeks: from week 51 of 2025 to week 2 of 2026 the print has four weeks
+            var lMaske = new lanveNiaKapazauslastungDruck { Owner = SchedMainManager.HandleForm };
+            lMaske.Show();
+            Feld<lanveNiaKWSpinner>(lMaske, "lanveNiaKWSpinner1").setKW(51, "2025");
+            Feld<lanveNiaKWSpinner>(lMaske, "lanveNiaKWSpinner2").setKW(2, "2026");
+            Feld<lanveNiaMaschinenTreeView>(lMaske, "lanveNiaMaschinenTreeView").refTreeview.Nodes.Cast<TreeNode>().SelectMany(xF => xF.Nodes.Cast<TreeNode>())
+                .Single(xF => (xF.Tag as ubBoKostst)?.KoststID == "120").Checked = true;
+            Klick(lMaske, "tsPrint");
+            var lDruck = Application.OpenForms.OfType<lanveNiaReport>().Last();
+            var lWochen = Gedruckt(lDruck);
+            Assert.Equal(new[] { "51", "52", "1", "2" }, lWochen.Select(xF => xF["KW"].ToString()));
+            Assert.Equal(new DateTime(2025, 12, 29), lWochen[2]["Monday.Datum"]);
+            lDruck.Close();
+            lMaske.Close();
+        }
+
+        [Fact]
         public void MachineListPrintKeepsTheOperationsOfItsLastDay()
         {
             // the print runs to the Sunday of this week; an operation starting that afternoon is printed
