@@ -423,6 +423,25 @@ namespace Leitstand.Tests
             lUngedruckt.Close();
         }
 
+        // The step grid of an unprinted-order list shows the steps of the order that is current after the load.
+        static void ZeigtArbeitsgaengeDerAktuellenZeile(Form xFenster, string xListe, string xArbeitsgaenge, Func<object, ubBoBetauf> xBa)
+        {
+            var lBa = xBa(Feld<lanveNiaBrowseGrid>(xFenster, xListe).RefDataGridView.CurrentRow.DataBoundItem);
+            Assert.NotEmpty(lBa.ArbgangListe);
+            Assert.Equal(lBa.ArbgangListe.Select(xF => xF.Arbposnr.ToString()), Zeilen(Feld<lanveNiaBrowseGrid>(xFenster, xArbeitsgaenge), xF => Wert(xF, "Arbposnr")));
+            xFenster.Close();
+        }
+
+        [Fact]
+        public void UnprintedOrderListsShowTheStepsOfTheCurrentOrder()
+        {
+            Klick("ungedruckteBetriebsaufträgeToolStripMenuItem");
+            ZeigtArbeitsgaengeDerAktuellenZeile(Offen<lanveNiaUngedruckteBA>(), "lanveNiaBrowseGridUngedruckteBA", "lanveNiaBrowseGridUngedruckteBAArbeitsgaenge", xF => ((ubUngedruckterBA)xF).BetaufItem);
+            new ArbgangFunktionenOptionenManager().Anzeige(ubEnumFuncAnzeige.UngedruckteBAWBS);
+            Application.DoEvents();
+            ZeigtArbeitsgaengeDerAktuellenZeile(Offen<lanveNiaUngedrucktWBSBA>(), "lanveNiaBrowseGridUngedruckteWBSBA", "lanveNiaBrowseGridUngedruckteWBSBAArbeitsgaenge", xF => (ubBoBetauf)xF);
+        }
+
         [Fact]
         public void SearchWindowAndQuickSearchFindTheOperation()
         {
@@ -443,6 +462,22 @@ namespace Leitstand.Tests
             Assert.Same(Ag(1003, 10), SchedMainManager.TsSelectedAg.Tag);
             Klick("tsDeleteSearch");
             Assert.False(Feld<ToolStripItem>(_Form, "tsDeleteSearch").Enabled);
+        }
+
+        [Fact]
+        public void SearchWindowListsEachOrderOnceWhenLoadsOverlap()
+        {
+            Klick("toolStripButtonSearchform");
+            var lSuche = Offen<lanveNiaSearch>();
+            var lBaum = AlleControls(lSuche).OfType<TreeView>().First();
+            Warte(() => lBaum.IsHandleCreated && lBaum.Nodes.Count > 0);
+            // the second load starts before the first one has added its nodes
+            Rufe(lSuche, typeof(lanveNiaSearch), "LoadTreeView", false);
+            Rufe(lSuche, typeof(lanveNiaSearch), "LoadTreeView", false);
+            Warte(() => lBaum.Nodes.Count > 0);
+            Warte(() => false, 50);
+            Assert.Single(lBaum.Nodes.Cast<TreeNode>(), xF => xF.Text == "1002");
+            lSuche.Close();
         }
 
         static System.Collections.Generic.IEnumerable<Control> AlleControls(Control xParent) =>
