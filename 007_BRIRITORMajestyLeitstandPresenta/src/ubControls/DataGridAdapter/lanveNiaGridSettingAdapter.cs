@@ -95,11 +95,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.DataGridAdapte
          switch (xOp)
          {
             case "==":
-               // For "==", a '*' in the compare value makes the whole value a regular expression.
-               // It is not a simple wildcard, so other regex characters in it also take effect.
+               // For "==", a '*' in the compare value stands for any run of characters and the
+               // whole value must match, so "A*" matches values that start with "A".
                if (xY.ToString().IndexOf('*') > -1)
                {
-                  var regex = new Regex(xY.ToString());
+                  var regex = new Regex("^" + Regex.Escape(xY.ToString()).Replace("\\*", ".*") + "$");
                   return regex.IsMatch(x.ToString());
                }
                else
@@ -128,10 +128,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.DataGridAdapte
             case "<=":
                return x.CompareTo(xY) <= 0;
             case "*Filterwert":
-               var regex1 = new Regex(Regex.Escape(xY.ToString()));
+               var regex1 = new Regex(Regex.Escape(xY.ToString()) + "$");
                return regex1.IsMatch(x.ToString());
             case "Filterwert*":
-               var regex2 = new Regex(Regex.Escape(xY.ToString()));
+               var regex2 = new Regex("^" + Regex.Escape(xY.ToString()));
                return regex2.IsMatch(x.ToString());
             case "*Filterwert*":
                var regex3 = new Regex(Regex.Escape(xY.ToString()));
@@ -401,16 +401,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.DataGridAdapte
 
       /// <summary>
       /// Turns a wildcard pattern into an unanchored regex, so it matches anywhere in the text.
-      /// Backslashes are escaped first so that later escapes are not doubled. For example, "A?.x*"
-      /// becomes "A.\.x.*?", and a space becomes \s.
+      /// All regex characters are escaped first. For example, "A?.x*" becomes "A.\.x.*?", and a
+      /// space becomes \s.
       /// </summary>
       private static bool IsLike(string xPattern, string xText, bool xCaseSensitive = false)
       {
-         xPattern = xPattern.Replace("\\", "\\\\");
-         xPattern = xPattern.Replace(".", "\\.");
-         xPattern = xPattern.Replace("?", ".");
-         xPattern = xPattern.Replace("*", ".*?");
-         xPattern = xPattern.Replace(" ", "\\s");
+         xPattern = Regex.Escape(xPattern);
+         xPattern = xPattern.Replace("\\?", ".");
+         xPattern = xPattern.Replace("\\*", ".*?");
+         xPattern = xPattern.Replace("\\ ", "\\s");
 
          return new Regex(xPattern, xCaseSensitive ? RegexOptions.None : RegexOptions.IgnoreCase).IsMatch(xText);
       }
@@ -589,9 +588,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.DataGridAdapte
       
          if (xAndConditionItem.CompareType.In(new[] { typeof(string).ToString(), typeof(Enum).ToString() }))
          {
-            // The row value is lower-cased and stripped of spaces, but the rule value is only
-            // lower-cased. So "Auf Lager" matches the rule value "auflager".
-            lCompareResult = Compare(xAndConditionItem.LogicalOperator, lFromValue.ToString().ToLower().Replace(" ", ""), xAndConditionItem.CompareTo.ToLower());
+            // The row value and the rule value are both lower-cased and stripped of spaces. So
+            // "Auf Lager" matches the rule value "auflager".
+            lCompareResult = Compare(xAndConditionItem.LogicalOperator, lFromValue.ToString().ToLower().Replace(" ", ""), xAndConditionItem.CompareTo.ToLower().Replace(" ", ""));
          }
 
          if (xAndConditionItem.CompareType == typeof(int).ToString() && !string.IsNullOrEmpty(lFromValue.ToString()))
@@ -639,12 +638,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.DataGridAdapte
 
          if (xLogicalColor.CompareType == typeof(string).ToString())
          {
-            lRetVal = Compare(xLogicalColor.LogicalOperator, xItem.ToString().ToLower().Replace(" ", ""), xLogicalColor.CompareTo.ToLower());
+            lRetVal = Compare(xLogicalColor.LogicalOperator, xItem.ToString().ToLower().Replace(" ", ""), xLogicalColor.CompareTo.ToLower().Replace(" ", ""));
          }
 
          if (xLogicalColor.CompareType == typeof(Enum).ToString())
          {
-            lRetVal = Compare(xLogicalColor.LogicalOperator, xItem.ToString().ToLower().Replace(" ", ""), xLogicalColor.CompareTo.ToLower());
+            lRetVal = Compare(xLogicalColor.LogicalOperator, xItem.ToString().ToLower().Replace(" ", ""), xLogicalColor.CompareTo.ToLower().Replace(" ", ""));
          }
 
          if (xLogicalColor.CompareType == typeof(int).ToString() && !string.IsNullOrEmpty(xItem.ToString()))
