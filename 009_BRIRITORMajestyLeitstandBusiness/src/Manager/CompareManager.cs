@@ -7,8 +7,8 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
     {
         /// <summary>
         /// Vergleicht x mit dem Filterwert xY nach einem Operator der Filter- und Bedingungslisten.
-        /// Bei "=" ist ein '*' im Filterwert ein Platzhalter, bei "==" ist der Filterwert mit '*' ein
-        /// regulärer Ausdruck. Ein unbekannter Operator ergibt false.
+        /// Bei "=" und "==" ist ein '*' im Filterwert ein Platzhalter, und der Filterwert muss den
+        /// ganzen Text treffen. Ein unbekannter Operator ergibt false.
         /// </summary>
         public static bool Compare<T>(string xOp, T x, T xY) where T : IComparable
         {
@@ -16,7 +16,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
             var lFilter = xY?.ToString() ?? string.Empty;
             switch (xOp)
             {
-                case "==": return lFilter.IndexOf('*') > -1 ? Regex.IsMatch(lText, lFilter) : Vergleiche(x, xY) == 0;
+                case "==": return lFilter.IndexOf('*') > -1 ? Regex.IsMatch(lText, "^" + Regex.Escape(lFilter).Replace("\\*", ".*") + "$") : Vergleiche(x, xY) == 0;
                 case "=": return lFilter.IndexOf('*') > -1 ? Regex.IsMatch(lText, "^" + Regex.Escape(lFilter).Replace("\\*", ".*").Replace("\\?", ".") + "$", RegexOptions.IgnoreCase) : Vergleiche(x, xY) == 0;
                 case "!=": return Vergleiche(x, xY) != 0;
                 case ">": return Vergleiche(x, xY) > 0;
