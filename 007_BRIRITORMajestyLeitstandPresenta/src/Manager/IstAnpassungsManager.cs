@@ -281,15 +281,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     continue;
                 }
                 // Unless consistency is ignored or the mode is "vor", the previous operation in
-                // the routing wins when it, plus its wait and lay time, ends after the anchor.
+                // the routing wins when it, plus its lay time and this operation's wait time, ends
+                // after the anchor.
                 // That keeps the routing order intact.
-                if (!_TerminierungsOptionen.KonsistenzNichtBeruecksichtigen && (_TerminierungsOptionen.SchiebeArt != ubEnumSchiebeArt.AlleAnderenArbeitsgaenge && nachfolgerGleicheKostst.VorAfoItem != null && nachfolgerGleicheKostst.VorAfoItem.EndeTermin.AddTicks(nachfolgerGleicheKostst.VorAfoItem.Wartezeit.Ticks).AddTicks(nachfolgerGleicheKostst.Liegezeit.Ticks) > _IstArbgang.EndeTermin))
+                if (!_TerminierungsOptionen.KonsistenzNichtBeruecksichtigen && (_TerminierungsOptionen.SchiebeArt != ubEnumSchiebeArt.AlleAnderenArbeitsgaenge && nachfolgerGleicheKostst.VorAfoItem != null && nachfolgerGleicheKostst.VorAfoItem.EndeTermin.AddTicks(nachfolgerGleicheKostst.VorAfoItem.Liegezeit.Ticks).AddTicks(nachfolgerGleicheKostst.Wartezeit.Ticks) > _IstArbgang.EndeTermin))
                 {
                     neuStart = nachfolgerGleicheKostst.VorAfoItem.EndeTermin;
                     if (SettingsHelper.ExtSetting.WarteLiegezeitInnerhalbSelbenMaschineBeruecksichtigen)
                     {
-                        neuStart = neuStart.AddTicks(nachfolgerGleicheKostst.VorAfoItem.Wartezeit.Ticks);
-                        neuStart = neuStart.AddTicks(nachfolgerGleicheKostst.Liegezeit.Ticks);
+                        neuStart = neuStart.AddTicks(nachfolgerGleicheKostst.VorAfoItem.Liegezeit.Ticks);
+                        neuStart = neuStart.AddTicks(nachfolgerGleicheKostst.Wartezeit.Ticks);
                     }
                 }
                 else
