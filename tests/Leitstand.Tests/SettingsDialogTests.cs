@@ -2,6 +2,8 @@ using System.Linq;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using Xunit;
 using static Leitstand.Tests.Bedienung;
@@ -58,6 +60,23 @@ namespace Leitstand.Tests
             Assert.True(lGelesen.MDEAktiv);
             Assert.Equal("127.0.0.1,14330", lGelesen.MDEServer);
             Assert.Equal("MDE", lGelesen.MDEDatenbank);
+        }
+
+        [Fact]
+        public void ApplyingSettingsSavedInTheWeekViewScalesTheChartWithTheWeekDistance()
+        {
+            SchedMainManager.TsDayTimeType.Checked = true;
+            var lInt = SettingsHelper.IntSetting;
+            var (lTag, lWoche, lMonat) = (lInt.TimeDistanceTag, lInt.TimeDistanceWoche, lInt.TimeDistanceMonat);
+            (lInt.TimeDistanceTag, lInt.TimeDistanceWoche, lInt.TimeDistanceMonat) = (40, 25, 10);
+            // as a profile saved with the week button reads its settings
+            SettingsHelper.ExtSetting.TimeType = BRIRITOR.Gantt.enums.EnumTimeType.WeekOfYear;
+            ApplySettingsManager.ApplySettings();
+            var lAbstand = SchedGanttManager.ManageScheduleGantt.TimeDistance;
+            (lInt.TimeDistanceTag, lInt.TimeDistanceWoche, lInt.TimeDistanceMonat) = (lTag, lWoche, lMonat);
+            SchedMainManager.TsWeekTimeType.Checked = true;
+            SchedMainManager.TsDayTimeType.Checked = true;
+            Assert.Equal(25, lAbstand);
         }
 
         [Fact]
