@@ -259,6 +259,14 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void ConsistencyAutomationWithoutCandidatesAddsNoEmptyUndoStep()
+        {
+            new BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung.Konsistenzautomatik().DoKonsistenzautomatik(new System.Collections.Generic.List<ubBoArbeitsgang>(), true, false);
+            Warte(() => !Application.OpenForms.OfType<lanveNiaWaiting>().Any(), 200);
+            Assert.DoesNotContain(null, SchedGanttManager.UndoList);
+        }
+
+        [Fact]
         public void FaultOfAMachineIsSavedAndDeletedInTheErp()
         {
             using (var lForm = new lanveNiaWartung(Kostst("110")))
