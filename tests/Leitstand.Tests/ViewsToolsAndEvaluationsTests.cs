@@ -281,6 +281,22 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void UserDefinedQueryWithStartsWithListsOnlyTheOperationsWhoseMachineStartsWithTheValue()
+        {
+            UserdefinedQueryManager.LoadUserdefinedQuery(new LogicalQuery
+            {
+                ID = Guid.NewGuid(), Bezeichnung = "Maschine 2..", BasisListe = new QueryBasisListitem { Text = "ArbeitsgangList" },
+                CompareFrom = "KoststItem.KoststID", CompareType = "System.String", CompareTo = "2", LogicalOperator = "Filterwert*"
+            });
+            Warte(() => Application.OpenForms.OfType<lanveNiaBrowse>().Any(xF => xF.Text == "Maschine 2.."));
+            var lListe = Application.OpenForms.OfType<lanveNiaBrowse>().Single(xF => xF.Text == "Maschine 2..");
+            Assert.Equal(DataStoreManager.ArbeitsgangList.Where(xF => xF.KoststItem.KoststID.Trim().StartsWith("2")).Select(xF => xF.ID.ToString()).OrderBy(xF => xF),
+                Zeilen(lListe.RefBrowseGrid, xF => Wert(xF, "ID")).OrderBy(xF => xF));
+            Assert.Contains(Ag(1003, 10), lListe.RefBrowseGrid.RefList.Cast<ubBoArbeitsgang>());
+            lListe.Close();
+        }
+
+        [Fact]
         public void UserDefinedQueryFromItsConfigurationListsTheMatchingOperations()
         {
             SchedMainManager.CallFunktion(ubEnumFuncUserToolstrip.Abfragen);
