@@ -204,16 +204,17 @@ namespace Leitstand.Tests
             lMaschinen.SelectMany(xF => xF.Nodes.Cast<TreeNode>()).Concat(lMaschinen).First(xF => (xF.Tag as ubBoKostst)?.KoststID.Trim() == "120").Checked = true;
             var lArten = Feld<TreeView>(lForm, "tvSimulationsauswahl");
             lArten.SelectedNode = lArten.Nodes.Cast<TreeNode>().Single(xF => (ubEnumSimulationsArten)xF.Tag == ubEnumSimulationsArten.Lückensimulation);
-            // The machine has no running operation, so its first one (1002/10) is the reference and is queued behind its own end.
+            // The machine has no running operation, so its first one (1002/10) is the reference: it keeps its place and the others are queued behind it from now on.
             var lSimuliert = lForm.RefSimulationsManager.SchedSimulationGanttManager.SimulationsArbeitsgangList;
             var (lErster, lJetzt) = (lSimuliert[0], DateTime.Now.AddMinutes(-1));
-            var lAltesEnde = lErster.EndeTermin;
+            var (lAlterStart, lAltesEnde) = (lErster.StartTermin, lErster.EndeTermin);
             Klick(lForm, "tsStartSimulation");
             Warte(() => lForm.RefSimulationsManager.AusgabeTextBox.Text.Contains("Beendet"));
 
             Assert.Equal(1002, lErster.BetaufItem.Betaufnr);
-            Assert.True(lErster.StartTermin >= lAltesEnde && lErster.StartTermin >= lJetzt && lErster.EndeTermin > lErster.StartTermin);
+            Assert.True(lErster.StartTermin == lAlterStart && lErster.EndeTermin == lAltesEnde);
             var lFolge = lSimuliert.OrderBy(xF => xF.StartTermin).ToList();
+            Assert.All(lFolge.Skip(1), xF => Assert.True(xF.StartTermin >= lJetzt && xF.EndeTermin > xF.StartTermin));
             Assert.All(lFolge.Skip(1).Zip(lFolge, (xF, xVorher) => xF.StartTermin >= xVorher.EndeTermin), Assert.True);
             lForm.Close();
         }
