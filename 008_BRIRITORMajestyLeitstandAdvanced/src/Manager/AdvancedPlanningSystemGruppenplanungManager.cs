@@ -66,27 +66,27 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
       reducedKapaBetriebsauftragList = new List<Guid>();
       _DictGruppenAuslastung =
         new ConcurrentDictionary<Guid, Dictionary<CalendarWeek, Tuple<double, double>>>();
-      foreach (var gruppenKoststItem in DataStoreManager.KostenstellenList.FindAll((Predicate<ubBoKostst>) (xF =>
-        xF.Gruppenplanung && !SettingsHelper.ExtSetting.ApsSettings.KostenstellenIgnorieren.Contains(xF.KoststID))))
+      foreach (var gruppenKoststItem in DataStoreManager.KostenstellenList.FindAll(xF =>
+        xF.Gruppenplanung && !SettingsHelper.ExtSetting.ApsSettings.KostenstellenIgnorieren.Contains(xF.KoststID)))
       {
         // Weekly capacity is the sum over calendar positions of capacity × resources × (maximum
         // utilisation / 100). The position's resource count wins over the work center's, with 1
         // used when neither is positive. Example: 8 h × 2 resources × 0.9 = 14.4 h.
         var source = gruppenKoststItem.KalenderItem.KalenderPos.GroupBy<BOTerminierungKalenderPositionen,
-          CalendarWeek>((Func<BOTerminierungKalenderPositionen, CalendarWeek>) (kalenderposition =>
-          DateTimeHelper.GetGermanCalendarWeek(kalenderposition.Beginn))).Select(g => new
+          CalendarWeek>(kalenderposition =>
+          DateTimeHelper.GetGermanCalendarWeek(kalenderposition.Beginn)).Select(g => new
         {
           ID = g.Key,
           SummeKapazitaet = g.Sum<BOTerminierungKalenderPositionen>(
-            (Func<BOTerminierungKalenderPositionen, double>) (xKalenderposition => xKalenderposition.Kapazitaet *
+            xKalenderposition => xKalenderposition.Kapazitaet *
                                                                                    (gruppenKoststItem
                                                                                             .AnzahlRessourcen > 0.0 ||
-                                                                                    (double) xKalenderposition
+                                                                                    xKalenderposition
                                                                                       .AnzahlRessourcen >
                                                                                     0.0
-                                                                                      ? ((double) xKalenderposition
+                                                                                      ? (xKalenderposition
                                                                                            .AnzahlRessourcen > 0.0
-                                                                                           ? (double) xKalenderposition
+                                                                                           ? xKalenderposition
                                                                                              .AnzahlRessourcen
                                                                                            : gruppenKoststItem
                                                                                              .AnzahlRessourcen)
@@ -98,7 +98,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                                                                         gruppenKoststItem
                                                                                           .MaximaleKapazitaetsauslastung /
                                                                                         100M)
-                                                                                      : 1.0)))
+                                                                                      : 1.0))
         });
         var dictGruppenKostst = new Dictionary<CalendarWeek, Tuple<double, double>>();
         foreach (var week in source)
@@ -126,11 +126,11 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                 // Capacity from positions that have already begun is then subtracted, so the
                 // utilisation factor is not applied here.
                 foreach (var kalenderPo in gruppenKoststItem.KalenderItem.KalenderPos.FindAll(
-                  (Predicate<BOTerminierungKalenderPositionen>) (xF =>
+                  xF =>
                     xF.Beginn >= DateTimeHelper.FirstDateOfWeekISO8601(
                       DateTimeHelper.GetGermanCalendarWeek(DateTime.Now)) && xF.Ende <=
                     DateTimeHelper.LastDateOfWeekISO8601(DateTimeHelper.GetGermanCalendarWeek(DateTime.Now))
-                      .Date.AddHours(23.0).AddMinutes(59.0).AddSeconds(59.0))))
+                      .Date.AddHours(23.0).AddMinutes(59.0).AddSeconds(59.0)))
                 {
                   var capacityPerKalenderitem = kalenderPo.Kapazitaet;
                   if (!(kalenderPo.Beginn > DateTime.Now))
@@ -175,13 +175,13 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         // in its cost group, because they share its capacity.
         if (gruppenKoststItem.IstKostengruppenStellvertreter)
           foreach (var kostst in DataStoreManager.KostenstellenList.FindAll(
-            (Predicate<ubBoKostst>) (xKostst =>
+            xKostst =>
               xKostst.KostgruItem.KostgruID == gruppenKoststItem.KostgruItem.KostgruID &&
-              xKostst.KoststID != gruppenKoststItem.KoststID)))
+              xKostst.KoststID != gruppenKoststItem.KoststID))
             foreach (var arbeitsgang in DataStoreManager.ArbeitsgangList.FindAll(
-              (Predicate<ubBoArbeitsgang>) (xF =>
+              xF =>
                 xF.KoststItem.KoststID == kostst.KoststID &&
-                xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)))
+                xF.Zustand != ubEnumArbgangZustand.FertigenBeendet))
             foreach (var week in arbeitsgang.StartTermin.EachWeek(arbeitsgang.EndeTermin))
             {
               var start = week.FirstDateOfWeekISO8601();
@@ -206,9 +206,9 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         // The group work center's own open jobs reduce free capacity only when istIstArbgang holds
         // for them.
         foreach (var arbeitsgang in DataStoreManager.ArbeitsgangList.FindAll(
-          (Predicate<ubBoArbeitsgang>) (xF =>
+          xF =>
             xF.KoststItem.KoststID == gruppenKoststItem.KoststID && xF.istIstArbgang() &&
-            xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)))
+            xF.Zustand != ubEnumArbgangZustand.FertigenBeendet))
           foreach (var week in arbeitsgang.StartTermin.EachWeek(arbeitsgang.EndeTermin))
           {
             var start = week.FirstDateOfWeekISO8601();
@@ -286,15 +286,15 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                   SettingsHelper.ExtSetting.ApsSettings.LueckenZwischenFreigegebeneArbeitsgaengeNichtVerwenden)
               {
                 var list = DataStoreManager.ArbeitsgangList
-                  .FindAll((Predicate<ubBoArbeitsgang>) (xF => xF.Freigegeben &&
+                  .FindAll(xF => xF.Freigegeben &&
                                                                xF.Zustand !=
                                                                ubEnumArbgangZustand
                                                                  .FertigenBeendet &&
                                                                xF.KoststItem.KoststID ==
                                                                xArbeitsgang.KoststItem.KoststID &&
-                                                               xDictTerminierteArbeitsgaenge.ContainsKey(xF.ID)))
+                                                               xDictTerminierteArbeitsgaenge.ContainsKey(xF.ID))
                   .OrderBy<ubBoArbeitsgang, DateTime>(
-                    (Func<ubBoArbeitsgang, DateTime>) (xF => xF.StartTermin)).ToList();
+                    xF => xF.StartTermin).ToList();
                 // When released steps already scheduled on this work center overlap this one, the
                 // start moves to 2 minutes after the start of the latest of them, and the step is
                 // rescheduled.
@@ -383,7 +383,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
           if (xRueckwaerts && reducedKapaBetriebsauftragList.Contains(xArbeitsgang.ID))
           {
             RevertDictGruppenAuslastung(xArbeitsgang);
-            reducedKapaBetriebsauftragList.RemoveAll((Predicate<Guid>) (xF => xF == xArbeitsgang.ID));
+            reducedKapaBetriebsauftragList.RemoveAll(xF => xF == xArbeitsgang.ID);
           }
 
           return false;
@@ -404,7 +404,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
       if (xRueckwaerts && reducedKapaBetriebsauftragList.Contains(xArbeitsgang.ID))
       {
         RevertDictGruppenAuslastung(xArbeitsgang);
-        reducedKapaBetriebsauftragList.RemoveAll((Predicate<Guid>)(xF => xF == xArbeitsgang.ID));
+        reducedKapaBetriebsauftragList.RemoveAll(xF => xF == xArbeitsgang.ID);
       }
       return false;
     }
