@@ -29,14 +29,13 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
       // Every week from StartTermin to EndeTermin is refunded.
       foreach (var week in xArbeitsgang.StartTermin.EachWeek(xArbeitsgang.EndeTermin))
       {
-        var arbeitsgang = xArbeitsgang;
         var start = week.FirstDateOfWeekISO8601();
         var endDate = week.FirstDateOfWeekISO8601();
         endDate = endDate.AddDays(6);
         endDate = endDate.AddHours(23.0);
         endDate = endDate.AddMinutes(59.0);
         var end = endDate.AddSeconds(59.0);
-        var num = arbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
+        var num = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
         // If the work center or week has no entry, the refund stops without changing any further
         // weeks.
         if (!_DictGruppenAuslastung.TryGetValue(xArbeitsgang.KoststItem.ID, out var dict))
@@ -154,20 +153,14 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                   }
                 }
 
-                var dictionary1 = dictGruppenKostst;
                 keyValuePair1 = dictGruppenKostst.ElementAt(index);
-                var key1 = keyValuePair1.Key;
-                var tuple = new Tuple<double, double>(num, num);
-                dictionary1[key1] = tuple;
+                dictGruppenKostst[keyValuePair1.Key] = new Tuple<double, double>(num, num);
                 continue;
               }
             }
 
-            var dictionary2 = dictGruppenKostst;
             keyValuePair1 = dictGruppenKostst.ElementAt(index);
-            var key2 = keyValuePair1.Key;
-            var tuple1 = new Tuple<double, double>(0.0, 0.0);
-            dictionary2[key2] = tuple1;
+            dictGruppenKostst[keyValuePair1.Key] = new Tuple<double, double>(0.0, 0.0);
           }
         }
 
@@ -328,14 +321,13 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
           {
             if (week1.ToString() != week.ToString())
             {
-              var arbeitsgang = xArbeitsgang;
               var start1 = week1.FirstDateOfWeekISO8601();
               DateTime endDate1 = week1.FirstDateOfWeekISO8601();
               endDate1 = endDate1.AddDays(6.0);
               endDate1 = endDate1.AddHours(23.0);
               endDate1 = endDate1.AddMinutes(59.0);
               var end1 = endDate1.AddSeconds(59.0);
-              var num2 = arbeitsgang.ArbeitsgangKapazitaetsbedarf(start1, end1);
+              var num2 = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start1, end1);
               // A spanned week without an entry stops charging, and weeks after it stay uncharged.
               if (!dict1.TryGetValue(week1, out var GruppenKapazitaet))
                 return true;
@@ -352,11 +344,8 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         // backward.
         if (!xRueckwaerts)
         {
-          var arbeitsgang = xArbeitsgang;
-          DateTime endDate2 =
-            xArbeitsgang.StartTermin.GetGermanCalendarWeek().FirstDateOfWeekISO8601();
-          endDate2 = endDate2.AddDays(7.0);
-          arbeitsgang.StartTermin = endDate2;
+          xArbeitsgang.StartTermin =
+            xArbeitsgang.StartTermin.GetGermanCalendarWeek().FirstDateOfWeekISO8601().AddDays(7.0);
           new TerminierungsManagerLeitstand(xArbeitsgang)
             {
               TerminierungsArt = ubEnumTerminierungsart.Vorwaerts,
@@ -365,10 +354,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         }
         else
         {
-          var arbeitsgang = xArbeitsgang;
-          DateTime endDate3 = xArbeitsgang.EndeTermin.GetGermanCalendarWeek().FirstDateOfWeekISO8601();
-          endDate3 = endDate3.AddDays(-1.0);
-          arbeitsgang.EndeTermin = endDate3;
+          xArbeitsgang.EndeTermin = xArbeitsgang.EndeTermin.GetGermanCalendarWeek().FirstDateOfWeekISO8601().AddDays(-1.0);
           new TerminierungsManagerLeitstand(xArbeitsgang)
             {
               TerminierungsArt = ubEnumTerminierungsart.Rueckwaerts,
