@@ -113,13 +113,10 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
           // today is its Monday.
           if (!(weekDate.Date > DateTime.Now.Date))
           {
-            keyValuePair1 = dictGruppenKostst.ElementAt(index);
             if (keyValuePair1.Key.Week == DateTimeHelper.GetGermanCalendarWeek(DateTime.Now).Week)
             {
-              keyValuePair1 = dictGruppenKostst.ElementAt(index);
               if (keyValuePair1.Key.Year == DateTimeHelper.GetGermanCalendarWeek(DateTime.Now).Year)
               {
-                keyValuePair1 = dictGruppenKostst.ElementAt(index);
                 var num = keyValuePair1.Value.Item1;
                 // The current week's remaining capacity starts from the full unscaled sum.
                 // Capacity from positions that have already begun is then subtracted, so the
@@ -153,13 +150,11 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                   }
                 }
 
-                keyValuePair1 = dictGruppenKostst.ElementAt(index);
                 dictGruppenKostst[keyValuePair1.Key] = new Tuple<double, double>(num, num);
                 continue;
               }
             }
 
-            keyValuePair1 = dictGruppenKostst.ElementAt(index);
             dictGruppenKostst[keyValuePair1.Key] = new Tuple<double, double>(0.0, 0.0);
           }
         }
@@ -274,7 +269,6 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
             var priorisieren = SettingsHelper.ExtSetting.ApsSettings.FreigegebeneArbeitsgaengePriorisieren;
             if (priorisieren.HasValue)
             {
-              priorisieren = SettingsHelper.ExtSetting.ApsSettings.FreigegebeneArbeitsgaengePriorisieren;
               if (priorisieren.Value &&
                   SettingsHelper.ExtSetting.ApsSettings.LueckenZwischenFreigegebeneArbeitsgaengeNichtVerwenden)
               {
@@ -378,7 +372,6 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         var priorisieren1 = SettingsHelper.ExtSetting.ApsSettings.FreigegebeneArbeitsgaengePriorisieren;
         if (priorisieren1.HasValue)
         {
-          priorisieren1 = SettingsHelper.ExtSetting.ApsSettings.FreigegebeneArbeitsgaengePriorisieren;
           // The search stops once the step would end before its released predecessor starts.
           if (priorisieren1.Value && xArbeitsgang.VorAfoItem != null && xArbeitsgang.VorAfoItem.Freigegeben &&
               xArbeitsgang.EndeTermin < xArbeitsgang.VorAfoItem.StartTermin)
