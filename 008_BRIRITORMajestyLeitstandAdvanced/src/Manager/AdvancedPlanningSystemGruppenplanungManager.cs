@@ -35,17 +35,17 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         endDate = endDate.AddHours(23.0);
         endDate = endDate.AddMinutes(59.0);
         var end = endDate.AddSeconds(59.0);
-        var num = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
+        var kapazitaetsbedarf = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
         // If the work center or week has no entry, the refund stops without changing any further
         // weeks.
-        if (!_DictGruppenAuslastung.TryGetValue(xArbeitsgang.KoststItem.ID, out var dict))
+        if (!_DictGruppenAuslastung.TryGetValue(xArbeitsgang.KoststItem.ID, out var dictGruppenKostst))
           return;
-        if (!dict.TryGetValue(week, out var GruppenKapazitaet))
+        if (!dictGruppenKostst.TryGetValue(week, out var GruppenKapazitaet))
           return;
         // The step's demand for this week is added back to the free capacity, which reverses the
         // subtraction made when it was booked.
-        var freieKapazitaet = GruppenKapazitaet.Item2 + num;
-        dict[week] = new Tuple<double, double>(GruppenKapazitaet.Item1, freieKapazitaet);
+        var freieKapazitaet = GruppenKapazitaet.Item2 + kapazitaetsbedarf;
+        dictGruppenKostst[week] = new Tuple<double, double>(GruppenKapazitaet.Item1, freieKapazitaet);
       }
     }
 
@@ -107,17 +107,17 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         // after now, and all earlier weeks drop to zero.
         for (var index = 0; index < dictGruppenKostst.Count; ++index)
         {
-          var keyValuePair1 = dictGruppenKostst.ElementAt(index);
-          var weekDate = keyValuePair1.Key.FirstDateOfWeekISO8601();
+          var keyValuePair = dictGruppenKostst.ElementAt(index);
+          var weekDate = keyValuePair.Key.FirstDateOfWeekISO8601();
           // The week's Monday is compared by date, so the current week also lands here unless
           // today is its Monday.
           if (!(weekDate.Date > DateTime.Now.Date))
           {
-            if (keyValuePair1.Key.Week == DateTimeHelper.GetGermanCalendarWeek(DateTime.Now).Week)
+            if (keyValuePair.Key.Week == DateTimeHelper.GetGermanCalendarWeek(DateTime.Now).Week)
             {
-              if (keyValuePair1.Key.Year == DateTimeHelper.GetGermanCalendarWeek(DateTime.Now).Year)
+              if (keyValuePair.Key.Year == DateTimeHelper.GetGermanCalendarWeek(DateTime.Now).Year)
               {
-                var num = keyValuePair1.Value.Item1;
+                var restKapazitaet = keyValuePair.Value.Item1;
                 // The current week's remaining capacity starts from the full unscaled sum.
                 // Capacity from positions that have already begun is then subtracted, so the
                 // utilisation factor is not applied here.
@@ -141,21 +141,21 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
                     // The resource fallback is position first, then work center, then 1. This
                     // matches the weekly sum above.
-                    var num1 = 0.0;
+                    var anzahlRessourcen = 0.0;
                     if (kalenderPo.AnzahlRessourcen > 0.0)
-                      num1 = kalenderPo.AnzahlRessourcen;
-                    if (num1 == 0.0)
-                      num1 = gruppenKoststItem.AnzahlRessourcen;
-                    num -= capacityPerKalenderitem * (num1 > 0.0 ? num1 : 1.0);
+                      anzahlRessourcen = kalenderPo.AnzahlRessourcen;
+                    if (anzahlRessourcen == 0.0)
+                      anzahlRessourcen = gruppenKoststItem.AnzahlRessourcen;
+                    restKapazitaet -= capacityPerKalenderitem * (anzahlRessourcen > 0.0 ? anzahlRessourcen : 1.0);
                   }
                 }
 
-                dictGruppenKostst[keyValuePair1.Key] = new Tuple<double, double>(num, num);
+                dictGruppenKostst[keyValuePair.Key] = new Tuple<double, double>(restKapazitaet, restKapazitaet);
                 continue;
               }
             }
 
-            dictGruppenKostst[keyValuePair1.Key] = new Tuple<double, double>(0.0, 0.0);
+            dictGruppenKostst[keyValuePair.Key] = new Tuple<double, double>(0.0, 0.0);
           }
         }
 
@@ -182,8 +182,8 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
               // is not counted.
               if (dictGruppenKostst.TryGetValue(week, out var GruppenKapazitaet))
               {
-                var num2 = arbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
-                var freieKapazitaet = GruppenKapazitaet.Item2 - num2;
+                var kapazitaetsbedarf = arbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
+                var freieKapazitaet = GruppenKapazitaet.Item2 - kapazitaetsbedarf;
                 lock (lck)
                 {
                   dictGruppenKostst[week] = new Tuple<double, double>(GruppenKapazitaet.Item1, freieKapazitaet);
@@ -207,8 +207,8 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
             var end = endDate.AddSeconds(59.0);
             if (dictGruppenKostst.TryGetValue(week, out var GruppenKapazitaet))
             {
-              var num3 = arbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
-              var freieKapazitaet = GruppenKapazitaet.Item2 - num3;
+              var kapazitaetsbedarf = arbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
+              var freieKapazitaet = GruppenKapazitaet.Item2 - kapazitaetsbedarf;
               lock (lck)
               {
                 dictGruppenKostst[week] = new Tuple<double, double>(GruppenKapazitaet.Item1, freieKapazitaet);
@@ -230,7 +230,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
       Dictionary<Guid, ubBoArbeitsgang> xDictTerminierteArbeitsgaenge = null, bool xRueckwaerts = false)
     {
       // A work center without group planning data is never booked here.
-      if (!_DictGruppenAuslastung.TryGetValue(xArbeitsgang.KoststItem.ID, out var dict1))
+      if (!_DictGruppenAuslastung.TryGetValue(xArbeitsgang.KoststItem.ID, out var dictGruppenKostst))
         return false;
       var betaufnr = xArbeitsgang.BetaufItem.Betaufnr;
       // The step is scheduled forward once without linking to neighbours, so start and end dates
@@ -254,15 +254,15 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         endDate = endDate.AddMinutes(59.0);
         var end = endDate.AddSeconds(59.0);
         // A week outside the calendar ends the search as success without booking.
-        if (!dict1.TryGetValue(week, out var Item1))
+        if (!dictGruppenKostst.TryGetValue(week, out var wochenKapazitaet))
           return true;
-        var num = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
+        var kapazitaetsbedarf = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
         // A week fits if its remaining free capacity, already scaled by the work center's maximum
         // utilisation percent in the table, covers this step's demand in that week, or if nothing
         // has been booked in it yet (Item2 still equals Item1). Example: with 36 h free, a demand
         // of 36 h fits and 37 h does not.
-        if (Item1.Item2 >=
-            num || Item1.Item2 == Item1.Item1)
+        if (wochenKapazitaet.Item2 >=
+            kapazitaetsbedarf || wochenKapazitaet.Item2 == wochenKapazitaet.Item1)
         {
           if (xDictTerminierteArbeitsgaenge != null)
           {
@@ -297,9 +297,9 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                   week = (xRueckwaerts ? xArbeitsgang.EndeTermin : xArbeitsgang.StartTermin).GetGermanCalendarWeek();
                   start = week.FirstDateOfWeekISO8601();
                   end = start.AddDays(6.0).AddHours(23.0).AddMinutes(59.0).AddSeconds(59.0);
-                  if (!dict1.TryGetValue(week, out Item1))
+                  if (!dictGruppenKostst.TryGetValue(week, out wochenKapazitaet))
                     return true;
-                  num = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
+                  kapazitaetsbedarf = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start, end);
                 }
               }
             }
@@ -307,8 +307,8 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
           // Only the tested week is charged here. The loop below charges the other weeks the step
           // spans.
-          var num1 = Item1.Item2 - num;
-          dict1[week] = new Tuple<double, double>(Item1.Item1, num1);
+          var restKapazitaet = wochenKapazitaet.Item2 - kapazitaetsbedarf;
+          dictGruppenKostst[week] = new Tuple<double, double>(wochenKapazitaet.Item1, restKapazitaet);
           if (xRueckwaerts)
             reducedKapaBetriebsauftragList.Add(xArbeitsgang.ID);
           foreach (var week1 in xArbeitsgang.StartTermin.EachWeek(xArbeitsgang.EndeTermin))
@@ -321,12 +321,12 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
               endDate1 = endDate1.AddHours(23.0);
               endDate1 = endDate1.AddMinutes(59.0);
               var end1 = endDate1.AddSeconds(59.0);
-              var num2 = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start1, end1);
+              var bedarfInWoche = xArbeitsgang.ArbeitsgangKapazitaetsbedarf(start1, end1);
               // A spanned week without an entry stops charging, and weeks after it stay uncharged.
-              if (!dict1.TryGetValue(week1, out var GruppenKapazitaet))
+              if (!dictGruppenKostst.TryGetValue(week1, out var GruppenKapazitaet))
                 return true;
-              var freieKapazitaet = GruppenKapazitaet.Item2 - num2;
-              dict1[week1] = new Tuple<double, double>(GruppenKapazitaet.Item1, freieKapazitaet);
+              var freieKapazitaet = GruppenKapazitaet.Item2 - bedarfInWoche;
+              dictGruppenKostst[week1] = new Tuple<double, double>(GruppenKapazitaet.Item1, freieKapazitaet);
             }
           }
 
