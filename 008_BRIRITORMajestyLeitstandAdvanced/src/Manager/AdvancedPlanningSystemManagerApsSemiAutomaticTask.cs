@@ -157,14 +157,14 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
             // Alle Arbeitsgänge, die noch eine Gruppenplanung durchlaufen werden, wird dieser Dictionary hinzugefügt
             Dictionary<Int64, ubBoArbeitsgang> lDictionaryFuerArbeitsgaengeOhneLuecken = new Dictionary<Int64, ubBoArbeitsgang>();
 
-            List<ubBoArbeitsgang> lAllerHerdenTrieb = DataStoreManager.ArbeitsgangList;
+            List<ubBoArbeitsgang> lAlleArbeitsgaenge = DataStoreManager.ArbeitsgangList;
 
             if (xPoolplanungsApsModus)
             {
                 // In pool mode an operation is kept when any open operation of its order is on an
                 // active cost centre without group planning, not only when the operation itself
                 // is.
-                lAllerHerdenTrieb = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.ArbgangListe.Exists(yF => yF.Zustand != ubEnumArbgangZustand.FertigenBeendet && yF.KoststItem != null && !yF.KoststItem.Gruppenplanung && !yF.KoststItem.Passiv));
+                lAlleArbeitsgaenge = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.BetaufItem.ArbgangListe.Exists(yF => yF.Zustand != ubEnumArbgangZustand.FertigenBeendet && yF.KoststItem != null && !yF.KoststItem.Gruppenplanung && !yF.KoststItem.Passiv));
             }
 
             #region Nach Priorität sortieren
@@ -176,27 +176,27 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                     // With release priority on, released operations come first, then other
                     // priorities, then priority 9999. Within 9999, operations whose list holds a
                     // released operation come before the rest.
-                    lArbeitsgaenge = (from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.Freigegeben) 
+                    lArbeitsgaenge = (from xItem in lAlleArbeitsgaenge.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.Freigegeben) 
                                       orderby xItem.Freigegeben descending, xItem.Prioritaet, xItem.StartTermin 
                                       select xItem).ToList();
-                    lArbeitsgaenge.AddRange((from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && !xF.Freigegeben && xF.Prioritaet != 9999) 
+                    lArbeitsgaenge.AddRange((from xItem in lAlleArbeitsgaenge.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && !xF.Freigegeben && xF.Prioritaet != 9999) 
                                              orderby xItem.Prioritaet, xItem.StartTermin 
                                              select xItem).ToList());
-                    lArbeitsgaenge.AddRange((from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && !xF.Freigegeben && xF.Prioritaet == 9999 && xF.ArbeitsgangListe.Exists(xYF => xYF.Freigegeben))
+                    lArbeitsgaenge.AddRange((from xItem in lAlleArbeitsgaenge.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && !xF.Freigegeben && xF.Prioritaet == 9999 && xF.ArbeitsgangListe.Exists(xYF => xYF.Freigegeben))
                                              orderby xItem.StartTermin 
                                              select xItem).ToList());
-                    lArbeitsgaenge.AddRange((from xItem in lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && !xF.Freigegeben && xF.Prioritaet == 9999 && !xF.ArbeitsgangListe.Exists(xYF => xYF.Freigegeben))
+                    lArbeitsgaenge.AddRange((from xItem in lAlleArbeitsgaenge.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && !xF.Freigegeben && xF.Prioritaet == 9999 && !xF.ArbeitsgangListe.Exists(xYF => xYF.Freigegeben))
                                              orderby xItem.StartTermin 
                                              select xItem).ToList());
                 }
                 else
                 {
-                    lArbeitsgaenge = (lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Prioritaet).ThenBy(xF => xF.StartTermin)).ToList();
+                    lArbeitsgaenge = (lAlleArbeitsgaenge.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Prioritaet).ThenBy(xF => xF.StartTermin)).ToList();
                 }
             }
             else
             {
-                lArbeitsgaenge = (lAllerHerdenTrieb.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Prioritaet).ThenBy(xF => xF.StartTermin)).ToList();
+                lArbeitsgaenge = (lAlleArbeitsgaenge.FindAll(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).OrderBy(xF => xF.Prioritaet).ThenBy(xF => xF.StartTermin)).ToList();
             }
             #endregion  
 
