@@ -42,9 +42,9 @@ namespace BRIRITOR.Majesty.Terminierung
     public DateTime HoleEndedatum()
     {
       // Returns DateTime.MinValue when the order has no operations.
-      var mFirstOrDefault = _betriebsauftrag.ArbgangList.OrderByDescending(xF => xF.Arbposnr).FirstOrDefault();
-      if (mFirstOrDefault != null)
-        return mFirstOrDefault.EndeTermin;
+      var mLetzterArbgang = _betriebsauftrag.ArbgangList.OrderByDescending(xF => xF.Arbposnr).FirstOrDefault();
+      if (mLetzterArbgang != null)
+        return mLetzterArbgang.EndeTermin;
       else
         return DateTime.MinValue;
     }
@@ -54,9 +54,9 @@ namespace BRIRITOR.Majesty.Terminierung
     /// </summary>
     public DateTime HoleStartdatum()
     {
-      var mFirstOrDefault = _betriebsauftrag.ArbgangList.OrderBy(xF => xF.Arbposnr).FirstOrDefault();
-      if (mFirstOrDefault != null)
-        return mFirstOrDefault.StartTermin;
+      var mErsterArbgang = _betriebsauftrag.ArbgangList.OrderBy(xF => xF.Arbposnr).FirstOrDefault();
+      if (mErsterArbgang != null)
+        return mErsterArbgang.StartTermin;
       else
         return DateTime.MinValue;
     }
@@ -184,13 +184,13 @@ namespace BRIRITOR.Majesty.Terminierung
     private void TerminierungErrorEvent(object xSender, EventArgs xE)
     {
       // Event args of any other type are ignored.
-      var mTg = xE as TerminierungCore.TerminierungCoreErrorEventArgs;
+      var mErrorArgs = xE as TerminierungCore.TerminierungCoreErrorEventArgs;
 
-      if (mTg == null) return;
+      if (mErrorArgs == null) return;
 
       // Eigenen Errorhandler aufrufen
       TerminierungErrorEventHandler?.Invoke(xSender,
-        new TerminierungErrorEventArgs { IDArbeitsplanBA = mTg.IDArbeitsplanBA, Errortext = mTg.Errortext });
+        new TerminierungErrorEventArgs { IDArbeitsplanBA = mErrorArgs.IDArbeitsplanBA, Errortext = mErrorArgs.Errortext });
     }
 
     /// <summary>
