@@ -66,7 +66,7 @@ namespace BRIRITOR.Utilities.Import
             {
                 if (tOleEx.InnerException != null)
                 {
-                    string tHug = tOleEx.InnerException.Message;
+                    string tInnerMessage = tOleEx.InnerException.Message;
                 }
                 throw;
             }
@@ -74,7 +74,7 @@ namespace BRIRITOR.Utilities.Import
             {
                 if (tEx.InnerException != null)
                 {
-                    string tHug = tEx.InnerException.Message;
+                    string tInnerMessage = tEx.InnerException.Message;
                 }
                 throw;
             }
