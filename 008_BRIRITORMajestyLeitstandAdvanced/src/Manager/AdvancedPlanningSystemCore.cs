@@ -109,7 +109,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                         // These values are what every failure path writes back, so they must be
                         // taken before the first scheduling run.
                         DateTime oldStarttermin = arbgang.StartTermin;
-                        DateTime oldendeaterMin = arbgang.EndeTermin;
+                        DateTime oldEndetermin = arbgang.EndeTermin;
                         ubEnumArbgangStatus oldArbgStatus = arbgang.ArbeitsgangStatus;
                         // The change handler stays off while dates are tried out, so intermediate
                         // values do not move tiles on the board.
@@ -148,7 +148,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                             {
                                 arbgang.ResetDatumChangedEventHandler();
                                 arbgang.StartTermin = oldStarttermin;
-                                arbgang.EndeTermin = oldendeaterMin;
+                                arbgang.EndeTermin = oldEndetermin;
                                 arbgang.ArbeitsgangStatus = oldArbgStatus;
                                 return false;
                             }
@@ -176,7 +176,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
                                 arbgang.ResetDatumChangedEventHandler();
                                 arbgang.StartTermin = oldStarttermin;
-                                arbgang.EndeTermin = oldendeaterMin;
+                                arbgang.EndeTermin = oldEndetermin;
                                 arbgang.ArbeitsgangStatus = oldArbgStatus;
                                 return false;
                             }
@@ -190,7 +190,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
                             // If the status was Standard and the dates did not move, the status goes
                             // back to Standard, so an unchanged operation is not shown as planned.
-                            if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
+                            if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldEndetermin)
                                 arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 
                             arbgang.ResetDatumChangedEventHandler();
@@ -238,7 +238,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                     {
                                         arbgang.ResetDatumChangedEventHandler();
                                         arbgang.StartTermin = oldStarttermin;
-                                        arbgang.EndeTermin = oldendeaterMin;
+                                        arbgang.EndeTermin = oldEndetermin;
                                         arbgang.ArbeitsgangStatus = oldArbgStatus;
                                         return false;
                                     }
@@ -257,7 +257,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
                                     arbgang.ResetDatumChangedEventHandler();
                                     arbgang.StartTermin = oldStarttermin;
-                                    arbgang.EndeTermin = oldendeaterMin;
+                                    arbgang.EndeTermin = oldEndetermin;
                                     arbgang.ArbeitsgangStatus = oldArbgStatus;
                                     return false;
                                 }
@@ -270,7 +270,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
                                     arbgang.ResetDatumChangedEventHandler();
                                     arbgang.StartTermin = oldStarttermin;
-                                    arbgang.EndeTermin = oldendeaterMin;
+                                    arbgang.EndeTermin = oldEndetermin;
                                     arbgang.ArbeitsgangStatus = oldArbgStatus;
                                     return false;
                                 }
@@ -285,7 +285,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                         arbgang.ResetDatumChangedEventHandler();
 
                                         arbgang.StartTermin = oldStarttermin;
-                                        arbgang.EndeTermin = oldendeaterMin;
+                                        arbgang.EndeTermin = oldEndetermin;
                                         arbgang.ArbeitsgangStatus = oldArbgStatus;
 
                                         // xApsSortItem may be null, as the earlier check allows.
@@ -308,7 +308,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
 
                                                 // Update der Maschinenkacheln im Gantt 
                                                 arbgang.StartTermin = oldStarttermin;
-                                                arbgang.EndeTermin = oldendeaterMin;
+                                                arbgang.EndeTermin = oldEndetermin;
                                                 arbgang.ArbeitsgangStatus = oldArbgStatus;
 
                                                 return false;
@@ -329,7 +329,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                                 arbgang.ResetDatumChangedEventHandler();
 
                                                 arbgang.StartTermin = oldStarttermin;
-                                                arbgang.EndeTermin = oldendeaterMin;
+                                                arbgang.EndeTermin = oldEndetermin;
                                                 arbgang.ArbeitsgangStatus = oldArbgStatus;
 
                                                 return false;
@@ -354,7 +354,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                             arbgang.ResetDatumChangedEventHandler();
 
                                             arbgang.StartTermin = oldStarttermin;
-                                            arbgang.EndeTermin = oldendeaterMin;
+                                            arbgang.EndeTermin = oldEndetermin;
                                             arbgang.ArbeitsgangStatus = oldArbgStatus;
 
                                             return false;
@@ -405,7 +405,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                                     arbgang.ResetDatumChangedEventHandler();
 
                                                     arbgang.StartTermin = oldStarttermin;
-                                                    arbgang.EndeTermin = oldendeaterMin;
+                                                    arbgang.EndeTermin = oldEndetermin;
                                                     arbgang.ArbeitsgangStatus = oldArbgStatus;
 
                                                     continue;
@@ -423,7 +423,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
                                     arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
 
-                                if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
+                                if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldEndetermin)
                                     arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 
                                 // The group branch can already have placed the operation in the
@@ -599,7 +599,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                         {
                             // Generische Daten sichern um ggf Arbeitsgang bei Terminierungfehler auf Ausgangslage setzten zu können
                             DateTime oldStarttermin = arbgang.StartTermin;
-                            DateTime oldendeaterMin = arbgang.EndeTermin;
+                            DateTime oldEndetermin = arbgang.EndeTermin;
                             ubEnumArbgangStatus oldArbgStatus = arbgang.ArbeitsgangStatus;
 
                             // Terminierung nach dem Ressourcentyp Gruppenplanung ist
@@ -642,7 +642,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                     if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
                                         arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
 
-                                    if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
+                                    if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldEndetermin)
                                         arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 
                                     continue;
@@ -658,7 +658,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
                                     arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
 
-                                if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
+                                if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldEndetermin)
                                     arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                                 // Nach Graupenplanung in Dictionary
                                 DictTerminierteArbeitsgaenge.Add(arbgang.ID, arbgang);
@@ -809,7 +809,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 if (oldArbgStatus.In(new ubEnumArbgangStatus[] { ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.ApsVerschoben }))
                                     arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
 
-                                if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldendeaterMin)
+                                if (oldArbgStatus == ubEnumArbgangStatus.Standard && arbgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben && arbgang.StartTermin == oldStarttermin && arbgang.EndeTermin == oldEndetermin)
                                     arbgang.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
 
                                 // Gruppenplanung
