@@ -18,8 +18,7 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools
             // "99/9999" is the sentinel for open-ended and maps to 31 Dec 2099.
             if (xKW == "99/9999")
             {
-                DateTime pToShow = new DateTime(2099, 12, 31);
-                return pToShow;
+                return new DateTime(2099, 12, 31);
             }
 
 
