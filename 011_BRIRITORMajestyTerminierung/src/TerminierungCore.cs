@@ -1093,17 +1093,17 @@ namespace BRIRITOR.Majesty.Terminierung
 
             // The minutes are converted with the same Anglfaktor scaling as production: minutes
             // times 3600 divided by the factor, otherwise minutes times 60.
-            var orcRuestzeit = _arbgang.Anglfaktor > 0 ? TimeSpan.FromSeconds(dMinuten * 3600 / _arbgang.Anglfaktor) : TimeSpan.FromSeconds(dMinuten * 60);
+            var ruestzeit = _arbgang.Anglfaktor > 0 ? TimeSpan.FromSeconds(dMinuten * 3600 / _arbgang.Anglfaktor) : TimeSpan.FromSeconds(dMinuten * 60);
 
             // Setup already done is deducted only for states between NichtBeginnen and
             // Angeliefert, or when the standard times are fixed. HoleRestRuestZeit returns the
             // input unchanged when they are fixed.
             if ((_arbgang.Zustand > (int) BRIRITOR.Majesty.UBEnum.ubEnumAGZustand.NichtBeginnen && _arbgang.Zustand < (int) BRIRITOR.Majesty.UBEnum.ubEnumAGZustand.Angeliefert) || _arbgang.VorgabezeitenFix == true)
             {
-                orcRuestzeit = HoleRestRuestZeit(orcRuestzeit);
+                ruestzeit = HoleRestRuestZeit(ruestzeit);
             }
 
-            return orcRuestzeit;
+            return ruestzeit;
         }
 
         #endregion
