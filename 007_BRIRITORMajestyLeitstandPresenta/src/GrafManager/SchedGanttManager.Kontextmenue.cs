@@ -410,7 +410,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                     // place and ends the handler.
                     if (SettingsHelper.ExtSetting.FixiertPasswortZeithorizont == 0 || xArbgang.StartTermin <= DateTime.Now.Date.AddDays(SettingsHelper.ExtSetting.FixiertPasswortZeithorizont))
                     {
-                        var changedFix = new lanveNiaPasswort((string)SettingsHelper.ExtSetting.FixiertPasswort);
+                        var changedFix = new lanveNiaPasswort(SettingsHelper.ExtSetting.FixiertPasswort);
                         changedFix.TopMost = true;
                         // The return on OK also skips every later region, including the
                         // machine-wide priority update.

@@ -346,7 +346,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 // never the cost group rows.
                 if (kostgru.RessourceItems.Count == 0) { continue; }
 
-                foreach (ubDbiKostst maschine in ((ubDbiKostgru)kostgru).RessourceItems)
+                foreach (ubDbiKostst maschine in kostgru.RessourceItems)
                 {
                     maschine.BackgroundColor = refColor.Color;
                 }

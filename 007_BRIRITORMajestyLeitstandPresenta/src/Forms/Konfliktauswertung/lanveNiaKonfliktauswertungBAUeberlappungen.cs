@@ -94,7 +94,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                     BAUeberlappungListe _Item;
                     try
                     {
-                        _Item = (BAUeberlappungListe)baueb;
+                        _Item = baueb;
                     }
                     catch (Exception)
                     {
