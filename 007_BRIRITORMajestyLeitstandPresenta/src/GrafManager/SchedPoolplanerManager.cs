@@ -12,6 +12,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utilities;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubDbiObjects;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Poolplaner;
@@ -394,7 +395,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                         // status get light yellow.
                         _ToolTipBox = new lanveNiaRichTextBox
                         {
-                            BackColor = vArbgang.BetaufItem.Status_LG ? (SettingsHelper.MainSetting.MajestyVFPAktiv ? FarbenManager.GetFarbe(19) : Color.FromArgb(255, 0, 255, 130)) : Color.LightYellow
+                            BackColor = vArbgang.BetaufItem.Status_LG ? (SettingsHelper.MainSetting.MajestyVFPAktiv ? FarbenManager.GetFarbe((int)ubEnumFarben.TooltipFarbeLGVerlaesslich) : Color.FromArgb(255, 0, 255, 130)) : Color.LightYellow
                             ,
                             BorderStyle = BorderStyle.None
                         };

@@ -18,6 +18,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using BRIRITOR.Majesty.Leitstand.UtilityLayer;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utilities;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 {
@@ -176,7 +177,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
             if (_TipsTricksBox == null)
             {
                 _TipsTricksBox = new lanveNiaRichTextBox();
-                _TipsTricksBox.BackColor = myBetauf.Status_LG ? SettingsHelper.MainSetting.MajestyVFPAktiv ? FarbenManager.GetFarbe(19) : Color.FromArgb(255, 0, 255, 130) : Color.LightYellow;
+                _TipsTricksBox.BackColor = myBetauf.Status_LG ? SettingsHelper.MainSetting.MajestyVFPAktiv ? FarbenManager.GetFarbe((int)ubEnumFarben.TooltipFarbeLGVerlaesslich) : Color.FromArgb(255, 0, 255, 130) : Color.LightYellow;
                 _TipsTricksBox.BorderStyle = BorderStyle.None;
                 myPanel?.Controls.Add(_TipsTricksBox);
                 _TipsTricksBox.Rtf = myToolTipString;

@@ -3,6 +3,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utilities;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
@@ -632,7 +633,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
 					{
 						_TipstrickTextBox = new lanveNiaRichTextBox
 						{
-							BackColor = timeBarItem.BetaufItem.Status_LG ? FarbenManager.GetFarbe(19) : Color.LightYellow,
+							BackColor = timeBarItem.BetaufItem.Status_LG ? FarbenManager.GetFarbe((int)ubEnumFarben.TooltipFarbeLGVerlaesslich) : Color.LightYellow,
 							BorderStyle = BorderStyle.None
 						};
 						panel?.Controls.Add(_TipstrickTextBox);

@@ -16,6 +16,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utilities;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Terminierung;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
@@ -666,7 +667,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             // when MajestyVFPAktiv is set. All other rows use light yellow.
             var myRtfBox = new lanveNiaRichTextBox
             {
-                BackColor = arbeitsgang.BetaufItem.Status_LG ? SettingsHelper.MainSetting.MajestyVFPAktiv ? FarbenManager.GetFarbe(19) : Color.FromArgb(255, 0, 255, 130) : Color.LightYellow,
+                BackColor = arbeitsgang.BetaufItem.Status_LG ? SettingsHelper.MainSetting.MajestyVFPAktiv ? FarbenManager.GetFarbe((int)ubEnumFarben.TooltipFarbeLGVerlaesslich) : Color.FromArgb(255, 0, 255, 130) : Color.LightYellow,
                 BorderStyle = BorderStyle.None
             };
             _TooltipHostForm.Controls.Add(myRtfBox);

@@ -7,6 +7,7 @@ using BRIRITOR.Gantt;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utilities;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
@@ -241,7 +242,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
             {
                 BackColor = arbeitsgang.BetaufItem.Status_LG
                     ? SettingsHelper.MainSetting.MajestyVFPAktiv
-                    ? FarbenManager.GetFarbe(19)
+                    ? FarbenManager.GetFarbe((int)ubEnumFarben.TooltipFarbeLGVerlaesslich)
                     : Color.FromArgb(255, 0, 255, 130)
                     : Color.LightYellow,
                 BorderStyle = BorderStyle.None

@@ -11,6 +11,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.Utilities;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
@@ -313,7 +314,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager.Simulation {
                         // A rich text box on the panel replaces the built-in tooltip, which is
                         // turned off by xE.Display = false further down.
                         _UbTt = new lanveNiaRichTextBox {
-                            BackColor = ubTmpArbgang.BetaufItem.Status_LG ? FarbenManager.GetFarbe(19) : Color.LightYellow,
+                            BackColor = ubTmpArbgang.BetaufItem.Status_LG ? FarbenManager.GetFarbe((int)ubEnumFarben.TooltipFarbeLGVerlaesslich) : Color.LightYellow,
                             BorderStyle = BorderStyle.None
                         };
                         _RefPanel.Controls.Add(_UbTt);
