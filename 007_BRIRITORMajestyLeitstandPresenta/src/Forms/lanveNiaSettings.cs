@@ -152,20 +152,20 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     // A null hidden list means nothing is hidden.
                     if (SettingsHelper.ExtSetting.HiddenKostgru == null || SettingsHelper.ExtSetting.HiddenKostgru.IndexOf(maSort.Kostgru.KostgruID) <= -1)
                     {
-                        foreach (PresentationLayer.ubDbiObjects.ubDbiKostgru item2 in GrafManager.SchedGanttManager.ManageScheduleGantt.RessourceItems)
+                        foreach (PresentationLayer.ubDbiObjects.ubDbiKostgru dbiKg in GrafManager.SchedGanttManager.ManageScheduleGantt.RessourceItems)
                         {
-                            if (item2.ItemKostgru.KostgruID != maSort.Kostgru.KostgruID)
+                            if (dbiKg.ItemKostgru.KostgruID != maSort.Kostgru.KostgruID)
                             {
                                 continue;
                             }
                             // The index is written both to the business object and to the chart
                             // row so they stay in step. If no business object matches, the row
                             // keeps its old number.
-                            BusinessLayer.ubBusinessObjects.ubBoKostgru boKg = DataStoreManager.KostengruppenList.Where(xF => xF.KostgruID == item2.ItemKostgru.KostgruID).FirstOrDefault();
+                            BusinessLayer.ubBusinessObjects.ubBoKostgru boKg = DataStoreManager.KostengruppenList.Where(xF => xF.KostgruID == dbiKg.ItemKostgru.KostgruID).FirstOrDefault();
                             if (boKg != null)
                             {
                                 boKg.KostgruIndex = kgCounter;
-                                item2.Number = kgCounter;
+                                dbiKg.Number = kgCounter;
                             }
                             // An empty cost-centre list leaves the rows of that group unnumbered.
                             if (maSort.KoststList.Count > 0)
@@ -176,20 +176,20 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                                 int kstCounter = 0;
                                 foreach (string s in maSort.KoststList)
                                 {
-                                    foreach (PresentationLayer.ubDbiObjects.ubDbiKostst item5 in item2.RessourceItems)
+                                    foreach (PresentationLayer.ubDbiObjects.ubDbiKostst dbiKst in dbiKg.RessourceItems)
                                     {
-                                        if (item5.ItemKostst.KoststID != s)
+                                        if (dbiKst.ItemKostst.KoststID != s)
                                         {
                                             continue;
                                         }
 
-                                        if (SettingsHelper.ExtSetting.HiddenKostst == null || SettingsHelper.ExtSetting.HiddenKostst.IndexOf(item5.ItemKostst.KoststID) <= -1)
+                                        if (SettingsHelper.ExtSetting.HiddenKostst == null || SettingsHelper.ExtSetting.HiddenKostst.IndexOf(dbiKst.ItemKostst.KoststID) <= -1)
                                         {
-                                            BusinessLayer.ubBusinessObjects.ubBoKostst boKst = DataStoreManager.KostenstellenList.Where(xF => xF.KoststID == item5.ItemKostst.KoststID).FirstOrDefault();
+                                            BusinessLayer.ubBusinessObjects.ubBoKostst boKst = DataStoreManager.KostenstellenList.Where(xF => xF.KoststID == dbiKst.ItemKostst.KoststID).FirstOrDefault();
                                             if (boKst != null)
                                             {
                                                 boKst.KoststIndex = kstCounter;
-                                                item5.Number = kstCounter;
+                                                dbiKst.Number = kstCounter;
                                             }
 
                                             kstCounter++;
