@@ -355,7 +355,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
             {
                 // Only members in the Terminiert state count; the later state checks cannot
                 // exclude anything further once that one holds.
-                if (xItem.Zustand == ubEnumArbgangZustand.Terminiert && (int)xItem.Zustand != 0 && xItem.Zustand != ubEnumArbgangZustand.Ruesten && xItem.Zustand != ubEnumArbgangZustand.RuestenUnterbrochen && xItem.Restmenge > 0)
+                if (xItem.Zustand == ubEnumArbgangZustand.Terminiert && xItem.Zustand != ubEnumArbgangZustand.Unbearbeitet && xItem.Zustand != ubEnumArbgangZustand.Ruesten && xItem.Zustand != ubEnumArbgangZustand.RuestenUnterbrochen && xItem.Restmenge > 0)
                 {
                     PlanungsstellveretreterZeit += xItem.RuestZeit().TotalMinutes;
                 }

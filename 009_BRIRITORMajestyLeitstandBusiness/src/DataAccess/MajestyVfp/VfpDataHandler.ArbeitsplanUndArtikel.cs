@@ -389,7 +389,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
 
                                 xTempoArbgang.Koststwech = (ubEnumKoststwech) int.Parse(xDataRow["koststwech"].ToString().Trim());
                                 // A Koststwech value of 0 is stored as "Alle".
-                                if ((int)xTempoArbgang.Koststwech == 0)
+                                if (xTempoArbgang.Koststwech == ubEnumKoststwech.Leer)
                                 {
                                     xTempoArbgang.Koststwech = ubEnumKoststwech.Alle;
                                 }

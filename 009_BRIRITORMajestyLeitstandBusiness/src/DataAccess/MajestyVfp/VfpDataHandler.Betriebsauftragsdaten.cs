@@ -299,7 +299,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp {
 
                     // The start and end date checks run only when GrobTerminierungsArt is 0. The
                     // time check further down always runs.
-                    if ((int)Settings.SettingsHelper.ExtSetting.GrobTerminierungsArt == 0) {
+                    if (Settings.SettingsHelper.ExtSetting.GrobTerminierungsArt == ubEnumerations.ubEnumDlzTerminierungsart.MajestyDlzTerminierungNotwendig) {
                         // Both DateTime.MinValue and 30.12.1899 count as an empty date. The string
                         // test only matches when the current culture prints short dates as
                         // dd.MM.yyyy.
