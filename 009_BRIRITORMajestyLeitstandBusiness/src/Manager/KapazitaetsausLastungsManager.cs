@@ -31,7 +31,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                 // percentage if that is above 0. Example: 8 h, 2 resources, 90 % gives 8 * 2 * 0.9
                 // = 14.4. A cost centre without a calendar gets an empty map.
                 var xPersonalKapaverinORG = (from g in koststItem.KalenderItem?.KalenderPos ?? new List<BOTerminierungKalenderPositionen>() 
-                                             group g by g.Beginn.Date into g select new { ID = g.Key, SummeKapazitaet = g.Sum(xKalenderposition => xKalenderposition.Kapazitaet * (koststItem.AnzahlRessourcen > 0 || xKalenderposition.AnzahlRessourcen > 0 ? xKalenderposition.AnzahlRessourcen > 0 ? xKalenderposition.AnzahlRessourcen : koststItem.AnzahlRessourcen : 1) * (koststItem.MaximaleKapazitaetsauslastung > 0 ? Convert.ToDouble(koststItem.MaximaleKapazitaetsauslastung / 100) : (double)1)) }).ToList();
+                                             group g by g.Beginn.Date into g select new { ID = g.Key, SummeKapazitaet = g.Sum(xKalenderposition => xKalenderposition.Kapazitaet * (koststItem.AnzahlRessourcen > 0 || xKalenderposition.AnzahlRessourcen > 0 ? xKalenderposition.AnzahlRessourcen > 0 ? xKalenderposition.AnzahlRessourcen : koststItem.AnzahlRessourcen : 1) * (koststItem.MaximaleKapazitaetsauslastung > 0 ? Convert.ToDouble(koststItem.MaximaleKapazitaetsauslastung / 100) : 1)) }).ToList();
 
                 var xPersonalKapazitaet = new Dictionary<DateTime, Tuple<double, double, double>>();
 
@@ -83,7 +83,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                                 }
                                
 
-                                frei -= xTime * (xServ > 0 ? xServ : (double)1);
+                                frei -= xTime * (xServ > 0 ? xServ : 1);
                             }
 
                             // Available and remaining capacity both start from the leftover free

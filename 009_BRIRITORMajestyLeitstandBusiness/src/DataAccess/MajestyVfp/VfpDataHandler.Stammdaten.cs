@@ -483,7 +483,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                         // and alpha is forced opaque. For example, 255 is pure red in FoxPro;
                         // Color.FromArgb(255) reads it as blue 255, and the swap turns it back
                         // into R=255, G=0, B=0.
-                        t.BackColor = Color.FromArgb(255, (int)Color.FromArgb(int.Parse(dr["farbcodehg"].ToString())).B, (int)Color.FromArgb(int.Parse(dr["farbcodehg"].ToString())).G, (int)Color.FromArgb(int.Parse(dr["farbcodehg"].ToString())).R);
+                        t.BackColor = Color.FromArgb(255, Color.FromArgb(int.Parse(dr["farbcodehg"].ToString())).B, Color.FromArgb(int.Parse(dr["farbcodehg"].ToString())).G, Color.FromArgb(int.Parse(dr["farbcodehg"].ToString())).R);
                         // The views read the shift colour as Color.
                         t.Color = t.BackColor.ToArgb();
                     }
@@ -492,7 +492,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp
                     {
                         // The same BGR-to-RGB swap as the background colour, applied to the
                         // foreground colour.
-                        t.ForeColor = Color.FromArgb(255, (int)Color.FromArgb(int.Parse(dr["farbcodevg"].ToString())).B, (int)Color.FromArgb(int.Parse(dr["farbcodevg"].ToString())).G, (int)Color.FromArgb(int.Parse(dr["farbcodevg"].ToString())).R);
+                        t.ForeColor = Color.FromArgb(255, Color.FromArgb(int.Parse(dr["farbcodevg"].ToString())).B, Color.FromArgb(int.Parse(dr["farbcodevg"].ToString())).G, Color.FromArgb(int.Parse(dr["farbcodevg"].ToString())).R);
                     }
 
                     SchichtList.Add(t);
