@@ -46,8 +46,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
 
                     if(pair.Key.Date <= DateTime.Now.Date)
                     {
-                        var pair2 = xPersonalKapazitaet.ElementAt(j);
-                        if(pair2.Key == DateTime.Now.Date && pair2.Key.Year == DateTime.Now.GetGermanCalendarWeek().Year)
+                        if(pair.Key == DateTime.Now.Date && pair.Key.Year == DateTime.Now.GetGermanCalendarWeek().Year)
                         {
                             pair = xPersonalKapazitaet.ElementAt(j);
                             var frei = pair.Value.Item1;

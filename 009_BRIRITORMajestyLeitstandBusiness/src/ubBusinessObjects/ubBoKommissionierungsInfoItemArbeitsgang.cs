@@ -79,8 +79,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 
                 if (_RefArbeitsgang == null)
                 {
-                    var xTupleReturn = new Tuple<DateTime, DateTime>(xStart, xEnde) {};
-                    return xTupleReturn;
+                    return new Tuple<DateTime, DateTime>(xStart, xEnde) {};
                 }
                 
 
@@ -123,8 +122,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 }
                 // If scheduling threw, both dates stay MinValue, which callers treat as "no
                 // result".
-                var xTupleResturn = new Tuple<DateTime, DateTime>(xStart, xEnde) { };
-                return xTupleResturn;
+                return new Tuple<DateTime, DateTime>(xStart, xEnde) { };
 
 
             }

@@ -91,9 +91,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
         /// </summary>
         public object Clone()
         {
-            var xR = MemberwiseClone();
-
-            return xR;
+            return MemberwiseClone();
         }
 
         #endregion

@@ -125,16 +125,12 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
 
         private double DurchschnittsVerbrauchProJahr(int xJahre)
         {
-            var xVerbrauch = DurchschnittsVerbrauch(xJahre, true);
-
-            return xVerbrauch;
+            return DurchschnittsVerbrauch(xJahre, true);
         }
 
         private double DurchschnittsVerbrauchProTag(int xJahre)
         {
-            var xVerbrauch = DurchschnittsVerbrauch(xJahre, false);
-
-            return xVerbrauch;
+            return DurchschnittsVerbrauch(xJahre, false);
         }
     }
 }
