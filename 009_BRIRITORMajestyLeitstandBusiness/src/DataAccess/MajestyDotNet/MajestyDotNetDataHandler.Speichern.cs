@@ -67,9 +67,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
             // or whose ZUSTAND is not an integer are skipped, and for a repeated state only the
             // first row is kept.
             var cZustandDict = new Dictionary<int, Guid>();
-            foreach (DataRow xROw in new QueryManagerDotNet().GetDatatableByDbCommand(xZustandQuery).Rows)
+            foreach (DataRow xRow in new QueryManagerDotNet().GetDatatableByDbCommand(xZustandQuery).Rows)
             {
-                if (Guid.TryParse(xROw["ID"].ToString(), out Guid cMdnetZustandId) && int.TryParse(xROw["ZUSTAND"].ToString(), out int state))
+                if (Guid.TryParse(xRow["ID"].ToString(), out Guid cMdnetZustandId) && int.TryParse(xRow["ZUSTAND"].ToString(), out int state))
                 {
                     if (!cZustandDict.ContainsKey(state))
                     {
