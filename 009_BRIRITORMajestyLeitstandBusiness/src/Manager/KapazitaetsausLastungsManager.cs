@@ -67,22 +67,22 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
                                     xTime = (DateTime.Now - xPos.Beginn).TotalHours;
                                 }
 
-                                var xServ = 0d;
+                                var xAnzahlRessourcen = 0d;
 
                                 // Same resource fallback as the daily sum: position count, then
                                 // cost centre count, then 1.
                                 if(xPos.AnzahlRessourcen > 0)
                                 {
-                                    xServ = xPos.AnzahlRessourcen;
+                                    xAnzahlRessourcen = xPos.AnzahlRessourcen;
                                 }
 
-                                if (xServ == 0)
+                                if (xAnzahlRessourcen == 0)
                                 {
-                                    xServ = koststItem.AnzahlRessourcen;
+                                    xAnzahlRessourcen = koststItem.AnzahlRessourcen;
                                 }
                                
 
-                                frei -= xTime * (xServ > 0 ? xServ : 1);
+                                frei -= xTime * (xAnzahlRessourcen > 0 ? xAnzahlRessourcen : 1);
                             }
 
                             // Available and remaining capacity both start from the leftover free
