@@ -907,7 +907,7 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects
                 // Unless BDEBUCH13 is 1, the stored value is returned unchanged.
                 if (!(FirmParaManager.GetFirmParaWert1("BDEBUCH13") == 1)) return _Restmenge;
 
-                //#406068 Splittung kommt vom Material
+                //Splittung kommt vom Material
                 if (Splparent != null && !string.IsNullOrEmpty(Splparent.Trim()) &&
                     Afomenge > 0) // Afomenge = ArbeitsgangMenge = Materialmenge in gewählter Einheit
                     return Afomenge;
