@@ -16,9 +16,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
 
         private static bool CheckColumnExists(string xTableName, string xColumName)
         {
-            const string query = "SELECT t.name as TabName, c.name as ColName FROM sys.columns c INNER JOIN sys.tables t on c.object_id = t.object_id WHERE c.name = @columnName AND t.name = @tableName";
+            const string xSql = "SELECT t.name as TabName, c.name as ColName FROM sys.columns c INNER JOIN sys.tables t on c.object_id = t.object_id WHERE c.name = @columnName AND t.name = @tableName";
 
-            SqlCommand sqlsame = new SqlCommand(query);
+            SqlCommand sqlsame = new SqlCommand(xSql);
             sqlsame.Parameters.AddWithValue("@columnName", (object)xColumName ?? DBNull.Value);
             sqlsame.Parameters.AddWithValue("@tableName", (object)xTableName ?? DBNull.Value);
             bool retVal = false;
@@ -35,9 +35,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyDotNet
 
         private static bool CheckTableExists(string xTableName)
         {
-            const string query = "SELECT name FROM sys.tables WHERE name = @tableName";
+            const string xSql = "SELECT name FROM sys.tables WHERE name = @tableName";
 
-            SqlCommand sqlsame = new SqlCommand(query);
+            SqlCommand sqlsame = new SqlCommand(xSql);
             sqlsame.Parameters.AddWithValue("@tableName", (object)xTableName ?? DBNull.Value);
             bool retVal = false;
             // Any returned row means the table exists, so the loop stops after the first.
