@@ -58,7 +58,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             // Liste der Arbeitsgänge mit identischer Kostenstelle holen
             this._GanttgrafikManager = new ubDbiScheduleGanttApsKonfliktmanager();
             this._ArbeitsgangListe = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.KoststItem.KoststID == xArbeitsgang.KoststItem.KoststID
-                                                                                                && xArbeitsgang.Zustand != ubEnumArbgangZustand.Stoerung); // #2791;
+                                                                                                && xArbeitsgang.Zustand != ubEnumArbgangZustand.Stoerung);
             // Gantt-Grafik im Hauptfenster aktualisieren
             SchedGanttManager.ManageScheduleGantt.Refresh();
 

@@ -192,7 +192,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Terminierung
                         }
 
                         // Wenn Terminierungsart = Kuenstlich und Start_ZINS kleiner als minimalStartTermin, dann Start setzen
-                        // (vergleiche Änderung #38184 Einfügen eines Arbeitsganges in einem bestehenden Probelauf)
+                        // (vergleiche Einfügen eines Arbeitsganges in einem bestehenden Probelauf)
                         // Oder Konsistenzautomatik... einstellen dann darf es auch nach vorne terminiert werden.
                         if ((xTerminierung == ubEnumTerminierung.Konsistenzautomatik && ag.StartTermin < minimalStartTermin) || hatEigeneArbeitsgaengeVorgezogen)
                         {

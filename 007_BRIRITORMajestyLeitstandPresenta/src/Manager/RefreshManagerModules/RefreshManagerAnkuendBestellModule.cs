@@ -33,7 +33,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
             // caller's list.
             _list2CheckSachkontoUndLiefertermin = xList2CheckSachkontoUndLiefertermin;
 
-            //Majestyrelease 2.25.06 Bug#15532
             SettingsBusinessLayer.LoadFinished = false;
             // With MajestyDotNetAktiv the list stays empty, so nothing is loaded or updated and
             // only LoadFinished is toggled.
@@ -94,7 +93,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
                 }
             }
 
-            //Majestyrelease 2.25.06 Bug#15532
             SettingsBusinessLayer.LoadFinished = true;
         }
 

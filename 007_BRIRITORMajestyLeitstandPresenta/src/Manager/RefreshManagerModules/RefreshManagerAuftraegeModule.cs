@@ -91,7 +91,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
                     {
                         DataStoreManager.AufpoList.Add(newAufpo);
 
-                        // Majestyrealease 2.27.13 Bug#18110 Integration T25
                         // wenn von BDE Daten vorhanden sind. Einlesen der von der BDE initiierten BDE-Versand Arbeitsgänge
                         if (newAufpo.BdeVersandLogListe.Any())
                         {

@@ -29,7 +29,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.RefreshManagerMod
             // Set before subscribing so the handler adds into the current list.
             _list2CheckSachkontoUndLiefertermin = xList2CheckSachkontoUndLiefertermin;
 
-            //Majestyrelease 2.25.06 Bug#15532
             VfpDataHandler.CheckSachkontoEvent += VfpDataHandler_CheckSachkontoEvent;
             // Always loads through Vfp, whatever MajestyDotNetAktiv says.
             var myList = VfpDataHandler.LoadUngepruefteWareneingaenge(true);
