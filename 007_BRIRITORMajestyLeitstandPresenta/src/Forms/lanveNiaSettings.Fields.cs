@@ -5,7 +5,7 @@ using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.Base;
 
 namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 {
-    // Controls that InitializeComponent (lanveNiaSettings.5.cs) creates and the designer parts lay out.
+    // Controls that InitializeComponent (lanveNiaSettings.InitializeComponent.cs) creates and the designer parts lay out.
     public partial class lanveNiaSettings
     {
         private System.ComponentModel.IContainer components;
