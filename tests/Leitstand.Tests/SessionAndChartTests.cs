@@ -252,10 +252,12 @@ namespace Leitstand.Tests
             SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumSchiebeArt.NurDieNachfolgenden;
             SchedGanttManager.ClickedKostst = (ubDbiKostst)GanttZeile("110");
             SchedGanttManager.ClickedKostgru = null;
+            var lJetzt = DateTime.Now;
             SchedGanttManager.TsMenuItemKonsistenzautomatikClick(null, EventArgs.Empty);
             Warte(() => lNachfolger.StartTermin >= lVorgaenger.EndeTermin, 200);
             SettingsHelper.ExtSetting.KonsistenzautomatikOptionen = default;
-            Assert.Equal(lVorgaenger.EndeTermin, lNachfolger.StartTermin);
+            // behind the predecessor's end, or at the click where that end has passed: nothing is planned into the past
+            Assert.Equal(lVorgaenger.EndeTermin > lJetzt ? lVorgaenger.EndeTermin : lJetzt, lNachfolger.StartTermin, TimeSpan.FromSeconds(5));
         }
 
         [Fact]

@@ -155,9 +155,10 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager
 
             if (FruehsterBeginn == new DateTime() || FruehsterBeginn < DateTime.Now)
             {
-                // Rounds down to the current whole minute by dropping seconds and milliseconds; a
+                // Rounds down to the current whole minute by dropping seconds and their fractions; a
                 // start in the past or still unset never survives this step.
-                FruehsterBeginn = DateTime.Now.AddSeconds(-1 * DateTime.Now.Second).AddMilliseconds(-1 * DateTime.Now.Millisecond);
+                FruehsterBeginn = DateTime.Now;
+                FruehsterBeginn = FruehsterBeginn.AddTicks(-(FruehsterBeginn.Ticks % TimeSpan.TicksPerMinute));
             }
             return FruehsterBeginn;
 
