@@ -8,6 +8,7 @@ using BRIRITOR.Gantt;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
@@ -64,6 +65,21 @@ namespace Leitstand.Tests
             UndoRedoManager.UbRedo();
             Assert.Equal("210", lAg.KoststItem.KoststID.Trim());
             Assert.True(lNachfolger.StartTermin >= lAg.EndeTermin);
+        }
+
+        [Fact]
+        public void NavigatorMarksTheOperationsTheShiftVariantMoves()
+        {
+            IEnumerable<TreeNode> Knoten(TreeNodeCollection xNodes) => xNodes.Cast<TreeNode>().SelectMany(xF => new[] { xF }.Concat(Knoten(xF.Nodes)));
+            string[] Blau(ubEnumSchiebeArt xArt)
+            {
+                using (var lNavigator = new lanveNiaNavigator(Ag(1001, 20), xArt, new ubBoSchiebeVarianteStruktur()))
+                    return Knoten(Feld<TreeView>(lNavigator, "strukturTreeview").Nodes).ToList()
+                        .Where(xF => xF.Tag is ubBoArbeitsgang && xF.ForeColor == Color.Blue).Select(xF => ((ubBoArbeitsgang)xF.Tag).Arbposnr.ToString()).ToArray();
+            }
+            var lAlle = Ag(1001, 20).BetaufItem.ArbgangListe.Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).Select(xF => xF.Arbposnr).ToList();
+            Assert.Equal(lAlle.Where(xF => xF >= 20).Select(xF => xF.ToString()), Blau(ubEnumSchiebeArt.NurDieNachfolgenden));
+            Assert.Equal(lAlle.Where(xF => xF <= 20).Select(xF => xF.ToString()), Blau(ubEnumSchiebeArt.NurDieVorherigen));
         }
 
         [Fact]

@@ -278,9 +278,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                         break;
 
                     case ubEnumSchiebeArt.NurDieNachfolgenden:
-                        // With the current operation at position 20, this marks positions 10 and
-                        // 20 but not 30.
-                        if (tempArbeitsgang.Arbposnr <= Arbeitsgang.Arbposnr)
+                        // With the current operation at position 20, this marks positions 20 and
+                        // 30 but not 10.
+                        if (tempArbeitsgang.Arbposnr >= Arbeitsgang.Arbposnr)
                         {
                             itNode.ForeColor = Color.Blue;
                         }
@@ -294,7 +294,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                         break;
 
                     case ubEnumSchiebeArt.NurDieVorherigen:
-                        if (tempArbeitsgang.Arbposnr >= Arbeitsgang.Arbposnr)
+                        if (tempArbeitsgang.Arbposnr <= Arbeitsgang.Arbposnr)
                         {
                             itNode.ForeColor = Color.Blue;
                         }
