@@ -2,11 +2,13 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.Browse;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung;
@@ -46,6 +48,30 @@ namespace Leitstand.Tests
             Assert.Equal("Betriebsauftragsplanungsliste", lPlanung.Text);
             Assert.Equal(new long[] { 1002, 1001 }, lPlanung.RefBrowseGrid.RefList.Cast<ubBoBetaufFreigabe>().Select(xF => xF.BetaufItem.Betaufnr));
             lPlanung.Close();
+        }
+
+        [Fact]
+        public void OperationDroppedSecondInTheMachineListStartsAtTheEndOfTheFirst()
+        {
+            var (lErster, lZweiter) = (Ag(1002, 10), Ag(1001, 20));
+            SettingsHelper.ExtSetting.PermanenterApsLaufMaschinenlisteAktiv = true;
+            SchedGanttManager.Arbeitsvorratsliste(null, Maschine("120"));
+            var lListe = Geoeffnet();
+            var lUndo = SchedGanttManager.UndoList.Count;
+            try
+            {
+                // the grid reports the drop of 1001/20 at row 1, below 1002/10, as its reorder does
+                var lGrid = lListe.RefBrowseGrid;
+                ((EventHandler)typeof(lanveNiaBrowseGrid).GetField("ItemDragDropEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lGrid))
+                    .Invoke(lGrid, new lanveNiaBrowseGrid.ubItemDragDropEventArgs { DragDropItem = new BrowseBODragDrop { RefBrowseBO = lZweiter, NewIndex = 1 } });
+                Assert.Equal(lErster.EndeTermin, lZweiter.StartTermin);
+            }
+            finally
+            {
+                SettingsHelper.ExtSetting.PermanenterApsLaufMaschinenlisteAktiv = false;
+                while (SchedGanttManager.UndoList.Count > lUndo) UndoRedoManager.UbUndo();
+                lListe.Close();
+            }
         }
 
         [Fact]

@@ -358,9 +358,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 return;
             var itemList = browseGrid.RefList;
             ubBoArbeitsgang browseArbgang = null;
-            // The condition needs NewIndex of at least 2, so an item dropped at index 0 or 1 has
+            // The condition needs NewIndex of at least 1, so only an item dropped at index 0 has
             // no predecessor and starts at the current time.
-            if (dragDropEventEargs.DragDropItem.NewIndex - 1 > 0)
+            if (dragDropEventEargs.DragDropItem.NewIndex - 1 >= 0)
             {
                 // The item at NewIndex - 1 is taken as the predecessor; if it is not an operation
                 // the cast yields null and the start falls back to now.
