@@ -3,6 +3,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
     using System;
     using System.Deployment.Application;
     using System.Linq;
+    using System.Text.RegularExpressions;
     using System.Windows.Forms;
     using BusinessLayer.ubBusinessObjects;
     using BusinessLayer.ubEnumerations;
@@ -473,17 +474,18 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
             toolStripStatusLabelUhrzeit.Text = lTimerTime.ToLongDateString() + " (KW " + DatumUmrechnungsManager.getKWFromDateTime(DateTime.Now, true) + ") - " + lTimerTime.ToLongTimeString() + @" Uhr";
 
             // The check only runs when the second is 0, so each configured minute is acted on
-            // once. Times are looked up as substrings of the setting in H:mm form, with the hour
-            // unpadded and the minute padded, for example 6:05 or 14:30.
+            // once. Times are looked up in the setting in H:mm form, with the hour unpadded or
+            // padded with one zero and the minute padded, for example 6:05, 06:05 or 14:30. A
+            // digit before the hour means another time, so 16:05 does not match at 6:05.
             if (lTimerTime.Second == 0 && !string.IsNullOrEmpty(SettingsHelper.ExtSetting.AutoRestartTimes) && 
-                SettingsHelper.ExtSetting.AutoRestartTimes.Contains($"{lTimerTime.Hour}:{lTimerTime.Minute:D2}"))
+                Regex.IsMatch(SettingsHelper.ExtSetting.AutoRestartTimes, $@"(?<!\d)0?{lTimerTime.Hour}:{lTimerTime.Minute:D2}"))
             {
                 SchedMainManager.Exit(true, true);
             }
 
             // This list only applies while the screen is in full-screen mode.
             if (lTimerTime.Second == 0 && SchedMainManager.InFullScreenMode && !string.IsNullOrEmpty(SettingsHelper.ExtSetting.FullscreenRestartTimes) && 
-                SettingsHelper.ExtSetting.FullscreenRestartTimes.Contains($"{lTimerTime.Hour}:{lTimerTime.Minute:D2}"))
+                Regex.IsMatch(SettingsHelper.ExtSetting.FullscreenRestartTimes, $@"(?<!\d)0?{lTimerTime.Hour}:{lTimerTime.Minute:D2}"))
             {
                 SchedMainManager.Exit(true, true);
             }
