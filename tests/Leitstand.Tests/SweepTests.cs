@@ -90,6 +90,26 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void MaterialAccountColoursTheSaldoRedWhenNegativeAndGreenWhenPositive()
+        {
+            // 1001's article runs from a saldo of 12 into -88 and -93
+            using (var lForm = new lanveNiaSachkonto(DataStoreManager.BetaufList.First(xF => xF.Betaufnr == 1001)))
+            {
+                lForm.Show();
+                int[] Farben(string xGrid, string xSpalte)
+                {
+                    var lGrid = Feld<lanveNiaBrowseGrid>(lForm, xGrid).RefDataGridView;
+                    using (var lBild = new System.Drawing.Bitmap(lGrid.Width, lGrid.Height))
+                        lGrid.DrawToBitmap(lBild, new System.Drawing.Rectangle(0, 0, lBild.Width, lBild.Height));
+                    return lGrid.Rows.Cast<DataGridViewRow>().Select(xF => xF.Cells[xSpalte].Style.ForeColor.ToArgb()).ToArray();
+                }
+                var (lRot, lGruen) = (System.Drawing.Color.Red.ToArgb(), System.Drawing.Color.Green.ToArgb());
+                Assert.Equal(new[] { 0, lRot, lRot }, Farben("lanveNiaBrowseGridSachkontoSaldoNegativ", "SaldoNegativ"));
+                Assert.Equal(new[] { lGruen, 0, 0 }, Farben("lanveNiaBrowseGridSachkontoSaldoPositiv", "SaldoPositiv"));
+            }
+        }
+
+        [Fact]
         public void CalendarChoiceScrollsTheChartToTheDay()
         {
             Feld<ToolStripItem>(_Fenster.Form, "showCalendar").PerformClick();

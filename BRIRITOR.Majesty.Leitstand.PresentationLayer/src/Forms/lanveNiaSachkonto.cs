@@ -544,11 +544,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             CheckKontostruktur(_BetaufItem);
 
-            // Each of these lines replaces the rule list of the issues grid, so one new empty list
-            // is left before the four rules below are added. All four rules are placed on the
-            // issues grid adaptor.
-            lanveNiaBrowseGridSachkontoAbgaenge.Adaptor.LogicalColorList = new List<LogicalColor>();
-            lanveNiaBrowseGridSachkontoAbgaenge.Adaptor.LogicalColorList = new List<LogicalColor>();
+            // Each reload starts the two saldo grids and the issues grid with empty rule lists. The
+            // saldo rules go on the saldo grids, the two feasibility rules on the issues grid.
+            lanveNiaBrowseGridSachkontoSaldoNegativ.Adaptor.LogicalColorList = new List<LogicalColor>();
+            lanveNiaBrowseGridSachkontoSaldoPositiv.Adaptor.LogicalColorList = new List<LogicalColor>();
             lanveNiaBrowseGridSachkontoAbgaenge.Adaptor.LogicalColorList = new List<LogicalColor>();
 
             // Colours a negative saldo red and a positive one green. A feasible quantity of 0 or
@@ -565,7 +564,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                                    OnlyCell = true
                                };
 
-            lanveNiaBrowseGridSachkontoAbgaenge.Adaptor.LogicalColorList.Add(negativColor);
+            lanveNiaBrowseGridSachkontoSaldoNegativ.Adaptor.LogicalColorList.Add(negativColor);
 
             var positivColor = new LogicalColor()
                                {
@@ -578,7 +577,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                                    OnlyCell = true
                                };
 
-            lanveNiaBrowseGridSachkontoAbgaenge.Adaptor.LogicalColorList.Add(positivColor);
+            lanveNiaBrowseGridSachkontoSaldoPositiv.Adaptor.LogicalColorList.Add(positivColor);
 
             var machbarNeg = new LogicalColor()
                              {
