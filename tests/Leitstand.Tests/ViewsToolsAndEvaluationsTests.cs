@@ -343,14 +343,18 @@ namespace Leitstand.Tests
         {
             var lDatei = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
             var lTermin = DateTime.Today.AddDays(30);
-            File.WriteAllText(lDatei, $"ARTNR;TERMIN;MENGE\nA-1000;{lTermin:dd.MM.yyyy};5\n");
+            // rows short of a quantity or a date are reported and skipped
+            File.WriteAllText(lDatei, $"ARTNR;TERMIN;MENGE\nA-1000;{lTermin:dd.MM.yyyy};5\nA-1000;{lTermin:dd.MM.yyyy}\nA-1000\n");
             Klick("forecastImportToolStripMenuItem");
             var lImport = Offen<lanveNiaForecastImport>();
             Feld<TextBox>(lImport, "txtImportpfad").Text = lDatei;
             Feld<NumericUpDown>(lImport, "txtStartBetriebsauftragsnummer").Value = 77;
             Feld<Button>(lImport, "cmdImport").PerformClick();
             File.Delete(lDatei);
+            var lAusgabe = Feld<TextBox>(lImport, "txtAusgabe").Text;
             lImport.Close();
+            Assert.Contains("FEHLER: Ungültige Menge '' in Zeile 3", lAusgabe);
+            Assert.Contains("FEHLER: Ungültiges Datum '' in Zeile 4", lAusgabe);
 
             var lBa = DataStoreManager.BetaufList.Single(xF => xF.Betaufnr == 77);
             Assert.True(lBa.Simulativ);

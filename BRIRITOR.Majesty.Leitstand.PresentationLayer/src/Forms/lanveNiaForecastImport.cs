@@ -85,17 +85,17 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 				}
 
 				DateTime xFertigstellungstermin;
-				if (!DateTime.TryParse(forecastItem[1], out xFertigstellungstermin))
+				if (!DateTime.TryParse(forecastItem.ElementAtOrDefault(1), out xFertigstellungstermin))
 				{
-					txtAusgabe.AppendText(string.Format("FEHLER: Ungültiges Datum '{0}' in Zeile {1}", forecastItem[1], zeile));
+					txtAusgabe.AppendText(string.Format("FEHLER: Ungültiges Datum '{0}' in Zeile {1}", forecastItem.ElementAtOrDefault(1), zeile));
 					txtAusgabe.AppendText(Environment.NewLine);
 					continue;
 				}
 
 				double xMenge;
-				if (!double.TryParse(forecastItem[2], out xMenge))
+				if (!double.TryParse(forecastItem.ElementAtOrDefault(2), out xMenge))
 				{
-					txtAusgabe.AppendText(string.Format("FEHLER: Ungültige Menge '{0}' in Zeile {1}", forecastItem[2], zeile));
+					txtAusgabe.AppendText(string.Format("FEHLER: Ungültige Menge '{0}' in Zeile {1}", forecastItem.ElementAtOrDefault(2), zeile));
 					txtAusgabe.AppendText(Environment.NewLine);
 					continue;
 				}
