@@ -142,14 +142,26 @@ namespace Leitstand.Tests
             Assert.Single(Feld<PerpetuumSoft.Reporting.Components.FileReportSlot>(xDruck, "fileReportSlot1").Document.Tables).Rows.Cast<DataRow>().ToArray();
 
         // The machine list's quick print from the machine's menu as "BA/pos": no printer is stored, so the printer question comes and is cancelled.
-        static string[] Schnelldruck(string xKostst)
+        static string[] Schnelldruck(string xKostst) => Schnelldruck(() => SchedGanttManager.Arbeitsvorratsliste(null, Maschine(xKostst), false, true));
+
+        // The operations the machine list's quick print that xDruck starts shows, as "BA/pos".
+        static string[] Schnelldruck(Action xDruck)
         {
             Antworten(xF => xF.DialogResult = DialogResult.Cancel);
-            SchedGanttManager.Arbeitsvorratsliste(null, Maschine(xKostst), false, true);
+            xDruck();
             var lSchnelldruck = Application.OpenForms.OfType<lanveNiaReport>().Last();
             var lZeilen = Gedruckt(lSchnelldruck).Select(xF => xF["BetaufItem"].ToString().Split('|')[0].Trim() + "/" + xF["Arbposnr"]).ToArray();
             lSchnelldruck.Close();
             return lZeilen;
+        }
+
+        // The machine list dialog for xListe, opened with its machine tree filled.
+        static lanveNiaMaschinenListe MaschinenListe(System.Collections.Generic.List<ubBoArbeitsgang> xListe)
+        {
+            var lDialog = new lanveNiaMaschinenListe(xListe, false) { Owner = SchedMainManager.HandleForm };
+            lDialog.Show();
+            Application.DoEvents();
+            return lDialog;
         }
 
         [Fact]
@@ -218,6 +230,18 @@ namespace Leitstand.Tests
             {
                 (lAg.StartTermin, lAg.EndeTermin) = (lStart, lEnde);
             }
+        }
+
+        [Fact]
+        public void MachineListPrintsAnOperationWithoutMachine()
+        {
+            // an operation of today without a cost centre beside 1002/10 on 120
+            var lListe = new System.Collections.Generic.List<ubBoArbeitsgang>
+                { Ag(1002, 10), new ubBoArbeitsgang { BetaufItem = Ag(1001, 20).BetaufItem, Arbposnr = 90, StartTermin = DateTime.Today.AddHours(8), EndeTermin = DateTime.Today.AddHours(9) } };
+            // the quick print from the menu and the one from the dialog
+            Assert.Equal(new[] { "1001/90", "1002/10" }, Schnelldruck(() => new lanveNiaMaschinenListe(lListe, true)));
+            var lDialog = MaschinenListe(lListe);
+            Assert.Equal(new[] { "1001/90", "1002/10" }, Schnelldruck(() => Klick(lDialog, "tsPrint")));
         }
 
         [Fact]

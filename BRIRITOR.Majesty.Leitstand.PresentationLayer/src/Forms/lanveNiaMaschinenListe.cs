@@ -160,7 +160,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
       // center ID.
       if (!SettingsHelper.ExtSetting.UseMaschlistAsReportDatasource)
       {
-        xForm.RefBusinessList = xTobeDisplayed.OrderBy((xF) => { return xF.KoststItem.KoststID; }).ToList();
+        xForm.RefBusinessList = xTobeDisplayed.OrderBy((xF) => { return xF.KoststItem?.KoststID; }).ToList();
       }
 
       xForm.ReportName = "lanveNiaMaschinenListe";
@@ -224,16 +224,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
       // The first operation whose cost center equals its group becomes the root. All other cost
       // centers become its children, or top-level nodes if no such operation exists. Print scans
-      // exactly these two levels.
-      if (RefArbgangList.FirstOrDefault(xF => xF.KoststItem.KoststID == xF.KoststItem.KostgruItem.KostgruID.ToString()) != null)
+      // exactly these two levels. Operations without a cost center get no node.
+      if (RefArbgangList.FirstOrDefault(xF => xF.KoststItem != null && xF.KoststItem.KoststID == xF.KoststItem.KostgruItem.KostgruID.ToString()) != null)
       {
-        ubBoArbeitsgang xFirst = RefArbgangList.FirstOrDefault(xF => xF.KoststItem.KoststID == xF.KoststItem.KostgruItem.KostgruID.ToString());
+        ubBoArbeitsgang xFirst = RefArbgangList.FirstOrDefault(xF => xF.KoststItem != null && xF.KoststItem.KoststID == xF.KoststItem.KostgruItem.KostgruID.ToString());
         if (xFirst != null)
           xMain.Text = xFirst.KostgruItem.KostgruID;
         xMain.Checked = true;
       }
 
-      foreach (ubBoArbeitsgang xA in RefArbgangList.FindAll(xF => xF.KoststItem.KoststID != xF.KoststItem.KostgruItem.KostgruID.ToString()).OrderBy(xF => xF.KoststItem.KoststID).ToList())
+      foreach (ubBoArbeitsgang xA in RefArbgangList.FindAll(xF => xF.KoststItem != null && xF.KoststItem.KoststID != xF.KoststItem.KostgruItem.KostgruID.ToString()).OrderBy(xF => xF.KoststItem.KoststID).ToList())
       {
         // Each cost center gets only one node, however many operations use it.
         if (xExist.IndexOf(xA.KoststItem.KoststID) == -1)
