@@ -233,6 +233,24 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void MachineListQuickPrintButtonPrintsOnlyTheTickedMachines()
+        {
+            SettingsHelper.ExtSetting.MaschinenListeBisKWSummand = 1;
+            try
+            {
+                var lDialog = MaschinenListe(DataStoreManager.ArbeitsgangList.ToList());
+                // of 110, 120 and 210 only 120 stays ticked
+                foreach (TreeNode lKnoten in Feld<TreeView>(lDialog, "treeViewMaschSelekt").Nodes)
+                    lKnoten.Checked = lKnoten.Text.Trim() == "120";
+                Assert.Equal(new[] { "1002/10", "1001/20" }, Schnelldruck(() => Klick(lDialog, "tsPrint")));
+            }
+            finally
+            {
+                SettingsHelper.ExtSetting.MaschinenListeBisKWSummand = 0;
+            }
+        }
+
+        [Fact]
         public void MachineListPrintsAnOperationWithoutMachine()
         {
             // an operation of today without a cost centre beside 1002/10 on 120

@@ -115,15 +115,15 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
       foreach (ubBoArbeitsgang xA in RefArbgangList)
       {
-        // Quick print ignores the tree selection. In the constructor path Print runs before Shown
-        // has filled the tree, so every check would otherwise fail. Operations without a
+        // The tree selection applies once Shown has filled the tree. Quick print from the
+        // constructor runs before that, so every check would otherwise fail. Operations without a
         // KoststItem always pass.
-        if (xA.KoststItem == null || _Schnelldruck || auswahl.Contains(xA.KoststItem.KoststID))
+        if (xA.KoststItem == null || treeViewMaschSelekt.Nodes.Count == 0 || auswahl.Contains(xA.KoststItem.KoststID))
         {
           // An operation whose cost center equals its group ID is kept only when the group node
           // itself is checked.
           if (xA.KoststItem == null || xA.KoststItem.KoststID != xA.KostgruItem.KostgruID
-            || _Schnelldruck || auswahl.Contains(xA.KostgruItem.KostgruID))
+            || treeViewMaschSelekt.Nodes.Count == 0 || auswahl.Contains(xA.KostgruItem.KostgruID))
           {
             // With both report-source settings on, the date range is skipped entirely, matching
             // the disabled Datum group. Otherwise the lower bound applies only while the Von box
