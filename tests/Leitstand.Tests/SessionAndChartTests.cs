@@ -269,6 +269,24 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void PreparedOperationWithoutQuantityShowsTheMachineCaptionWithoutPercent()
+        {
+            var lAg = Ag(1002, 10);
+            var (lZustand, lMenge) = (lAg.Zustand, lAg.Menge);
+            var lFraese = Maschine("120");
+            (lAg.Zustand, lAg.Menge) = (BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations.ubEnumArbgangZustand.Ruesten, 0);
+            try
+            {
+                CheckMaschinenStatus.CheckMaschinenZustandStartUp(lFraese, lFraese.ItemKostst);
+                Assert.Equal(BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip.ToolTipHelper.GetLogicalExpression(lFraese.ItemKostst, SettingsHelper.ExtSetting.KoststTextGantt), lFraese.Text);
+            }
+            finally
+            {
+                (lAg.Zustand, lAg.Menge) = (lZustand, lMenge);
+            }
+        }
+
+        [Fact]
         public void FaultOfAMachineIsSavedAndDeletedInTheErp()
         {
             using (var lForm = new lanveNiaWartung(Kostst("110")))

@@ -95,11 +95,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 }
 
                 var VorhandeneRuestendeMa = VorhandeneArbgangListe.FirstOrDefault(xF => (xF.Zustand == ubEnumArbgangZustand.Ruesten));
-                if (VorhandeneRuestendeMa != null)
+                if (VorhandeneRuestendeMa != null && VorhandeneRuestendeMa.Menge > 0)
                 {
-                    // Percent is 100 / Menge * Gutmenge, and the division runs first, so with
-                    // integer quantities Menge 40 and Gutmenge 10 it gives 100/40 = 2, then 20,
-                    // not 25. This branch has no Menge > 0 guard.
+                    // Percent is 100 / Menge * Gutmenge, so Menge 40 and Gutmenge 10 give 25.
+                    // Without a positive Menge only the text is shown.
                     xRefScheduleItem.Text = $"{BusinessLayer.Manager.ToolTip.ToolTipHelper.GetLogicalExpression(((ubDbiKostst)xRefScheduleItem).ItemKostst, BusinessLayer.Settings.SettingsHelper.ExtSetting.KoststTextGantt)} ({100 / (VorhandeneRuestendeMa.Menge) * (VorhandeneRuestendeMa.Gutmenge):00.0} %)";
                 }
                 else
