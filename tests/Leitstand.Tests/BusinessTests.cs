@@ -190,6 +190,8 @@ namespace Leitstand.Tests
         public void EveryFormulaOfATooltipIsCalculated()
         {
             Assert.Equal("10: 200 / 25", ToolTipHelper.GetLogicalExpression(Arbeitsgang(), "[Arbposnr]: #Math.Calc#[Restmenge]*2#Math.Calc# / #Math.Calc#[Restmenge]/4#Math.Calc#"));
+            // a calculated result is rounded as the number it is, also where the culture writes a decimal comma
+            Assert.Equal("6 / 4", ToolTipHelper.GetLogicalExpression(Arbeitsgang(), "#Math.Round##Math.Calc#[Restmenge]/16#Math.Calc##Math.Round# / #Math.Round#3,75#Math.Round#"));
         }
     }
 }

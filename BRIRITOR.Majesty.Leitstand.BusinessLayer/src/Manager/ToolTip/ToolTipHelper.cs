@@ -496,8 +496,9 @@ namespace BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager.ToolTip
             foreach (Match vRoundBeding in xRoundCollect)
             {
                 decimal vDecimalValue;
-                // Text that cannot be parsed counts as 0.
-                if (!decimal.TryParse(vRoundBeding.Value.Replace("#Math.Round#", ""), out vDecimalValue))
+                // A comma or a dot is the decimal mark, as in the formula parser, so a calculated
+                // result in invariant form is read right. Text that cannot be parsed counts as 0.
+                if (!decimal.TryParse(vRoundBeding.Value.Replace("#Math.Round#", "").Replace(',', '.'), NumberStyles.Float, CultureInfo.InvariantCulture, out vDecimalValue))
                     vDecimalValue = 0;
 
                 // Math.Round on a decimal rounds halves to even by default, so 2.5 gives 2 and 3.5
