@@ -82,6 +82,11 @@ namespace Leitstand.Tests
                 Ereignis("FileWatchTableLockingsCreated", Erstellt(Path.Combine(lOrdner.FullName, "120.ini")));
                 Assert.Single(lMeldungen());
 
+                // a lock file another PC is still writing cannot be read; the watcher keeps watching
+                using (new FileStream(Path.Combine(lOrdner.FullName, "120.ini"), FileMode.Open, FileAccess.Write, FileShare.None))
+                    Ereignis("FileWatchTableLockingsCreated", Erstellt(Path.Combine(lOrdner.FullName, "120.ini")));
+                Assert.True(lWatcher.EnableRaisingEvents);
+
                 // this user's own lock on the machine lies in the folder too and goes again
                 TableLockingManager.SetTableLocking(lFraese);
                 Assert.Equal(SchedMainManager.CurrentProfile, File.ReadAllLines(Path.Combine(lOrdner.FullName, "120.ini"))[0]);

@@ -41,18 +41,21 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 				if (File.Exists(iniFileName) == false) {
 					return false;
 				}
-				// Events are paused while the file is read and are switched back on only when the
-				// read succeeds; an exception skips line 44.
+				// Events are paused while the file is read and are switched back on afterwards,
+				// also when the read throws.
 				SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = false;
-				using (StreamReader reader = new StreamReader (iniFileName)) {
-					xRetTableLockingInfo.Username = reader.ReadLine();
-					xRetTableLockingInfo.Maschine = maschineId;
-					xRetTableLockingInfo.Zeitpunkt = File.GetCreationTime (iniFileName);
-					// This is the local machine name, not the PC that wrote the lock.
-					xRetTableLockingInfo.PC = Environment.MachineName;
-					reader.Close();
+				try {
+					using (StreamReader reader = new StreamReader (iniFileName)) {
+						xRetTableLockingInfo.Username = reader.ReadLine();
+						xRetTableLockingInfo.Maschine = maschineId;
+						xRetTableLockingInfo.Zeitpunkt = File.GetCreationTime (iniFileName);
+						// This is the local machine name, not the PC that wrote the lock.
+						xRetTableLockingInfo.PC = Environment.MachineName;
+						reader.Close();
+					}
+				} finally {
+					SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = true;
 				}
-				SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = true;
 				// A lock set by the current profile does not block its owner.
 				if (xRetTableLockingInfo.Username == SchedMainManager.CurrentProfile) {
 					return false;
@@ -126,16 +129,19 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 					return;
 				}
 				SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = false;
-				string iniFileName = Path.Combine(TableLockingFolder.FullName, maschineId + ".ini");
-				// Deleting first gives a fresh creation time, which IsTableLocking reports as the
-				// lock time.
-				if (File.Exists (iniFileName)) {
-					File.Delete (iniFileName);
+				try {
+					string iniFileName = Path.Combine(TableLockingFolder.FullName, maschineId + ".ini");
+					// Deleting first gives a fresh creation time, which IsTableLocking reports as the
+					// lock time.
+					if (File.Exists (iniFileName)) {
+						File.Delete (iniFileName);
+					}
+					using (StreamWriter writer = File.CreateText (iniFileName)) {
+						writer.WriteLine (SchedMainManager.CurrentProfile);
+					}
+				} finally {
+					SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = true;
 				}
-				using (StreamWriter writer = File.CreateText (iniFileName)) {
-					writer.WriteLine (SchedMainManager.CurrentProfile);
-				}
-				SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = true;
 			} catch (Exception) {
 				// Datei ist noch geöffnet. File-Schreibvorgang noch nicht fertig
 			}
@@ -160,11 +166,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 				}
 
 				SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = false;
-				string iniFileName = Path.Combine(TableLockingFolder.FullName, maschineId + ".ini");
-				if (File.Exists (iniFileName)) {
-					File.Delete (iniFileName);
+				try {
+					string iniFileName = Path.Combine(TableLockingFolder.FullName, maschineId + ".ini");
+					if (File.Exists (iniFileName)) {
+						File.Delete (iniFileName);
+					}
+				} finally {
+					SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = true;
 				}
-				SchedMainManager.FileWatchTableLockings.EnableRaisingEvents = true;
 			} catch (Exception) {
 				// Datei ist noch geöffnet. File-Schreibvorgang noch nicht fertig
 			}
