@@ -104,6 +104,25 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void OperationChangedWhileTheSaveWritesStaysPendingForTheNextSave()
+        {
+            var (lGespeichert, lGeaendert) = (Ag(1003, 10), Ag(1001, 20));
+            lGespeichert.ArbeitsgangStatus = ubEnumArbgangStatus.Verschoben;
+            // the save's writes hand back to the message loop, as under Application.Run
+            var lKontext = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            Antworten(xF => xF.DialogResult = DialogResult.Yes);
+            Feld<ToolStripMenuItem>(_Fenster.Form, "speichernToolStripMenuItem").PerformClick();
+            lGeaendert.ArbeitsgangStatus = ubEnumArbgangStatus.Verschoben;
+            Warte(() => !SchedMainManager.InSaveMode);
+            System.Threading.SynchronizationContext.SetSynchronizationContext(lKontext);
+            var lStatus = (lGespeichert.ArbeitsgangStatus, lGeaendert.ArbeitsgangStatus);
+            lGeaendert.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
+
+            Assert.Equal((ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.Verschoben), lStatus);
+        }
+
+        [Fact]
         public void OperationMovedByApsToAnotherMachineIsSavedThere()
         {
             // An APS pass moved op 1002/10 from 120 to 110 of the same group; the save writes the machine too.

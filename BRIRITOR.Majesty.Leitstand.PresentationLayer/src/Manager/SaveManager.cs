@@ -192,11 +192,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 }
             }
 
-            // Resets every remaining new or changed step, including simulative ones that were not
-            // saved, so they no longer count as pending.
+            // Resets the new or changed simulative steps, which are not saved, so they no longer
+            // count as pending. Steps changed while the writes ran stay pending for the next save.
             lock (DataStoreManager.ArbeitsgangList)
             {
-                foreach (var aitem in DataStoreManager.ArbeitsgangList.FindAll(xF => xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.ApsVerschoben, ubEnumArbgangStatus.Verschoben)))
+                foreach (var aitem in DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand == ubEnumArbgangZustand.Simulativ && xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.ApsVerschoben, ubEnumArbgangStatus.Verschoben)))
                 {
                     aitem.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
                 }
