@@ -92,6 +92,14 @@ namespace Leitstand.Tests
                 Assert.Equal(SchedMainManager.CurrentProfile, File.ReadAllLines(Path.Combine(lOrdner.FullName, "120.ini"))[0]);
                 TableLockingManager.UnsetTableLocking(lFraese);
                 Assert.Empty(lOrdner.GetFiles());
+
+                // a lock still set at the exit goes too, also under a profile other than the login name
+                var lProfil = SchedMainManager.CurrentProfile;
+                SchedMainManager.CurrentProfile = "planer";
+                TableLockingManager.SetTableLocking(lFraese);
+                TableLockingManager.RemoveAllMyTableLockings();
+                SchedMainManager.CurrentProfile = lProfil;
+                Assert.Empty(lOrdner.GetFiles());
             }
             finally
             {

@@ -68,8 +68,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 			}
 		}
 		/// <summary>
-		/// Deletes every lock file whose first line matches the Windows user name. SetTableLocking
-		/// writes the profile name instead, so these match only where the two are equal.
+		/// Deletes every lock file whose first line matches the current profile name, which
+		/// SetTableLocking writes.
 		/// </summary>
 		public static void RemoveAllMyTableLockings() {
 			if (TableLockingFolder == null) {
@@ -87,7 +87,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 					// fail.
 					using (StreamReader reader = new StreamReader (fileInfos[i-1].FullName)) {
 						string username = reader.ReadLine();
-						if (username == Environment.UserName) {
+						if (username == SchedMainManager.CurrentProfile) {
 							myLocking = true;
 						}
 					}
