@@ -86,6 +86,22 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void DateBoxWithOnlyAnEndPropertyKeepsTheStoredEndDateWhenTheTimeIsEdited()
+        {
+            var lEnde = DateTime.Today.AddDays(9).AddHours(14).AddMinutes(30);
+            var lBa = new ubBoBetauf { EndeDat = lEnde };
+            using (var lForm = new lanveNiaMetroForm { RefBusinessObject = lBa })
+            {
+                var lBox = new lanveNiaDateTimeTextBox { ControlBOPropertyEndeDateTime = "EndeDat" };
+                lForm.Controls.Add(lBox);
+                lBox.setValue();
+                Feld<MaskedTextBox>(lBox, "maskedTextBoxEnde").Text = "16:00";
+                lBox.ubValidate();
+            }
+            Assert.Equal(lEnde.Date.AddHours(16), lBa.EndeDat);
+        }
+
+        [Fact]
         public void StructureChartShowsAnArticleNameWithBraces()
         {
             var lAg = Ag(1001, 20);

@@ -20,22 +20,19 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
         public void setValue()
         {
             // Startdatum
-            if (String.IsNullOrEmpty(this.ControlBOPropertyStartDateTime))
+            if (!String.IsNullOrEmpty(this.ControlBOPropertyStartDateTime))
             {
-                // With no start property the end is not loaded either, even if its own property is
-                // set.
-                return;
-            }
-            //  Objekt aus den Übergabeparameter des Formulars ermitteln
-            object value = BusinessLayer.Manager.NestedPropertyValueManager.GetNestedPropertyValue((this.FindForm() as lanveNiaMetroForm).RefBusinessObject,  this.ControlBOPropertyStartDateTime);
-            // Pattern and input are the same string, so the whole input matches and the result is
-            // the value's own text.
-            string xValueAlsString = System.Text.RegularExpressions.Regex.Replace(this.ControlBOPropertyStartDateTime, this.ControlBOPropertyStartDateTime, value.ToString());
+                //  Objekt aus den Übergabeparameter des Formulars ermitteln
+                object value = BusinessLayer.Manager.NestedPropertyValueManager.GetNestedPropertyValue((this.FindForm() as lanveNiaMetroForm).RefBusinessObject,  this.ControlBOPropertyStartDateTime);
+                // Pattern and input are the same string, so the whole input matches and the result
+                // is the value's own text.
+                string xValueAlsString = System.Text.RegularExpressions.Regex.Replace(this.ControlBOPropertyStartDateTime, this.ControlBOPropertyStartDateTime, value.ToString());
 
-            dtStartDatum.Value = DateTime.Parse(xValueAlsString);
-            // Only the time part goes into the "00:00 Uhr" mask; the date picker takes the full
-            // text.
-            this.maskedTextBoxStart.Text = DateTime.Parse(xValueAlsString).ToShortTimeString();
+                dtStartDatum.Value = DateTime.Parse(xValueAlsString);
+                // Only the time part goes into the "00:00 Uhr" mask; the date picker takes the full
+                // text.
+                this.maskedTextBoxStart.Text = DateTime.Parse(xValueAlsString).ToShortTimeString();
+            }
 
             // Endedatum
             if (String.IsNullOrEmpty(this.ControlBOPropertyEndeDateTime))
