@@ -6,6 +6,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.ResourcesLayer;
 using Xunit;
@@ -13,7 +14,7 @@ using static Leitstand.Tests.Bedienung;
 
 namespace Leitstand.Tests
 {
-    /// <summary>Help menu (licence, update, tutorials, news, quick viewer) and the tray icon menu of the main window.</summary>
+    /// <summary>Help menu (licence, update, tutorials, news, quick viewer), the tray icon menu of the main window and its tray popups.</summary>
     public class HelpAndTrayTests : IClassFixture<Hauptfenster>
     {
         readonly GrafRessource _Form;
@@ -72,6 +73,23 @@ namespace Leitstand.Tests
                 SettingsHelper.ExtSetting.ReleaseNotesUnterdruecken = lUnterdruecken;
                 _Form.OwnedForms.Where(xF => xF is lanveNiaTutorials || xF is tippstricks || xF is lanveNiaDocViewer).ToList().ForEach(xF => xF.Close());
                 Directory.Delete(lOrdner, true);
+            }
+        }
+
+        [Fact]
+        public void SecondRtfTrayPopupStacksAboveTheFirst()
+        {
+            var lErste = new lanveNiaTrayRTFNotificationForm("BDE-Meldung", @"{\rtf1 Maschine 110 ruestet}", null, false);
+            var lZweite = new lanveNiaTrayRTFNotificationForm("BDE-Meldung", @"{\rtf1 Maschine 120 ruestet}", null, false);
+            try
+            {
+                Assert.Equal(Screen.PrimaryScreen.WorkingArea.Height - lErste.Height - 10, lErste.Top);
+                Assert.Equal(lErste.Top - lZweite.Height - 5, lZweite.Top);
+            }
+            finally
+            {
+                lZweite.Close();
+                lErste.Close();
             }
         }
 

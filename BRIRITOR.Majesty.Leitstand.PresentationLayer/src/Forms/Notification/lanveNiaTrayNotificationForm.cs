@@ -148,12 +148,12 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
         /// </summary>
         private Point GetLocation()
         {
-            var notificationForms = new List<lanveNiaTrayNotificationForm>();
+            var notificationForms = new List<Form>();
             foreach (Form form in Application.OpenForms)
             {
-                if (form is lanveNiaTrayNotificationForm)
+                if (form is lanveNiaTrayNotificationForm || form is lanveNiaTrayRTFNotificationForm)
                 {
-                    notificationForms.Add(form as lanveNiaTrayNotificationForm);
+                    notificationForms.Add(form);
                 }
             }
 

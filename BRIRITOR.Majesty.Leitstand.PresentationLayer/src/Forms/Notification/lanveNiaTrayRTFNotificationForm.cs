@@ -163,11 +163,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Notification
         /// <returns></returns>
         private Point GetLocation()
         {
-            var xAlreadyOpenForms = new List<lanveNiaTrayNotificationForm>();
+            var xAlreadyOpenForms = new List<Form>();
 
             foreach (Form xForm in Application.OpenForms)
-                if (xForm is lanveNiaTrayNotificationForm)
-                    xAlreadyOpenForms.Add(xForm as lanveNiaTrayNotificationForm);
+                if ((xForm is lanveNiaTrayNotificationForm || xForm is lanveNiaTrayRTFNotificationForm) && xForm != this)
+                    xAlreadyOpenForms.Add(xForm);
 
             var tmpLocation = new Point();
             // The popup sits 10 px left of the right edge of the working area.
