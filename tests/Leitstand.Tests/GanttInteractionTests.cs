@@ -116,10 +116,11 @@ namespace Leitstand.Tests
             lGeaendert.ArbeitsgangStatus = ubEnumArbgangStatus.Verschoben;
             Warte(() => !SchedMainManager.InSaveMode);
             System.Threading.SynchronizationContext.SetSynchronizationContext(lKontext);
-            var lStatus = (lGespeichert.ArbeitsgangStatus, lGeaendert.ArbeitsgangStatus);
+            var lStatus = (lGespeichert.ArbeitsgangStatus, lGeaendert.ArbeitsgangStatus, SchedMainManager.DatenVeraendert);
             lGeaendert.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
+            SchedMainManager.DatenVeraendert = false;
 
-            Assert.Equal((ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.Verschoben), lStatus);
+            Assert.Equal((ubEnumArbgangStatus.Standard, ubEnumArbgangStatus.Verschoben, true), lStatus);
         }
 
         [Fact]

@@ -341,8 +341,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     MessageBox.Show($@"Übertragung an LA2 fehlgeschlagen Bitte Konfiguration im Firmenparamter LA2EXPORT prüfen. Fehler:{Environment.NewLine}{xE}","LA2-Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            // These flags are reset only when execution gets this far.
-            SchedMainManager.DatenVeraendert = false;
+            // These flags are reset only when execution gets this far; a step changed while the
+            // writes ran still counts as unsaved.
+            SchedMainManager.DatenVeraendert = DataStoreManager.ArbeitsgangList.Any(xF => xF.Zustand != ubEnumArbgangZustand.Simulativ && xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.ApsVerschoben, ubEnumArbgangStatus.Verschoben));
             SchedMainManager.InSaveMode = false;
             Cursor.Current = Cursors.Default;
             _WaitingForm.Close();
