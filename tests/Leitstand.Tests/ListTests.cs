@@ -282,5 +282,39 @@ namespace Leitstand.Tests
             Assert.EndsWith(";" + string.Join(";", lAnzahlen) + ";" + lAnzahlen.Sum(), lZeilen.Last());
             lForm.Close();
         }
+
+        [Fact]
+        public void ConflictAnalysisOrderOverlapsListEachStructureOnceWhenLoadsOverlap()
+        {
+            // 1002/10 ends after 1003, the order it is built into, starts
+            var lAg = Ag(1002, 10);
+            var lEnde = lAg.EndeTermin;
+            lAg.EndeTermin = Ag(1003, 10).StartTermin.AddDays(1);
+            try
+            {
+                using (var lForm = new lanveNiaKonfliktAuswertung())
+                {
+                    lForm.Show();
+                    Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.UeberlappendeBA);
+                    var lAnsicht = lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungBAUeberlappungen>().Single();
+                    Warte(() => lForm.AnzBAUeberlappungen != -1);
+                    lForm.AnzBAUeberlappungen = -1;
+                    // the second refresh starts before the first load has added its structures
+                    lock (DataStoreManager.BetaufList)
+                    {
+                        lAnsicht.ReloadAsync();
+                        lAnsicht.ReloadAsync();
+                    }
+                    Warte(() => lForm.AnzBAUeberlappungen != -1);
+                    Warte(() => false, 50);
+                    Assert.Equal(new long[] { 1003, 1002 }, Feld<lanveNiaBrowseGrid>(lAnsicht, "lanveNiaBrowseGridKonfauswBAUeberlappungen").RefList
+                        .Cast<lanveNiaKonfliktauswertungBAUeberlappungen.BAUeberlappung>().Select(xF => xF.Betauf.Betaufnr));
+                }
+            }
+            finally
+            {
+                lAg.EndeTermin = lEnde;
+            }
+        }
     }
 }

@@ -21,12 +21,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
 {
     public partial class lanveNiaKonfliktauswertungBAUeberlappungen : lanveNiaForm
     {
-        /// <summary>
-        /// Filled by DoReloadData on a thread-pool thread and read after the await; cleared at the
-        /// start of every reload.
-        /// </summary>
-        private readonly List<BAUeberlappungListe> _ListBaUeberlappungen = new List<BAUeberlappungListe>();
-
         public lanveNiaKonfliktauswertungBAUeberlappungen()
         {
             InitializeComponent();
@@ -63,7 +57,6 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
         /// </summary>
         public async void ReloadAsync()
         {
-            _ListBaUeberlappungen.Clear();
             tsRefresh.Image = Resources.loaderGif;
             // The bar appears only on the first load, while the grid has no list. Later reloads
             // keep the old rows until the new list replaces them.
@@ -78,16 +71,18 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             // worker.
             Progress<int> loadKonfliktProgressIndicator = new Progress<int>(KonfliktLoadProgressChanged);
 
-            await Task.Run(() => DoReloadData(loadKonfliktProgressIndicator));
+            // Each load fills its own list, so a refresh while an earlier load still runs neither
+            // mixes nor doubles their rows.
+            List<BAUeberlappungListe> listBaUeberlappungen = await Task.Run(() => DoReloadData(loadKonfliktProgressIndicator));
 
             progressBar.Value = 100;
 
             List<BAUeberlappung> newList = new List<BAUeberlappung>();
 
             int col = -1;
-            lock (_ListBaUeberlappungen)
+            lock (listBaUeberlappungen)
             {
-                foreach (BAUeberlappungListe baueb in _ListBaUeberlappungen)
+                foreach (BAUeberlappungListe baueb in listBaUeberlappungen)
                 {
 
                     var __BAUeberlappung = new BAUeberlappung();
@@ -214,8 +209,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             }
         }
 
-        private void DoReloadData(IProgress<int> xProgress)
+        private List<BAUeberlappungListe> DoReloadData(IProgress<int> xProgress)
         {
+            List<BAUeberlappungListe> listBaUeberlappungen = new List<BAUeberlappungListe>();
             int counter = 0;
             List<ubBoBetauf> betaufListe = new List<ubBoBetauf>();
             // Only top-level orders (Hautpaufnr 0) start a structure; their descendants are
@@ -306,9 +302,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                 // A structure is kept only when at least one descendant conflicts.
                 if (xBAUeberlappungListe.ChildBetaufList.Count > 0)
                 {
-                    _ListBaUeberlappungen.Add(xBAUeberlappungListe);
+                    listBaUeberlappungen.Add(xBAUeberlappungListe);
                 }
             }
+
+            return listBaUeberlappungen;
         }
 
         #region Events
