@@ -13,6 +13,7 @@ using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
+using BRIRITOR.Majesty.Leitstand.PresentationLayer.Search;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager.Excelautomationen;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls;
@@ -314,6 +315,42 @@ namespace Leitstand.Tests
             finally
             {
                 lAg.EndeTermin = lEnde;
+            }
+        }
+
+        // Double-clicks the row of order 1003 in a conflict view.
+        static void Doppelklick(Form xAnsicht, string xGrid, Func<object, ubBoBetauf> xBa)
+        {
+            var lTabelle = Feld<lanveNiaBrowseGrid>(xAnsicht, xGrid).RefDataGridView;
+            var lZeile = lTabelle.Rows.Cast<DataGridViewRow>().Single(xF => xBa(xF.DataBoundItem)?.Betaufnr == 1003);
+            lTabelle.CurrentCell = lZeile.Cells.Cast<DataGridViewCell>().First(xF => xF.Visible);
+            Rufe(xAnsicht, xAnsicht.GetType(), "RefDataGridViewCellDoubleClick", lTabelle, new DataGridViewCellEventArgs(lTabelle.CurrentCell.ColumnIndex, lZeile.Index));
+        }
+
+        [Fact]
+        public void ConflictViewsJumpToAnOrderWhoseOperationsAllEndedWhileEndedOnesAreShown()
+        {
+            // ended operations stay in the chart, as ErledigteAGAusblenden is off
+            var lAg = Ag(1003, 10);
+            var (lZustand, lStatus) = (lAg.Zustand, lAg.ArbeitsgangStatus);
+            try
+            {
+                using (var lForm = new lanveNiaKonfliktAuswertung())
+                {
+                    lForm.Show();
+                    Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.GefaehrdeteBetriebsauftraege);
+                    Warte(() => lForm.AnzGefBA != -1);
+                    // the only operation of 1003 has ended since the load
+                    lAg.Zustand = ubEnumArbgangZustand.FertigenBeendet;
+
+                    SearchTimeBarItem.SearchedArbgang = null;
+                    Doppelklick(lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungGefaehrdeteBA>().Single(), "lanveNiaBrowseGridKonfauswGefaehrdeteBA", xF => (ubBoBetauf)xF);
+                    Assert.Same(lAg, SearchTimeBarItem.SearchedArbgang);
+                }
+            }
+            finally
+            {
+                (lAg.Zustand, lAg.ArbeitsgangStatus) = (lZustand, lStatus);
             }
         }
     }

@@ -261,8 +261,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
             }
 
             // Uses the row of the first selected cell and jumps to that order's first operation
-            // that has not ended.
-            SearchTimeBarItem.SearchForArbgang(((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.SelectedCells[0].RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).Betaufnr.ToString(), ((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.SelectedCells[0].RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).ArbgangListe.FirstOrDefault(f=>f.Zustand!=BusinessLayer.ubEnumerations.ubEnumArbgangZustand.FertigenBeendet).Arbposnr, true);
+            // that has not ended; when all have ended, and so are still shown, to its first one.
+            SearchTimeBarItem.SearchForArbgang(((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.SelectedCells[0].RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).Betaufnr.ToString(), ((lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteBA.RefDataGridView.SelectedCells[0].RowIndex]).DataBoundItem as BusinessLayer.ubBusinessObjects.ubBoBetauf).ArbgangListe.OrderBy(f=>f.Zustand==BusinessLayer.ubEnumerations.ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault().Arbposnr, true);
         }
         private void TsRefreshClick(object xSender, EventArgs xE)
         {
