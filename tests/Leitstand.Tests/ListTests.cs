@@ -330,27 +330,33 @@ namespace Leitstand.Tests
         [Fact]
         public void ConflictViewsJumpToAnOrderWhoseOperationsAllEndedWhileEndedOnesAreShown()
         {
-            // ended operations stay in the chart, as ErledigteAGAusblenden is off
-            var lAg = Ag(1003, 10);
-            var (lZustand, lStatus) = (lAg.Zustand, lAg.ArbeitsgangStatus);
+            // ended operations stay in the chart, as ErledigteAGAusblenden is off; 1002/10 ends after 1003 starts
+            var (lAg, lUnterAg) = (Ag(1003, 10), Ag(1002, 10));
+            var (lZustand, lStatus, lEnde) = (lAg.Zustand, lAg.ArbeitsgangStatus, lUnterAg.EndeTermin);
+            lUnterAg.EndeTermin = lAg.StartTermin.AddDays(1);
             try
             {
                 using (var lForm = new lanveNiaKonfliktAuswertung())
                 {
                     lForm.Show();
                     Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.GefaehrdeteBetriebsauftraege);
-                    Warte(() => lForm.AnzGefBA != -1);
+                    Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.UeberlappendeBA);
+                    Warte(() => lForm.AnzGefBA != -1 && lForm.AnzBAUeberlappungen != -1);
                     // the only operation of 1003 has ended since the load
                     lAg.Zustand = ubEnumArbgangZustand.FertigenBeendet;
 
                     SearchTimeBarItem.SearchedArbgang = null;
                     Doppelklick(lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungGefaehrdeteBA>().Single(), "lanveNiaBrowseGridKonfauswGefaehrdeteBA", xF => (ubBoBetauf)xF);
                     Assert.Same(lAg, SearchTimeBarItem.SearchedArbgang);
+
+                    SearchTimeBarItem.SearchedArbgang = null;
+                    Doppelklick(lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungBAUeberlappungen>().Single(), "lanveNiaBrowseGridKonfauswBAUeberlappungen", xF => ((lanveNiaKonfliktauswertungBAUeberlappungen.BAUeberlappung)xF).Betauf);
+                    Assert.Same(lAg, SearchTimeBarItem.SearchedArbgang);
                 }
             }
             finally
             {
-                (lAg.Zustand, lAg.ArbeitsgangStatus) = (lZustand, lStatus);
+                (lAg.Zustand, lAg.ArbeitsgangStatus, lUnterAg.EndeTermin) = (lZustand, lStatus, lEnde);
             }
         }
     }

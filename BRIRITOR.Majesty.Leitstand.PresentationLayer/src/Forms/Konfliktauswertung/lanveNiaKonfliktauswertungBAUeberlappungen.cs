@@ -332,8 +332,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                 return;
             }
 
-            // Uses the first open operation in list order, not the one with the earliest start.
-            SearchTimeBarItem.SearchForArbgang((RefDataGridView.Rows[RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as BAUeberlappung).Betauf.Betaufnr.ToString(), (RefDataGridView.Rows[RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as BAUeberlappung).Betauf.ArbgangListe.Where(xF => xF.Zustand != ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault().Arbposnr, true);
+            // Uses the first open operation in list order, not the one with the earliest start;
+            // when all have ended, and so are still shown, the first one.
+            SearchTimeBarItem.SearchForArbgang((RefDataGridView.Rows[RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as BAUeberlappung).Betauf.Betaufnr.ToString(), (RefDataGridView.Rows[RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as BAUeberlappung).Betauf.ArbgangListe.OrderBy(xF => xF.Zustand == ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault().Arbposnr, true);
         }
 
         private void TsHilfeClick(object xSender, EventArgs xE)
