@@ -318,21 +318,23 @@ namespace Leitstand.Tests
             }
         }
 
-        // Double-clicks the row of order 1003 in a conflict view.
-        static void Doppelklick(Form xAnsicht, string xGrid, Func<object, ubBoBetauf> xBa)
+        // Double-clicks the row of xAg's order in a conflict view; the search finds xAg in the chart.
+        static void SpringtZu(ubBoArbeitsgang xAg, Form xAnsicht, string xGrid, Func<object, ubBoBetauf> xBa)
         {
             var lTabelle = Feld<lanveNiaBrowseGrid>(xAnsicht, xGrid).RefDataGridView;
-            var lZeile = lTabelle.Rows.Cast<DataGridViewRow>().Single(xF => xBa(xF.DataBoundItem)?.Betaufnr == 1003);
+            var lZeile = lTabelle.Rows.Cast<DataGridViewRow>().Single(xF => xBa(xF.DataBoundItem) == xAg.BetaufItem);
             lTabelle.CurrentCell = lZeile.Cells.Cast<DataGridViewCell>().First(xF => xF.Visible);
+            SearchTimeBarItem.SearchedArbgang = null;
             Rufe(xAnsicht, xAnsicht.GetType(), "RefDataGridViewCellDoubleClick", lTabelle, new DataGridViewCellEventArgs(lTabelle.CurrentCell.ColumnIndex, lZeile.Index));
+            Assert.Same(xAg, SearchTimeBarItem.SearchedArbgang);
         }
 
         [Fact]
         public void ConflictViewsJumpToAnOrderWhoseOperationsAllEndedWhileEndedOnesAreShown()
         {
             // ended operations stay in the chart, as ErledigteAGAusblenden is off; 1002/10 ends after 1003 starts
-            var (lAg, lUnterAg) = (Ag(1003, 10), Ag(1002, 10));
-            var (lZustand, lStatus, lEnde) = (lAg.Zustand, lAg.ArbeitsgangStatus, lUnterAg.EndeTermin);
+            var (lAg, lUnterAg, lVersand) = (Ag(1003, 10), Ag(1002, 10), Ag(50020001, 10));
+            var (lZustand, lStatus, lVersandZustand, lVersandStatus, lEnde) = (lAg.Zustand, lAg.ArbeitsgangStatus, lVersand.Zustand, lVersand.ArbeitsgangStatus, lUnterAg.EndeTermin);
             lUnterAg.EndeTermin = lAg.StartTermin.AddDays(1);
             try
             {
@@ -341,22 +343,20 @@ namespace Leitstand.Tests
                     lForm.Show();
                     Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.GefaehrdeteBetriebsauftraege);
                     Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.UeberlappendeBA);
-                    Warte(() => lForm.AnzGefBA != -1 && lForm.AnzBAUeberlappungen != -1);
-                    // the only operation of 1003 has ended since the load
+                    Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.GefaehrdeteKundenauftraege);
+                    Warte(() => lForm.AnzGefBA != -1 && lForm.AnzBAUeberlappungen != -1 && lForm.AnzGefKA != -1);
+                    // the only operations of 1003 and of the shipping order of 5002/1 have ended since the load
                     lAg.Zustand = ubEnumArbgangZustand.FertigenBeendet;
+                    lVersand.Zustand = ubEnumArbgangZustand.FertigenBeendet;
 
-                    SearchTimeBarItem.SearchedArbgang = null;
-                    Doppelklick(lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungGefaehrdeteBA>().Single(), "lanveNiaBrowseGridKonfauswGefaehrdeteBA", xF => (ubBoBetauf)xF);
-                    Assert.Same(lAg, SearchTimeBarItem.SearchedArbgang);
-
-                    SearchTimeBarItem.SearchedArbgang = null;
-                    Doppelklick(lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungBAUeberlappungen>().Single(), "lanveNiaBrowseGridKonfauswBAUeberlappungen", xF => ((lanveNiaKonfliktauswertungBAUeberlappungen.BAUeberlappung)xF).Betauf);
-                    Assert.Same(lAg, SearchTimeBarItem.SearchedArbgang);
+                    SpringtZu(lAg, lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungGefaehrdeteBA>().Single(), "lanveNiaBrowseGridKonfauswGefaehrdeteBA", xF => (ubBoBetauf)xF);
+                    SpringtZu(lAg, lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungBAUeberlappungen>().Single(), "lanveNiaBrowseGridKonfauswBAUeberlappungen", xF => ((lanveNiaKonfliktauswertungBAUeberlappungen.BAUeberlappung)xF).Betauf);
+                    SpringtZu(lVersand, lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungGefaehrdeteKA>().Single(), "lanveNiaBrowseGridKonfauswGefaehrdeteKA", xF => ((GefaehrdeteKA)xF).RefBetaufitem);
                 }
             }
             finally
             {
-                (lAg.Zustand, lAg.ArbeitsgangStatus, lUnterAg.EndeTermin) = (lZustand, lStatus, lEnde);
+                (lAg.Zustand, lAg.ArbeitsgangStatus, lVersand.Zustand, lVersand.ArbeitsgangStatus, lUnterAg.EndeTermin) = (lZustand, lStatus, lVersandZustand, lVersandStatus, lEnde);
             }
         }
     }

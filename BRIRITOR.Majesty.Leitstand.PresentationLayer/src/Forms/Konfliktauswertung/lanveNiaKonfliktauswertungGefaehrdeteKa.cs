@@ -264,7 +264,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms.Konfliktauswertung
                 return;
             }
 
-            SearchTimeBarItem.SearchForArbgang((lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.Betaufnr.ToString(), (lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.ArbgangListe.FirstOrDefault(f => f.Zustand != ubEnumerations.ubEnumArbgangZustand.FertigenBeendet).Arbposnr, true);
+            // Jumps to the BA's first operation that has not ended; when all have ended, and so are
+            // still shown, to its first one.
+            SearchTimeBarItem.SearchForArbgang((lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.Betaufnr.ToString(), (lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.Rows[lanveNiaBrowseGridKonfauswGefaehrdeteKA.RefDataGridView.SelectedCells[0].RowIndex].DataBoundItem as GefaehrdeteKA).RefBetaufitem.ArbgangListe.OrderBy(f => f.Zustand == ubEnumerations.ubEnumArbgangZustand.FertigenBeendet).FirstOrDefault().Arbposnr, true);
         }
 
         /// <summary>
