@@ -284,6 +284,14 @@ namespace Leitstand.Tests
             lForm.Close();
         }
 
+        // Opens a view of the conflict analysis as its menu does; views left in the autostart may be open beside it.
+        static T Oeffne<T>(lanveNiaKonfliktAuswertung xForm, ubEnumAnzeigeKonfliktauswertung xAuswertung) where T : Form
+        {
+            var lOffen = xForm.MdiChildren;
+            Rufe(xForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", xAuswertung);
+            return xForm.MdiChildren.Except(lOffen).OfType<T>().Single();
+        }
+
         [Fact]
         public void ConflictAnalysisOrderOverlapsListEachStructureOnceWhenLoadsOverlap()
         {
@@ -296,20 +304,17 @@ namespace Leitstand.Tests
                 using (var lForm = new lanveNiaKonfliktAuswertung())
                 {
                     lForm.Show();
-                    Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.UeberlappendeBA);
-                    var lAnsicht = lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungBAUeberlappungen>().Single();
-                    Warte(() => lForm.AnzBAUeberlappungen != -1);
-                    lForm.AnzBAUeberlappungen = -1;
+                    var lAnsicht = Oeffne<lanveNiaKonfliktauswertungBAUeberlappungen>(lForm, ubEnumAnzeigeKonfliktauswertung.UeberlappendeBA);
+                    var lGrid = Feld<lanveNiaBrowseGrid>(lAnsicht, "lanveNiaBrowseGridKonfauswBAUeberlappungen");
+                    Warte(() => lGrid.RefList != null);
                     // the second refresh starts before the first load has added its structures
                     lock (DataStoreManager.BetaufList)
                     {
                         lAnsicht.ReloadAsync();
                         lAnsicht.ReloadAsync();
                     }
-                    Warte(() => lForm.AnzBAUeberlappungen != -1);
                     Warte(() => false, 50);
-                    Assert.Equal(new long[] { 1003, 1002 }, Feld<lanveNiaBrowseGrid>(lAnsicht, "lanveNiaBrowseGridKonfauswBAUeberlappungen").RefList
-                        .Cast<lanveNiaKonfliktauswertungBAUeberlappungen.BAUeberlappung>().Select(xF => xF.Betauf.Betaufnr));
+                    Assert.Equal(new long[] { 1003, 1002 }, lGrid.RefList.Cast<lanveNiaKonfliktauswertungBAUeberlappungen.BAUeberlappung>().Select(xF => xF.Betauf.Betaufnr));
                 }
             }
             finally
@@ -341,17 +346,18 @@ namespace Leitstand.Tests
                 using (var lForm = new lanveNiaKonfliktAuswertung())
                 {
                     lForm.Show();
-                    Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.GefaehrdeteBetriebsauftraege);
-                    Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.UeberlappendeBA);
-                    Rufe(lForm, typeof(lanveNiaKonfliktAuswertung), "Anzeigemanager", ubEnumAnzeigeKonfliktauswertung.GefaehrdeteKundenauftraege);
-                    Warte(() => lForm.AnzGefBA != -1 && lForm.AnzBAUeberlappungen != -1 && lForm.AnzGefKA != -1);
+                    var lGefBA = Oeffne<lanveNiaKonfliktauswertungGefaehrdeteBA>(lForm, ubEnumAnzeigeKonfliktauswertung.GefaehrdeteBetriebsauftraege);
+                    var lUeberlappungen = Oeffne<lanveNiaKonfliktauswertungBAUeberlappungen>(lForm, ubEnumAnzeigeKonfliktauswertung.UeberlappendeBA);
+                    var lGefKA = Oeffne<lanveNiaKonfliktauswertungGefaehrdeteKA>(lForm, ubEnumAnzeigeKonfliktauswertung.GefaehrdeteKundenauftraege);
+                    Warte(() => new[] { Feld<lanveNiaBrowseGrid>(lGefBA, "lanveNiaBrowseGridKonfauswGefaehrdeteBA"), Feld<lanveNiaBrowseGrid>(lUeberlappungen, "lanveNiaBrowseGridKonfauswBAUeberlappungen"),
+                        Feld<lanveNiaBrowseGrid>(lGefKA, "lanveNiaBrowseGridKonfauswGefaehrdeteKA") }.All(xF => xF.RefList != null));
                     // the only operations of 1003 and of the shipping order of 5002/1 have ended since the load
                     lAg.Zustand = ubEnumArbgangZustand.FertigenBeendet;
                     lVersand.Zustand = ubEnumArbgangZustand.FertigenBeendet;
 
-                    SpringtZu(lAg, lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungGefaehrdeteBA>().Single(), "lanveNiaBrowseGridKonfauswGefaehrdeteBA", xF => (ubBoBetauf)xF);
-                    SpringtZu(lAg, lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungBAUeberlappungen>().Single(), "lanveNiaBrowseGridKonfauswBAUeberlappungen", xF => ((lanveNiaKonfliktauswertungBAUeberlappungen.BAUeberlappung)xF).Betauf);
-                    SpringtZu(lVersand, lForm.MdiChildren.OfType<lanveNiaKonfliktauswertungGefaehrdeteKA>().Single(), "lanveNiaBrowseGridKonfauswGefaehrdeteKA", xF => ((GefaehrdeteKA)xF).RefBetaufitem);
+                    SpringtZu(lAg, lGefBA, "lanveNiaBrowseGridKonfauswGefaehrdeteBA", xF => (ubBoBetauf)xF);
+                    SpringtZu(lAg, lUeberlappungen, "lanveNiaBrowseGridKonfauswBAUeberlappungen", xF => ((lanveNiaKonfliktauswertungBAUeberlappungen.BAUeberlappung)xF).Betauf);
+                    SpringtZu(lVersand, lGefKA, "lanveNiaBrowseGridKonfauswGefaehrdeteKA", xF => ((GefaehrdeteKA)xF).RefBetaufitem);
                 }
             }
             finally
