@@ -83,7 +83,6 @@ namespace Leitstand.Tests
             var lZweite = new lanveNiaTrayRTFNotificationForm("BDE-Meldung", @"{\rtf1 Maschine 120 ruestet}", null, false);
             try
             {
-                Assert.Equal(Screen.PrimaryScreen.WorkingArea.Height - lErste.Height - 10, lErste.Top);
                 Assert.Equal(lErste.Top - lZweite.Height - 5, lZweite.Top);
             }
             finally

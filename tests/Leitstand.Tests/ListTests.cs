@@ -58,21 +58,42 @@ namespace Leitstand.Tests
             SettingsHelper.ExtSetting.PermanenterApsLaufMaschinenlisteAktiv = true;
             SchedGanttManager.Arbeitsvorratsliste(null, Maschine("120"));
             var lListe = Geoeffnet();
-            var lUndo = SchedGanttManager.UndoList.Count;
+            // the drop starts an APS run in the background, which plans on: the drop's own start is the first one set,
+            // and the plan is put back once that run has ended
+            var (lEnde, lGesetzt) = (lErster.EndeTermin, (DateTime?)null);
+            EventHandler lStart = (xS, xE) => lGesetzt = lGesetzt ?? ((ubBoArbeitsgang.StartDatumChangedEventArgs)xE).NewStartDatum;
+            var lPlan = DataStoreManager.ArbeitsgangList.ToDictionary(xF => xF, xF => (xF.StartTermin, xF.EndeTermin, xF.ArbeitsgangStatus));
+            var (lKontext, lLaeufe) = (System.Threading.SynchronizationContext.Current, new Hintergrundlaeufe());
+            System.Threading.SynchronizationContext.SetSynchronizationContext(lLaeufe);
+            lZweiter.StartDatumChangedEvent += lStart;
             try
             {
                 // the grid reports the drop of 1001/20 at row 1, below 1002/10, as its reorder does
                 var lGrid = lListe.RefBrowseGrid;
                 ((EventHandler)typeof(lanveNiaBrowseGrid).GetField("ItemDragDropEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lGrid))
                     .Invoke(lGrid, new lanveNiaBrowseGrid.ubItemDragDropEventArgs { DragDropItem = new BrowseBODragDrop { RefBrowseBO = lZweiter, NewIndex = 1 } });
-                Assert.Equal(lErster.EndeTermin, lZweiter.StartTermin);
+                Assert.Equal(lEnde, lGesetzt);
             }
             finally
             {
+                lZweiter.StartDatumChangedEvent -= lStart;
+                System.Threading.SynchronizationContext.SetSynchronizationContext(lKontext);
                 SettingsHelper.ExtSetting.PermanenterApsLaufMaschinenlisteAktiv = false;
-                while (SchedGanttManager.UndoList.Count > lUndo) UndoRedoManager.UbUndo();
+                Warte(() => lLaeufe.Gestartet > 0 && lLaeufe.Offen == 0);
+                foreach (var lEintrag in lPlan) (lEintrag.Key.StartTermin, lEintrag.Key.EndeTermin, lEintrag.Key.ArbeitsgangStatus) = lEintrag.Value;
                 lListe.Close();
             }
+        }
+
+        // the window's context, counting the background runs started under it that have not ended yet
+        class Hintergrundlaeufe : System.Threading.SynchronizationContext
+        {
+            readonly System.Threading.SynchronizationContext _Fenster = new WindowsFormsSynchronizationContext();
+            public int Gestartet, Offen;
+            public override void Post(System.Threading.SendOrPostCallback xD, object xState) => _Fenster.Post(xD, xState);
+            public override void Send(System.Threading.SendOrPostCallback xD, object xState) => _Fenster.Send(xD, xState);
+            public override void OperationStarted() { System.Threading.Interlocked.Increment(ref Gestartet); System.Threading.Interlocked.Increment(ref Offen); }
+            public override void OperationCompleted() => System.Threading.Interlocked.Decrement(ref Offen);
         }
 
         [Fact]
