@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -132,6 +133,18 @@ namespace Leitstand.Tests
             Assert.Equal(3, lZeilen.Length);
             Assert.StartsWith("BA;Pos.;Maschine;", lZeilen[0]);
             Assert.StartsWith("=\"1002\";=\"10\";=\"120\";", lZeilen[1]);
+        }
+
+        [Fact]
+        public void AWritableEnumColumnStoredUnderAnotherNamespaceKeepsItsEnumEditorAndItsStoredType()
+        {
+            var lSpalte = new TableSettingColumn { ColumnName = "Sortierung", ColumnDataPropertyName = "ColumnSortAscend", Writable = true, DataType = "Leitstand.ubEnumerations.ubEnumSortierungsart" };
+            using (var lGrid = new lanveNiaBrowseGrid { BrowseTableSetting = new TableSetting { TableColumnSetting = new List<TableSettingColumn> { lSpalte } } })
+            {
+                lGrid.RefList = new List<TableSettingColumn> { new TableSettingColumn() };
+                Assert.IsType<BRIRITOR.DataGrid.Columns.DataGridViewEnumColumn>(lGrid.RefDataGridView.Columns["ColumnSortAscend"]);
+                Assert.Equal("Leitstand.ubEnumerations.ubEnumSortierungsart", lSpalte.DataType);
+            }
         }
 
         [Fact]

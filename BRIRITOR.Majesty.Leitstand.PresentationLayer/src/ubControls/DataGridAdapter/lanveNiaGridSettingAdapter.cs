@@ -191,9 +191,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls.DataGridAdapte
                   if (lEnumType == null)
                   {
                      // Retries with only the last segment of the type name under the enumeration
-                     // namespace. This rewrites lSetting.DataType in the shared setting itself.
-                     lSetting.DataType = "BusinessLayer.ubEnumerations." + lSetting.DataType.Split(new[] { '.' }).LastOrDefault();
-                     lEnumType = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(xF => xF.GetName().Name.Contains("BusinessLayer"))?.GetType(lSetting.DataType);
+                     // namespace. The stored setting keeps its type name.
+                     var lDataType = "BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations." + lSetting.DataType.Split(new[] { '.' }).LastOrDefault();
+                     lEnumType = AppDomain.CurrentDomain.GetAssemblies().FirstOrDefault(xF => xF.GetName().Name.Contains("BusinessLayer"))?.GetType(lDataType);
                   }
 
                   // If neither lookup finds the enum type, the column is left out of the grid
