@@ -1,6 +1,8 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager;
@@ -60,6 +62,26 @@ namespace Leitstand.Tests
             Assert.True(lGelesen.MDEAktiv);
             Assert.Equal("127.0.0.1,14330", lGelesen.MDEServer);
             Assert.Equal("MDE", lGelesen.MDEDatenbank);
+        }
+
+        [Fact]
+        public void TwoNewClientsWithoutAFolderBothLoadAndStayWhenTheClientPageIsSaved()
+        {
+            var lNeu = new[] { new ubBoMandant { ID = Guid.NewGuid() }, new ubBoMandant { ID = Guid.NewGuid() } };
+            SettingsHelper.MainSetting.MandantenListe.AddRange(lNeu);
+            try
+            {
+                using (var lSeite = new lanveNiaMandantenSettings())
+                {
+                    lSeite.LoadMandantenSettings();
+                    lSeite.SaveMandanten();
+                }
+                Assert.Equal(lNeu, SettingsHelper.MainSetting.MandantenListe.Intersect(lNeu));
+            }
+            finally
+            {
+                SettingsHelper.MainSetting.MandantenListe.RemoveAll(lNeu.Contains);
+            }
         }
 
         [Fact]

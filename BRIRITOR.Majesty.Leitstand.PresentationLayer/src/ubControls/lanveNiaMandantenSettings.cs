@@ -240,11 +240,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
             foreach (ubBoMandant mandant in SettingsHelper.MainSetting.MandantenListe)
             {
-                // Clients whose DBFSVerzeichnis matches an earlier entry are skipped, and the
-                // first one wins. For example, folders A, B, A load as A, B. Because SaveMandanten
-                // replaces the whole settings list, the skipped entries are gone after the next
-                // save.
-                if (!_MandantenList.Exists(xF => xF.DBFSVerzeichnis == mandant.DBFSVerzeichnis))
+                // Clients whose ID and DBFSVerzeichnis match an earlier entry are skipped, and the
+                // first one wins. Distinct clients with the same or an unset folder all load.
+                // Because SaveMandanten replaces the whole settings list, the skipped entries are
+                // gone after the next save.
+                if (!_MandantenList.Exists(xF => xF.ID == mandant.ID && xF.DBFSVerzeichnis == mandant.DBFSVerzeichnis))
                 {
                     // These are the same instances held in MainSetting.MandantenListe, so edits in
                     // the text boxes change them before SaveMandanten is called.
