@@ -86,6 +86,18 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void F12BoxOnAPlainLeitstandFormShowsTheValueOfTheFormsObject()
+        {
+            using (var lForm = new lanveNiaForm { RefBusinessObject = new ubBoBetauf { Betaufnr = 4711 } })
+            {
+                var lBox = new lanveNiaF12Textbox(new System.ComponentModel.Container()) { ControlBOProperty = "Betaufnr" };
+                lForm.Controls.Add(lBox);
+                lBox.SetValue(null);
+                Assert.Equal("4711", lBox.Wert);
+            }
+        }
+
+        [Fact]
         public void DateBoxWithOnlyAnEndPropertyKeepsTheStoredEndDateWhenTheTimeIsEdited()
         {
             var lEnde = DateTime.Today.AddDays(9).AddHours(14).AddMinutes(30);

@@ -567,7 +567,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 
          object tWert;
          if (xRefList == null)
-            tWert = NestedPropertyValueManager.GetNestedPropertyValue((FindForm() as lanveNiaMetroForm).RefBusinessObject, ControlBOProperty);
+            tWert = NestedPropertyValueManager.GetNestedPropertyValue((FindForm() as lanveNiaMetroForm)?.RefBusinessObject ?? (FindForm() as lanveNiaForm)?.RefBusinessObject, ControlBOProperty);
          else if (xRefList is DataGridViewRow)
             tWert = NestedPropertyValueManager.GetNestedPropertyValue((xRefList as DataGridViewRow).DataBoundItem, ControlBOProperty.Substring(ControlBOProperty.LastIndexOf(".") + 1));
          else
