@@ -88,7 +88,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms {
 		}
 
         /// <summary>
-        /// Re-reads LeitstandSetting and pushes every view option back onto the board.
+        /// Re-reads LeitstandSetting and the resource-flow choice and pushes every view option back
+        /// onto the board.
         /// </summary>
         private void RefreshLeitstandForm()
         {
@@ -97,14 +98,14 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms {
             this.ApsManager.LeitstandForm.ScrollWhenDraging = BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.SettingsHelper.LeitstandSetting.ScrollWhenDragging;
 
             this.ApsManager.LeitstandForm.SetComboViewIndependentZoom(BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.SettingsHelper.LeitstandSetting.CalendarViewIndependetFromZoom);
-            // The same setting also picks the resource-flow mode. Values other than showNormal and
+            // The resource-flow choice picks the flow mode. Values other than showNormal and
             // showStacked leave the flow mode unchanged.
-            if (BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.SettingsHelper.LeitstandSetting.CalendarViewIndependetFromZoom == ubEnumResourflowSetting.showNormal)
+            if (this.LeitstandOptionenPanel.ComboRessourceFlow.SelectedIndex == (int)ubEnumResourflowSetting.showNormal)
             {
                 this.ApsManager.LeitstandForm.SetWithoutResourceFlow();
 
             }
-            else if (BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings.SettingsHelper.LeitstandSetting.CalendarViewIndependetFromZoom == ubEnumResourflowSetting.showStacked)
+            else if (this.LeitstandOptionenPanel.ComboRessourceFlow.SelectedIndex == (int)ubEnumResourflowSetting.showStacked)
             {
                 this.ApsManager.LeitstandForm.SetWithResourceFlowCombinedaaa();
             }
