@@ -5,6 +5,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Gantt;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess.MajestyVfp;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
@@ -199,6 +200,34 @@ namespace Leitstand.Tests
             Assert.Same(lZiel, SchedGanttManager.GetDbiObject(lZweiter.dbiRefArbgang).Ressource);
             UndoRedoManager.UbUndo();
             SchedGanttManager.GanttPoolCurrentSelectedArbeitsgaenge.Clear();
+        }
+
+        [Fact]
+        public void IstAdjustmentOfAGroupWithoutRunningOperationPassesOperationsWithoutGroup()
+        {
+            // group 100 has no running operation; 1001/10 has lost its cost group
+            var lAg = Ag(1001, 10);
+            var (lKostgru, lStatus, lGruppe, lMaschine) = (lAg.KostgruItem, lAg.ArbeitsgangStatus, SchedGanttManager.ClickedKostgru, SchedGanttManager.ClickedKostst);
+            var lErster = DataStoreManager.ArbeitsgangList[0];
+            var lMde = (lErster.KostgruItem, lErster.ArbeitsgangStatus, SettingsHelper.ExtSetting.MDEAktiv, SettingsHelper.ExtSetting.MDEServer, SettingsHelper.ExtSetting.MDEDatenbank);
+            lAg.KostgruItem = null;
+            SchedGanttManager.ClickedKostgru = SchedGanttManager.ManageScheduleGantt.RessourceItems.OfType<ubDbiKostgru>().First(xF => xF.ItemKostgru.KostgruID.Trim() == "100");
+            SchedGanttManager.ClickedKostst = null;
+            try
+            {
+                SchedGanttManager.TsMenuItemIstAnpassungClick(null, EventArgs.Empty);
+                Assert.Contains(_Fenster.Form.Controls.OfType<lanveNiaNotificationForm>(), xF => xF.HinweisText.StartsWith("Es konnte kein IST-Arbeitsgang"));
+                // the MDE display of group 200, which has no running operation, looks past the first operation, which has lost its group too
+                (lErster.KostgruItem, SettingsHelper.ExtSetting.MDEAktiv, SettingsHelper.ExtSetting.MDEServer, SettingsHelper.ExtSetting.MDEDatenbank) = (null, true, "mde", "MDE");
+                var lMeldungen = _Fenster.Form.Controls.OfType<lanveNiaNotificationForm>().Count();
+                SchedGanttManager.MdeAnzeige(SchedGanttManager.ManageScheduleGantt.RessourceItems.OfType<ubDbiKostgru>().First(xF => xF.ItemKostgru.KostgruID.Trim() == "200"), null);
+                Assert.Equal(lMeldungen + 1, _Fenster.Form.Controls.OfType<lanveNiaNotificationForm>().Count());
+            }
+            finally
+            {
+                (lAg.KostgruItem, lAg.ArbeitsgangStatus, SchedGanttManager.ClickedKostgru, SchedGanttManager.ClickedKostst) = (lKostgru, lStatus, lGruppe, lMaschine);
+                (lErster.KostgruItem, lErster.ArbeitsgangStatus, SettingsHelper.ExtSetting.MDEAktiv, SettingsHelper.ExtSetting.MDEServer, SettingsHelper.ExtSetting.MDEDatenbank) = lMde;
+            }
         }
 
         [Fact]

@@ -98,7 +98,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 if (xKostgru != null)
                     okArbgang =
                         preTerminArbgaenge.FirstOrDefault(xF =>
-                            ((xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID) &&
+                            ((xF.KostgruItem != null) && (xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID) &&
                              (xF.KoststItem.KoststID == xKostgru.ItemKostgru.KostgruID) &&
                              (xF.Zustand != ubEnumArbgangZustand.FertigenBeendet)));
                 if (xKostst != null)

@@ -412,7 +412,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.GrafManager
                 // If both a cost group and a cost centre are given, the cost centre search, which
                 // runs second, decides. A failed search yields null, and the empty default object
                 // is replaced.
-                refArgbg = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.istIstArbgang());
+                refArgbg = DataStoreManager.ArbeitsgangList.FirstOrDefault(xF => xF.KostgruItem != null && xF.KostgruItem.KostgruID == xKostgru.ItemKostgru.KostgruID && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet && xF.istIstArbgang());
             }
             if (xKostst != null)
             {
