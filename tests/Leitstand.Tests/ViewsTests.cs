@@ -2,10 +2,13 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.DataAccess;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.Settings;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubBusinessObjects;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects;
+using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.Browse;
 using BRIRITOR.Majesty.Leitstand.BusinessLayer.ubEnumerations;
 using BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP;
 using BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms;
@@ -231,6 +234,35 @@ namespace Leitstand.Tests
             Assert.Contains(SchedPoolplanerManager.ManageSchedulePoolplaner.RessourceItems.SelectMany(xF => xF.GetTimebarItems()), xF => xF.Tag == Ag(1002, 10));
             lForm.Close();
             Assert.Null(SchedPoolplanerManager.PoolplanerForm);
+        }
+
+        [Fact]
+        public void PoolPlannerDropReschedulesTheDraggedItemAndNotTheOneSelectedBefore()
+        {
+            var (lGezogen, lGewaehlt) = (Ag(1001, 20), Ag(1002, 10));
+            var lPlan = DataStoreManager.ArbeitsgangList.ToDictionary(xF => xF, xF => (xF.StartTermin, xF.EndeTermin, xF.KoststItem, xF.ArbeitsgangStatus));
+            var lForm = new lanveNiaPoolplaner(Kostst("120"));
+            lForm.Show();
+            Application.DoEvents();
+            try
+            {
+                var lPool = Feld<lanveNiaPoolplanerControl>(lForm, "_Pool");
+                var lGrids = Feld<System.Collections.Generic.Dictionary<int, lanveNiaPoolplanerControlItem>>(lPool, "_PoolplanerControlItemDictionary").Values.Select(xF => xF.PoolplanerControlItemDataGrid).ToList();
+                var lItems = lGrids.SelectMany(xF => xF.RefList.Cast<ubBoPoolItem>()).ToList();
+                // 1002/10 was selected earlier; 1001/20 is dragged onto the last pool
+                lPool.CurrentSelectedPoolItem = lItems.First(xF => xF.ArbeitsgangListe.Contains(lGewaehlt));
+                var lZiel = lGrids.Last();
+                var lTag = (DateTime)lZiel.Tag;
+                ((EventHandler)typeof(lanveNiaBrowseGrid).GetField("ItemDragDropEvent", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(lZiel))
+                    .Invoke(lZiel, new lanveNiaBrowseGrid.ubItemDragDropEventArgs { DragDropItem = new BrowseBODragDrop { RefBrowseBO = lItems.First(xF => xF.ArbeitsgangListe.Contains(lGezogen)) } });
+                Assert.True(lGezogen.StartTermin >= lTag);
+                Assert.Equal(lPlan[lGewaehlt].StartTermin, lGewaehlt.StartTermin);
+            }
+            finally
+            {
+                foreach (var lEintrag in lPlan) (lEintrag.Key.StartTermin, lEintrag.Key.EndeTermin, lEintrag.Key.KoststItem, lEintrag.Key.ArbeitsgangStatus) = lEintrag.Value;
+                lForm.Close();
+            }
         }
 
         [Fact]

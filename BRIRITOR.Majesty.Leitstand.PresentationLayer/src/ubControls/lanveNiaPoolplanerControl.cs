@@ -846,7 +846,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.ubControls
 			var boPoolItem = CurrentSelectedPoolItem;
 
 			//wird vom Drag und Drop aufgerufen
-			if (boPoolItem == null && args != null)
+			if (args?.DragDropItem?.RefBrowseBO is ubBoPoolItem)
 			{
 				CurrentSelectedPoolItem = args.DragDropItem.RefBrowseBO as ubBoPoolItem;
 				boPoolItem = CurrentSelectedPoolItem;
