@@ -75,5 +75,20 @@ namespace Leitstand.Tests
             Assert.Equal("3001 6-12 | 3003 30-36 | 3002 54-60", Belegung("M1"));
             Assert.Equal("3001 12-31 | 3003 36-55 | 3002 60-79", Belegung("M2"));
         }
+
+        [Fact]
+        public void RepeatedApsPassKeepsTheMarkOfAnOperationItMovedEarlier()
+        {
+            Auftraege(false);
+            var lAg = DataStoreManager.ArbeitsgangList[0];
+            lAg.KoststItem.ParalleleAbarbeitung = true;
+            lAg.StartTermin = Montag.AddHours(4);
+            lAg.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
+            // On M1 run in parallel (no gap search) the first pass moves 3001 op 10 into the shift; the second leaves
+            // it there and must keep it marked for saving.
+            for (var lLauf = 0; lLauf < 2; lLauf++) new AdvancedPlanningSystemManager().StartApsTask(null, CancellationToken.None);
+            Assert.Equal(Montag.AddHours(6), lAg.StartTermin);
+            Assert.Equal(ubEnumArbgangStatus.ApsVerschoben, lAg.ArbeitsgangStatus);
+        }
     }
 }

@@ -348,9 +348,10 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                 lAktuellerArbeitsgang.ArbeitsgangStatus = ubEnumArbgangStatus.ApsVerschoben;
                                 
                             }
-                            // An operation that comes back as ApsVerschoben with both dates unchanged
-                            // is set to Standard.
-                            if (lAktuellerArbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben 
+                            // An operation that was Standard and comes back as ApsVerschoben with both
+                            // dates unchanged is set back to Standard.
+                            if (lWasIchWar == ubEnumArbgangStatus.Standard
+                                && lAktuellerArbeitsgang.ArbeitsgangStatus == ubEnumArbgangStatus.ApsVerschoben 
                                 && lAktuellerArbeitsgang.StartTermin == lMerkeArbeitsgangStarttermin 
                                 && lAktuellerArbeitsgang.EndeTermin == lMerkeArbeitsgangEndtermin)
                             {
