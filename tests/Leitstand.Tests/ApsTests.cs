@@ -90,5 +90,24 @@ namespace Leitstand.Tests
             Assert.Equal(Montag.AddHours(6), lAg.StartTermin);
             Assert.Equal(ubEnumArbgangStatus.ApsVerschoben, lAg.ArbeitsgangStatus);
         }
+
+        [Fact]
+        public void ApsPassPlansAnOperationBehindItsPredecessorWhenOtherOrdersWereSortedFirst()
+        {
+            Auftraege(false);
+            // 3001 gets an op 30 on M1. The starts run 3001/30, 3003/20, 3002/20, 3003/10, 3002/10, 3001/20, 3001/10,
+            // each op ahead of its predecessor. Sorting 3001 and 3003 first shifts 3002's op 10 along; it must still
+            // be put in front of 3002's op 20.
+            var lAg = DataStoreManager.ArbeitsgangList;
+            var lA30 = new ubBoArbeitsgang { ID = Guid.NewGuid(), Arbposnr = 30, BetaufItem = lAg[0].BetaufItem, KoststItem = lAg[0].KoststItem,
+                Maschplan = true, Ruestzeit = 60, Stueckzeit = 1, Restmenge = 100 };
+            lAg[0].BetaufItem.ArbgangListe.Add(lA30);
+            var lFolge = new[] { lA30, lAg[5], lAg[3], lAg[4], lAg[2], lAg[1], lAg[0] };
+            lAg.Add(lA30);
+            for (var i = 0; i < lFolge.Length; i++) lFolge[i].StartTermin = Montag.AddDays(i / 2).AddHours(6 + 4 * (i % 2));
+            new AdvancedPlanningSystemManager().StartApsTask(null, CancellationToken.None);
+            // 3002's op 20 waits for the end of its op 10 (Wednesday 14:00) and starts with Thursday's shift.
+            Assert.Equal("3003 56-59 | 3002 78-81 | 3001 84-103", Belegung("M2"));
+        }
     }
 }

@@ -469,9 +469,8 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
         // Prüfung aller vorgänger, nicht nur vorgänger auf DEM GLEICHEN Betaufnr
         private static void CheckArbeitsgangKonsistenz(IList<ubBoArbeitsgang> xArbeitsgangListe)
         {
-            // The map holds list positions and only the moved predecessor's entry is updated.
-            // Entries of the items shifted by Insert go stale, which is why IndexOf below is used
-            // for the move itself.
+            // The map holds list positions. After a move the entries of the moved predecessor and
+            // of the items shifted by Insert are updated, so they stay current.
             Dictionary<Guid, int> lDictionaryZuArbeitsgaengen = new Dictionary<Guid, int>();
 
             for (int i = 0; i < xArbeitsgangListe.Count; i++)
@@ -524,7 +523,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                     {
                         xArbeitsgangListe.RemoveAt(lPositionVorgaengerInListe);
                         xArbeitsgangListe.Insert(i, lVorgaenger);
-                        lDictionaryZuArbeitsgaengen[lVorgaenger.ID] = i;
+                        for (int j = i; j <= lPositionVorgaengerInListe; j++) lDictionaryZuArbeitsgaengen[xArbeitsgangListe[j].ID] = j;
                         // Da der Vorgänger vor den aktuellen Arbeitsgang gehoben wurde, kann es sein, dass auch der Vorgänger wieder gehoben werden muss
                         i--;
                     }
