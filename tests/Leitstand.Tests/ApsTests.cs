@@ -109,5 +109,20 @@ namespace Leitstand.Tests
             // 3002's op 20 waits for the end of its op 10 (Wednesday 14:00) and starts with Thursday's shift.
             Assert.Equal("3003 56-59 | 3002 78-81 | 3001 84-103", Belegung("M2"));
         }
+
+        [Fact]
+        public void ApsPassPlansTheOperationsOfAChildOrderInTheirOrderAheadOfTheParent()
+        {
+            Auftraege(false);
+            // 3002 becomes a child order of 3003 (read afresh) and all operations get priority 1, so each starts at
+            // its earliest begin.
+            DataStoreManager.BetaufList[1].Parentauf = 3003;
+            DataStoreManager.BetaufList.ForEach(xF => xF.ReleaseStrukturItemConnected());
+            DataStoreManager.ArbeitsgangList.ForEach(xF => xF.Prioritaet = 1);
+            new AdvancedPlanningSystemManager().StartApsTask(null, CancellationToken.None);
+            // 3002's op 20 follows its op 10 directly and 3003 follows the end of 3002.
+            Assert.Equal("3001 6-12 | 3002 12-34 | 3003 37-59", Belegung("M1"));
+            Assert.Equal("3001 12-31 | 3002 34-37 | 3003 59-62", Belegung("M2"));
+        }
     }
 }

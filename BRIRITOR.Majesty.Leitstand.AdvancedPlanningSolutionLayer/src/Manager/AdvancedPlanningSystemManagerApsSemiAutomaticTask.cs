@@ -557,6 +557,7 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                         {
                             if (lUbBoBetauf.ArbgangListe.FirstOrDefault(xF => (xF.istIstArbgang() && xF.Zustand != ubEnumArbgangZustand.FertigenBeendet) || xF.Fixiert || xF.Freigegeben) == null)
                             {
+                                int lEinfuegePosition = Math.Max(0, i - 1);
                                 foreach (ubBoArbeitsgang lUbBoArbeitsgang in lUbBoBetauf.ArbgangListe.OrderBy(xF => xF.Arbposnr))
                                 {
                                     // A child operation missing from the list gives -1, and one
@@ -571,10 +572,10 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                                     else
                                     {
                                         xArbeitsgangListe.RemoveAt(lPositionInListe);
-                                        // Each child operation is inserted at i - 1, or at 0 when
-                                        // i is 0, so every moved child ends up in front of the
-                                        // current operation.
-                                        xArbeitsgangListe.Insert(Math.Max(0, i - 1), lUbBoArbeitsgang);
+                                        // The child operations are inserted from i - 1 on, or from
+                                        // 0 when i is 0, in position order, so every moved child
+                                        // ends up in front of the current operation.
+                                        xArbeitsgangListe.Insert(lEinfuegePosition++, lUbBoArbeitsgang);
                                     }
                                 }
                             }
