@@ -56,6 +56,10 @@ namespace BRIRITOR.Majesty.Leitstand.AdvancedPlanningSolutionLayer.Manager
                 List<IGrouping<Int64, ubBoArbeitsgang>> lGruppenBetaufNrs = (DataStoreManager.ArbeitsgangList.FindAll(xF => !xF.istIstArbgang() && !xF.Fixiert)).OrderBy(xF => xF.StartTermin).GroupBy(xF => xF.BetaufItem.Betaufnr).ToList();
                 foreach (IGrouping<long, ubBoArbeitsgang> betaufnrGrouped in lGruppenBetaufNrs)
                 {
+                    // On cancellation the gap filling stops before the next order, with no further pass.
+                    if(xCancellationToken.IsCancellationRequested)
+                        return;
+
                     lFortschrittCounter++;
 
                     // Groups whose order number has no entry in the order list are skipped, but
