@@ -125,6 +125,46 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void SaveWhoseWriteFailsEndsTheSaveModeAndKeepsTheOrderPending()
+        {
+            // an order with a changed desired date, while another user holds the orders: their update is refused, reads go on
+            var lBa = Ag(1002, 10).BetaufItem;
+            lBa.isDirty = true;
+            SqliteBefehl("CREATE TRIGGER gesperrt BEFORE UPDATE ON betauf BEGIN SELECT RAISE(ABORT, 'Datensatz gesperrt'); END");
+            var lKontext = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            string lMeldung = null;
+            try
+            {
+                Antworten(xF => xF.DialogResult = DialogResult.Yes);
+                Feld<ToolStripMenuItem>(_Fenster.Form, "speichernToolStripMenuItem").PerformClick();
+                Antworten(xF => { lMeldung = xF.Text; xF.Close(); });
+                Warte(() => lMeldung != null);
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(lKontext);
+                SqliteBefehl("DROP TRIGGER gesperrt");
+            }
+            var lStand = (lMeldung, SchedMainManager.InSaveMode, Application.OpenForms.OfType<lanveNiaWaiting>().Any(xF => xF.Visible), lBa.isDirty);
+            lBa.isDirty = false;
+            SchedMainManager.InSaveMode = false;
+
+            Assert.Equal(("Fehler beim Speichern", false, false, true), lStand);
+        }
+
+        static void SqliteBefehl(string xSql)
+        {
+            var lOrdner = ((VfpOleDb.VfpConnection)new BRIRITOR.Majesty.Leitstand.DataLayer.DataManager.MajestyVFP.VfpDatabaseManager().DBConnection).DataSource;
+            using (var lVerbindung = (System.Data.Common.DbConnection)typeof(VfpOleDb.VfpStore).GetMethod("Open").Invoke(null, new object[] { lOrdner, null }))
+            using (var lBefehl = lVerbindung.CreateCommand())
+            {
+                lBefehl.CommandText = xSql;
+                lBefehl.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
         public void OperationMovedByApsToAnotherMachineIsSavedThere()
         {
             // An APS pass moved op 1002/10 from 120 to 110 of the same group; the save writes the machine too.

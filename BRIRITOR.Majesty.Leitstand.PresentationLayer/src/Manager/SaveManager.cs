@@ -70,18 +70,33 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                 SchedMainManager.TsSave.Image = Properties.Resources.loaderGif;
             }
             Cursor.Current = Cursors.WaitCursor;
-            if (xWithRefresh)
+            // A failed read or write ends the save here, as in SaveArbgangExecution.
+            try
             {
-                RefreshManager refresh = new RefreshManager();
-                refresh.RefreshMdebde();
-            }
-            // InSaveMode stays true until SaveArbgangExecution completes. It is not reset if that
-            // method throws.
-            SchedMainManager.InSaveMode = true;
-            // Only occupied resources that have a work step assigned are passed on.
-            _RessourcenList2Save = DataStoreManager.RessourcenList.FindAll(xF => xF.Status == ubEnumRessourcenStatus.Verschoben && xF.ArbeitsgangItem != null);
+                if (xWithRefresh)
+                {
+                    RefreshManager refresh = new RefreshManager();
+                    refresh.RefreshMdebde();
+                }
+                // InSaveMode stays true until SaveArbgangExecution completes or a write fails.
+                SchedMainManager.InSaveMode = true;
+                // Only occupied resources that have a work step assigned are passed on.
+                _RessourcenList2Save = DataStoreManager.RessourcenList.FindAll(xF => xF.Status == ubEnumRessourcenStatus.Verschoben && xF.ArbeitsgangItem != null);
 
-            VfpDataHandler.SetRessourcenToVFPList(_RessourcenList2Save);
+                VfpDataHandler.SetRessourcenToVFPList(_RessourcenList2Save);
+            }
+            catch (Exception xE)
+            {
+                SchedMainManager.InSaveMode = false;
+                Cursor.Current = Cursors.Default;
+                _WaitingForm.Close();
+                if (SaveAutomatic)
+                {
+                    SchedMainManager.TsSave.Image = Properties.Resources.floppyRed;
+                }
+                MessageBox.Show($"Die Änderungen konnten nicht gespeichert werden:{Environment.NewLine}{xE.Message}", "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
 
             _ArbgangList2Save = DataStoreManager.ArbeitsgangList.FindAll(xF => xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.ApsVerschoben, ubEnumArbgangStatus.Verschoben) &&
                                                                           xF.Zustand != ubEnumArbgangZustand.Simulativ);
@@ -135,76 +150,93 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             _WaitingForm.Refresh();
             Cursor.Current = Cursors.WaitCursor;
             IProgress<Tuple<int, int, int>> progressIndicator = new Progress<Tuple<int, int, int>>(ReportProgress);
-            if (SettingsHelper.MainSetting.MajestyDotNetAktiv)
-            {
-                await Task.Run(() => MajestyDotNetDataHandler.SetArbgangToMjDotNetList(_ArbgangList2Save, progressIndicator));
-            }
-            else
-            {
-                LoggingManager.Log("Vor SetArbgangToVFPList", "Savelog.txt");
-                await Task.Run(() => { VfpDataHandler.SetArbgangToVFPList(_ArbgangList2Save, progressIndicator); });
-                LoggingManager.Log("Nach SetArbgangToVFPList", "Savelog.txt");
-            }
-            var arbgangListUpdateBetauf = new List<ubBoArbeitsgang>();
-            // Marks saved steps unchanged. It collects one step per work order number, so each
-            // work order is updated only once.
-            foreach (var arbgangItem in _ArbgangList2Save)
-            {
-                {
-                    arbgangItem.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
-                    if (!baList.Contains(arbgangItem.BetaufItem.Betaufnr))
-                    {
-                        arbgangListUpdateBetauf.Add(arbgangItem);
-                        baList.Add(arbgangItem.BetaufItem.Betaufnr);
-                    }
-                }
-                Cursor.Current = Cursors.WaitCursor;
-            }
-
-            var changedBetriebsauftragsList = new List<ubBoBetauf>();
-            // The Contains check guards against duplicates in the dirty work-order list.
-            var betriebsauftragsList2Check = DataStoreManager.BetaufList.FindAll(xF => xF.isDirty);
-            foreach (var changedBetriebsauftragsItem in betriebsauftragsList2Check)
-            {
-                if (!changedBetriebsauftragsList.Contains(changedBetriebsauftragsItem))
-                {
-                    changedBetriebsauftragsList.Add(changedBetriebsauftragsItem);
-                }
-            }
-
-            if (SettingsHelper.MainSetting.MajestyDotNetAktiv)
-            {
-                await Task.Run(() => MajestyDotNetDataHandler.SetBetaufMjDotNetList(arbgangListUpdateBetauf, progressIndicator));
-            }
-            else
-            {
-                await Task.Run(() => { VfpDataHandler.SetBetaufToVFPList(arbgangListUpdateBetauf, progressIndicator); });
-            }
-            if (changedBetriebsauftragsList.Any())
+            // A failed write ends the save here: the steps stay pending, the save mode and the
+            // waiting form end, and the error is shown instead of reaching the UI context.
+            try
             {
                 if (SettingsHelper.MainSetting.MajestyDotNetAktiv)
                 {
-                    await Task.Run(() => MajestyDotNetDataHandler.SetChangedBetaufMjDotNetList(changedBetriebsauftragsList));
+                    await Task.Run(() => MajestyDotNetDataHandler.SetArbgangToMjDotNetList(_ArbgangList2Save, progressIndicator));
                 }
                 else
                 {
-                    await Task.Run(() => { VfpDataHandler.SetChangedBetaufToVFPList(changedBetriebsauftragsList); });
+                    LoggingManager.Log("Vor SetArbgangToVFPList", "Savelog.txt");
+                    await Task.Run(() => { VfpDataHandler.SetArbgangToVFPList(_ArbgangList2Save, progressIndicator); });
+                    LoggingManager.Log("Nach SetArbgangToVFPList", "Savelog.txt");
                 }
-            }
-
-            // Resets the new or changed simulative steps, which are not saved, so they no longer
-            // count as pending. Steps changed while the writes ran stay pending for the next save.
-            lock (DataStoreManager.ArbeitsgangList)
-            {
-                foreach (var aitem in DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand == ubEnumArbgangZustand.Simulativ && xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.ApsVerschoben, ubEnumArbgangStatus.Verschoben)))
+                var arbgangListUpdateBetauf = new List<ubBoArbeitsgang>();
+                // Marks saved steps unchanged. It collects one step per work order number, so each
+                // work order is updated only once.
+                foreach (var arbgangItem in _ArbgangList2Save)
                 {
-                    aitem.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
+                    {
+                        arbgangItem.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
+                        if (!baList.Contains(arbgangItem.BetaufItem.Betaufnr))
+                        {
+                            arbgangListUpdateBetauf.Add(arbgangItem);
+                            baList.Add(arbgangItem.BetaufItem.Betaufnr);
+                        }
+                    }
+                    Cursor.Current = Cursors.WaitCursor;
+                }
+
+                var changedBetriebsauftragsList = new List<ubBoBetauf>();
+                // The Contains check guards against duplicates in the dirty work-order list.
+                var betriebsauftragsList2Check = DataStoreManager.BetaufList.FindAll(xF => xF.isDirty);
+                foreach (var changedBetriebsauftragsItem in betriebsauftragsList2Check)
+                {
+                    if (!changedBetriebsauftragsList.Contains(changedBetriebsauftragsItem))
+                    {
+                        changedBetriebsauftragsList.Add(changedBetriebsauftragsItem);
+                    }
+                }
+
+                if (SettingsHelper.MainSetting.MajestyDotNetAktiv)
+                {
+                    await Task.Run(() => MajestyDotNetDataHandler.SetBetaufMjDotNetList(arbgangListUpdateBetauf, progressIndicator));
+                }
+                else
+                {
+                    await Task.Run(() => { VfpDataHandler.SetBetaufToVFPList(arbgangListUpdateBetauf, progressIndicator); });
+                }
+                if (changedBetriebsauftragsList.Any())
+                {
+                    if (SettingsHelper.MainSetting.MajestyDotNetAktiv)
+                    {
+                        await Task.Run(() => MajestyDotNetDataHandler.SetChangedBetaufMjDotNetList(changedBetriebsauftragsList));
+                    }
+                    else
+                    {
+                        await Task.Run(() => { VfpDataHandler.SetChangedBetaufToVFPList(changedBetriebsauftragsList); });
+                    }
+                }
+
+                // Resets the new or changed simulative steps, which are not saved, so they no longer
+                // count as pending. Steps changed while the writes ran stay pending for the next save.
+                lock (DataStoreManager.ArbeitsgangList)
+                {
+                    foreach (var aitem in DataStoreManager.ArbeitsgangList.FindAll(xF => xF.Zustand == ubEnumArbgangZustand.Simulativ && xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.ApsVerschoben, ubEnumArbgangStatus.Verschoben)))
+                    {
+                        aitem.ArbeitsgangStatus = ubEnumArbgangStatus.Standard;
+                    }
+                }
+
+                if (SettingsHelper.MainSetting.MajestyVFPAktiv)
+                {
+                    VfpDataHandler.SaveChangedBestellpositionen();
                 }
             }
-
-            if (SettingsHelper.MainSetting.MajestyVFPAktiv)
+            catch (Exception xE)
             {
-                VfpDataHandler.SaveChangedBestellpositionen();
+                SchedMainManager.InSaveMode = false;
+                Cursor.Current = Cursors.Default;
+                _WaitingForm.Close();
+                if (SaveAutomatic)
+                {
+                    SchedMainManager.TsSave.Image = Properties.Resources.floppyRed;
+                }
+                MessageBox.Show($"Die Änderungen konnten nicht gespeichert werden:{Environment.NewLine}{xE.Message}", "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             // Export des Arbeitsganges in das LA2-Format oder an PROSES
@@ -341,8 +373,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     MessageBox.Show($@"Übertragung an LA2 fehlgeschlagen Bitte Konfiguration im Firmenparamter LA2EXPORT prüfen. Fehler:{Environment.NewLine}{xE}","LA2-Export", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            // These flags are reset only when execution gets this far; a step changed while the
-            // writes ran still counts as unsaved.
+            // The unsaved mark is recomputed only after all writes succeeded; a step changed while
+            // the writes ran still counts as unsaved.
             SchedMainManager.DatenVeraendert = DataStoreManager.ArbeitsgangList.Any(xF => xF.Zustand != ubEnumArbgangZustand.Simulativ && xF.ArbeitsgangStatus.In(ubEnumArbgangStatus.ApsVerschoben, ubEnumArbgangStatus.Verschoben));
             SchedMainManager.InSaveMode = false;
             Cursor.Current = Cursors.Default;
