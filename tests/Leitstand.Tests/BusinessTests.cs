@@ -88,6 +88,9 @@ namespace Leitstand.Tests
         {
             Assert.Equal(new DateTime(2024, 12, 30), BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools.DatumUmrechnungsManager.getDateTimeFromKW(true, "01/2025"));
             Assert.Equal(new DateTime(2025, 1, 3, 23, 59, 59), BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools.DatumUmrechnungsManager.getDateTimeFromKW(false, "01/2025"));
+            // 1 January 2021 lies in week 53 of 2020, and its label reads back to that week
+            Assert.Equal("53/2020", BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools.DatumUmrechnungsManager.getKWFromDateTime(new DateTime(2021, 1, 1)));
+            Assert.Equal(new DateTime(2020, 12, 28), BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools.DatumUmrechnungsManager.getDateTimeFromKW(true, "53/2020"));
         }
 
         [Fact]

@@ -123,15 +123,17 @@ namespace BRIRITOR.Majesty.Leitstand.UtilityLayer.Tools
         }
 
         /// <summary>
-        /// Unlike GetGermanCalendarWeek, the year here is the calendar year of the date, so 31 Dec
-        /// in week 1 gives "01/" with the old year.
+        /// The year is the calendar year of the date, except for early-January days in week 52 or
+        /// 53, which belong to the previous year's week, so getDateTimeFromKW reads the label back
+        /// to the same week.
         /// </summary>
         public static string getKWFromDateTime(DateTime xDateTime, bool bKurzform)
         {
             var pDTI = CultureInfo.CurrentCulture.Calendar;
             if (!bKurzform)
             {
-                return string.Format("{0}/{1}", pDTI.GetWeekOfYear(xDateTime, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday).ToString("D2"), xDateTime.Year.ToString("D4"));
+                var kw = pDTI.GetWeekOfYear(xDateTime, CalendarWeekRule.FirstFourDayWeek, DayOfWeek.Monday);
+                return string.Format("{0}/{1}", kw.ToString("D2"), (kw >= 52 && xDateTime.Month == 1 ? xDateTime.Year - 1 : xDateTime.Year).ToString("D4"));
             }
             else
             {
