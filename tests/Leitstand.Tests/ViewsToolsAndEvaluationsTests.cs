@@ -309,6 +309,22 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void MarkingWithContainsTakesADotInTheValueAsADot()
+        {
+            var lBalken = SchedGanttManager.GetDbiObject(Ag(1001, 20).dbiRefArbgang);
+            lBalken.BackgroundColor = System.Drawing.Color.Blue;
+            UserdefinedMarkierungManager.DoUserdefinedMarkierungenAsync(new BRIRITOR.Majesty.Leitstand.BusinessLayer.ubControlBusinessObjects.LogicalColorMarkierung
+            {
+                ID = Guid.NewGuid(), Bezeichnung = "Punkt", CompareFrom = "KoststItem.KoststID", CompareType = "System.String", CompareTo = ".", LogicalOperator = "*Filterwert*",
+                BackcolorMatch = new ubColor { Alpha = 255, Red = 255 }, BackcolorNotMatch = new ubColor { Alpha = 255, Red = 255, Green = 255, Blue = 255 }
+            });
+            Warte(() => lBalken.BackgroundColor.ToArgb() != System.Drawing.Color.Blue.ToArgb());
+            Assert.Equal(System.Drawing.Color.White.ToArgb(), lBalken.BackgroundColor.ToArgb());
+            UserdefinedMarkierungManager.UndoMarkierungAsync();
+            Warte(() => !Application.OpenForms.OfType<lanveNiaWaiting>().Any());
+        }
+
+        [Fact]
         public void UserDefinedQueryWithStartsWithListsOnlyTheOperationsWhoseMachineStartsWithTheValue()
         {
             UserdefinedQueryManager.LoadUserdefinedQuery(new LogicalQuery

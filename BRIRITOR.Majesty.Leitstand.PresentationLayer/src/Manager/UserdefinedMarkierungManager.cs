@@ -161,16 +161,16 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
                     return x.CompareTo(xY) < 0;
                 case "<=":
                     return x.CompareTo(xY) <= 0;
-                // These three operators use the filter value as a regular expression, anchored at
-                // the end, at the start, or not at all for contains matching.
+                // These three operators match the filter value as plain text, anchored at the end,
+                // at the start, or not at all for contains matching.
                 case "*Filterwert":
-                    var rexStrEndsWith = new Regex("(?:" + xY.ToString() + ")$");
+                    var rexStrEndsWith = new Regex("(?:" + Regex.Escape(xY.ToString()) + ")$");
                     return rexStrEndsWith.IsMatch(x.ToString());
                 case "Filterwert*":
-                    var rexStrStartsWith = new Regex("^(?:" + xY.ToString() + ")");
+                    var rexStrStartsWith = new Regex("^(?:" + Regex.Escape(xY.ToString()) + ")");
                     return rexStrStartsWith.IsMatch(x.ToString());
                 case "*Filterwert*":
-                    var rexStrContains = new Regex(xY.ToString());
+                    var rexStrContains = new Regex(Regex.Escape(xY.ToString()));
                     return rexStrContains.IsMatch(x.ToString());
                 default:
                     return false;

@@ -140,9 +140,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager {
 			">=" => x.CompareTo (xY) >= 0,
 			"<" => x.CompareTo (xY) < 0,
 			"<=" => x.CompareTo (xY) <= 0,
-			"*Filterwert" => new Regex ("(?:" + xY.ToString() + ")$").IsMatch (x.ToString()),
-			"Filterwert*" => new Regex ("^(?:" + xY.ToString() + ")").IsMatch (x.ToString()),
-			"*Filterwert*" => new Regex (xY.ToString()).IsMatch (x.ToString()),
+			"*Filterwert" => new Regex ("(?:" + Regex.Escape (xY.ToString()) + ")$").IsMatch (x.ToString()),
+			"Filterwert*" => new Regex ("^(?:" + Regex.Escape (xY.ToString()) + ")").IsMatch (x.ToString()),
+			"*Filterwert*" => new Regex (Regex.Escape (xY.ToString())).IsMatch (x.ToString()),
 			_ => false
 		};
 
