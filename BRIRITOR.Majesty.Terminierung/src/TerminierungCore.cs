@@ -1085,9 +1085,12 @@ namespace BRIRITOR.Majesty.Terminierung
         private TimeSpan HoleRuestZeit()
         {
             var dMinuten = _arbgang.Ruestzeit;
-            if (_arbgang.Ist_Ruestzeit > 0)
+            // A booked actual setup amount replaces the planned setup time, except while the
+            // remaining setup is worked out below: that deducts the booked time from the planned
+            // one.
+            var restRuesten = _arbgang.Zustand > (int) BRIRITOR.Majesty.UBEnum.ubEnumAGZustand.NichtBeginnen && _arbgang.Zustand < (int) BRIRITOR.Majesty.UBEnum.ubEnumAGZustand.Angeliefert && !_arbgang.VorgabezeitenFix;
+            if (_arbgang.Ist_Ruestzeit > 0 && !restRuesten)
             {
-                // A booked actual setup amount replaces the planned setup time.
                 dMinuten = _arbgang.Ist_Ruestzeit; //true, wenn der Rüstbetrag direkt gebucht wird (nach Berechnung im Vorgangsbearbeiter) 
             }
 

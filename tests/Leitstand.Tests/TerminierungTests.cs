@@ -72,6 +72,16 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void OperationInSetupKeepsThePlannedSetupLessTheBookedOne()
+        {
+            // Op 10 is setting up, 20 of its 60 min booked: 40 min setup + 100 x 3 min are left.
+            var lBa = Auftrag(3);
+            lBa.ArbgangList[0].Ist_Ruestzeit = 20;
+            new TerminierungsManager().StartTerminierung(lBa, ubEnumTerminierungsart.Vorwaerts);
+            Assert.StartsWith("04 06:00-04 11:40 |", Termine(lBa));
+        }
+
+        [Fact]
         public void MissingCalendarStopsWithAnErrorOrAKalenderFehler()
         {
             var lBa = Auftrag();
