@@ -436,15 +436,23 @@ namespace Leitstand.Tests
             var lBa = DataStoreManager.BetaufList.Single(xF => xF.Betaufnr == 1003);
             var lAuftrag = lBa.BetaufKommListe.Single().Auftrag;
             var lLieferDatum = lAuftrag.LieferDatum;
+            var lKommissionen = lBa.BetaufKommListe;
             lAuftrag.LieferDatum = lBa.ArbgangListe.Max(xF => xF.EndeTermin).Date.AddDays(-10);
             try
             {
                 Klick(lUebersicht, "tsRefresh");
                 Assert.Contains(Feld<lanveNiaBrowseGrid>(lUebersicht, "lanveNiaBrowseGridBetauf").RefList.Cast<ubTerminRueckstand.TermRueckstand>(), xF => xF.Betauf == lBa && xF.Verzug == 10);
+
+                // with one undated commission and one dated 1899 it is judged by its requested date
+                lAuftrag.LieferDatum = new DateTime(1899, 12, 30);
+                lBa.BetaufKommListe = lKommissionen.Append(new ubBoBetaufKomm(1003) { Auftrag = new ubBoAufpo() }).ToList();
+                Klick(lUebersicht, "tsRefresh");
+                Assert.DoesNotContain(Feld<lanveNiaBrowseGrid>(lUebersicht, "lanveNiaBrowseGridBetauf").RefList.Cast<ubTerminRueckstand.TermRueckstand>(), xF => xF.Betauf == lBa && xF.VerzugKennung == "KA");
             }
             finally
             {
                 lAuftrag.LieferDatum = lLieferDatum;
+                lBa.BetaufKommListe = lKommissionen;
                 lUebersicht.Close();
             }
         }

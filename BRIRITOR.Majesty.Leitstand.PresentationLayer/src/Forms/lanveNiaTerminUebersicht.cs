@@ -292,7 +292,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                         if (
                             ba.BetaufKommListe.Exists(
                                 xF =>
-                                xF.Auftrag.LieferDatum.Date.Year.ToString()
+                                xF.Auftrag.LieferDatum
+                                != DateTime.MinValue
+                                && xF.Auftrag.LieferDatum.Date.Year.ToString()
                                 != "1899"))
                         {
                             if (
