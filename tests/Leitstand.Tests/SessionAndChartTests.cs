@@ -306,6 +306,33 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void EditedFaultLeavesAnotherFaultOfTheSameDayAsItWas()
+        {
+            foreach (var (lTage, lText) in new[] { (2, "Spindel"), (5, "Lager") })
+                VfpDataHandler.ManageWartungsEintrag($"INSERT INTO kostwart (kostst, datum, stillzeit, bemerkung, bemmem) VALUES ('110', DATE(), {lTage}, 'STOERUNG', '{lText}')");
+            DataStoreManager.WartungsListe = VfpDataHandler.LoadWartungen();
+            try
+            {
+                using (var lForm = new lanveNiaWartung(Kostst("110")))
+                {
+                    lForm.Show();
+                    var lGrid = Feld<lanveNiaBrowseGrid>(lForm, "lanveNiaBrowseGridWartungen").RefDataGridView;
+                    lGrid.CurrentCell = lGrid.Rows.Cast<DataGridViewRow>().Single(xF => (xF.DataBoundItem as ubBoKoststWartung)?.Bemmem == "Spindel").Cells.Cast<DataGridViewCell>().First(xF => xF.Visible);
+                    Feld<TextBox>(lForm, "txtBemerkung").Text = "Welle";
+                    Feld<ToolStripItem>(lForm, "tsSave").PerformClick();
+                }
+                Assert.Equal(new[] { "2 Welle", "5 Lager" }, new QueryManager().GetDatatableByQuery("SELECT stillzeit, bemmem FROM kostwart WHERE kostst = '110' ORDER BY stillzeit").Rows
+                    .Cast<DataRow>().Select(xF => Convert.ToInt32(xF[0]) + " " + xF[1].ToString().Trim()));
+            }
+            finally
+            {
+                VfpDataHandler.ManageWartungsEintrag("DELETE FROM kostwart WHERE kostst = '110'");
+                DataStoreManager.WartungsListe = VfpDataHandler.LoadWartungen();
+                CheckMaschinenStatus.CheckStoerungen();
+            }
+        }
+
+        [Fact]
         public void GroupPlannedMachineShowsItsPoolInTheChartUntilThePoolsAreCleared()
         {
             var lKostst = Kostst("120");

@@ -125,9 +125,10 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 };
             }
 
-            // The UPDATE finds the stored row by its previous start date, so that date must be
-            // captured before Datum is overwritten.
+            // The UPDATE finds the stored row by its previous start date and day count, as the
+            // delete does, so both must be captured before Datum and StillstandBis are overwritten.
             DateTime xAlterDatum = _CurrentSelectedWartung.Datum;
+            Int32 xAlteTage = (_CurrentSelectedWartung.StillstandBis.Date - xAlterDatum.Date).Days;
             _CurrentSelectedWartung.Datum = dtStoerungVon.Value;
             _CurrentSelectedWartung.StillstandBis = dtStoerungBis.Value;
             _CurrentSelectedWartung.Bemerkung = "STOERUNG";
@@ -143,9 +144,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
             if (!_IsNewMode)
             {
-                // This WHERE has no stillzeit term, so every STOERUNG row of this machine with the
-                // old start date is updated.
-                xSql = $"UPDATE KOSTWART SET datum={"{" + _CurrentSelectedWartung.Datum.Month.ToString("D2") + "/" + _CurrentSelectedWartung.Datum.Day.ToString("D2") + "/" + _CurrentSelectedWartung.Datum.Year.ToString("D4") + "}"}, stillzeit = {xTage}, bemmem='{xBemerkung}'  WHERE kostst= '{EscapeVfp(_RefKostst.KoststID)}' AND bemerkung='STOERUNG' AND datum={"{" + xAlterDatum.Month.ToString("D2") + "/" + xAlterDatum.Day.ToString("D2") + "/" + xAlterDatum.Year.ToString("D4") + "}"}";
+                // The row is matched as the delete matches it: machine, STOERUNG marker, old start
+                // date and old day count.
+                xSql = $"UPDATE KOSTWART SET datum={"{" + _CurrentSelectedWartung.Datum.Month.ToString("D2") + "/" + _CurrentSelectedWartung.Datum.Day.ToString("D2") + "/" + _CurrentSelectedWartung.Datum.Year.ToString("D4") + "}"}, stillzeit = {xTage}, bemmem='{xBemerkung}'  WHERE kostst= '{EscapeVfp(_RefKostst.KoststID)}' AND bemerkung='STOERUNG' AND datum={"{" + xAlterDatum.Month.ToString("D2") + "/" + xAlterDatum.Day.ToString("D2") + "/" + xAlterDatum.Year.ToString("D4") + "}"} AND stillzeit = {xAlteTage}";
             }
             else
             {
