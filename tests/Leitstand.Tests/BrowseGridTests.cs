@@ -113,6 +113,30 @@ namespace Leitstand.Tests
         }
 
         [Fact]
+        public void ViewWindowWritesWhatIsTypedIntoAnEmptyText()
+        {
+            // the view window on the remark of an operation that has none yet (null): the typed text is stored
+            SchedGanttManager.Arbeitsvorratsliste(null, Maschine("120"));
+            var lListe = Geoeffnet();
+            var lAg = Ag(1002, 10);
+            var (lText, lStatus) = (lAg.Bemmem, lAg.ArbeitsgangStatus);
+            lAg.Bemmem = null;
+            try
+            {
+                var lZelle = lListe.RefBrowseGrid.RefDataGridView.Rows.Cast<DataGridViewRow>().First(xF => xF.DataBoundItem == lAg).Cells["Bemmem"];
+                using (var lAnsicht = new lanveNiaMemoBrowse(lListe.RefBrowseGrid, lZelle))
+                    Feld<TextBox>(lAnsicht, "txtMemo").Text = "Material";
+                Assert.Equal("Material", lAg.Bemmem);
+            }
+            finally
+            {
+                lAg.Bemmem = null;
+                (lAg.Bemmem, lAg.ArbeitsgangStatus) = (lText, lStatus);
+                lListe.Close();
+            }
+        }
+
+        [Fact]
         public void TableExportWritesTheRowsOfTheGridAsCsv()
         {
             var lDatei = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");

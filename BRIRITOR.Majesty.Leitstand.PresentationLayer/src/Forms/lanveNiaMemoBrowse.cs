@@ -132,7 +132,8 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         /// from ubBoBase becomes the reference object, and it stays so only while the following
         /// segments are its ID fields. Example: for "A.Nr", where A is such an object and Nr is an
         /// ID field of it, the text is checked against A's lookup list; otherwise it is written as
-        /// plain text. Any exception, including a null segment value, drops the edit silently.
+        /// plain text. A null segment value counts as a plain value; any exception drops the edit
+        /// silently.
         /// </summary>
         private void TxtMemoTextChanged(object xSender, EventArgs xE)
         {
@@ -162,7 +163,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
 
                     // Only direct subclasses of ubBoBase count. Deeper derived types are treated
                     // as plain values.
-                    if (lTmpPtr.GetType().BaseType == typeof(ubBoBase))
+                    if (lTmpPtr?.GetType().BaseType == typeof(ubBoBase))
                     {
                         lPrevPtr = lTmpPtr;
                         lPrevElement = lProp;
@@ -182,12 +183,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 }
 
                 // The lookup list is the static DataStoreManager property whose first generic
-                // argument has the same type name (compared by name only, not namespace). A
-                // non-generic property met before the match throws here, and the catch ends the
-                // edit.
+                // argument has the same type name (compared by name only, not namespace).
+                // Non-generic properties are passed over.
                 foreach (PropertyInfo pi in typeof(DataStoreManager).GetProperties())
                 {
-                    if (pi.PropertyType.GetGenericArguments()[0].Name == lPrevPtr.GetType().Name)
+                    if (pi.PropertyType.GetGenericArguments().FirstOrDefault()?.Name == lPrevPtr.GetType().Name)
                     {
                         lPtr = pi.GetValue(null, null);  //get static value
                         break;
@@ -204,13 +204,13 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                     {
                         // Entries are matched on the property named like the path's last segment.
                         // The comparison is its ToString() against the text, exact and
-                        // case-sensitive.
+                        // case-sensitive; an entry whose value is null does not match.
                         PropertyInfo lProperty =
                             lV.GetType().GetProperties().FirstOrDefault(xF =>
                                 xF.Name == this._RefLeitstandBrowseGrid.RefDataGridView.Columns[this._RefCell.ColumnIndex].DataPropertyName.Replace("BrowseValues.", "").Split('.').Last());
                         if (lProperty != null)
                         {
-                            if (lProperty.GetValue(lV, null).ToString().Equals(this.txtMemo.Text))
+                            if (lProperty.GetValue(lV, null)?.ToString() == this.txtMemo.Text)
                             {
                                 // The whole reference property (A in the example above) is
                                 // replaced by the matching list entry, not just the ID text.
