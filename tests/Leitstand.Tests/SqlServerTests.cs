@@ -229,6 +229,23 @@ namespace Leitstand.Tests
                 Assert.Equal("4", Feld("txtRestmenge"));
                 Assert.Equal("0.25", Feld("txtRuestzeitabw"));
                 Assert.Equal("-50.0", Feld("txtTeAbw"));
+
+                // a refresh that the server refuses says so instead of leaving the old values as new
+                var lHaupt = SchedMainManager.HandleForm;
+                SchedMainManager.HandleForm = form;
+                SettingsHelper.ExtSetting.MDEDatenbank = "Fehlt";
+                try
+                {
+                    Bedienung.Feld<ToolStripSplitButton>(form, "tsRefresh").PerformButtonClick();
+                    // the refused login takes about ten seconds
+                    for (var i = 0; i < 3000 && !form.Controls.OfType<lanveNiaNotificationForm>().Any(); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(10); }
+                    Assert.Contains(form.Controls.OfType<lanveNiaNotificationForm>(), xF => xF.HinweisText.Contains("MDE-Server"));
+                }
+                finally
+                {
+                    SchedMainManager.HandleForm = lHaupt;
+                    SettingsHelper.ExtSetting.MDEDatenbank = "MDE";
+                }
             }
         }
 

@@ -64,11 +64,22 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
         }
 
         /// <summary>
-        /// Runs on the UI thread once GetMdeDataBW has replaced the table, so the text boxes can be
-        /// set here.
+        /// Runs on the UI thread once GetMdeDataBW has replaced the table or failed, so the text
+        /// boxes can be set here.
         /// </summary>
         private void GetDataWorkerRunWorkerCompleted(object xSender, System.ComponentModel.RunWorkerCompletedEventArgs xE)
         {
+            // A failed fetch has not replaced the table, so its values are not shown again as new.
+            if (xE.Error != null)
+            {
+                NotificationManager.ShowNotification(
+                    "Es konnte keine Verbindung mit dem MDE-Server hergestellt werden!",
+                    ubEnumHinweisArt.Plausibilitaetsverstoss,
+                    false);
+
+                return;
+            }
+
             // Each row overwrites the same fields, so the last row wins. An empty result leaves
             // the previous values shown.
             foreach (System.Data.DataRow dr in _DtFertigungAuftrag.Rows)
