@@ -147,11 +147,11 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 return;
 
             PrinterSettings lPs = new PrinterSettings();
-            // The printer is always looked up under the fixed name "lanveNiaMaschinenListe",
-            // whatever ReportName is.
+            // The printer is looked up under this report's name; the settings store one for the
+            // machine list ("lanveNiaMaschinenListe").
             ubBoPrinterSetting lPrinterSetting =
                 SettingsHelper.ExtSetting.ReportPrinterSettingsList.FirstOrDefault(xF =>
-                    xF.ReportName == "lanveNiaMaschinenListe");
+                    xF.ReportName == this.ReportName);
 
             if (lPrinterSetting != null)
             {
