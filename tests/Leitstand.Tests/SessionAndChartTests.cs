@@ -297,9 +297,18 @@ namespace Leitstand.Tests
                 Feld<ToolStripItem>(lForm, "tsSave").PerformClick();
                 Assert.Equal("2", new QueryManager().GetDatatableByQuery("SELECT stillzeit FROM kostwart WHERE kostst = '110'").Rows[0][0].ToString().Trim());
 
+                // a second fault saved next is a new entry beside the first
+                Feld<DateTimePicker>(lForm, "dtStoerungBis").Value = DateTime.Today.AddDays(5);
+                Feld<TextBox>(lForm, "txtBemerkung").Text = "Lager";
+                Feld<ToolStripItem>(lForm, "tsSave").PerformClick();
+                Assert.Equal(new[] { "Lager", "Spindel" }, DataStoreManager.WartungsListe.Where(xF => xF.KoststItem.KoststID.Trim() == "110").Select(xF => xF.Bemmem).OrderBy(xF => xF));
+
                 var lGrid = Feld<lanveNiaBrowseGrid>(lForm, "lanveNiaBrowseGridWartungen").RefDataGridView;
-                lGrid.CurrentCell = lGrid.Rows[0].Cells.Cast<DataGridViewCell>().First(xF => xF.Visible);
-                Feld<ToolStripItem>(lForm, "tsDelete").PerformClick();
+                for (var i = 0; i < 2; i++)
+                {
+                    lGrid.CurrentCell = lGrid.Rows[0].Cells.Cast<DataGridViewCell>().First(xF => xF.Visible);
+                    Feld<ToolStripItem>(lForm, "tsDelete").PerformClick();
+                }
             }
             Assert.Equal(0, new QueryManager().GetDatatableByQuery("SELECT kostst FROM kostwart WHERE kostst = '110'").Rows.Count);
             Assert.DoesNotContain(DataStoreManager.WartungsListe, xF => xF.KoststItem.KoststID.Trim() == "110");

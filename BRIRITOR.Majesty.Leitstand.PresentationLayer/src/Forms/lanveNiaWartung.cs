@@ -113,7 +113,9 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Forms
                 return;
             }
 
-            if (_CurrentSelectedWartung is null)
+            // Insert mode always saves a new entry, also while the entry saved or selected before
+            // is still held here.
+            if (_IsNewMode)
             {
                 _CurrentSelectedWartung = new ubBoKoststWartung
                 {
