@@ -87,14 +87,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             }
             catch (Exception xE)
             {
-                SchedMainManager.InSaveMode = false;
-                Cursor.Current = Cursors.Default;
-                _WaitingForm.Close();
-                if (SaveAutomatic)
-                {
-                    SchedMainManager.TsSave.Image = Properties.Resources.floppyRed;
-                }
-                MessageBox.Show($"Die Änderungen konnten nicht gespeichert werden:{Environment.NewLine}{xE.Message}", "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                SaveFehlgeschlagen(xE);
                 return;
             }
 
@@ -103,6 +96,21 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             // Starts the async void save and returns before it finishes. Callers must use
             // SaveFinished to know when the save is done.
             SaveArbgangExecution();
+        }
+
+        /// <summary>
+        /// Ends a save whose read or write threw: save mode off, waiting form closed, error shown.
+        /// </summary>
+        private void SaveFehlgeschlagen(Exception xE)
+        {
+            SchedMainManager.InSaveMode = false;
+            Cursor.Current = Cursors.Default;
+            _WaitingForm.Close();
+            if (SaveAutomatic)
+            {
+                SchedMainManager.TsSave.Image = Properties.Resources.floppyRed;
+            }
+            MessageBox.Show($"Die Änderungen konnten nicht gespeichert werden:{Environment.NewLine}{xE.Message}", "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         /// <summary>
@@ -228,14 +236,7 @@ namespace BRIRITOR.Majesty.Leitstand.PresentationLayer.Manager
             }
             catch (Exception xE)
             {
-                SchedMainManager.InSaveMode = false;
-                Cursor.Current = Cursors.Default;
-                _WaitingForm.Close();
-                if (SaveAutomatic)
-                {
-                    SchedMainManager.TsSave.Image = Properties.Resources.floppyRed;
-                }
-                MessageBox.Show($"Die Änderungen konnten nicht gespeichert werden:{Environment.NewLine}{xE.Message}", "Fehler beim Speichern", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                SaveFehlgeschlagen(xE);
                 return;
             }
 
