@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
+using System.Text.RegularExpressions;
 using log4net;
 
 namespace BRIRITOR.Utilities.FileHandler
@@ -200,8 +202,8 @@ namespace BRIRITOR.Utilities.FileHandler
       if (xTargetUri.Scheme == Uri.UriSchemeFtp)
       {
         FtpWebRequest request = (FtpWebRequest)WebRequest.Create(xTargetUri);
-        // ListDirectory returns bare names, files and folders alike, one per line. KeepAlive is
-        // left on its default here.
+        // ListDirectory returns bare names, files and folders alike, one per line; the subfolders
+        // are taken out before returning. KeepAlive is left on its default here.
         request.Method = WebRequestMethods.Ftp.ListDirectory;
 
         FtpWebResponse response;
@@ -231,7 +233,7 @@ namespace BRIRITOR.Utilities.FileHandler
 
         response.Close();
 
-        return names.ToArray();
+        return names.Except(GetSubfolderListFromPath(xTargetUri)).ToArray();
       }
       else
       {
@@ -273,12 +275,12 @@ namespace BRIRITOR.Utilities.FileHandler
     /// <returns>A list of names of subfolders in parameter folder path</returns>
     public String[] GetSubfolderListFromPath(Uri xTargetUri)
     {
-      // Uses the same ListDirectory command as GetFileListFromPath, so files appear here too; the
-      // loop also stops at the first empty line.
+      // The detailed listing tells folders from files: Unix servers start a folder's line with
+      // "d", DOS-style servers put "<DIR>" before its name. The loop stops at the first empty line.
       List<string> names = new List<string>();
 
       FtpWebRequest request = (FtpWebRequest)WebRequest.Create(xTargetUri);
-      request.Method = WebRequestMethods.Ftp.ListDirectory;
+      request.Method = WebRequestMethods.Ftp.ListDirectoryDetails;
 
       // The response object is not disposed, only its stream through the reader.
       using (StreamReader reader = new StreamReader((request.GetResponse() as FtpWebResponse).GetResponseStream()))
@@ -286,7 +288,11 @@ namespace BRIRITOR.Utilities.FileHandler
         string name = reader.ReadLine();
         while (!string.IsNullOrEmpty(name))
         {
-          names.Add(name);
+          Match folder = Regex.Match(name, @"^d(?:\S+\s+){8}(.+)$|^\S+\s+\S+\s+<DIR>\s+(.+)$");
+          if (folder.Success)
+          {
+            names.Add(folder.Groups[1].Success ? folder.Groups[1].Value : folder.Groups[2].Value);
+          }
           name = reader.ReadLine();
         }
       }
