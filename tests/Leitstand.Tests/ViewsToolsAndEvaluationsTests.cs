@@ -271,10 +271,11 @@ namespace Leitstand.Tests
             var lMenue = Feld<ToolStripMenuItem>(_Form, "benutzerdefinierteToolStripMenuItem");
             lMenue.DropDownItems.Cast<ToolStripItem>().Single(xF => xF.Text == "Fräse").PerformClick();
             var lFraese = SchedGanttManager.GetDbiObject(Ag(1002, 10).dbiRefArbgang);
-            Warte(() => lFraese.BackgroundColor.ToArgb() == System.Drawing.Color.Yellow.ToArgb());
+            Warte(() => !Application.OpenForms.OfType<lanveNiaWaiting>().Any(xF => xF.Text == "Fräse"));
             Assert.Equal(System.Drawing.Color.Yellow.ToArgb(), lFraese.BackgroundColor.ToArgb());
             Assert.Equal(System.Drawing.Color.Gray.ToArgb(), SchedGanttManager.GetDbiObject(Ag(1003, 10).dbiRefArbgang).BackgroundColor.ToArgb());
             lMenue.DropDownItems.Cast<ToolStripItem>().Last().PerformClick();
+            Warte(() => !Application.OpenForms.OfType<lanveNiaWaiting>().Any());
         }
 
         [Fact]
@@ -302,10 +303,11 @@ namespace Leitstand.Tests
 
             Feld<ToolStripMenuItem>(_Form, "benutzerdefinierteToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Single(xF => xF.Text == "Fräse AG").PerformClick();
             var lAg20 = SchedGanttManager.GetDbiObject(Ag(1001, 20).dbiRefArbgang);
-            Warte(() => lAg20.BackgroundColor.ToArgb() == System.Drawing.Color.Red.ToArgb());
+            Warte(() => !Application.OpenForms.OfType<lanveNiaWaiting>().Any(xF => xF.Text == "Fräse AG"));
             Assert.Equal(System.Drawing.Color.Red.ToArgb(), lAg20.BackgroundColor.ToArgb());
             Assert.Equal(System.Drawing.Color.White.ToArgb(), SchedGanttManager.GetDbiObject(Ag(1002, 10).dbiRefArbgang).BackgroundColor.ToArgb());
             Feld<ToolStripMenuItem>(_Form, "benutzerdefinierteToolStripMenuItem").DropDownItems.Cast<ToolStripItem>().Last().PerformClick();
+            Warte(() => !Application.OpenForms.OfType<lanveNiaWaiting>().Any());
         }
 
         [Fact]
@@ -318,7 +320,7 @@ namespace Leitstand.Tests
                 ID = Guid.NewGuid(), Bezeichnung = "Punkt", CompareFrom = "KoststItem.KoststID", CompareType = "System.String", CompareTo = ".", LogicalOperator = "*Filterwert*",
                 BackcolorMatch = new ubColor { Alpha = 255, Red = 255 }, BackcolorNotMatch = new ubColor { Alpha = 255, Red = 255, Green = 255, Blue = 255 }
             });
-            Warte(() => lBalken.BackgroundColor.ToArgb() != System.Drawing.Color.Blue.ToArgb());
+            Warte(() => !Application.OpenForms.OfType<lanveNiaWaiting>().Any(xF => xF.Text == "Punkt"));
             Assert.Equal(System.Drawing.Color.White.ToArgb(), lBalken.BackgroundColor.ToArgb());
             UserdefinedMarkierungManager.UndoMarkierungAsync();
             Warte(() => !Application.OpenForms.OfType<lanveNiaWaiting>().Any());
