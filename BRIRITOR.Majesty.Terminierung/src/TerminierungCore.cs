@@ -1088,8 +1088,8 @@ namespace BRIRITOR.Majesty.Terminierung
             // A booked actual setup amount replaces the planned setup time, except while the
             // remaining setup is worked out below: that deducts the booked time from the planned
             // one.
-            var restRuesten = _arbgang.Zustand > (int) BRIRITOR.Majesty.UBEnum.ubEnumAGZustand.NichtBeginnen && _arbgang.Zustand < (int) BRIRITOR.Majesty.UBEnum.ubEnumAGZustand.Angeliefert && !_arbgang.VorgabezeitenFix;
-            if (_arbgang.Ist_Ruestzeit > 0 && !restRuesten)
+            var begonnen = _arbgang.Zustand > (int) BRIRITOR.Majesty.UBEnum.ubEnumAGZustand.NichtBeginnen && _arbgang.Zustand < (int) BRIRITOR.Majesty.UBEnum.ubEnumAGZustand.Angeliefert;
+            if (_arbgang.Ist_Ruestzeit > 0 && !(begonnen && !_arbgang.VorgabezeitenFix))
             {
                 dMinuten = _arbgang.Ist_Ruestzeit; //true, wenn der Rüstbetrag direkt gebucht wird (nach Berechnung im Vorgangsbearbeiter) 
             }
@@ -1101,7 +1101,7 @@ namespace BRIRITOR.Majesty.Terminierung
             // Setup already done is deducted only for states between NichtBeginnen and
             // Angeliefert, or when the standard times are fixed. HoleRestRuestZeit returns the
             // input unchanged when they are fixed.
-            if ((_arbgang.Zustand > (int) BRIRITOR.Majesty.UBEnum.ubEnumAGZustand.NichtBeginnen && _arbgang.Zustand < (int) BRIRITOR.Majesty.UBEnum.ubEnumAGZustand.Angeliefert) || _arbgang.VorgabezeitenFix == true)
+            if (begonnen || _arbgang.VorgabezeitenFix == true)
             {
                 ruestzeit = HoleRestRuestZeit(ruestzeit);
             }
